@@ -1,0 +1,43 @@
+namespace BELVOLOR
+{
+    /// <summary>
+    /// 增伤Buff(额外伤害增加)
+    /// </summary>
+    public class BuffDealDamageIncressMagic : BaseBuff
+    {
+        /// <summary>
+        /// Only the magic damage type qualifies, whatever the source of the hit; anything else
+        /// returns 0.
+        /// </summary>
+        public override int OnDealDamagePost(Actor caster, Actor target, int nHurtValue, EHurtType hurtType, EHurtBy hurtBy)
+        {
+            if (hurtType != EHurtType.MagicDamage)
+                return 0;
+
+            int cnt = m_BuffStackDataList == null ? 0 : m_BuffStackDataList.Count;
+            int extraDamage0 = 0;
+            // The bonus is the sum of per-stack rounded shares. Example: 150 with 0.1 adds 15.
+            for (int n = 0; n < cnt; n++)
+            {
+                BuffStackData stackData = m_BuffStackDataList[n];
+                if (stackData.bStop)
+                    continue;
+
+                float fRatio = stackData.GetExtraParam(EStackFloatParam.fDamageModifyRatio);
+                int damage0 = MathUtility.RoundToInt(nHurtValue * fRatio);
+                extraDamage0 += damage0;
+            }
+            return extraDamage0;
+        }
+
+        public override string ToDescription()
+        {
+            return "特殊-魔伤额外伤害 效果";
+        }
+        public override string ToDescription(BuffStackData stackData)
+        {
+            return string.Format("[魔法伤害]造成额外{0}%伤害",
+                stackData.GetExtraParam(EStackFloatParam.fDamageModifyRatio) * 100);
+        }
+    }
+}

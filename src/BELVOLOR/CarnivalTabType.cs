@@ -1,0 +1,9 @@
+namespace BELVOLOR
+{
+    public enum CarnivalTabType
+    {
+        rookieCaenival = 0,
+        recharge,
+        VIP,
+    }
+}

@@ -1,0 +1,8 @@
+namespace BELVOLOR
+{
+    public enum ChargeReturnOperation
+    {
+        Preview = 1,
+        GetReward = 2,
+    }
+}

@@ -1,0 +1,12 @@
+using SimpleJSON;
+
+namespace BELVOLOR
+{
+    public enum CloudStatus
+    {
+        ENTER_CLOSE,
+        ENTER_OPEN,
+        LEAVE_CLOSE,
+        LEAVE_OPEN
+    }
+}

@@ -1,0 +1,9 @@
+namespace BELVOLOR
+{
+    public enum CommentOperation
+    {
+        未操作 = 0,
+        点赞 = 1,
+        不喜欢 = 2,
+    }
+}

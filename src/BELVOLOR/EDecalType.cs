@@ -1,0 +1,13 @@
+namespace BELVOLOR
+{
+    /// <summary>
+    /// Decal shapes; None is 0.
+    /// </summary>
+    public enum EDecalType
+    {
+        None,
+        Round,
+        Rect,
+        Fan,
+    }
+}

@@ -1,0 +1,9 @@
+namespace BELVOLOR
+{
+	/// <summary>
+	/// Melee summon with no behaviour beyond the base.
+	/// </summary>
+	public class InvokedMelee : Invoked
+	{
+	}
+}

@@ -1,0 +1,303 @@
+namespace BELVOLOR
+{
+    namespace CS_Logic2UI
+    {
+        /// <summary>
+        /// Identifiers for messages that game logic sends to screens. Members have no explicit
+        /// values, so each one's number is its position in the list, counting from 0.
+        /// </summary>
+        public enum MsgId
+        {
+            /// <summary>
+            /// Inserting, removing or reordering any member renumbers every member after it, so any
+            /// place that stores, serializes or compares these as raw integers must be rebuilt
+            /// together with this list.
+            /// </summary>
+            LOGIN_SUCCESS,
+            UPDATE_USER_GOLD,
+            UPDATE_USER_DIAMOND,
+            UPDATE_USER_EXP,
+            UPDATE_USER_LEVEL,
+            ENHANCE_EQUIP_SUCCESS,
+            HERO_CHANGE_LOCK_STATE,
+            HERO_CHANGE_EQUIP,
+            HERO_TAKE_OFF_EQUIP,
+            HERO_TAKE_OFF_ALL_EQUIP,
+            HERO_WEAR_EQUIP_AUTO,
+            HERO_LEVEL_UP,
+            HERO_RANK_UP,
+            HERO_BREAK_DOWN_PRE,
+            HERO_BREAK_DOWN,
+            EQUIP_BREAK_DOWN,
+            HERO_STAR_UP_SUCCESS,
+            EQUIP_STAR_UP_SUCCESS,
+            RELOAD_HERO_TRAITS,
+            HERO_REBIRTH_SUCCESS,
+            HERO_CHANGE_TARGET_SUIT,
+            EQUIP_EXCHANGE_PRESEE,
+            EQUIP_EXCHANGE_MAKE,
+            REFRESH_ARENA_USER_SCORE,
+            GET_ONLINE_REWARDS,
+            REFRESH_ONE_EGG_DATA,
+            RECEIVE_EGG_HERO,
+            REFRESH_PUB_DATA,
+            REFRESH_COMMON_SUMMON_DATA,
+            GET_SUMMON_RESULT,
+            GET_TIME_LIMITED_SUMMON_DATA,
+            GET_DAILY_CHANGE_SUMMON_DATA,
+            GET_TIME_LIMITED_SUMMON_RESULT,
+            REFRESH_SHOP_DATA,
+            REFRESH_COMMON_SHOP_DATA,
+            REFRESH_WISH_SHOP_DATA,
+            REFRESH_ARENA_SHOP_DATA,
+            REFRESH_ALTAR_SHOP_DATA,
+            REFRESH_GUILD_SHOP_DATA,
+            PURCHASE_GOOD_REFRESH,
+            GET_FRAG_HERO_RESULT,
+            GET_DAILY_TASK_DATA,
+            GET_ACHIEVEMENT_TASK_DATA,
+            GET_DAILY_TASK_REWARD,
+            GET_ACHIEVEMENT_TASK_REWARD,
+            TASK_FINISH,
+            GET_TASK_POINT_REWARD_DATA,
+            GET_MAIL_DATA_LIST,
+            GET_NEW_REWARD,
+            GET_ONE_MAIL_REWARD,
+            GET_ALL_MAIL_REWARDS,
+            GET_USER_NAME_RESULT,
+            GET_USER_ICON_RESULT,
+            GET_ARENA_MATCH_ENEMY_DATA,
+            SELECT_ARENA_OPPO_SUCCESS,
+            GET_ARENA_REPLAY_DATA,
+            GET_SENIOR_ARENA_REPLAY_DATA,
+            GET_MYSTERY_GOODS_PURCHASE_RESULT,
+            GET_KINGTASK_DATA,
+            REFRESH_A_KING_TASK,
+            SET_KING_TASK_LOCK,
+            REFRESH_KING_TASK_REFRESHCOST,
+            REFRESH_KING_TASK_LIST,
+            RECIEVE_A_KING_TASK,
+            GET_TOWER_BOSS_DATA,
+            GET_INSTANCE_BOSS_DATA,
+            REFRESH_INSTANCE_PAGE,
+            REFRESH_TICKET_PURCHASE_REMAINTIME,
+            GET_SUMMON_REDEEM_RESULT,
+            GET_FRIEND_LIST_DATA,
+            GET_FRIEND_REQUEST_LIST_DATA,
+            GET_FRIEND_REC_LIST_DATA,
+            REFUSE_FRIEND_REQUEST,
+            ACCEPT_FRIEND_REQUEST,
+            SEND_FRIEND_COIN,
+            SEND_ADD_FRIEND_REQUEST,
+            RECEIVE_FRIEND_COIN,
+            DELETE_FRIEND,
+            REFUSE_ALL_FRIEND_REQUEST,
+            NEW_CHATLINEDATA,
+            NEW_CHATROOMCACHE,
+            NEW_CHATROOM_LIST,
+            UPLOAD_VOICE_MSG_COMPLETE,
+            UPLOAD_VOICE_MSG_FAIL,
+            DOWNLOAD_VOICE_MSG_COMPLETE,
+            DOWNLOAD_VOICE_MSG_FAIL,
+            START_RECORDING_VOICE,
+            STOP_RECORDING_VOICE,
+            CANCEL_RECORDING_VOICE,
+            START_PLAYING_VOICE,
+            STOP_PLAYING_VOICE,
+            GET_GOLD_RESULT,
+            HERO_CAP_EXTENDED,
+            EQUIP_CAP_EXTENDED,
+            SAVE_ARENA_DEFENSE,
+            SAVE_TEAM_SUCCESS,
+            /// <summary>
+            /// PASS_STAGE also exists in CS_UI2Battle.MsgId; the two are distinct types, and their
+            /// numeric values follow different positions in each list.
+            /// </summary>
+            PASS_STAGE,
+            CLOSE_AUTO_CHALLENGE,
+            SWITCH_FIGHT_MODULE_STATUS,
+            REFRESH_GOLD_POPUP_DATA,
+            EQUIP_REBUILD_SUCCESS,
+            EQUIP_LOCK_ACTION_SUCCESS,
+            GET_EQUIP_CONVERT_PAGE_DATA,
+            MAKE_EQUIP_CONVERT,
+            REFRESH_FAST_FIGHT_PAGE,
+            GET_SENIOR_ARENA_MATCH_ENEMY_DATA,
+            CONTINUE_NEXT_STAGE,
+            UNLOCK_GRID,
+            SET_ADV_FIGHTERS,
+            UPDATE_ADV_FIGHTERS,
+            CLEAR_GRID_EVENT,
+            GOTO_NEXT_ADV_MAP,
+            UPDATE_ADV_STAMINA,
+            GOD_GET,
+            RESTORE_ALL_STAMINA,
+            CONFIRM_COMMON_ADV_EVENT,
+            REFRESH_ADV_MAP_DATA,
+            SAVE_ADV_TEAM_POS,
+            ADV_STORE_REFRESH_DIAMOND,
+            GET_ADV_ADD_HERO_PAGE_DATA,
+            SHOW_SPE_EXCHANGE_TIP,
+            ADV_SMASH_RESULT,
+            GET_WISH_POOL_DATA,
+            GET_ADVANCED_WISH_POOL_DATA,
+            GET_WISH_POOL_CALL_RESULT,
+
+            GET_HERO_CHANGE_COST,
+            GET_HERO_CHANGE_RESULT,
+            SAVE_HERO_CHANGE_RESULT,
+            SAVE_HERO_ADVANCED_CHANGE_RESULT,
+
+            GET_HERO_DIAMOND_CHANGE_COST,
+            GET_HERO_DIAMOND_CHANGE_RESULT,
+            SAVE_HERO_DIAMOND_CHANGE_RESULT,
+
+            ARTIFACT_CHANGE,
+            ARTIFACT_GET,
+
+            GET_GUILD_DETAIL_INFO,
+            GET_JOIN_GUILD_INFO,
+            NEW_GUILD_LEADER,
+            GET_GUILD_MEMBER_LIST,
+            CHANGE_GUILD_SETTING_SUCCESS,
+            KICK_MEMBER_SUCCESS,
+            SET_ADMIN_SUCCESS,
+            START_IMPEACH_SUCCESS,
+            CANCEL_IMPEACH_SUCCESS,
+            GUILD_SIGN_UP_SUCCESS,
+            KICKED_FROM_GUILD,
+
+
+            NEW_GUILD_TECH_DATA,
+            GET_TECH_COST_DATA,
+            RESET_TECH_LINE_DATA,
+
+            REFRESH_COUNTDOWN_REWARD,
+            REFRESH_CARNIVAL_ACTIVITY,
+            REFRESH_LIST_ACTIVITY,
+
+            REFRESH_SAMPLE_ACTIVITY,
+            REFRESH_CARNIVAL_TASK_LISTACTIVITY,
+            GET_SIGN_RESULT,
+            REFRESH_ACTIVITY_TASK_LISTACTIVITY,
+            REFRESH_ACTIVITY_STORE_LIST,
+            GET_CARNIVAL_TASK_ACTIVITY_DATA,
+            GET_CHARGE_REWARD,
+
+            GET_VIP_GIFT_REWARD,
+            GET_CARD_RESULT,
+
+            GET_DIAMOND_BUY_PAGE_DATA,
+
+            //活动
+            REFRESH_KINGDOM_ACTIVITY,
+            GET_FIRST_CHARGE_PAGE_DATA,
+            GET_TOTAL_CHARGE_PAGE_DATA,
+            GET_BANK_PAGE_DATA,
+
+            REFRESH_REDEEM_CODE_PAGE,
+            FUND_GET_REWARD,
+
+            REFRESH_FIRST_CHARGE_BTN,
+
+            REFRESH_LEVEL_ACTIVITY,
+            REFRESH_LEVEL_PACK_POPUP,
+            REFRESH_CHARGE_RETURN_ACTIVITY,
+            GET_CHARGE_RETURN_SECCESS,
+
+            GET_SUMMON_ACTIVITY_DATA,
+            REFRESH_LEVEL_GIFT_BTN,
+
+            REFRESH_RANK_LIST_ACTIVITY,
+
+            REFRESH_LIFE_CARD_ACTIVITY,
+
+            GET_DIAMOND_ROLL_ACTIVITY,
+            CALL_DIAMOND_ROLL_RESULT,
+
+            GET_FIRSTCHARGE_DIAMOND_ROLL_ACTIVITY,
+            CALL_FIRSTCHARGE_DIAMOND_ROLL_RESULT,
+
+            GET_SINGLECHARGE_DIAMOND_ROLL_ACTIVITY,
+            CALL_SINGLECHARGE_DIAMOND_ROLL_RESULT,
+
+            REFRESH_EXTRENE_CARD_ACTIVITY,
+
+            GET_WEEKLY_SIGN_RESULT,
+
+            GET_GUILD_BATTLE_MAIN_PAGE_DATA,
+            GET_GUILD_BATTLE_FIGHT_PAGE_DATA,
+            GET_NEW_GUILD_BATTLE_RANK_DATA,
+            GET_NEW_GUILD_PLAYOFF_MAP_DATA,
+            GET_NEW_GUILD_BATTLE_REPLAY_DATA,
+            UPDATE_GUILD_BATTLE_MEMBER,
+            GET_GUILD_BATTLE_OPPO,
+
+            JOIN_NEW_WARRIOR_ARENA,
+            GET_SELECT_SUIT_DATA,
+            REFRESH_SELECT_HERO_DATA,
+            GET_READY_PAGE_DATA,
+            GET_MATCH_ENEMY_DATA,
+            PREPARE_OPPO_DATA,
+            GET_WARRIOR_OPPO,
+            SAVE_WARRIOR_TEAM_POS,
+            GET_WARRIOT_REWARD,
+            GET_WARRIOT_FAST_BATTLE_REWARD,
+
+            GET_BUILD_BOSS_DATA,
+
+            GET_FRIEND_HERO_DATA,
+            GIVE_HERO_A_LIKE_DATA,
+            ADD_HERO_COMMENT,
+            REFRESH_HERO_COMMENT,
+            GET_HERO_COMMENT_NEXT_PAGE_DATA,
+            ADD_HERO_TEAM_REC,
+            REFRESH_HERO_TEAM_REC,
+            GET_HERO_TEAM_REC_NEXT_PAGE_DATA,
+
+            BOX_OPEN_RESULT,
+            HANG_UP_BOX_OPEN_RESULT,
+            UPDATE_BASE_IDLE_REWARD,
+            GET_BASE_IDLE_REWARD,
+            GET_DROP_IDLE_REWARD,
+
+            GET_AUTO_ARENA_PAGEDATA,
+            APPLY_AUTO_ARENA,
+            GET_AUTO_ARENA_RECORD,
+            GET_AUTO_ARENA_FIGHT_MAP_DATA,
+            UPDATE_ARENA_BATTLE_RESULT,
+
+            TRAINING_DATA_PREPARED,
+
+            TIP_SPE_GET,
+            TIP_SHOW_SPE_EXCHANGE_COMFIRM_TIP,
+
+            SYNC_BATTLE_READY,
+
+            HERO_ENGRAVING_LEVEL_UP,
+
+            UPDATE_SENIOR_ARENA_TEAM,
+            START_SENIOR_ARENA_FIGHT,
+            GIVE_UP_SENIOR_ARENA_MATCH,
+            START_SENIOR_ARENA_FAST_FIGHT,
+            GET_SENIOR_ARENA_MATCH_RESULT,
+
+
+            GET_MINE_LEVE_UP,
+            GET_MINER_SERACH_RESULT,
+            GET_MINE_SIGN,
+            GET_MINE_BACK_TIME_REMAIN,
+            GET_MINE_LEVY,
+            GET_MINE_INSPIRE,
+            GET_MINE_RELEASE,
+            GET_MINE_PRODUCT_REWARD,
+            GET_MINE_BATTLE_ENEMY,
+            GET_MINE_BATTLE_REPLAY,
+
+            GET_GODDESS_UNLOCK_DATA,
+            GET_GODDESS_ADD_HERO_RESULT,
+            GET_GODDESS_LEVEL_UP_DATA,
+            GET_GODDESS_BOX_CD_CLEAR,
+        }
+    }
+}

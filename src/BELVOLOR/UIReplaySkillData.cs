@@ -1,0 +1,9 @@
+namespace BELVOLOR
+{
+    public class UIReplaySkillData
+    {
+        public int UserHeroId;
+        public HeroInfoTemplate OwnerHeroTemplate;
+        public SkillInfoTemplate RefSkill;
+    }
+}

@@ -1,0 +1,9 @@
+public enum ETeamType
+{
+    HostTeam,
+    ArenaTeam,
+    MonsterTeam,
+    BossTeam,
+    GuildBossTeam,
+    HeroTeam,
+}

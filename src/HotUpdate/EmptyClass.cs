@@ -1,0 +1,9 @@
+namespace HotUpdate
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class EmptyClass
+    {
+    }
+}

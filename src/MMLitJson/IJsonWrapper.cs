@@ -1,0 +1,7 @@
+namespace MMLitJson
+{
+	/// <summary>
+	/// Called to build each new wrapper instance.
+	/// </summary>
+	public delegate IJsonWrapper WrapperFactory ();
+}
