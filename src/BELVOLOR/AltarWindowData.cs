@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using MMLib;
 using MMLib.UI;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace BELVOLOR

@@ -1,5 +1,4 @@
 using MMLib;
-using ScriptableFramework;
 using TrueSync;
 
 namespace BELVOLOR

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using DG.Tweening;
 using MMLib;
 using MMLib.UI;
-using Hotfix;
 
 namespace BELVOLOR
 {

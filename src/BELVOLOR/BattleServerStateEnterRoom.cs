@@ -1,5 +1,4 @@
 using MMLib;
-using DTAction;
 using BELVOLOR.BattleServer;
 
 namespace BELVOLOR

@@ -1,6 +1,5 @@
 using MMLib;
 using FensaVel.AISystem.FSM;
-using SoyEngine;
 
 namespace BELVOLOR
 {

@@ -1,5 +1,4 @@
 using MMLib;
-using DQCommonClient;
 
 namespace BELVOLOR
 {

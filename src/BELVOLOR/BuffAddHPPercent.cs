@@ -1,4 +1,3 @@
-using DQCommonClient;
 
 namespace BELVOLOR
 {

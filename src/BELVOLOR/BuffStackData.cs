@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using MMLib;
 using TrueSync;
-using DQCommonClient;
 
 namespace BELVOLOR
 {

@@ -2,9 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using BELVOLOR;
 using MMLib;
-using Data;
 using System;
-using UI;
 
 namespace BELVOLOR
 {

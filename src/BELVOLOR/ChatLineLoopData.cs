@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using MMLib;
-using MMLib.Ext;
 using UnityEngine;
 using UnityEngine.UI;
-using EMsg = ClientMsg.MsgDef.EMsg;
 
 namespace BELVOLOR
 {

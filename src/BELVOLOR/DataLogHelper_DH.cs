@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Gamelogic;
-using MiniFramework;
 using MMLib;
 using MMLitJson;
 using UnityEngine;

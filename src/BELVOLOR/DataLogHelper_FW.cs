@@ -1,6 +1,5 @@
 using System;
 using Gamelogic;
-using MiniFramework;
 using MMLib;
 using MMLitJson;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using MMLib;
-using DQCommonClient;
 
 namespace BELVOLOR
 {

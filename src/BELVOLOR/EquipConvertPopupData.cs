@@ -1,7 +1,5 @@
-using Assets.Scripts.GameSystem;
 using MMLib;
 using MMLib.UI;
-using MMLib.UI.DQClientUI;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -2,8 +2,6 @@ using Gamelogic;
 using System.Collections.Generic;
 using MMLib;
 using UnityEngine;
-using GamePlay.Hero;
-using UI.Equip;
 
 namespace BELVOLOR
 {

@@ -1,5 +1,4 @@
 using MMLib;
-using MMLib.Extensions;
 using DG.Tweening;
 using UnityEngine;
 using MMLib.UI;

@@ -1,6 +1,4 @@
 using MMLib;
-using MMLib.Extensions;
-using MMLib.Localization;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;

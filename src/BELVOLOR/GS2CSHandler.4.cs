@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using BELVOLOR;
 using Google.Protobuf.Collections;
-using DragonU3DSDK.Network.API.ILProtocol;
 using Gamelogic;
 using MMLib;
 using UnityEngine;

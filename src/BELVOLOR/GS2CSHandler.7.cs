@@ -4,8 +4,6 @@ using MMLib;
 using Gamelogic;
 using System;
 using UnityEngine;
-using BestHTTP.Cookies;
-using GameDataConfig;
 using System.Linq;
 namespace BELVOLOR
 {

@@ -4,7 +4,6 @@ using DarkBolt;
 using Framework;
 using Google.Protobuf;
 using Google.Protobuf.Collections;
-using Google.Protobuf.WellKnownTypes;
 using UnityEngine;
 using UnityEngine.UI;
 using Message = Google.Protobuf.IMessage;

@@ -3,12 +3,7 @@ using System.Linq;
 using DG.Tweening;
 using DQ.Common;
 using Gamelogic;
-using HU;
-using ILRuntime.Runtime.Enviorment;
 using MMLib;
-using MMLib.MM2D.Playable;
-using MMLib.MM2D.Playable.Procedure;
-using MMLib.PlayReady.Loader;
 using Protocol;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using DataTable;
 using BELVOLOR.BattleServer;
 using FensaVel.AISystem.FSM;
 using MMLib;

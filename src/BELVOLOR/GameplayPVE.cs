@@ -1,5 +1,4 @@
 using UnityEngine;
-using log4net;
 using MMLib;
 
 namespace BELVOLOR

@@ -1,6 +1,5 @@
 using UnityEngine;
 using FensaVel.AISystem.FSM;
-using log4net;
 using MMLib;
 
 namespace BELVOLOR

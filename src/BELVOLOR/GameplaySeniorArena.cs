@@ -1,5 +1,4 @@
 using FensaVel.AISystem.FSM;
-using DataTable;
 using MMLib;
 using FensaVel.AISystem;
 

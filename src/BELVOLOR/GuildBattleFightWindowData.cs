@@ -1,6 +1,5 @@
 using MMLib;
 using MMLib.UI;
-using MMLib.UnhandledException;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;
 using Spine;

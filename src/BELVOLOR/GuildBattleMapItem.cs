@@ -1,6 +1,5 @@
 using MMLib;
 using MMLib.UI;
-using SGF.Network.Client;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

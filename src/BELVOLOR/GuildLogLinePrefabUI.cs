@@ -1,5 +1,4 @@
 using DG.Tweening;
-using BELVOLOR.MainUI;
 using MMLib;
 using MMLib.UI;
 using UnityEngine;

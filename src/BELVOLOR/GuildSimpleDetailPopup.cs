@@ -1,7 +1,5 @@
 using DG.Tweening;
 using MMLib;
-using MMLib.DataStructure;
-using MMLib.MiniJSON;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;

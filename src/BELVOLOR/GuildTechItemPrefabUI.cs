@@ -2,10 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using DQ.Config;
 using MMLib;
 using MMLib.UI;
-using MMLib.Rendering;
 
 namespace BELVOLOR
 {

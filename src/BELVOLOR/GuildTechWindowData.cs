@@ -1,6 +1,5 @@
 using DG.Tweening;
 using MMLib;
-using MMLib.Rendering;
 using MMLib.UI;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using MMLib;
 using MMLib.Event;
-using PureMVC.Interfaces;
 using System;
 using System.Collections.Generic;
 

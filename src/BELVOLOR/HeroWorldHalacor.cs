@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using Object = UnityEngine.Object;
-using ES3 = ES3UserDataInteOne;
 using System;
 using MMLib;
 using MMLib.UI;

@@ -1,4 +1,3 @@
-using HotUpdate.DQ.Proto.USER;
 
 namespace BELVOLOR
 {

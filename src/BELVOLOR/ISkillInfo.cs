@@ -1,5 +1,3 @@
-using DQ.Const;
-using HotUpdate.DQ.Proto.PROTO;
 using System;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using FrameSync;
-using FrameSync.World;
 using MMLib;
 namespace BELVOLOR
 {

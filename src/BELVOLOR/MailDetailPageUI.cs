@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using MMLib;
 using MMLib.UI;
-using MMLib.TableSystem;
 using UnityEngine;
 using UnityEngine.UI;
 

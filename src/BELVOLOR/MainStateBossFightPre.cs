@@ -2,7 +2,6 @@ using UnityEngine;
 using FensaVel.AISystem.FSM;
 using TrueSync;
 using MMLib;
-using log4net;
 using BELVOLOR;
 
 namespace BELVOLOR

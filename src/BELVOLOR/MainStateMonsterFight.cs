@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using MMLib;
-using log4net;
 using TrueSync;
 
 namespace BELVOLOR

@@ -1,5 +1,4 @@
 using MMLib;
-using log4net;
 using UnityEngine;
 using BELVOLOR;
 

@@ -1,4 +1,3 @@
-using HotUpdate.DQ.Proto.PROTO;
 
 namespace BELVOLOR
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using MMLib;
-using log4net;
 
 namespace BELVOLOR
 {

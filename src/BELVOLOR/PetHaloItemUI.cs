@@ -1,6 +1,5 @@
 using MMLib;
 using MMLib.UI;
-using tsrc;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

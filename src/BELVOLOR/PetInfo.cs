@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using MMLib;
-using MMLib.ExtensionMethods;
 
 namespace BELVOLOR
 {

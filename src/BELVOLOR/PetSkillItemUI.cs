@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using MMLib.UI;
-using tsrc;
 using UnityEngine.EventSystems;
 using MMLib;
 

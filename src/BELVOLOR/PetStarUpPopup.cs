@@ -1,18 +1,10 @@
 using DG.Tweening;
 using BELVOLOR;
-using BELVOLOR.Config;
-using LitProtocol;
-using LitProtocol.Enums;
-using LitProtocol.GSMessages;
 using MMLib;
 using MMLib.UI;
-using MMLib.XLuaEx.Attribute;
-using MMSocial.Epuz.Game;
-using tsrc;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using XLua;
 using Transform = UnityEngine.Transform;
 
 namespace BELVOLOR

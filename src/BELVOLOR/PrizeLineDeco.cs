@@ -1,5 +1,4 @@
 using MMLib;
-using MMLib.ExcelData;
 using MMLib.UI;
 using UnityEngine.EventSystems;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using DataTable;
 using MMLib;
 using TrueSync;
 namespace BELVOLOR

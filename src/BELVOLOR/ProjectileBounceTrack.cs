@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DataTable;
 using MMLib;
 using TrueSync;
 namespace BELVOLOR

@@ -1,5 +1,3 @@
-using DataTable;
-using LitJson;
 using MMLib;
 using UnityEngine;
 using TrueSync;

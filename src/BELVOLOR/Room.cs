@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using MMLib;
-using Tables;
 using TrueSync;
 
 namespace BELVOLOR

@@ -2,8 +2,6 @@ using MMLib;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using BELVOLOR.VO;
-using CustomLitJson;
 
 namespace BELVOLOR
 {

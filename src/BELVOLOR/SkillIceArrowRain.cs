@@ -1,5 +1,4 @@
 using MMLib;
-using RandomMaker;
 using TrueSync;
 
 namespace BELVOLOR

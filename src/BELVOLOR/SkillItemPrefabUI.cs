@@ -1,6 +1,5 @@
 using MMLib;
 using MMLib.UI;
-using MMLib.Foundation;
 
 using UnityEngine;
 using UnityEngine.UI;

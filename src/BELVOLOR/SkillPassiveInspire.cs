@@ -1,6 +1,5 @@
 using UnityEngine;
 using MMLib;
-using BELVOLOR.Met;
 
 namespace BELVOLOR
 {

@@ -1,5 +1,4 @@
 using MMLib;
-using Pathfinding;
 using UnityEngine;
 
 namespace BELVOLOR

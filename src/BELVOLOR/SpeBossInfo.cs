@@ -1,5 +1,4 @@
 using MMLib;
-using MMLib.ExtensionMethods;
 using UnityEngine;
 
 namespace BELVOLOR

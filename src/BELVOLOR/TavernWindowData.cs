@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MMLib.HttpClientData;
 using MMLib.UI;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using MMLib;
-using MMLib.LOGGER;
 using System;
 using System.Collections.Generic;
 using TrueSync;

@@ -6,7 +6,6 @@ using System;
 using MMLib;
 using MMLib.UI;
 using DG.Tweening;
-using DQProtocol;
 using Login;
 using System.Collections;
 

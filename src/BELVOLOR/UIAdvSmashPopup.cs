@@ -3,7 +3,6 @@ using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using UnityEngine.Events;
 
 namespace BELVOLOR
 {

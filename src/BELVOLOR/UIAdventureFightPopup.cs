@@ -1,7 +1,6 @@
 using System;
 using MMLib;
 using MMLib.UI;
-using MMLib.UI.AssetHandle;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.EventSystems;

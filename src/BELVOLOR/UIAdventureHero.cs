@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using MMLib;
-using MMLib.EventSystems;
 using MMLib.UI;
 
 namespace BELVOLOR

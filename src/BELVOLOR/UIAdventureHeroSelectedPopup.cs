@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using MMLib;
 using MMLib.UI;
-using MMLib.EventSystems;
 
 namespace BELVOLOR
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using MMLib;
-using MMLib.EventSystems;
 using MMLib.UI;
 
 namespace BELVOLOR

@@ -4,11 +4,8 @@ using MMLib.UI;
 using UnityEngine.UI;
 using UnityEngine;
 using IF_Package;
-using UnityEngine.Rendering;
 using System.Runtime.CompilerServices;
-using Polyglot;
 using UnityEngine.EventSystems;
-using UnityEngine.Video;
 
 namespace BELVOLOR
 {

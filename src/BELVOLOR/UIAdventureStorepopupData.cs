@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using MMLib.EventSystems;
 using MMLib.UI;
 
 namespace BELVOLOR

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using BELVOLOR.Creature;
 using MMLib.UI;
-using Coffee.UIEffects;
 using MMLib;
 using Google.Protobuf.Collections;
 using MMLib.Assets;

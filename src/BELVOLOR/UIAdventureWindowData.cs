@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using MMLib;
 using MMLib.UI;
-using Polyglot;
 using UnityEngine.UI;
 using UnityEngine;
-using IF_Package;
 
 namespace BELVOLOR
 {

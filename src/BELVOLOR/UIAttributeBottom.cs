@@ -3,9 +3,7 @@ using MMLib;
 using UnityEngine.UI;
 using DG.Tweening;
 using MMLib.UI;
-using DQSdk;
 using UnityEngine.EventSystems;
-using DQPersistent;
 using System.Linq;
 
 namespace BELVOLOR

@@ -2,7 +2,6 @@ using UnityEngine;
 using MMLib;
 using MMLib.UI;
 using UnityEngine.UI;
-using DQPersistent;
 
 namespace BELVOLOR
 {

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using MMLib;
 using MMLib.UI;
 using System.Collections.Generic;
-using DQProtocol;
 using System;
 using DG.Tweening;
 

@@ -3,7 +3,6 @@ using MMLib;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using BELVOLOR.Client.Data;
 
 namespace BELVOLOR
 {

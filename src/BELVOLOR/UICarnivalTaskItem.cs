@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using MMLib;
-using MMLib.Net;
 using MMLib.UI;
 using UnityEngine.EventSystems;
 

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using MMLib;
 using MMLib.UI;
-using BELVOLOR.Client.Data;
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine.EventSystems;

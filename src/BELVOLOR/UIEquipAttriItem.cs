@@ -1,4 +1,3 @@
-using DQPersistent;
 using MMLib;
 using MMLib.UI;
 using UnityEngine;

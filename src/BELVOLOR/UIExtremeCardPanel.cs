@@ -1,6 +1,5 @@
 using DG.Tweening;
 using MMLib;
-using MMLib.Render;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,5 +1,4 @@
 using MMLib;
-using MMLib.Render;
 using MMLib.UI;
 using DG.Tweening;
 using System.Collections.Generic;

@@ -1,10 +1,8 @@
 using MMLib;
-using MMLib.Extensions;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using MMLib.Localization;
 using MMLib.UI;
 
 namespace BELVOLOR

@@ -1,9 +1,7 @@
 using MMLib;
-using MMLib.Extensions;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using MMLib.Localization;
 using Spine.Unity;
 using MMLib.UI;
 using Spine;

@@ -1,8 +1,6 @@
 using MMLib;
-using MMLib.Extensions;
 using UnityEngine;
 using UnityEngine.UI;
-using MMLib.Localization;
 using MMLib.UI;
 
 namespace BELVOLOR

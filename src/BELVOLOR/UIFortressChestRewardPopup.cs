@@ -1,10 +1,8 @@
 using MMLib;
-using MMLib.Extensions;
 using DG.Tweening;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using MMLib.Localization;
 using Spine.Unity;
 using Spine;
 using MMLib.UI;

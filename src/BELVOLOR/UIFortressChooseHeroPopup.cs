@@ -1,9 +1,6 @@
 using MMLib;
-using MMLib.Extensions;
-using MMLib.Localization;
 using System.Collections.Generic;
 using DG.Tweening;
-using Game2Server;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;

@@ -4,7 +4,6 @@ using System.Linq;
 using MMLib;
 using MMLib.UI;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 using DG.Tweening;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using StarkSDKSpace;
 using MMLib;
 using MMLib.UI;
 using UnityEngine.UI;

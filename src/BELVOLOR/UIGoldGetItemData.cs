@@ -1,7 +1,5 @@
 using Gamelogic;
 using MMLib;
-using MMLib.Extensions;
-using MMLib.Scene;
 using UnityEngine;
 
 namespace BELVOLOR

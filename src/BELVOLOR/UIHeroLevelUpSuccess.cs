@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BestHTTP.JSON;
 using DG.Tweening;
-using DG.Tweening.Plugins.Options;
 using MMLib;
 using MMLib.UI;
 using UnityEngine;
-using UnityEngine.Experimental.PlayerLoop;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using MMLib.UI;
 using UnityEngine.UI;
 using DG.Tweening;
-using BestHTTP.JSON;
 using MMLib;
 using UnityEngine.EventSystems;
 

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
-using BestHTTP.JSON;
 using MMLib.UI;
 using UnityEngine.UI;
 using MMLib;

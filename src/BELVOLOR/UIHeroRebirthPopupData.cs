@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using BestHTTP.JSON;
 using DG.Tweening;
-using DG.Tweening.Plugins.Options;
 using MMLib;
 using MMLib.UI;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com_game_module.info;
 using MMLib;
 using UnityEngine;
 using UnityEngine.UI;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using static ConstDefine;
 using Debug = MMLib.Debug;
 
 namespace BELVOLOR

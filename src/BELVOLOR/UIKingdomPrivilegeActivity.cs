@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using MMLib;
-using MMLib.GameBehaviour;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,10 +1,8 @@
 using MMLib;
-using MMLib.GameBehaviour;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using BELVOLOR;
-using ActivitySystem;
 
 namespace BELVOLOR
 {

@@ -1,10 +1,3 @@
-using ActivitySystem;
-using MMLib.Bag;
-using MMLib.GameBehaviour;
-using MMLib.Mail;
-using MMLib.Player;
-using MMLib.Quest;
-using MMLib.Summon;
 using System.Collections.Generic;
 
 namespace BELVOLOR

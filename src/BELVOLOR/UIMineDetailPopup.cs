@@ -2,7 +2,6 @@ using UnityEngine;
 using MMLib.UI;
 using MMLib;
 using UnityEngine.UI;
-using MMLib.Timing;
 using UnityEngine.EventSystems;
 using DG.Tweening;
 

@@ -3,7 +3,6 @@ using UnityEngine;
 using MMLib.UI;
 using MMLib;
 using UnityEngine.UI;
-using MMLib.Timing;
 using UnityEngine.EventSystems;
 using DG.Tweening;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using MMLib;
 using MMLib.UI;
-using DarkTonic.MasterAudio;
 
 namespace BELVOLOR
 {

@@ -2,7 +2,6 @@ using MMLib;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
 namespace BELVOLOR {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using MMLib;
-using DarkTonic.MasterAudio;
 using MMLib.UI;
 
 namespace BELVOLOR

@@ -1,4 +1,3 @@
-using MMLib.TableSystem;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;

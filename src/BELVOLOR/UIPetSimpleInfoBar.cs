@@ -1,20 +1,6 @@
 using DG.Tweening;
-using EpPathFinding.cs;
-using LitJson;
-using Million;
 using MMLib;
 using MMLib.UI;
-using MMLib.XLuaEx;
-using MMLib.XLuaEx.Attribute;
-using MMSocial;
-using MMSocial.Epuz.Game;
-using MMSocial.Epuz.Game.Lib;
-using Properties;
-using ProtoBuf.Meta;
-using PureMVC.Core;
-using RedScarfTV;
-using tsrc;
-using TTec.ReportAPI;
 using UnityEngine;
 using UnityEngine.UI;
 

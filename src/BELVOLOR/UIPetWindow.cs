@@ -1,11 +1,8 @@
-using EpPathFinding.cs;
 using Million;
 using MMLib;
 using MMLib.UI;
 using MMLib.XLuaEx;
 using MMLib.XLuaEx.Attribute;
-using ProtoBuf.Meta;
-using PureMVC.Core;
 using RedScarfTV;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,11 +10,9 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using tsrc;
 using MMSocial;
-using XLua;
 using MMSocial.Epuz.Game.Lib;
 using LitProtocol;
 using MMSocial.Epuz.Game;
-using com.wostore.unipay.runtime;
 
 namespace BELVOLOR
 {

@@ -1,13 +1,9 @@
 using BELVOLOR;
-using BELVOLOR.Config;
 using MMLib;
 using MMLib.UI;
-using MMLib.XLuaEx.Attribute;
-using MMSocial.Epuz.Game;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
-using XLua;
 
 namespace BELVOLOR
 {

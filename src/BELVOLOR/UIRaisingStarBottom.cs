@@ -1,4 +1,3 @@
-using BELVOLOR.Data;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using BELVOLOR.Data;
 using UnityEngine;
 using UnityEngine.UI;
 

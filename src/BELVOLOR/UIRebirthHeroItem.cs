@@ -1,5 +1,4 @@
 using UnityEngine;
-using StarkSDKSpace;
 using UnityEngine.UI;
 using MMLib;
 using MMLib.UI;

@@ -1,4 +1,3 @@
-using BELVOLOR.Data;
 
 namespace BELVOLOR
 {

@@ -1,6 +1,5 @@
 using MMLib;
 using MMLib.UI;
-using MMLib.UI.CommonUI;
 using UnityEngine.UI;
 
 namespace BELVOLOR

@@ -1,12 +1,10 @@
 using MMLib;
 using MMLib.UI;
-using PublicEnum;
 
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using System;
 using DG.Tweening;
 using MMLib;
 using MMLib.UI;
-using MMLib.UI.AssetHandle;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;

@@ -1,7 +1,6 @@
 using MMLib;
 using MMLib.UI;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace BELVOLOR

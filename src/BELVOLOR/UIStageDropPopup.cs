@@ -4,7 +4,6 @@ using MMLib.UI;
 using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using CCProto;
 using MMLib;
 
 namespace BELVOLOR

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using FlatBuffers;
 using MMLib;
 using MMLib.UI;
 using UnityEngine;

@@ -1,7 +1,5 @@
 using DG.Tweening;
 using MMLib.UI;
-using Protocol;
-using TableConfig;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using MMLib.UI;
-using TableConfig;
 using UnityEngine;
 using UnityEngine.UI;
 using Spine.Unity;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using MMLib;
 using MMLib.UI;
-using TableConfig;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,9 +1,7 @@
 using MMLib;
 using MMLib.UI;
-using TableConfig;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.SocialPlatforms.Impl;
 using UnityEngine.UI;
 
 

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using DG.Tweening;
 using MMLib;
 using MMLib.UI;
-using Protocol;
-using TableConfig;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using ExcelConfig;
-using TableConfig;
 using UnityEngine;
 
 namespace BELVOLOR

@@ -1,4 +1,3 @@
-using BestHttp.JSON;
 using DG.Tweening;
 using MMLib;
 using MMLib.UI;

@@ -7,7 +7,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using MMLib;
 using MMLib.UI;
-using ObjectSystem;
 
 namespace BELVOLOR
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using DQLocalConfig;
 using Spine;
 using Spine.Unity;
 using UnityEngine;
@@ -8,7 +7,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using MMLib;
 using MMLib.UI;
-using ObjectSystem;
 
 namespace BELVOLOR
 {

@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using MMLib;
 using MMLib.UI;
-using ObjectSystem;
 
 namespace BELVOLOR
 {

@@ -1,4 +1,3 @@
-using DQLocalConfig;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

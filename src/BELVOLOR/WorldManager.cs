@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using MMLib;
 using FensaVel.Sandbox;
-using FensaVel.Network;
 
 namespace BELVOLOR
 {

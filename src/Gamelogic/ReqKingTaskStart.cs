@@ -7,7 +7,6 @@ using scg = global::System.Collections.Generic;
 using System.Diagnostics;
 using Google.Protobuf;
 using Google.Protobuf.Collections;
-using Google.Protobuf.Reflection;
 namespace Gamelogic {
   /// <summary>
   /// 开始任务

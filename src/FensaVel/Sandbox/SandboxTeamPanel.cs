@@ -5,7 +5,6 @@ using BELVOLOR;
 using MMLib;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Events;
 using MMLib.UI;
 
 namespace FensaVel.Sandbox
