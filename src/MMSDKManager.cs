@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using MMLib;
-using MMLitJson;
+using LitJson;
 using BELVOLOR;
 
 /// <summary>
@@ -18,6 +18,7 @@ public class MMSDKManager : MMLib.HUSingleton<MMSDKManager>
         AXESDK,
         DHSDK,
         IQIYI,
+        Normal,
     }
 
     /// <summary>

@@ -99,7 +99,7 @@ namespace BELVOLOR
                     data.Owner.AI.TransitionActionBT();
                 }
 
-                data.IsDraging = desiedRequest.DragDecision != EDrag.None;
+                data.IsDraging = desiedRequest.DragDecision != EDragType.None;
                 data.TargetList.Clear();
                 // A request's target list may be null, which leaves the working data with no
                 // targets.
@@ -276,7 +276,7 @@ namespace BELVOLOR
 
                             // Only the PreSkillFail result lets a skill go on; every other result
                             // skips it.
-                            if (skill.IsSkillCanStart() != EAICanCastSkill.PreSkillFail)
+                            if (skill.IsSkillCanStart() != ESkillErrorCode.Success)
                             {
                                 continue;
                             }
@@ -416,7 +416,7 @@ namespace BELVOLOR
                 bool isRightSkill = true;
                 Actor pointActor = null;
 
-                if (skill.IsSkillCanStart() != EAICanCastSkill.PreSkillFail)
+                if (skill.IsSkillCanStart() != ESkillErrorCode.Success)
                 {
                     isRightSkill = false;
                 }

@@ -84,7 +84,7 @@ namespace BELVOLOR
             // The team moves from ExitNav to FightNav on a key frame once ExitNav has finished,
             // unless the enemy is a boss team.
             StateMachine.Configure(State.ExitNav).AddTransition<TriggerOnKeyFrame>(State.FightNav, 
-                () => { return State.ExitNav.IsFinish && !(MMLib.HUSingleton<TeamManager>.Instance.EnemyTeam is BossTeam); }, null);
+                () => { return State.ExitNav.IsFinish && !(MMLib.HUSingleton<TeamManager>.Instance.EnemyTeam is BossTeam); });
             m_TransitionOnKeyFrame = StateMachine.GetTransition<TriggerOnKeyFrame>();
         }
 
@@ -197,7 +197,7 @@ namespace BELVOLOR
                     // 如果 Actor没有技能成就了, 并且不是拖拽导致AI暂停
                     if (actor.Skill.CurrentSkill == null && 
                         actor.AI.DesiredRequest.ActiveSkillID != -1 && 
-                        actor.AI.DesiredRequest.DragDecision == EDrag.None && 
+                        actor.AI.DesiredRequest.DragDecision == EDragType.None && 
                         actor.AI.DesiredRequest.IsMannualActiveSkill == false)
                     {
                         BaseSkill skill = actor.Skill.GetSkillBySkillID(actor.AI.DesiredRequest.ActiveSkillID);

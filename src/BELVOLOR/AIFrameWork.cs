@@ -1,3 +1,4 @@
+using MMLib;
 using MMLib.BehaviorTree;
 using System.Collections.Generic;
 using TrueSync;
@@ -256,7 +257,7 @@ namespace BELVOLOR
         {
             userData.CloseupState = ECloseupState.Pending;
             if (userData.CurrentSkill.Config.SkillBehavior.ContainsBit(EAbilityBehavior.Dynamic)
-                && HUSingleton<CloseupManager>.Instance.TryAddCloseup(data.Owner) == ECloseupAddResult.Success)
+                && HUSingleton<CloseupManager>.Instance.TryAddCloseup(data.Owner) == EAddCloseupResult.Success)
             {
                 userData.CloseupState = ECloseupState.Closeup;
             }

@@ -3,6 +3,14 @@ using FensaVel.AISystem.FSM;
 namespace BELVOLOR
 {
     /// <summary>
+    /// AI status passed to AIState.OnMessage.
+    /// </summary>
+    public enum EAIStatus
+    {
+        None,
+    }
+
+    /// <summary>
     /// The base state for the AI state machine. IsFinish is cleared on entry and set on exit.
     /// </summary>
     public class AIState : IState

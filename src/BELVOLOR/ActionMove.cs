@@ -1,3 +1,4 @@
+using MMLib;
 using MMLib.BehaviorTree;
 using UnityEngine;
 using TrueSync;

@@ -35,12 +35,13 @@ namespace BELVOLOR
         /// </summary>
         Max = 18,
         None = 19,
+        Invalid = None,
     }
 
     /// <summary>
     /// Defaults apply when a config row leaves a field out: speed 20, not looping.
     /// </summary>
-    public class AnimInfoTemplate
+    public partial class AnimInfoTemplate
     {
         /// <summary>
         /// 动画操作类型

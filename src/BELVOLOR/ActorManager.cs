@@ -1038,7 +1038,7 @@ namespace BELVOLOR
         /// </summary>
         /// <param name="nRoomID"></param>
         /// <param name="nSkillCD"></param>
-        public void ForceStartCooldown(int nRoomID, int nSkillCD, bool bIncludeManul)
+        public void ForceStartCooldown(int nRoomID, int nSkillCD = 0, bool bIncludeManul = true)
         {
             int nLength = m_ActorList.Count;
             for (int j = 0; j < nLength; j++)
@@ -1151,7 +1151,7 @@ namespace BELVOLOR
             int nMsgId = eventArgs.MsgId;
             switch (nMsgId)
             {
-                case (int)EMessageID.Hero_RankUp:
+                case (int)CS_UI2Battle.MsgId.HERO_RANK_UP:
                     {
                         HeroRankUpMessage message = eventArgs as HeroRankUpMessage;
                         if (message != null)
@@ -1160,7 +1160,7 @@ namespace BELVOLOR
                         }
                     }
                     break;
-                case (int)EMessageID.Hero_Suit_Change:
+                case (int)CS_UI2Battle.MsgId.CHANGE_SUIT_SKILL:
                     {
                         ChangeSuitSkillEventArgs message = eventArgs as ChangeSuitSkillEventArgs;
                         if (message != null)
@@ -1169,7 +1169,7 @@ namespace BELVOLOR
                         }
                     }
                     break;
-                case (int)EMessageID.Change_SpeSkill:
+                case (int)CS_UI2Battle.MsgId.CHANGE_SPE_SKILL:
                     {
                         ChangeSpeSkillEventArgs message = eventArgs as ChangeSpeSkillEventArgs;
                         if (message != null)

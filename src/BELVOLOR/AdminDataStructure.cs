@@ -1,5 +1,5 @@
 using MMLib;
-using MMLib.UI.StyleText;
+using static MMLib.UI.StyleText;
 using System;
 using UnityEngine;
 

@@ -38,7 +38,7 @@ namespace BELVOLOR
             this._isInit = true;
             this.grey = MMLib.MMSingleton<ResourceManager>.Instance.Load<Material>("Assets/Contents/Mat/MatGrayImage.mat", EUnloadResType.SceneLifeCycle, 300f);
             this.shineAni = this.plus.DOFade(0f, 0.8f).SetLoops(-1, LoopType.Yoyo);
-            MMLib.UI.UIEventListener.Get(this.icon.gameObject).OnClick = delegate (GameObject a, PointerEventData b)
+            UIEventListener.Get(this.icon.gameObject).OnClick = delegate (GameObject a, PointerEventData b)
             {
                 ChooseHeroAdvancedChangeMaterialPopupUIData data = new ChooseHeroAdvancedChangeMaterialPopupUIData();
                 // The same list is passed as both the original and the current selection, so the

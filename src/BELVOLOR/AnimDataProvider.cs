@@ -17,7 +17,7 @@ namespace BELVOLOR
         public float FadeLength = 0;
     }
 
-    public class AnimInfoTemplate
+    public partial class AnimInfoTemplate
     {
         public int ID { get; set; }
         public int AnimGroupID { get; set; }

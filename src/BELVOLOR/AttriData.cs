@@ -13,6 +13,7 @@ namespace BELVOLOR
         暴击抵抗 = 9,
         暴击伤害 = 10,
         额外攻击速度 = 11,
+        攻击速度 = 额外攻击速度, 法术护盾 = 魔抗,
     }
     public enum BonusAttriType
     {
@@ -39,6 +40,7 @@ namespace BELVOLOR
         暴击抵抗百分比 = 109,
         暴击伤害百分比 = 110,
         额外攻击速度百分比 = 111,
+        None = 空白, 无 = 空白, Pdef = 血量百分比,
     }
     public enum AtkType
     {

@@ -54,6 +54,7 @@ namespace BELVOLOR
         /// </summary>
         Pause = 0,
         Play = 1,
+        Start = 2,
     }
 
     /// <summary>

@@ -527,7 +527,7 @@ namespace BELVOLOR
         /// </summary>
         /// <param name="buffEvent"></param>
         /// <param name="userData"></param>
-        public void NotifySkillBuffEvent(EBuffEvent buffEvent, object userData)
+        public void NotifySkillBuffEvent(EBuffEvent buffEvent, object userData = null)
         {
             if (m_BuffStackDataList == null) return;
 

@@ -3,15 +3,6 @@ using UnityEngine;
 
 namespace BELVOLOR
 {
-	public enum EEffectPositionSetupType
-	{
-		Default,
-		CPPosition,
-		TargetPosition,
-		BeginPosition,
-		Projectile,
-	}
-
 	public class BaseEffect
 	{
 		/// <summary>
@@ -659,8 +650,8 @@ namespace BELVOLOR
 
 		public void TryTriggerCloseup()
 		{
-			ECloseupTryResult eResult = HUSingleton<CloseupManager>.Instance.TryAddCloseup(this);
-			if (eResult == ECloseupTryResult.Success)
+			EAddCloseupResult eResult = HUSingleton<CloseupManager>.Instance.TryAddCloseup(this);
+			if (eResult == EAddCloseupResult.Success)
 			{
 				ChangeModelLayer(LayerManager.LayerCloseup);
 			}

@@ -191,7 +191,7 @@ namespace BELVOLOR
         /// Each state must be built after StateMachine is assigned, because it is attached to that
         /// machine here.
         /// </summary>
-        protected GameplayState InitGameplayState(GameplayState state)
+        protected T InitGameplayState<T>(T state) where T : GameplayState
         {
             state.AttachStateMachine(StateMachine);
             state.CurModule = CurFightModule;

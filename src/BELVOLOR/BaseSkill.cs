@@ -21,6 +21,7 @@ namespace BELVOLOR
         protected List<Actor> m_TendencyTargets = new List<Actor>(10);
 
         public ISkillInfo Config = null;
+        protected ISkillInfo m_Config { get { return Config; } }
         protected Actor m_Owner = null;
         protected float m_fDuration = 0;
 
@@ -150,7 +151,7 @@ namespace BELVOLOR
             if (!CastSpecialCondition())
                 return ESkillErrorCode.OtherReason;
             //检查是否消能量施放技能能量是否足够
-            if (Config.SkillBehavior.ContainsBit((int)ESkillBehaviour.UseEnergy) &&
+            if (Config.SkillBehavior.ContainsBit((int)ESkillBehavior.UseEnergy) &&
                 !m_Owner.IsEnergyEnough(GetSkillCost()))
                 return ESkillErrorCode.EnergyNoEnough;
 			return ESkillErrorCode.Success;
@@ -218,7 +219,7 @@ namespace BELVOLOR
 			BeginCooldown();
 
             //如果设置为持续性技能则进入引导状态
-            if (Config.SkillBehavior.ContainsBit((int)(ESkillBehaviour.Channeling)))
+            if (Config.SkillBehavior.ContainsBit((int)(ESkillBehavior.Channeling)))
                 m_CurrentSkillState = ESkillState.Channeling;
             else
             {
@@ -397,7 +398,7 @@ namespace BELVOLOR
         }
         public int GetSkillCost()
         {
-            if (!Config.SkillBehavior.ContainsBit((int)ESkillBehaviour.UseEnergy))
+            if (!Config.SkillBehavior.ContainsBit((int)ESkillBehavior.UseEnergy))
                 return 0;
             int iCost = m_Owner.Buff.OnModifySkillCost(m_Owner, m_Owner, Config.SkillCost);
 
@@ -490,7 +491,7 @@ namespace BELVOLOR
                     iWeight += this.GetEnemyHealthStatus(target);//累计敌人所在的血量状态所带来的价值
                 }
                 
-                if(Config.AIData != null && Config.AIData.SkillImpactType.ContainsBit((int)ESkillWeightImpact.ENEMY_ACTION_STATUS))
+                if(Config.AIData != null && Config.AIData.SkillImpactType.ContainsBit((int)ESkillImpactType.Control))
                 {
                     // The casting bonus applies only to enemies that have a current skill.
                     if(target.Skill.CurrentSkill != null && target.CampType != this.Owner.CampType)//Hunter当前动作状态只关心读条行为

@@ -37,6 +37,11 @@ namespace BELVOLOR
 	      }
       }
 
+      public BitField(int nLength, bool bEnable)
+         : this(nLength, bEnable ? VALUE_MIN_ENABLE : VALUE_MAX_DISABLE)
+      {
+      }
+
       public void EnableBit(int nValue)
       {
          //是0则增加0，是1则增加1

@@ -1,7 +1,6 @@
 using System;
 using DG.Tweening;
 using MMLib;
-using MMMessage;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -23,7 +22,7 @@ namespace BELVOLOR
         /// Only Energy is set here. UserId stays null unless the sender assigns it after
         /// construction.
         /// </summary>
-        public UpdateEnergyEventArgs(int energy) : base((int)GameMsgType.Battle2UI_UpdateEnergy, "Battle2UI")
+        public UpdateEnergyEventArgs(int energy) : base((int)CS_Battle2UI.MsgId.UPDATE_ENERGY, "Battle2UI")
         {
             this.Energy = energy;
         }
@@ -36,7 +35,7 @@ namespace BELVOLOR
     {
         public int UserHeroId;
 
-        public HeroRankUpMessage(int userHeroId) : base((int)GameMsgType.UI2Battle_HeroRankUp, "UI2Battle")
+        public HeroRankUpMessage(int userHeroId) : base((int)CS_UI2Battle.MsgId.HERO_RANK_UP, "UI2Battle")
         {
             this.UserHeroId = userHeroId;
         }
@@ -49,7 +48,7 @@ namespace BELVOLOR
     {
         public int UserHeroId;
 
-        public ChangeSuitSkillEventArgs(int userHeroId) : base((int)GameMsgType.UI2Battle_ChangeSuitSkill, "UI2Battle")
+        public ChangeSuitSkillEventArgs(int userHeroId) : base((int)CS_UI2Battle.MsgId.CHANGE_SUIT_SKILL, "UI2Battle")
         {
             this.UserHeroId = userHeroId;
         }
@@ -62,7 +61,7 @@ namespace BELVOLOR
     {
         public int UserHeroId;
 
-        public ChangeSpeSkillEventArgs(int userHeroId) : base((int)GameMsgType.UI2Battle_ChangeSpeSkill, "UI2Battle")
+        public ChangeSpeSkillEventArgs(int userHeroId) : base((int)CS_UI2Battle.MsgId.CHANGE_SPE_SKILL, "UI2Battle")
         {
             this.UserHeroId = userHeroId;
         }
@@ -75,7 +74,7 @@ namespace BELVOLOR
     {
         public int LeftSec;
 
-        public UpdateBattleLeftTimeArgs(int leftSec) : base((int)GameMsgType.Battle2UI_UpdateBattlingTime, "Battle2UI")
+        public UpdateBattleLeftTimeArgs(int leftSec) : base((int)CS_Battle2UI.MsgId.UPDATE_CHALLENGE_LEFT_TIME, "Battle2UI")
         {
             this.LeftSec = leftSec;
         }
@@ -128,7 +127,7 @@ namespace BELVOLOR
         /// The progress value is passed through unchanged, so its range is whatever the battle side
         /// sends.
         /// </summary>
-        public UpdatePetEnergyArgs(string userId, float progress) : base((int)GameMsgType.Battle2UI_UpdatePetEnergy, "Battle2UI")
+        public UpdatePetEnergyArgs(string userId, float progress) : base((int)CS_Battle2UI.MsgId.UPDATE_PET_ENERGY, "Battle2UI")
         {
             this.UserId = userId;
             this.EnergyProgress = progress;
@@ -146,7 +145,7 @@ namespace BELVOLOR
         /// Index selects which senior arena fight to start. Its meaning is set by the receiver on
         /// the battle side.
         /// </summary>
-        public StartSeniorArenaFight(int index) : base((int)GameMsgType.UI2Battle_StartSeniorArenaFight, "UI2Battle")
+        public StartSeniorArenaFight(int index) : base((int)CS_UI2Battle.MsgId.START_SENIOR_ARENA_FIGHT, "UI2Battle")
         {
             this.Index = index;
         }

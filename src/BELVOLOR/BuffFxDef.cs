@@ -51,6 +51,7 @@ namespace BELVOLOR
         Deactive,
         ActivePre,
         Active,
+        None = Deactive,
     }
 
     /// <summary>
@@ -62,6 +63,9 @@ namespace BELVOLOR
         /// The only event kind so far; its value is 0.
         /// </summary>
         ShieldBroken,                             //护盾被打破
+        ShildBroken = ShieldBroken,
+        BuffLifeTimeOver,
+        OnHitUnit,
     }
 
     /// <summary>

@@ -34,7 +34,7 @@ namespace BELVOLOR
                 {
                     HUSingleton<EffectManager>.Instance.StartEffect(m_Owner, m_Owner, rearEffectID);
                 }
-                NotifySkillBuffEvent(BaseBuff.EBuffEvent.ShieldBroken, null);
+                NotifySkillBuffEvent(EBuffEvent.ShieldBroken, null);
             }
 
             int addition = buffStackData.GetExtraParam(EStackIntParam.nExtraValue2);

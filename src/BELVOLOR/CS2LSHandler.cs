@@ -8,6 +8,16 @@ namespace BELVOLOR
 {
     public class CS2LSHandler
     {
+        /// <summary>
+        /// Login server request ids, from Login.MsgId.
+        /// </summary>
+        enum MsgID
+        {
+            DQPBID_LOGIN_C2LS_DISTRICT_LOGIN = (int)Login.MsgId.EMsgToLsfromCsAndloginDistrict,
+            DQPBID_LOGIN_C2LS_ALL_DISTRICT_INFO = (int)Login.MsgId.EMsgToLsfromCsAnddistrictList,
+            DQPBID_LOGIN_C2LS_SWITCH_DISTRICT = (int)Login.MsgId.EMsgToLsfromCsAndswitchDistrict,
+        }
+
         private const int DeviceOsLimit = 32;
 
         public static void RequestDistrictList(string sdkUserName)

@@ -90,6 +90,7 @@ namespace BELVOLOR
         FixedView = 3,
         LookAtTarget = 4,
         Max = 5,
+        Count = Max, Default = Follow,
     }
 
     /// <summary>

@@ -156,6 +156,7 @@ namespace BELVOLOR
 
         InstanceFight = 48,
         Arena = 1 << 6,
+        Ready = 0,
     }
 
     /// <summary>
@@ -199,6 +200,9 @@ namespace BELVOLOR
         Death = 1,
         BeBreak = 2,
         Settlement = 3,
+        Clear = 4,
+        None = TeleportPre, Normal = TeleportPre, Other = TeleportPre, Manual = TeleportPre, WarFinish = TeleportPre,
+        CastInterrupted = BeBreak, Interrupt = BeBreak, Cancel = BeBreak,
     }
 
     /// <summary>
@@ -212,5 +216,6 @@ namespace BELVOLOR
         None = 0,
         Success = 1,
         Failure = 2,
+        LeftEnemies = None,
     }
 }

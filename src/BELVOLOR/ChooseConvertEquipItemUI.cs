@@ -1,7 +1,6 @@
 using Assets.Scripts.GameSystem;
 using MMLib;
 using MMLib.UI;
-using MMLib.UI.DQClientUI;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -43,7 +43,7 @@ namespace BELVOLOR
 		/// </summary>
 		private void Init(){
 			LoadContent ();
-			MMLib.UI.UIEventListener.Get (_rewardIcon.gameObject).OnClick = delegate(GameObject g, UnityEngine.EventSystems.PointerEventData eventData) {
+			UIEventListener.Get (_rewardIcon.gameObject).OnClick = delegate(GameObject g, UnityEngine.EventSystems.PointerEventData eventData) {
                 if (thisReward.Type == RewardType.英雄碎片) {
                     UITipWindowData data = new UITipWindowData ();
                     data.tipType = TipType.FRAGTIP;

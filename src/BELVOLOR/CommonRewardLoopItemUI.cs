@@ -48,7 +48,7 @@ namespace BELVOLOR
             CommonReward relicReward = item.reward;
             // Assigning OnClick replaces any earlier handler, so repeated wiring never stacks
             // handlers.
-            MMLib.UI.UIEventListener.Get(_rewardIcon.gameObject).OnClick = delegate(GameObject g, UnityEngine.EventSystems.PointerEventData eventData) {
+            UIEventListener.Get(_rewardIcon.gameObject).OnClick = delegate(GameObject g, UnityEngine.EventSystems.PointerEventData eventData) {
                 // Only hero fragments, equipment and items open a tip here; every other reward
                 // type ignores the tap.
                 if (relicReward.Type == RewardType.英雄碎片) {

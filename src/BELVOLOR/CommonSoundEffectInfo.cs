@@ -8,7 +8,7 @@ namespace BELVOLOR
     /// <summary>
     /// Values match the numeric SEType stored in the sound table rows.
     /// </summary>
-    public enum ECommonSound
+    public enum ECommonSoundEn
     {
         OpenPopup = 1,
         ClosePopup = 2,

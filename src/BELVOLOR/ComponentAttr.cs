@@ -361,7 +361,7 @@ namespace BELVOLOR
 		/// Stores the configs, then computes the final system attributes, then sets the start HP.
 		/// The HP step reads SysMaxHP, so it has to come after UpdateSysFightAttribute.
 		/// </summary>
-		public virtual void LoadAttriData(IFightAttrInfo fightAttri, IBaseActorConfig baseConfig, IActorOptionData optionData, FightAttri InExtendedAttriPet, int? attrsDebuffMultiple)
+		public virtual void LoadAttriData(IFightAttrInfo fightAttri, IBaseActorConfig baseConfig, IActorOptionData optionData, FightAttri InExtendedAttriPet, int? attrsDebuffMultiple = null)
 		{
 			m_FightAttrInfo = fightAttri;
 			m_BaseConfigInfo = baseConfig;
@@ -728,7 +728,7 @@ namespace BELVOLOR
 			return nSpecPlus + haloValue;
 		}
 
-		public void SetAttribute(AttriType attrType, int nDeltaPlus, float fDeltaRatio)
+		public void SetAttribute(AttriType attrType, int nDeltaPlus, float fDeltaRatio = 0f)
 		{
 			// Flat bonuses accumulate, so removing a buff means calling this again with the
 			// negated delta.

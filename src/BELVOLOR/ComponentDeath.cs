@@ -85,7 +85,7 @@ namespace BELVOLOR {
       }
     }
 
-    public void StartDeath(Actor attacker, bool bForceVisible = true)
+    public void StartDeath(Actor attacker = null, bool bForceVisible = true)
     {
       // Runs even when the owner is already dead, so skills are notified every call.
       this.PrepareDeath(true);
@@ -232,7 +232,7 @@ namespace BELVOLOR {
     /// <summary>
     /// Skips the reborn timer: it plays Reborn, then switches to Idle at once.
     /// </summary>
-    public void RebornImmediate(bool bUseFx)
+    public void RebornImmediate(bool bUseFx = true)
     {
       this.OnReborn(bUseFx);
       this.IsFakeDeath = false;

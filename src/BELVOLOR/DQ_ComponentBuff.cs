@@ -683,7 +683,7 @@ namespace BELVOLOR
         var buff = m_BuffList[i];
         // Only buffs whose dispel type is at most CanStongDispel are affected. OnRemoveBuff is
         // called, but the buff stays in the list until it is removed elsewhere.
-        if (buff != null && buff.Config.DispelType <= EBuffDispelType.CanStongDispel)
+        if (buff != null && buff.Config.DispelType <= EDispelType.Strong)
         {
           if ((buff.Config.BuffStatus & status) != 0)
           {
@@ -698,7 +698,7 @@ namespace BELVOLOR
       for (int i = m_BuffList.Count - 1; i >= 0; --i)
       {
         var buff = m_BuffList[i];
-        if (buff != null && buff.Config.DispelType <= EBuffDispelType.CanStongDispel)
+        if (buff != null && buff.Config.DispelType <= EDispelType.Strong)
         {
           if (buff is T)
           {
@@ -713,7 +713,7 @@ namespace BELVOLOR
       for (int i = m_BuffList.Count - 1; i >= 0; --i)
       {
         var buff = m_BuffList[i];
-        if (buff != null && buff.Config.DispelType <= EBuffDispelType.CanStongDispel)
+        if (buff != null && buff.Config.DispelType <= EDispelType.Strong)
         {
           if (BuffUtility.IsControl(buff.Config.BuffStatus))
           {
@@ -728,7 +728,7 @@ namespace BELVOLOR
       for (int i = m_BuffList.Count - 1; i >= 0; --i)
       {
         var buff = m_BuffList[i];
-        if (buff != null && buff.Config.DispelType <= EBuffDispelType.CanStongDispel)
+        if (buff != null && buff.Config.DispelType <= EDispelType.Strong)
         {
           // Positive means the Debuff flag is not set.
           if ((buff.Config.BuffStatus & EBuffStatus.Debuff) == 0)

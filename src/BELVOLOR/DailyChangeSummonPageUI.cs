@@ -1,5 +1,4 @@
 using MMLib;
-using MMLib.Extensions;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;

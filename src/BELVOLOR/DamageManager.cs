@@ -92,7 +92,7 @@ namespace BELVOLOR
         /// Only queues the hit; nothing is applied until OnKeyFrame, so the target's state may have
         /// changed by then.
         /// </summary>
-        public void DoHurt(Actor caster, Actor target, int nHurtValue, EHurtType hurtType, EHurtBy hurtBy, string flag = "None", EDamageBehaviour behaviour = EDamageBehaviour.None)
+        public void DoHurt(Actor caster, Actor target, int nHurtValue, EHurtType hurtType, EHurtBy hurtBy = EHurtBy.Skill, string flag = "None", EDamageBehaviour behaviour = EDamageBehaviour.None)
         {
             HurtEventMsg hurtEventMsg = m_HurtEventMsgPool.Spawn(true);
             hurtEventMsg.Caster = caster;

@@ -1,7 +1,7 @@
 using System;
 using Gamelogic;
 using MMLib;
-using MMLitJson;
+using LitJson;
 
 namespace BELVOLOR
 {

@@ -53,5 +53,6 @@ namespace BELVOLOR
         /// </summary>
         None = 0,
         IgnoreImmune = 1,
+        CanDoAnything = IgnoreImmune,
     }
 }

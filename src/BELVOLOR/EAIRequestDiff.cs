@@ -38,5 +38,6 @@ namespace BELVOLOR
         /// 坐标
         /// </summary>
         Point,
+        Nothing = Same,
     }
 }

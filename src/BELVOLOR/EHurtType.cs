@@ -32,5 +32,6 @@ namespace BELVOLOR
         /// 常数伤害
         /// <summary>
         AddHPConst = 4,
+        PhysicsDamage = PhysicalDamage,
     }
 }

@@ -10,5 +10,6 @@ namespace BELVOLOR
         /// </summary>
         MinMaxStage = 0,
         MapGroupID = 1,
+        StageRange = MinMaxStage,
     }
 }

@@ -56,6 +56,7 @@ namespace BELVOLOR
         /// 平铺，有新内容时原来的保持不变
         /// </summary>
         Tiled,
+        Overlay = Fold,
     }
 
     /// <summary>

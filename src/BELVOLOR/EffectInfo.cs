@@ -1,6 +1,13 @@
 namespace BELVOLOR
 {
     /// <summary>
+    /// The effect description EffectManager.CreateByEffectInfo builds from.
+    /// </summary>
+    public class EffectInfo
+    {
+    }
+
+    /// <summary>
     /// Max is the count of effect types.
     /// </summary>
     public enum EffectType
@@ -23,6 +30,7 @@ namespace BELVOLOR
         Tracking,               //正朝着目标飞
         TrackingBack,           //返回中
         HideModel,              //隐藏模型，角色飞的时候需要用到
+        StopSpawning,
     }
 
     public enum EffectAttachType

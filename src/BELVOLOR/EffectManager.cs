@@ -27,7 +27,7 @@ namespace BELVOLOR
     /// <summary>
     /// Owns active, delayed and pooled effects; pools are keyed by effect config ID.
     /// </summary>
-    public class EffectManager : HUSingleton<EffectManager>
+    public partial class EffectManager : HUSingleton<EffectManager>
     {
         protected List<BaseEffect> m_EffectList;
         protected Transform m_PoolRoot;
@@ -102,7 +102,7 @@ namespace BELVOLOR
         }
 
         // 指定位置
-        public BaseEffect StartEffect(Actor source, TSVector3 targetPos, int nEffectID)
+        public BaseEffect StartEffect(Actor source, TSVector3 targetPos, int nEffectID = 0)
         {
             return StartEffect(source, targetPos, TSQuaternion.identity, nEffectID);
         }

@@ -145,6 +145,8 @@ namespace BELVOLOR
         /// 下场地
         /// <summary>
         Bottom = 1,
+        NONE = -1,
+        Upper = Top, ALPHA = Top, Left = Top, BETA = Bottom, Right = Bottom,
     }
 
     /// <summary>
@@ -190,7 +192,8 @@ namespace BELVOLOR
         /// <summary>
         /// Max counts the states before it and works as an array size; add new states above it.
         /// </summary>
-        Max
+        Max,
+        SkillChanelling = SkillChanneling,
     }
 
     /// <summary>
@@ -228,6 +231,10 @@ namespace BELVOLOR
         /// </summary>
         Pet = 1 << 4,
 
+        UnDodgeable = 1 << 5, IgnoreShield = 1 << 6, DummmyAttack = 1 << 7, DontCountSkillStatistics = 1 << 8,
+        Normal = None, BE_DEFAULT = None, SPELL = None, CastSkillTwo = None, ReduceHp = PureDamage,
+        BuffInner = Passive, HolyLightPact = Passive, FrozenPassive = Passive, BeHitPassive = Passive, Counterattack = Passive, Linked = Passive,
+        Reflect = ReboundDamage, Rebound = ReboundDamage, NonReboundLimitAttackDamage = ReboundDamage, IgnoreRebound = ReboundDamage,
 
         /// <summary>
         /// Max is 5, the number of bits used, and it overlaps Passive | IgnoreEvent, so it is only
@@ -255,6 +262,11 @@ namespace BELVOLOR
         /// 结算
         /// </summary>
         FightSettlement,
+
+        // names the handlers use for the fight start
+        OnMapStart = FightBegin, BattleStart = FightBegin, WorldStarted = FightBegin, BattleTick = FightBegin, GameReady = FightBegin, on_start_game = FightBegin, BeforeBattleStart = FightBegin,
+        PhaseBeginInit = FightBegin, GameStart = FightBegin, FightStart = FightBegin, Enter_GS_GameStart = FightBegin, EnterBattle = FightBegin, STARTED = FightBegin, RoundBegin = FightBegin, Reset = FightBegin,
+        OnPlayerChooseFinish = FightBegin, NPCMakeDataOK = FightBegin, LoadStartBattle = FightBegin, CounterStarted = FightBegin, BeginPlay = FightBegin, BattleBegin = FightBegin, AfterLoadSceneBeforeBetween = FightBegin,
     }
 
     /// <summary>
@@ -286,6 +298,7 @@ namespace BELVOLOR
         /// BUFF
         /// </summary>
         Buff,
+        Normal = Attack, NormalAttack = Attack, AttackNormal = Attack, Natural = Attack, Critical = AttackCrit, Ability = Skill, AbilityCrit = SkillCrit,
     }
 
     /// <summary>
@@ -367,6 +380,16 @@ namespace BELVOLOR
         Item = 1 << 11,
         Toggle = 1 << 12,
         Directional = 1 << 13,
+        UseEnergy = 1 << 14, CheckTargetArea = 1 << 15, IgnoreCondition = 1 << 16, AutoTargetNearestPriority = 1 << 17, TendTo = 1 << 18,
+        UseMagic = UseEnergy, UseUltraBurst = UseEnergy, Manual = ManualCast, Channeling = Channelled, 可以指向单位目标 = UnitTarget,
+    }
+
+    /// <summary>
+    /// ESkillBehavior bits as the skill AI tests them with ContainsBit.
+    /// </summary>
+    public static class EAbilityBehavior
+    {
+        public const int ChannelAimNavUnit = (int)ESkillBehavior.UnitTarget, ChannelAimNavPoint = (int)ESkillBehavior.Point, Channelled = (int)ESkillBehavior.Channelled, Dynamic = 1 << 19;
     }
 
     /// <summary>

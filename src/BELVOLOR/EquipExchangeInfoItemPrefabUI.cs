@@ -1,3 +1,4 @@
+using MMLib;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;

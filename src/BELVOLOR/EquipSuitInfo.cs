@@ -1,3 +1,5 @@
+using MMLib;
+
 namespace BELVOLOR
 {
     /// <summary>

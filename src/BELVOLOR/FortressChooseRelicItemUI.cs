@@ -2,7 +2,7 @@ using MMLib;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using Debug = MMLib.Debug;
+using Debug = UnityEngine.Debug;
 
 namespace BELVOLOR
 {

@@ -26,7 +26,7 @@ namespace BELVOLOR
                 return;
 
             var actorManager = HUSingleton<ActorManager>.Instance;
-            Actor[] actors = actorManager.FindActorsByArea(m_Owner, Config.AreaData);
+            Actor[] actors = actorManager.FindActorsByArea(m_Owner, Config.AreaData).ToArray();
             foreach (var actor in actors)
             {
                 // A null stack means the buff was not added to this actor, so it gets no extra

@@ -25,7 +25,7 @@ namespace BELVOLOR
 				return;
 
 			var actorManager = HUSingleton<ActorManager>.Instance;
-			Actor[] actors = actorManager.FindActorsByArea(m_Owner, Config.AreaData);
+			Actor[] actors = actorManager.FindActorsByArea(m_Owner, Config.AreaData).ToArray();
 			foreach (var actor in actors)
 			{
 				var stackData = HUSingleton<BuffManager>.Instance.AddBuffBySkill(m_Owner, actor, this, Config.BuffArray[0]);

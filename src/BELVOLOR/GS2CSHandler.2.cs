@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Google.Protobuf;
-using Code.Net;
 
 namespace BELVOLOR
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using MMLib;
 using System;
-using MMLitJson;
+using LitJson;
 
 namespace BELVOLOR
 {

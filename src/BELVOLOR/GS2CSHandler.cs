@@ -1,7 +1,5 @@
 using Gamelogic;
 using MMLib;
-using DarkBolt;
-using Framework;
 using Google.Protobuf;
 using Google.Protobuf.Collections;
 using UnityEngine;

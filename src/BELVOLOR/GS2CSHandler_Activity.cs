@@ -4,7 +4,7 @@ using Google.Protobuf.Collections;
 using Gamelogic;
 using UnityEngine;
 using MMLib;
-using MMLitJson;
+using LitJson;
 
 namespace BELVOLOR
 {
@@ -15,6 +15,153 @@ namespace BELVOLOR
     /// </summary>
     internal class GS2CSHandler_Activity
     {
+        /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum CmdGame
+        {
+            CmdGetCommonActivityPageData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetHurtingEnterData,
+            CmdGetTaskGiftEnter = (int)Gamelogic.MsgId.EMsgToCsfromGsGetTaskGiftEnterData,
+            CmdGetSignPageData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetSignPageData,
+            CmdSignToday = (int)Gamelogic.MsgId.EMsgToCsfromGsSignToday,
+            CmdGetCountdownReward = (int)Gamelogic.MsgId.EMsgToCsfromGsGetCountdownReward,
+            CmdGetNewcomerData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetNewcomerData,
+            CmdGetNewcomerTaskData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetNewcomerTaskData,
+            CmdGetNewcomerTaskReward = (int)Gamelogic.MsgId.EMsgToCsfromGsGetNewcomerTaskReward,
+            CmdGetActivityTaskData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetActivityTaskData,
+            CmdGetActivityStoreData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetActivityStoreData,
+            CmdGetActivityDropData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetActivityDropData,
+            CmdGetActivityMailData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetActivityMailData,
+            CmdGetActivityTaskReward = (int)Gamelogic.MsgId.EMsgToCsfromGsGetActivityTaskReward,
+            CmdPurchaseActivityStore = (int)Gamelogic.MsgId.EMsgToCsfromGsPurchaseActivityStore,
+            CmdActivityRedDot = (int)Gamelogic.MsgId.EMsgToCsfromGsNotifyTaskActivityNewSign,
+            CmdGetNewcomerStoreData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetNewcomerStoreData,
+            CmdPurchaseNewcomerStore = (int)Gamelogic.MsgId.EMsgToCsfromGsPurchaseNewcomerStore,
+            CmdGetNewcomerVipRewardsData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetNewcomerVipRewardsData,
+            CmdGetNewcomerVipRewards = (int)Gamelogic.MsgId.EMsgToCsfromGsGetNewcomerVipRewards,
+            CmdBuyCard = (int)Gamelogic.MsgId.EMsgToCsfromGsBuyCard,
+            CmdBuyTimeLimitGift = (int)Gamelogic.MsgId.EMsgToCsfromGsBuyTimeLimitGift,
+            CmdGetWonderEnterData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetWonderEnterData,
+            CmdGetCumulativeMonthCardBigData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetBigMonthCardData,
+            CmdGetCumulativeMonthCardSmallData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetSmallMonthCardData,
+            CmdGetCumulativeMonthCardWeeklyData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetWeeklyCardData,
+            CmdGetFundPageData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetFundPageData,
+            CmdGetDetailBagInfo = (int)Gamelogic.MsgId.EMsgToCsfromGsGetCommonTimeGiftData,
+            CmdGetNewDetailBagInfo = (int)Gamelogic.MsgId.EMsgToCsfromGsGetDailyTimeGiftPage,
+            CmdGetNewPlayersDetailBagInfo = (int)Gamelogic.MsgId.EMsgToCsfromGsGetNewcomerGiftPage,
+            CmdGetExtraDetailBagInfo = (int)Gamelogic.MsgId.EMsgToCsfromGsGetWeeklyTimeGiftPage,
+            CmdGetMonthCardBuyPage = (int)Gamelogic.MsgId.EMsgToCsfromGsGetMonthCardBuyPage,
+            CmdBuyOrder = (int)Gamelogic.MsgId.EMsgToCsfromGsBuyCardOrder,
+            CmdGetFirstChargePage = (int)Gamelogic.MsgId.EMsgToCsfromGsGetFirstChargePage,
+            CmdGetFirstChargeRewards = (int)Gamelogic.MsgId.EMsgToCsfromGsGetFirstChargeRewards,
+            CmdGetTotalChargePage = (int)Gamelogic.MsgId.EMsgToCsfromGsGetTotalChargePage,
+            CmdGetTotalChargeRewards = (int)Gamelogic.MsgId.EMsgToCsfromGsGetTotalChargeRewards,
+            CmdGiftCodeRedeem = (int)Gamelogic.MsgId.EMsgToCsfromGsGiftCodeRedeem,
+            CmdGetBuyBankPage = (int)Gamelogic.MsgId.EMsgToCsfromGsGetBuyBankPage,
+            CmdBuyTimeGiftOder = (int)Gamelogic.MsgId.EMsgToCsfromGsBuyTimeGiftOrder,
+            CmdGetFundReward = (int)Gamelogic.MsgId.EMsgToCsfromGsGetFundReward,
+            CmdGetTaskTimeGitData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetTaskTimeGiftPage,
+            CmdGetTaskTimeGiftTypePage = (int)Gamelogic.MsgId.EMsgToCsfromGsGetTaskTimeGiftType,
+            CmdOtherGiftRedeem = (int)Gamelogic.MsgId.EMsgToCsfromGsOtherGiftRedeem,
+            CmdGetActivityHeroGetOrUpLimitTime = (int)Gamelogic.MsgId.EMsgToCsfromGsGetActivityLimitSummon,
+            CmdGetActivityHeroGetOrUpLimitTimes = (int)Gamelogic.MsgId.EMsgToCsfromGsGetActivityTargetSummon,
+            CmdNewOpenGiftSign = (int)Gamelogic.MsgId.EMsgToCsfromGsNotifyTaskGiftNewSign,
+            CmdGetActivityRankPage = (int)Gamelogic.MsgId.EMsgToCsfromGsGetActivityRankPage,
+            CmdGetActivityWholePowerRankPage = (int)Gamelogic.MsgId.EMsgToCsfromGsGetActivityWholePowerPage,
+            CmdRefreshActivityHeroPower = (int)Gamelogic.MsgId.EMsgToCsfromGsReqRefreshActivityHeroPower,
+            CmdGetLifeLongCardBuyPage = (int)Gamelogic.MsgId.EMsgToCsfromGsGetLifeLongCardBuyPage,
+            CmdCallDiamondWheel = (int)Gamelogic.MsgId.EMsgToCsfromGsCallDiamondWheel,
+            CmdGetDiamondWheelPage = (int)Gamelogic.MsgId.EMsgToCsfromGsGetDiamondWheelPage,
+            CmdCallDailyFirstDiamondWheel = (int)Gamelogic.MsgId.EMsgToCsfromGsCallDailyFirstDiamondWheel,
+            CmdGetDailyFirstDiamondWheelPage = (int)Gamelogic.MsgId.EMsgToCsfromGsGetDailyFirstDiamondWheelPage,
+            CmdCallOneDiamondWheel = (int)Gamelogic.MsgId.EMsgToCsfromGsCallOneDiamondWheel,
+            CmdGetOneDiamondWheelPage = (int)Gamelogic.MsgId.EMsgToCsfromGsGetOneDiamondWheelPage,
+            CmdGrandMonthCardPage = (int)Gamelogic.MsgId.EMsgToCsfromGsGetGrandMonthCardPage,
+            CmdBuyActivityGrandMonthCard = (int)Gamelogic.MsgId.EMsgToCsfromGsActivityGrandMonthCard,
+            CmdGrandLifeLongCardPage = (int)Gamelogic.MsgId.EMsgToCsfromGsGetGrandLifeLongCardPage,
+            CmdGetSigelMocthCardPage = (int)Gamelogic.MsgId.EMsgToCsfromGsExtremeMonthCardBuyPage,
+            CmdGetTimeLimitActivityPageData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetActivityTimeLimitEnterData,
+            CmdGetFestivalActivityPageData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetActivityFestivalEnterData,
+            CmdGetWeeklySignPageData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetWeeklySignPageData,
+            CmdWeeklySignTodayReq = (int)Gamelogic.MsgId.EMsgToCsfromGsWeeklySignToday,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        static class GAMEEVENT
+        {
+            public const int 呼叫碎钻获取页面数据 = (int)CS_Logic2UI.MsgId.GET_SINGLECHARGE_DIAMOND_ROLL_ACTIVITY;
+            public const int 呼叫碎钻抽取活动 = (int)CS_Logic2UI.MsgId.CALL_SINGLECHARGE_DIAMOND_ROLL_RESULT;
+            public const int 获取抽取钻石界面信息 = (int)CS_Logic2UI.MsgId.CALL_FIRSTCHARGE_DIAMOND_ROLL_RESULT;
+            public const int 获取每日首充转盘页面信息 = (int)CS_Logic2UI.MsgId.GET_FIRSTCHARGE_DIAMOND_ROLL_ACTIVITY;
+            public const int 钻石抽取抽数 = (int)CS_Logic2UI.MsgId.CALL_DIAMOND_ROLL_RESULT;
+            public const int 钻石转盘页面数据 = (int)CS_Logic2UI.MsgId.GET_DIAMOND_ROLL_ACTIVITY;
+            public const int 登陆签到消息领取登录奖励 = (int)CS_Logic2UI.MsgId.GET_SIGN_RESULT;
+            public const int 获取精彩活动页面数据 = (int)CS_Logic2UI.MsgId.REFRESH_SAMPLE_ACTIVITY;
+            public const int 获取精彩活动列表页面数据 = (int)CS_Logic2UI.MsgId.REFRESH_LIST_ACTIVITY;
+            public const int 活动奖励领取 = (int)CS_Logic2UI.MsgId.REFRESH_ACTIVITY_TASK_LISTACTIVITY;
+            public const int 获取限时倒计时奖励返回结果 = (int)CS_Logic2UI.MsgId.REFRESH_COUNTDOWN_REWARD;
+            public const int 嘉年华任务奖励返回结果 = (int)CS_Logic2UI.MsgId.REFRESH_CARNIVAL_TASK_LISTACTIVITY;
+            public const int 获取活动商店购买结果 = (int)CS_Logic2UI.MsgId.REFRESH_ACTIVITY_STORE_LIST;
+            public const int 嘉年华任务活动界面数据获取成功 = (int)CS_Logic2UI.MsgId.GET_CARNIVAL_TASK_ACTIVITY_DATA;
+            public const int 嘉年华任务奖励领取 = (int)CS_Logic2UI.MsgId.GET_CHARGE_REWARD;
+            public const int 嘉年华礼包VIP奖励领取 = (int)CS_Logic2UI.MsgId.GET_VIP_GIFT_REWARD;
+            public const int 获取买卡结果 = (int)CS_Logic2UI.MsgId.GET_CARD_RESULT;
+            public const int 等级补给包限时礼包购买返回结果 = (int)CS_Logic2UI.MsgId.REFRESH_LEVEL_GIFT_BTN;
+            public const int 获取等级礼包活动页面数据 = (int)CS_Logic2UI.MsgId.REFRESH_LEVEL_ACTIVITY;
+            public const int 显隐等级补给包页面_从确认显示 = (int)CS_Logic2UI.MsgId.REFRESH_LEVEL_PACK_POPUP;
+            public const int 领取基金 = (int)CS_Logic2UI.MsgId.FUND_GET_REWARD;
+            public const int 获取买月卡界面 = (int)CS_Logic2UI.MsgId.REFRESH_KINGDOM_ACTIVITY;
+            public const int 获取元素物品活动页面数据 = (int)CS_Logic2UI.MsgId.GET_BANK_PAGE_DATA;
+            public const int 活动内侧回馈领取完成 = (int)CS_Logic2UI.MsgId.GET_CHARGE_RETURN_SECCESS;
+            public const int 获取内侧回馈页面数据 = (int)CS_Logic2UI.MsgId.REFRESH_CHARGE_RETURN_ACTIVITY;
+            public const int 获取活动档期召唤相关数据 = (int)CS_Logic2UI.MsgId.GET_SUMMON_ACTIVITY_DATA;
+            public const int 刷新累充活动页面 = (int)CS_Logic2UI.MsgId.GET_TOTAL_CHARGE_PAGE_DATA;
+            public const int 人民币购买返回 = (int)CS_Logic2UI.MsgId.REFRESH_FIRST_CHARGE_BTN;
+            public const int 刷新首充活动页面 = (int)CS_Logic2UI.MsgId.GET_FIRST_CHARGE_PAGE_DATA;
+            public const int 排行榜活动数据获取通知 = (int)CS_Logic2UI.MsgId.REFRESH_RANK_LIST_ACTIVITY;
+            public const int 获取终身卡界面 = (int)CS_Logic2UI.MsgId.REFRESH_LIFE_CARD_ACTIVITY;
+            public const int 获取至尊卡片界面 = (int)CS_Logic2UI.MsgId.REFRESH_EXTRENE_CARD_ACTIVITY;
+            public const int 每日补充礼包消息更新 = (int)CS_Logic2UI.MsgId.GET_WEEKLY_SIGN_RESULT;
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        static class MainUIGameEvent
+        {
+            public const int 精彩活动红点刷新 = (int)CS_NewLogic2UI.MsgId.ACTIVITY_NEW_CHANGE;
+            public const int 卡片活动红点刷新 = (int)CS_NewLogic2UI.MsgId.CARD_ACTIVITY_NEW_CHANGE;
+            public const int 精彩限时活动红点刷新 = (int)CS_NewLogic2UI.MsgId.TIME_LIMIT_ACTIVITY_NEW_CHANGE;
+            public const int 节日活动红点刷新 = (int)CS_NewLogic2UI.MsgId.FESTIVAL_ACTIVITY_NEW_CHANGE;
+            public const int 嘉年华红点刷新 = (int)CS_NewLogic2UI.MsgId.CARNIVAL_NEW_SIGN;
+            public const int 月卡红点 = (int)CS_NewLogic2UI.MsgId.NEW_FUND_CHANGE;
+            public const int 王者宝藏已领取 = (int)CS_NewLogic2UI.MsgId.NEW_CUMULATIVE_CARD_CHANGE;
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        static class NewLogicEvents
+        {
+            public const int 七天奉献活动红点刷新 = (int)CS_NewLogic.MsgId.WEEKLY_SIGN_ACTIVITY_SIGN;
+        }
+
+        /// <summary>
+        /// Activity tab types, from ActivityModleType.
+        /// </summary>
+        static class ModelType
+        {
+            public const int 登录奖励 = (int)ActivityModleType.登录奖励;
+            public const int 累计获取王国特权 = (int)ActivityModleType.累计获取王国特权;
+            public const int 累计终身卡 = (int)ActivityModleType.累计终身卡;
+            public const int 充值返还 = (int)ActivityModleType.内测返还;
+            public const int 基金奖励 = (int)ActivityModleType.成长基金;
+            public const int 七天战力排行榜 = (int)ActivityModleType.七天战力排行榜;
+            public const int 至尊卡 = (int)ActivityModleType.至尊卡;
+        }
+
         #region 消息注册
         /// <summary>
         /// Picks a parser and handler by msgId. Ids not listed here are ignored without error.

@@ -7,6 +7,72 @@ namespace BELVOLOR
     class GS2CSHandler_Adventure
     {
         /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum DqNetMsg
+        {
+            EMsgToCsfromGsGetAdventureData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAdventureData,
+            EMsgToCsfromGsUnlockAdventureGrid = (int)Gamelogic.MsgId.EMsgToCsfromGsUnlockAdventureGrid,
+            EMsgToCsfromGsAddAdventureFighter = (int)Gamelogic.MsgId.EMsgToCsfromGsAddAdventureFighter,
+            EMsgToCsfromGsSetAdventureFighter = (int)Gamelogic.MsgId.EMsgToCsfromGsSetAdventureFighter,
+            EMsgToCsfromGsUpdateAdventureTeam = (int)Gamelogic.MsgId.EMsgToCsfromGsUpdateAdventureTeam,
+            EMsgToCsfromGsAdventureBoxOpen = (int)Gamelogic.MsgId.EMsgToCsfromGsOpenAdventureBox,
+            EMsgToCsfromGsAdventureDiscountStoreData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAdventureDiscount,
+            EMsgToCsfromGsAdventureDiscountStoreOpen = (int)Gamelogic.MsgId.EMsgToCsfromGsPurchaseAdventureDiscount,
+            EMsgToCsfromGsAdventureStoreData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAdventureStore,
+            EMsgToCsfromGsAdventureStoreOpen = (int)Gamelogic.MsgId.EMsgToCsfromGsPurchaseAdventureStore,
+            EMsgToCsfromGsAdventureGoldOpen = (int)Gamelogic.MsgId.EMsgToCsfromGsOpenAdventureIdol,
+            EMsgToCsfromGsGetAdventureEnemy = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAdventureEnemy,
+            EMsgToCsfromGsAdventureMonsterWin = (int)Gamelogic.MsgId.EMsgToCsfromGsAdventureMonsterWin,
+            EMsgToCsfromGsAdventureBossWin = (int)Gamelogic.MsgId.EMsgToCsfromGsAdventureBossWin,
+            EMsgToCsfromGsAdventureEnemyLose = (int)Gamelogic.MsgId.EMsgToCsfromGsAdventureEnemyLose,
+            EMsgToCsfromGsOpenAdventureRestore = (int)Gamelogic.MsgId.EMsgToCsfromGsOpenAdventureRestore,
+            EMsgToCsfromGsOpenAdventureAlter = (int)Gamelogic.MsgId.EMsgToCsfromGsOpenAdventureMonsterClear,
+            EMsgToCsfromGsOpenAdventureAlter2 = (int)Gamelogic.MsgId.EMsgToCsfromGsOpenAdventureCompass,
+            EMsgToCsfromGsAdventureStoneData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAdventureThrone,
+            EMsgToCsfromGsAdventureStoneOpen = (int)Gamelogic.MsgId.EMsgToCsfromGsOpenAdventureThrone,
+            EMsgToCsfromGsOpenAdventureNextMap = (int)Gamelogic.MsgId.EMsgToCsfromGsOpenAdventureNextMap,
+            EMsgToCsfromGsGetCurStamina = (int)Gamelogic.MsgId.EMsgToCsfromGsGetCurStamina,
+            EMsgToCsfromGsOpenAdventureCommonEven = (int)Gamelogic.MsgId.EMsgToCsfromGsOpenAdventureCommonEven,
+            EMsgToCsfromGsAddHeroPageData = (int)Gamelogic.MsgId.EMsgToCsfromGsBuyAdventureFightersCost,
+            EMsgToCsfromGsAddHeroCostItemData = (int)Gamelogic.MsgId.EMsgToCsfromGsBuyAdventureFightersMake,
+            EMsgToCsfromGsAdventureSpeExchange = (int)Gamelogic.MsgId.EMsgToCsfromGsHeroTraitExChangeMake,
+            EMsgToCsfromGsGetSmashResult = (int)Gamelogic.MsgId.EMsgToCsfromGsAdventureFastConsume,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        static class Const
+        {
+            public static class EventType
+            {
+                public const int 冒险GS下发解锁格子 = (int)CS_Logic2UI.MsgId.UNLOCK_GRID;
+                public const int 冒险更新英雄列表 = (int)CS_Logic2UI.MsgId.UPDATE_ADV_FIGHTERS;
+                public const int UpdateAdvBagInfo = (int)CS_Logic2UI.MsgId.REFRESH_ADV_MAP_DATA;
+                public const int BattleSpeedUp = (int)CS_Logic2UI.MsgId.SAVE_ADV_TEAM_POS;
+                public const int UpdateGodPopup = (int)CS_Logic2UI.MsgId.GOD_GET;
+                public const int AdvSpecTip = (int)CS_Logic2UI.MsgId.SHOW_SPE_EXCHANGE_TIP;
+                public const int UpdateTipGodPopup = (int)CS_Logic2UI.MsgId.TIP_SHOW_SPE_EXCHANGE_COMFIRM_TIP;
+                public const int 主界面关闭 = (int)CS_UI2Battle.MsgId.CONTINUE_GAME_FLOW;
+                public const int 更改地图 = (int)CS_Logic2UI.MsgId.CLEAR_GRID_EVENT;
+                public const int 进入下一张地图 = (int)CS_Logic2UI.MsgId.GOTO_NEXT_ADV_MAP;
+                public const int 英雄购买数据 = (int)CS_Logic2UI.MsgId.GET_ADV_ADD_HERO_PAGE_DATA;
+                public const int 冒险更新扫荡结果 = (int)CS_Logic2UI.MsgId.ADV_SMASH_RESULT;
+            }
+        }
+
+        /// <summary>
+        /// Punishment kinds of an adventure event result.
+        /// </summary>
+        static class AdvEvePunishType
+        {
+            public const int EMPTY = 0;
+            public const int HERO = 1;
+            public const int GOOD = 2;
+        }
+
+        /// <summary>
         /// Picks the parser and handler for each server reply by message id. Ids that are not
         /// listed fall through and are ignored without a log. ParseFrom throws if the bytes are not
         /// a valid message of the expected type, so the id and the payload type must stay paired

@@ -13,6 +13,29 @@ namespace BELVOLOR
     /// </summary>
     class GS2CSHandler_Chat
     {
+        /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum MessageId
+        {
+            ResEnterRoom = (int)Gamelogic.MsgId.EMsgToCsfromGsEnterRoom,
+            ResSendChatMsg = (int)Gamelogic.MsgId.EMsgToCsfromGsSendChatMsg,
+            NotifyChatMsg = (int)Gamelogic.MsgId.EMsgToCsfromGsBroadcastChatMsg,
+            ResGetRoomList = (int)Gamelogic.MsgId.EMsgToCsfromGsGetRoomList,
+            ResGuildSearchData = (int)Gamelogic.MsgId.EMsgToCsfromGsGuildSearchData,
+            ResChatRecentId = (int)Gamelogic.MsgId.EMsgToCsfromGsChatRecentId,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum MsgLogicId
+        {
+            UIChatItemRefreshNewChatLine = (int)CS_Logic2UI.MsgId.NEW_CHATLINEDATA,
+            UIChatLoginSaveCache = (int)CS_Logic2UI.MsgId.NEW_CHATROOMCACHE,
+            ChatIDSave = (int)CS_NewLogic2UI.MsgId.NEW_CHAT_REDDOT,
+        }
+
         internal static void HandleMessage(int msgId, byte[] msgData)
         {
             switch (msgId)
@@ -79,7 +102,7 @@ namespace BELVOLOR
             newChatLine.ChatType = (ChatLineTypeEnum)resData.ChatLineData.ChatType;
             // For a replay line, the content holds the replay data as JSON. It is parsed first,
             // and only then is the content replaced by a placeholder tag.
-            if (resData.ChatLineData.ChatType == (int)ClientChatType.Replay)
+            if (resData.ChatLineData.ChatType == (int)ChatLineTypeEnum.录像)
             {
                 newChatLine.replayInfo = MMJsonHelper.Deserialize<ReplayShareInfo>(resData.ChatLineData.Content);
                 newChatLine.Content = "<replay>";
@@ -141,7 +164,7 @@ namespace BELVOLOR
                     newChatLine.SendTime = UIUtil.GetTime(line.SendTime.ToString());
                     newChatLine.Content = line.Content;
                     newChatLine.ChatType = (ChatLineTypeEnum)line.ChatType;
-                    if (line.ChatType == (int)ClientChatType.Replay)
+                    if (line.ChatType == (int)ChatLineTypeEnum.录像)
                     {
                         newChatLine.replayInfo = MMJsonHelper.Deserialize<ReplayShareInfo>(line.Content);
                         newChatLine.Content = "<replay>";

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using DQCfg;
 using Google.Protobuf;
-using MProtocol;
 using MMLib;
-using DQDamage;
 using UnityEngine;
 using Gamelogic;
 
@@ -12,6 +9,38 @@ namespace BELVOLOR
 {
     class GS2CSHandler_Equip
     {
+        /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId, and the UI events cast from here, from CS_Logic2UI.MsgId.
+        /// </summary>
+        static class MessageProtocol
+        {
+            public const int MSG_CS_WEAREQUIPREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsWearEquip;
+            public const int MSG_CS_TAKEOFFEQUIPREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsTakeoffEquip;
+            public const int MSG_CS_TAKEOFFEQUIPAUTOREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsTakeoffEquipAuto;
+            public const int MSG_CS_WEAREQUIPAUTOREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsWearEquipAuto;
+            public const int MSG_CS_EQUIPLEVELUPREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsEquipLevelUp;
+            public const int MSG_CS_EQUIPSTARUPREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsEquipStarUp;
+            public const int MSG_CS_EQUIPBREAKDOWNREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsEquipBreakDown;
+            public const int MSG_CS_EQUIPEXCHANGEATTRREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsEquipExchangeAttr;
+            public const int MSG_CS_EQUIPLOCKREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsEquipLock;
+            public const int MSG_CS_EQUIPEXCHANGECONSUMEREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsEquipExchangeConsume;
+            public const int MSG_CS_EQUIPEXCHANGECALLREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsEquipExchangeCall;
+            public const int MSG_CS_EQUIPEXCHANGEMAKECONFIRMREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsEquipExchangeMake;
+            public const int MSG_CS_EQUIPREDEEMPAGEREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsEquipRedeemPage;
+            public const int MSG_CS_EQUIPREDEEMMAKECONFIRMREQ = (int)Gamelogic.MsgId.EMsgToCsfromGsEquipRedeemMake;
+            public const int ON_REFRESHEXCHANGEEQUIPLIST = (int)CS_Logic2UI.MsgId.MAKE_EQUIP_CONVERT;
+            public const int ON_CONVERTDATAUPDATE = (int)CS_Logic2UI.MsgId.GET_EQUIP_CONVERT_PAGE_DATA;
+            public const int QIFU_EXCAHNGE_CALL = (int)CS_Logic2UI.MsgId.EQUIP_EXCHANGE_PRESEE;
+            public const int CH_EQUIP_REFRESH = (int)CS_Logic2UI.MsgId.EQUIP_EXCHANGE_MAKE;
+            public const int ON_TAKEOFFALLEQUIPVIEW = (int)CS_Logic2UI.MsgId.HERO_TAKE_OFF_ALL_EQUIP;
+            public const int ON_WEARALLEQUIPVIEW = (int)CS_Logic2UI.MsgId.HERO_WEAR_EQUIP_AUTO;
+            public const int NOTICE_EQUIP_PROPERTY_REROLL_OK = (int)CS_Logic2UI.MsgId.EQUIP_REBUILD_SUCCESS;
+            public const int EQUIP_BREAKDOWN_REMOVE = (int)CS_Logic2UI.MsgId.EQUIP_BREAK_DOWN;
+            public const int EQUIP_STARUP_OK = (int)CS_Logic2UI.MsgId.EQUIP_STAR_UP_SUCCESS;
+            public const int ON_EQUIPLEVELUPSUCCESS = (int)CS_Logic2UI.MsgId.ENHANCE_EQUIP_SUCCESS;
+            public const int EQUIP_LOCK_STATUS_CHANGE = (int)CS_Logic2UI.MsgId.EQUIP_LOCK_ACTION_SUCCESS;
+        }
+
 
         /// <summary>
         /// Dispatches on the request message ID. Each reply is parsed with its matching protobuf
@@ -124,7 +153,7 @@ namespace BELVOLOR
                 if (convertView != null && convertView.IsOpened)
                 {
                     GS2CSHandler.BlackBoard.WriteInfo("NewConvertPageData", convertData);
-                    HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.ON_CONVERTDATAUPDATE, FrameWork.FsmEventType.Logic2UI);
+                    HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.ON_CONVERTDATAUPDATE, "Logic2UI");
                 }
                 else
                     DQWindowManager.Instance.OpenWindow<UIEquipConvertPopup>(convertData);
@@ -161,7 +190,7 @@ namespace BELVOLOR
                 newEquip.UpdateFightAttri();
                 User.Me.UpdateGoodData(resData.ChangItem);
                 GS2CSHandler.BlackBoard.WriteInfo("EquipExchangePreseeEquip", newEquip);
-                HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.QIFU_EXCAHNGE_CALL, MMLib.FrameWork.FsmEventType.Logic2UI);
+                HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.QIFU_EXCAHNGE_CALL, "Logic2UI");
             }
         }
 
@@ -201,7 +230,7 @@ namespace BELVOLOR
                 List<CommonReward> Rewards = new List<CommonReward>();
                 Rewards.Add(new CommonReward(newEquip));
                 UIUtil.ShowRewardPopup(Rewards);
-                HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.CH_EQUIP_REFRESH, MMLib.FrameWork.FsmEventType.Logic2UI);
+                HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.CH_EQUIP_REFRESH, "Logic2UI");
             }
         }
 
@@ -302,7 +331,7 @@ namespace BELVOLOR
                 User.Me.UpdateDiamond(resData.Diamond);
                 User.Me.HandleEquipLevelUp(resData.NewEquip);
                 UIUtil.ShowShortMessage(LocalizationHelper.FormatString("Local_CS_ZYY_142"));
-                HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.NOTICE_EQUIP_PROPERTY_REROLL_OK, MMLib.FrameWork.FsmEventType.Logic2UI);
+                HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.NOTICE_EQUIP_PROPERTY_REROLL_OK, "Logic2UI");
             }
         }
 
@@ -358,7 +387,7 @@ namespace BELVOLOR
                     User.Me.UpdateGold(resData.Gold);
                     User.Me.UpdateGoodDatas(resData.ItemList);
                     msgPopupData.Title = LocalizationHelper.FormatString("Local_CS_Hypnus_5");
-                    HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.EQUIP_BREAKDOWN_REMOVE, MMLib.FrameWork.FsmEventType.Logic2UI);
+                    HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.EQUIP_BREAKDOWN_REMOVE, "Logic2UI");
                 }
                 DQWindowManager.Instance.OpenWindow<UIMessageBoxPopup>(msgPopupData);
             }
@@ -412,7 +441,7 @@ namespace BELVOLOR
                 starUpPopData.newEquipInfo = newEquip;
                 DQWindowManager.Instance.OpenWindow<EquipStarUpSuccessPopupUI>(starUpPopData);
                 GS2CSHandler.BlackBoard.WriteInfo("afterStarUpEquipInfo", newEquip);
-                HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.EQUIP_STARUP_OK, MMLib.FrameWork.FsmEventType.Logic2UI);
+                HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.EQUIP_STARUP_OK, "Logic2UI");
             }
         }
 
@@ -428,7 +457,7 @@ namespace BELVOLOR
                 User.Me.UpdateGold(resData.Gold);
                 User.Me.HandleEquipLevelUp(resData.UserEquip);
                 UIUtil.ShowShortMessage(LocalizationHelper.FormatString("Local_CS_ZYY_138"));
-                HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.ON_EQUIPLEVELUPSUCCESS, MMLib.FrameWork.FsmEventType.Logic2UI);
+                HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.ON_EQUIPLEVELUPSUCCESS, "Logic2UI");
             }
         }
 
@@ -449,7 +478,7 @@ namespace BELVOLOR
                 {
                     info.UserData.IsLocked = true;
                 }
-                HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.EQUIP_LOCK_STATUS_CHANGE, FrameWork.FsmEventType.Logic2UI);
+                HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageProtocol.EQUIP_LOCK_STATUS_CHANGE, "Logic2UI");
             }
         }
     }

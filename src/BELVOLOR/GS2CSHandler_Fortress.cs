@@ -1,7 +1,4 @@
 using MMLib;
-using MMLib.Cocos;
-using MMLib.Event;
-using MMLib.Extensions;
 using MMLib.UI;
 using System.Linq;
 using System.Collections.Generic;
@@ -18,6 +15,22 @@ namespace BELVOLOR
     /// </summary>
     class GS2CSHandler_Fortress
     {
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum ServerMessageFlag
+        {
+            Battle_Victory = (int)CS_UI2Battle.MsgId.CONTINUE_GAME_FLOW,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum TutorialEventType
+        {
+            FortressFightersSet = (int)CS_Tutorial.MsgId.ENTER_FORTRESS_MODE,
+        }
+
         /// <summary>
         /// Parses msgData with the protobuf parser that belongs to msgId and dispatches it. Ids
         /// with no case fall into default and are ignored. The parsers throw on malformed bytes,

@@ -8,6 +8,43 @@ namespace BELVOLOR
     internal class GS2CSHandler_Friend
     {
         /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum MessageID
+        {
+            GETFRIENDLIST_RESPONSE = (int)Gamelogic.MsgId.EMsgToCsfromGsGetFriendPageData,
+            GETFRIENDREQLIST_RESPONSE = (int)Gamelogic.MsgId.EMsgToCsfromGsGetFriendReqPageData,
+            GETRECOMMENDLIST_RESPONSE = (int)Gamelogic.MsgId.EMsgToCsfromGsGetRecommendFriends,
+            ADDFRIEND_RESPONSE = (int)Gamelogic.MsgId.EMsgToCsfromGsAddFriend,
+            ANSWERFRIENDREQUEST_RESPONSE = (int)Gamelogic.MsgId.EMsgToCsfromGsFriendReqFeedback,
+            DELFRIEND_RESPONSE = (int)Gamelogic.MsgId.EMsgToCsfromGsDelFriend,
+            FRIENDDETAILINFO_RESPONSE = (int)Gamelogic.MsgId.EMsgToCsfromGsGetFriendDetialInfo,
+            RECEIVEFRIENDTICKET_RESPONSE = (int)Gamelogic.MsgId.EMsgToCsfromGsReceiveFriendTicket,
+            RECEIVEALLFRIENDTICKET_RESPONSE = (int)Gamelogic.MsgId.EMsgToCsfromGsAllFriendTicket,
+            SENDFRIENDTICKET_RESPONSE = (int)Gamelogic.MsgId.EMsgToCsfromGsSendFriendTicket,
+            BATANSWERFRIENDREQUEST_RESPONSE = (int)Gamelogic.MsgId.EMsgToCsfromGsBatFriendReqFeedback,
+            CHOOSEONEENERMY_RESPONSE = (int)Gamelogic.MsgId.EMsgToCsfromGsSelectedFriendEnemy,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum EventDefineLogic2UI
+        {
+            UIUpdateGachaBtnStatus = (int)CS_Logic2UI.MsgId.REFUSE_ALL_FRIEND_REQUEST,
+            UIUpdateSendFriendTicket = (int)CS_Logic2UI.MsgId.SEND_FRIEND_COIN,
+            UIOpenMyFriendList = (int)CS_Logic2UI.MsgId.GET_FRIEND_LIST_DATA,
+            UIUpdateReceiveFriendTicket = (int)CS_Logic2UI.MsgId.RECEIVE_FRIEND_COIN,
+            UIUpdateDeleteFriendInfo = (int)CS_Logic2UI.MsgId.DELETE_FRIEND,
+            UICloseRefuseFriendReq = (int)CS_Logic2UI.MsgId.REFUSE_FRIEND_REQUEST,
+            UIUpdateAcceptFriendReq = (int)CS_Logic2UI.MsgId.ACCEPT_FRIEND_REQUEST,
+            UIUpdateAddFriend = (int)CS_Logic2UI.MsgId.SEND_ADD_FRIEND_REQUEST,
+            UIUpdateFriendRecommendList = (int)CS_Logic2UI.MsgId.GET_FRIEND_REC_LIST_DATA,
+            UIUpdateFriendReqList = (int)CS_Logic2UI.MsgId.GET_FRIEND_REQUEST_LIST_DATA,
+            UIUpdateFriendFight = (int)CS_Logic2UI.MsgId.GET_FRIEND_HERO_DATA,
+        }
+
+        /// <summary>
         /// Message IDs not listed here are ignored. Each reply is parsed with its own protobuf
         /// parser, and SENDFRIENDTICKET and ADDFRIEND share the ResFriendOperation type.
         /// </summary>

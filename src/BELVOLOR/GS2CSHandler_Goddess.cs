@@ -8,6 +8,17 @@ namespace BELVOLOR
 {
     public class GS2CSHandler_Goddess
     {
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        static class EventLogic2UI
+        {
+            public const int GoddessLevelUIRefresh = (int)CS_Logic2UI.MsgId.GET_GODDESS_LEVEL_UP_DATA;
+            public const int GoddessUnlockSite = (int)CS_Logic2UI.MsgId.GET_GODDESS_UNLOCK_DATA;
+            public const int GoddessSelectHero = (int)CS_Logic2UI.MsgId.GET_GODDESS_ADD_HERO_RESULT;
+            public const int GoddessUpdataBoxState = (int)CS_Logic2UI.MsgId.GET_GODDESS_BOX_CD_CLEAR;
+        }
+
         internal static void HandleMessage(int msgId, byte[] msgData)
         {
             // Unknown message ids fall through and are ignored.

@@ -10,6 +10,54 @@ namespace BELVOLOR
 {
     internal class GS2CSHandler_Hero
     {
+        /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum GS2CSCmd
+        {
+            gs2cs_cmd_herolevelup = (int)Gamelogic.MsgId.EMsgToCsfromGsHeroLevelUp,
+            gs2cs_cmd_herorankup = (int)Gamelogic.MsgId.EMsgToCsfromGsHeroRankUp,
+            gs2cs_cmd_herostarup = (int)Gamelogic.MsgId.EMsgToCsfromGsHeroStarUp,
+            gs2cs_cmd_herolock = (int)Gamelogic.MsgId.EMsgToCsfromGsHeroLock,
+            gs2cs_cmd_heroechange = (int)Gamelogic.MsgId.EMsgToCsfromGsHeroExchangeMake,
+            gs2cs_cmd_heroposchange = (int)Gamelogic.MsgId.EMsgToCsfromGsUpdateHeroTeamPos,
+            gs2cs_cmd_heroreborn = -1,
+            gs2cs_cmd_heroreset = (int)Gamelogic.MsgId.EMsgToCsfromGsHeroReset,
+            gs2cs_cmd_hero_tagsuit = (int)Gamelogic.MsgId.EMsgToCsfromGsHeroTargetSuit,
+            gs2cs_cmd_herotraitget = (int)Gamelogic.MsgId.EMsgToCsfromGsHeroTraitGet,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum UIEvents
+        {
+            RefreshHeroListAfterRankUp = (int)CS_Logic2UI.MsgId.HERO_RANK_UP,
+            HeroStarUp = (int)CS_Logic2UI.MsgId.HERO_STAR_UP_SUCCESS,
+            HERO_LOCK_CHANGE = (int)CS_Logic2UI.MsgId.HERO_CHANGE_LOCK_STATE,
+            UPDATE_HERO_INFO = (int)CS_Logic2UI.MsgId.HERO_REBIRTH_SUCCESS,
+            GetNewTrait = (int)CS_Logic2UI.MsgId.RELOAD_HERO_TRAITS,
+            GetNewTraitWithNotHero = (int)CS_Logic2UI.MsgId.TIP_SPE_GET,
+            UpLoadEngravingHeroInfo = (int)CS_Logic2UI.MsgId.HERO_ENGRAVING_LEVEL_UP,
+            SetHeroTargetSuitSuccess = (int)CS_Logic2UI.MsgId.HERO_CHANGE_TARGET_SUIT,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum GuideEvent
+        {
+            IdleStateHandleHeroLevelUp = (int)CS_Tutorial.MsgId.CONTINUE_CHECK,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum BattleEvents
+        {
+            ShowingHero = (int)CS_UI2Battle.MsgId.CHANGE_TEAM_POS,
+        }
+
         internal static void HandleMessage(int msgId, byte[] msgData)
         {
             switch (msgId)

@@ -1,13 +1,61 @@
 using Gamelogic;
 using MMLib;
-using MMNetwork;
-using protocol.all;
 using System.Collections.Generic;
 
 namespace BELVOLOR
 {
     public class GS2CSHandler_Mine
     {
+        /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum MSG2CS
+        {
+            EMsgToCsfromGsGetMinePageData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetMinePageData,
+            EMsgToCsfromGsMineLevelUp = (int)Gamelogic.MsgId.EMsgToCsfromGsMinePitLevelUp,
+            EMsgToCsfromGsGetMineDetailData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAminePitPage,
+            EMsgToCsfromGsGetMinerListData = (int)Gamelogic.MsgId.EMsgToCsfromGsMatchMineEnemyData,
+            EMsgToCsfromGsGetMinerSearchData = (int)Gamelogic.MsgId.EMsgToCsfromGsFindAmineEnemyData,
+            EMsgToCsfromGsGetMinerDetail = (int)Gamelogic.MsgId.EMsgToCsfromGsGetMineEnemyDetail,
+            EMsgToCsfromGsGetMineSignData = (int)Gamelogic.MsgId.EMsgToCsfromGsMineSign,
+            EMsgToCsfromGsGetMinerEventList = (int)Gamelogic.MsgId.EMsgToCsfromGsGetMineLogData,
+            EMsgToCsfromGsLevyMiner = (int)Gamelogic.MsgId.EMsgToCsfromGsMineLevy,
+            EMsgToCsfromGsInspireMiner = (int)Gamelogic.MsgId.EMsgToCsfromGsMineEncourage,
+            EMsgToCsfromGsReleaseMiner = (int)Gamelogic.MsgId.EMsgToCsfromGsMineRelease,
+            EMsgToCsfromGsGetMineProduct = (int)Gamelogic.MsgId.EMsgToCsfromGsGetMinePitProduct,
+            EMsgToCsfromGsMineExit = (int)Gamelogic.MsgId.EMsgToCsfromGsGetMineRetireResult,
+            EMsgToCsfromGsSelectMiner = (int)Gamelogic.MsgId.EMsgToCsfromGsSelectMineEnemyData,
+            EMsgToCsfromGsGetMineBattleResult = (int)Gamelogic.MsgId.EMsgToCsfromGsUpdateMineBattleResult,
+            EMsgToCsfromGsGetMineProductPre = (int)Gamelogic.MsgId.EMsgToCsfromGsPreMineRewardDetail,
+            EMsgToCsfromGsGetMineEmployerDetail = (int)Gamelogic.MsgId.EMsgToCsfromGsGetMineMasterDetail,
+            EMsgToCsfromGsGetMineReplayDetail = (int)Gamelogic.MsgId.EMsgToCsfromGsGetMineReplayDetail,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum CS2UIMessageID
+        {
+            MineLevelUp = (int)CS_Logic2UI.MsgId.GET_MINE_LEVE_UP,
+            MineSearchResult = (int)CS_Logic2UI.MsgId.GET_MINER_SERACH_RESULT,
+            MineAppSignResult = (int)CS_Logic2UI.MsgId.GET_MINE_SIGN,
+            MineRetireResult = (int)CS_Logic2UI.MsgId.GET_MINE_BACK_TIME_REMAIN,
+            MineLevyResult = (int)CS_Logic2UI.MsgId.GET_MINE_LEVY,
+            MineInspireResult = (int)CS_Logic2UI.MsgId.GET_MINE_INSPIRE,
+            MineResercteResult = (int)CS_Logic2UI.MsgId.GET_MINE_RELEASE,
+            MineCollectResult = (int)CS_Logic2UI.MsgId.GET_MINE_PRODUCT_REWARD,
+            MineBattleZInfoGeted = (int)CS_Logic2UI.MsgId.GET_MINE_BATTLE_ENEMY,
+            OnReceiveReportInfo = (int)CS_Logic2UI.MsgId.GET_MINE_BATTLE_REPLAY,
+        }
+
+        /// <summary>
+        /// Event channel names.
+        /// </summary>
+        static class Master
+        {
+            public const string Logic2UI = "Logic2UI";
+        }
+
 		/// <summary>
 		/// Dispatches one raw server reply by message id. Each case parses the bytes with the
 		/// protobuf parser for that reply type, then hands the result to a handler of the same

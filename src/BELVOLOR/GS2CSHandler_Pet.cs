@@ -12,6 +12,42 @@ namespace BELVOLOR
     /// </summary>
     internal class GS2CSHandler_Pet
     {
+        /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum MsgID
+        {
+            ResZooLevelUp = (int)Gamelogic.MsgId.EMsgToCsfromGsZooLevelUp,
+            ResPetStarUp = (int)Gamelogic.MsgId.EMsgToCsfromGsPetStarUp,
+            ResPetHaloLevelUp = (int)Gamelogic.MsgId.EMsgToCsfromGsPetHaloLevelUp,
+            ResPetTalentLevelUp = (int)Gamelogic.MsgId.EMsgToCsfromGsPetTalentLevelUp,
+            ResPetFragmentBoxConvert = (int)Gamelogic.MsgId.EMsgToCsfromGsPetFragmentBoxConvert,
+            ResPetTalentExchange = (int)Gamelogic.MsgId.EMsgToCsfromGsPetTalentExchange,
+            ResPetReset = (int)Gamelogic.MsgId.EMsgToCsfromGsPetReset,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum UI2LogicType
+        {
+            拥有宠物升星 = (int)CSMsg_Pet_L2U.MsgId.PET_STAR_UP,
+            拥有宠物等级提升 = (int)CSMsg_Pet_L2U.MsgId.TAMER_LEVEL_UP,
+            宠物升星星环成功 = (int)CSMsg_Pet_L2U.MsgId.PET_HALO_LEVEL_UP,
+            宠物升天赋成功 = (int)CSMsg_Pet_L2U.MsgId.PET_TALENT_LEVEL_UP,
+            宠物重置天赋成功 = (int)CSMsg_Pet_L2U.MsgId.PET_TALENT_EXCHANGE,
+            宠物重生成功 = (int)CSMsg_Pet_L2U.MsgId.PET_REBIRTH,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum Logic2UIType
+        {
+            宠物升星成功 = (int)CS_UI2Battle.MsgId.CHANGE_TEAM_POS,
+            碎片兑换 = (int)CS_Logic2UI.MsgId.BOX_OPEN_RESULT,
+        }
+
         internal static void HandleMessage(int msgId, byte[] msgData)
         {
             switch (msgId)

@@ -7,6 +7,25 @@ namespace BELVOLOR
 {
     class GS2CSHandler_SeniorArena
     {
+        /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum MSGID
+        {
+            ID_GS2CS_GetAdvArenaSeasonData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAdvArenaSeasonData,
+            ID_GS2CS_GetAdvArenaOldTopRecords = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAdvArenaOldTopRecords,
+            ID_GS2CS_GetAdvArenaRankRecords = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAdvArenaRankRecords,
+            ID_GS2CS_GetAdvArenaRewards = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAdvArenaRewards,
+            ID_GS2CS_SetAdvArenaFighters = (int)Gamelogic.MsgId.EMsgToCsfromGsSetAdvArenaFighters,
+            ID_GS2CS_GetAdvArenaOwnRecords = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAdvArenaOwnRecords,
+            ID_GS2CS_GetOneMatchDetail = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAdvArenaOneMatchDetail,
+            ID_GS2CS_GetOneReplayDetail = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAdvArenaOneReplayDetail,
+            ID_GS2CS_MatchAdvArenaEnemy = (int)Gamelogic.MsgId.EMsgToCsfromGsMatchAdvArenaEnemy,
+            ID_GS2CS_SelectedAdvArenaEnemy = (int)Gamelogic.MsgId.EMsgToCsfromGsSelectedAdvArenaEnemy,
+            ID_GS2CS_GetAdvArenaMatchResult = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAdvArenaMatchResult,
+            ID_GS2CS_GiveUpAMatch = (int)Gamelogic.MsgId.EMsgToCsfromGsGiveUpAmatch,
+        }
+
         #region 辅助方法
 
         /// <summary>

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using DQ.Common;
 using Gamelogic;
 using MMLib;
-using Protocol;
 using UnityEngine;
 
 namespace BELVOLOR
@@ -15,6 +13,32 @@ namespace BELVOLOR
     /// </summary>
     internal class GS2CSHandler_Summon
     {
+        /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum G2CMsgType
+        {
+            ResSummonPageData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetSummonPageData,
+            ResSummonLottery = (int)Gamelogic.MsgId.EMsgToCsfromGsSummonLottery,
+            ResSummonRedeem = (int)Gamelogic.MsgId.EMsgToCsfromGsSummonRedeem,
+            ResLimitSummonPageData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetLimitSummonPageData,
+            ResLimitSummonLottery = (int)Gamelogic.MsgId.EMsgToCsfromGsLimitSummonLottery,
+            ResTargetSummonPageData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetTargetSummonPageData,
+            ResTargetSummonLottery = (int)Gamelogic.MsgId.EMsgToCsfromGsTargetSummonLottery,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        static class EventEnum
+        {
+            public const int 召唤页状态更新 = (int)CS_Logic2UI.MsgId.REFRESH_COMMON_SUMMON_DATA;
+            public const int 召唤结束 = (int)CS_Logic2UI.MsgId.GET_SUMMON_RESULT;
+            public const int 召唤兑换英雄返回 = (int)CS_Logic2UI.MsgId.GET_SUMMON_REDEEM_RESULT;
+            public const int 限时召唤页面返回状态更新 = (int)CS_Logic2UI.MsgId.GET_TIME_LIMITED_SUMMON_DATA;
+            public const int 每日变更召唤页面返回状态更新 = (int)CS_Logic2UI.MsgId.GET_DAILY_CHANGE_SUMMON_DATA;
+        }
+
         static internal void HandleMessage(int msgId, byte[] msgData)
         {
             // Message ids with no case here are ignored silently, so a new summon reply type needs

@@ -10,6 +10,25 @@ namespace BELVOLOR
     /// </summary>
     public class GS2CSHandler_SyncBattle
     {
+        /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum MsgID
+        {
+            resJoinSyncBattle = (int)Gamelogic.MsgId.EMsgToCsfromGsApplyJoinSyncBattle,
+            resStartSyncBattle = (int)Gamelogic.MsgId.EMsgToCsfromGsSyncBattleStart,
+            resBoradcastPlayerActions = (int)Gamelogic.MsgId.EMsgToCsfromGsBroadcastPlayerActions,
+            resBroadcastSyncBattleEnd = (int)Gamelogic.MsgId.EMsgToCsfromGsBroadcastSyncBattleEnd,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum Logic2UIType
+        {
+            开始同步战斗 = (int)CS_Logic2UI.MsgId.SYNC_BATTLE_READY,
+        }
+
         internal static void HandleMessage(int msgId, byte[] msgData)
         {
             switch (msgId)

@@ -13,6 +13,30 @@ namespace BELVOLOR
     /// </summary>
     internal class GS2CSHandler_Task
     {
+        /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum MsgID
+        {
+            ResGetTaskData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetTaskData,
+            ResGetTaskReward = (int)Gamelogic.MsgId.EMsgToCsfromGsGetTaskReward,
+            ResGetTaskPointReward = (int)Gamelogic.MsgId.EMsgToCsfromGsGetTaskPointReward,
+            ResGetAchieveData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAchieveData,
+            ResGetAchieveReward = (int)Gamelogic.MsgId.EMsgToCsfromGsGetAchieveReward,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum Logic2UIType
+        {
+            获取任务数据 = (int)CS_Logic2UI.MsgId.GET_DAILY_TASK_DATA,
+            领取奖励 = (int)CS_Logic2UI.MsgId.GET_DAILY_TASK_REWARD,
+            领取点数奖励 = (int)CS_Logic2UI.MsgId.GET_TASK_POINT_REWARD_DATA,
+            获取成就任务数据 = (int)CS_Logic2UI.MsgId.GET_ACHIEVEMENT_TASK_DATA,
+            成就任务奖励 = (int)CS_Logic2UI.MsgId.GET_ACHIEVEMENT_TASK_REWARD,
+        }
+
         internal static void HandleMessage(int msgId, byte[] msgData)
         {
             switch (msgId)

@@ -11,6 +11,28 @@ namespace BELVOLOR
     /// </summary>
     internal class GS2CSHandler_Tavern
     {
+        /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum MsgID
+        {
+            ResPubData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetPubData,
+            ResOpenEgg = (int)Gamelogic.MsgId.EMsgToCsfromGsOpenEgg,
+            ResPubRefresh = (int)Gamelogic.MsgId.EMsgToCsfromGsPubRefresh,
+            ResReceiveEggHero = (int)Gamelogic.MsgId.EMsgToCsfromGsReceiveEggHero,
+            ResAcceGetEgg = (int)Gamelogic.MsgId.EMsgToCsfromGsAcceGetEgg,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum Logic2UIType
+        {
+            单抽成功 = (int)CS_Logic2UI.MsgId.REFRESH_ONE_EGG_DATA,
+            刷新酒馆 = (int)CS_Logic2UI.MsgId.REFRESH_PUB_DATA,
+            领取英雄 = (int)CS_Logic2UI.MsgId.RECEIVE_EGG_HERO,
+        }
+
         internal static void HandleMessage(int msgId, byte[] msgData)
         {
             switch (msgId)

@@ -14,6 +14,30 @@ namespace BELVOLOR
     class GS2CSHandler_TrainTower
     {
         /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum MessageId
+        {
+            ResTrainTowerData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetTrainTowerData,
+            ResMysteryStoreData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetMysteryStoreData,
+            ResPurchaseMysteryStore = (int)Gamelogic.MsgId.EMsgToCsfromGsPurchaseMysteryStore,
+            ResStartTowerBattle = (int)Gamelogic.MsgId.EMsgToCsfromGsStartTowerBattle,
+            ResTowerFloorWin = (int)Gamelogic.MsgId.EMsgToCsfromGsTowerFloorWin,
+            ResTowerRank = (int)Gamelogic.MsgId.EMsgToCsfromGsGetTowerRank,
+            ResGetArenaEnemyDetail = (int)Gamelogic.MsgId.EMsgToCsfromGsGetOtherUserDetail,
+            ResTowerFirstPassRecords = (int)Gamelogic.MsgId.EMsgToCsfromGsTowerFirstPassRecords,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        enum MsgLogicId
+        {
+            UITowerStorePopupUpdateItemData = (int)CS_Logic2UI.MsgId.GET_MYSTERY_GOODS_PURCHASE_RESULT,
+            UITrainTowerConfirmPopupStartBattle = (int)CS_Logic2UI.MsgId.GET_TOWER_BOSS_DATA,
+        }
+
+        /// <summary>
         /// msgData is the raw protobuf payload. Each case must pair a message id with the parser of
         /// the same message type, or ParseFrom reads the bytes as the wrong type.
         /// </summary>

@@ -1,8 +1,6 @@
 using DG.Tweening;
-using DQ.Common;
 using Gamelogic;
 using MMLib;
-using Protocol;
 using UnityEngine;
 
 namespace BELVOLOR
@@ -13,6 +11,38 @@ namespace BELVOLOR
     /// </summary>
     internal class GS2CSHandler_Tutorial
     {
+        /// <summary>
+        /// Reply ids routed here, from Gamelogic.MsgId.
+        /// </summary>
+        enum G2CMsgType
+        {
+            ResTeachOpenEgg = (int)Gamelogic.MsgId.EMsgToCsfromGsTeachOpenEgg,
+            ResTeachAcceGetEgg = (int)Gamelogic.MsgId.EMsgToCsfromGsTeachAcceGetEgg,
+            ResTeachReceiveEggHero = (int)Gamelogic.MsgId.EMsgToCsfromGsTeachReceiveEggHero,
+            ResTeachSummonLottery = (int)Gamelogic.MsgId.EMsgToCsfromGsTeachSummon,
+            ResTeachPassStage = (int)Gamelogic.MsgId.EMsgToCsfromGsTeachPassStage,
+            ResTeachUpdateHeroTeamPos = (int)Gamelogic.MsgId.EMsgToCsfromGsTeachUpdateHeroTeamPos,
+            ResTeachUpdateHeroTeamPos2 = (int)Gamelogic.MsgId.EMsgToCsfromGsTeachUpdateHeroTeamPos2,
+            ResTeachPubOver = (int)Gamelogic.MsgId.EMsgToCsfromGsTeachPubOver,
+            ResTeachHeroFragmentConvert = (int)Gamelogic.MsgId.EMsgToCsfromGsTeachHeroConvert,
+            ResTeachHeroLevelUp = (int)Gamelogic.MsgId.EMsgToCsfromGsTeachHeroLevelUp,
+            ResTeachWearEquip = (int)Gamelogic.MsgId.EMsgToCsfromGsTeachWearEquip,
+            ResTeachHangUpReward = (int)Gamelogic.MsgId.EMsgToCsfromGsTeachHangUpRewards,
+            ResTeachSignToday = (int)Gamelogic.MsgId.EMsgToCsfromGsTeachSignToday,
+        }
+
+        /// <summary>
+        /// UI event ids cast from here, from the CS_* message tables.
+        /// </summary>
+        static class EventEnum
+        {
+            public const int 界面刷新 = (int)CS_Tutorial.MsgId.CONTINUE_CHECK;
+            public const int 新引导战斗结束 = (int)CS_Tutorial.MsgId.TEACH_GET_EGG_FINISH;
+            public const int 新引导加速宝箱结束 = (int)CS_Tutorial.MsgId.TEACH_ACCE_GET_EGG_FINISH;
+            public const int 引导战斗结束 = (int)CS_Tutorial.MsgId.SET_FIGHT_TEAM_2_FINISH;
+            public const int 引导发布资料选角结束 = (int)CS_Tutorial.MsgId.PUB_TUTO_FIXED;
+        }
+
         /// <summary>
         /// Message ids with no case here are ignored silently.
         /// </summary>

@@ -36,6 +36,7 @@ namespace BELVOLOR
         Gloves = 4,
         Boots = 5,
         Ring = 6,
+        NONE = All, None = All,
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using MMLib;
-using MMLib.Json;
 using MMLib.UI;
 using UnityEngine;
 

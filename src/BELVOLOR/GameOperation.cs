@@ -152,7 +152,7 @@ namespace BELVOLOR
             actor.MoveTo(pos);
         }
 
-        public void OnUseAttackCmd(Actor caster, Actor target)
+        public void OnUseAttackCmd(Actor caster, Actor target = null)
         {
             caster.DoAttack(target);
         }
@@ -161,7 +161,7 @@ namespace BELVOLOR
         /// 使用技能（所有可手动释放的技能）
         /// </summary>
         /// <returns>释放结果</returns>
-        public bool OnUseSkillCmd(Actor caster, int nSkillID, bool bSyncOperation)
+        public bool OnUseSkillCmd(Actor caster, int nSkillID, bool bSyncOperation = true)
         {
             if (caster == null)
                 return false;
@@ -274,23 +274,23 @@ namespace BELVOLOR
                 case ESkillErrorCode.NoActivate:
                 case ESkillErrorCode.SkillNotEquip:
                 case ESkillErrorCode.OtherReason:
-                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)MsgID.EventID.ShowNoActiveSkill, "TextPopup");
+                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)CS_TextPopup.MsgId.CAST_SKILL_FAIL, "TextPopup");
                     break;
                 case ESkillErrorCode.SkillInCD:
-                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)MsgID.EventID.ShowSkillInCD, "TextPopup");
+                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)CS_TextPopup.MsgId.SKILL_IN_CD, "TextPopup");
                     break;
                 case ESkillErrorCode.NeedTarget:
-                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)MsgID.EventID.ShowSkillNeedTarget, "TextPopup");
+                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)CS_TextPopup.MsgId.NO_PROPER_TARGET, "TextPopup");
                     break;
                 case ESkillErrorCode.EnergyNoEnough:
-                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)MsgID.EventID.ShowEnergyNoEnough, "TextPopup");
+                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)CS_TextPopup.MsgId.NOT_ENOUGH_ENERGY, "TextPopup");
                     break;
                 case ESkillErrorCode.LockedByDecision:
                 case ESkillErrorCode.IgnoreOperation:
-                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)MsgID.EventID.ShowSkillCantPlay, "TextPopup");
+                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)CS_TextPopup.MsgId.CANNOT_CAST_SKILL_NOW, "TextPopup");
                     break;
                 case ESkillErrorCode.RepeatedClick:
-                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)MsgID.EventID.ShowCanNotRepeatCanelSkill, "TextPopup");
+                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)CS_TextPopup.MsgId.SKILL_ALREADY_CASTING, "TextPopup");
                     break;
             }
         }

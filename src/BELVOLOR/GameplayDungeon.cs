@@ -103,9 +103,9 @@ namespace BELVOLOR
             // Team ace and time-over both lead to failure; only clearing the enemy leads to
             // success.
             StateMachine.Configure(State.Fight)
-                .AddTransition<TriggerAced>(State.FightFailure, onExit: NotifyChallengeFailure)
-                .AddTransition<TriggerTimeOver>(State.FightFailure, onExit: NotifyChallengeFailure)
-                .AddTransition<TriggerEnemyClean>(State.FightSuccess, onExit: NotifyChallengeSuccess);
+                .AddTransition<TriggerAced>(State.FightFailure, null, NotifyChallengeFailure)
+                .AddTransition<TriggerTimeOver>(State.FightFailure, null, NotifyChallengeFailure)
+                .AddTransition<TriggerEnemyClean>(State.FightSuccess, null, NotifyChallengeSuccess);
             //Fight
             State.Fight.OnEnterStateEvent += NotifyFightingBegin;
             // Fight-end notification fires on any exit from Fight, win or loss.

@@ -91,13 +91,13 @@ namespace BELVOLOR
 		{
 			switch (e.MsgId)
 			{
-				case (int)EMessageUI2Battle.ENTER_BOSS_FIGHT: // 挑战BOSS
+				case (int)CS_UI2Battle.MsgId.CHALLENGE_STAGE_BOSS: // 挑战BOSS
                     DoChallengeStateBoss();
 					break;
-				case (int)EMessageUI2Battle.REQUEST_CHANGE_MATCH: // 修改英雄出场顺序
+				case (int)CS_UI2Battle.MsgId.CHANGE_TEAM_POS: // 修改英雄出场顺序
 					DoChangeTeamPos();
 					break;
-				case (int)EMessageUI2Battle.PASS_COMBAT_TEACH:
+				case (int)CS_UI2Battle.MsgId.PASS_STAGE:
 					StateMachine.Trigger<TriggerContinueGameFlow>();
 					break;
 			}

@@ -112,19 +112,19 @@ namespace BELVOLOR
 
         protected virtual void NotifyPVPSuccess()
         {
-            HUSingleton<AudioManager>.Instance.PlayBGM((int)EAudioBGM.BattleSuccess);
+            HUSingleton<AudioManager>.Instance.PlayBGM((int)EAudioID.BGM_VICTORY);
             HUSingleton<TeamManager>.Instance.ChangeTeamAIState(ETeamAIType.Pending);
         }
 
         protected virtual void NotifyPVPFailureWhenAced()
         {
-            HUSingleton<AudioManager>.Instance.PlayBGM((int)EAudioBGM.BattleFail);
+            HUSingleton<AudioManager>.Instance.PlayBGM((int)EAudioID.BGM_FAILED);
             HUSingleton<TeamManager>.Instance.ChangeTeamAIState(ETeamAIType.Pending);
         }
 
         protected virtual void NotifyPVPFailureWhenTimeOver()
         {
-            HUSingleton<AudioManager>.Instance.PlayBGM((int)EAudioBGM.BattleFail);
+            HUSingleton<AudioManager>.Instance.PlayBGM((int)EAudioID.BGM_FAILED);
             HUSingleton<TeamManager>.Instance.ChangeTeamAIState(ETeamAIType.Pending);
         }
 
@@ -143,7 +143,7 @@ namespace BELVOLOR
         public override void HandleMessageUI2Battle(object sender, MMMessageEventArgs e)
         {
             var msg_id = e.MsgId;
-            if (msg_id == (int)EUI2Battle.S2B_ContinueGameFlow)
+            if (msg_id == (int)CS_UI2Battle.MsgId.CONTINUE_GAME_FLOW)
             {
                 // This UI message is what moves settlement on to ReturnMain.
                 StateMachine.Trigger<TriggerContinueGameFlow>();

@@ -60,7 +60,7 @@ namespace BELVOLOR
 
             var msg_id = e.MsgId;
 
-            if (msg_id == (int)EUI2Battle.S2B_ExitReplayWatching)
+            if (msg_id == (int)CS_UI2Battle.MsgId.EXIT_REPLAY)
             {
                 HandleExitReplay();
             }

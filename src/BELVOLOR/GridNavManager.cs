@@ -1255,7 +1255,7 @@ namespace BELVOLOR
 
         public string GetCurrentScene()
         {
-            return SceneManager.GetActiveScene().name;
+            return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
         }
 
 

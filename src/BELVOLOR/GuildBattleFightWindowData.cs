@@ -6,7 +6,7 @@ using Spine;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
-using Logger = MMLib.Logger;
+using Logger = MMLib.MMLogger;
 
 namespace BELVOLOR
 {

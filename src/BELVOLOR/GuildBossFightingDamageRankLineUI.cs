@@ -31,7 +31,7 @@ namespace BELVOLOR
 		{
 			var _data = data[index] as GuildBossFightingDamageRankLineLoopData;
 			var info = _data.info;
-			MMLib.UI.UIEventListener.Get(bg.gameObject).OnClick = (obj, eventData) =>
+			UIEventListener.Get(bg.gameObject).OnClick = (obj, eventData) =>
 			{
 				GS2CSHandler.BlackBoard.WriteInfo("SimpleDetailWindowStatus", true);
 				CS2GSHandler.ReqRankUserDetail(info.userID);

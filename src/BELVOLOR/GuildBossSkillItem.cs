@@ -17,7 +17,7 @@ namespace BELVOLOR
         private void Init()
         {
 	        LoadContent();
-	        MMLib.UI.UIEventListener.Get(skillIcon.gameObject).OnClick = (a, b) =>
+	        UIEventListener.Get(skillIcon.gameObject).OnClick = (a, b) =>
 	        {
 		        UITipWindowData tipData = new UITipWindowData();
 		        tipData.tipType = TipType.SKILLTIP;          

@@ -16,6 +16,7 @@ namespace BELVOLOR
         狼心部落 = 4,
         影之民 = 5,
         女神教 = 6,
+        NONE = None, ALL = All,
     }
 
     public enum HeroDetailTipEnum

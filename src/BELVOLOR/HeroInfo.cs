@@ -1,5 +1,4 @@
 using MMLib;
-using MMLib.Event;
 using System;
 using System.Collections.Generic;
 

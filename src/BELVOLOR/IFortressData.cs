@@ -1,13 +1,5 @@
 namespace BELVOLOR
 {
-    //节点显示状态
-    public enum UIFortressNodeState
-    { 
-        NORMAL = 0, 
-        PASSED = 1, 
-        HIGHLIGHT = 2,
-    }
-
     /// <summary>
     /// 战斗配置
     /// </summary>

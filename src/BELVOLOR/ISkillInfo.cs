@@ -28,7 +28,7 @@ namespace BELVOLOR
     /// <summary>
     /// 技能信息数据结构类
     /// </summary>
-    public interface ISkillInfo
+    public partial interface ISkillInfo
     {
         /// <summary>
         /// Fields mirror one row of skill config; times and percents are kept as ints.

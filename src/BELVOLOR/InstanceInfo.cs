@@ -1,3 +1,4 @@
+using MMLib;
 using UnityEngine;
 
 namespace BELVOLOR

@@ -15,7 +15,7 @@ namespace BELVOLOR
             if (null == skill)
                 return true;
 
-            return skill.IsSkillCanStart() != ESkillCondition.EnableRelease;
+            return skill.IsSkillCanStart() != ESkillErrorCode.Success;
         }
     }
 }

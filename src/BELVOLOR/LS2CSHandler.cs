@@ -10,6 +10,16 @@ namespace BELVOLOR
 {
     public class LS2CSHandler
     {
+        /// <summary>
+        /// Login server reply ids, from Login.MsgId.
+        /// </summary>
+        enum ELoginPort
+        {
+            ReqDistrictInfoBack = (int)Login.MsgId.EMsgToCsfromLsAndloginDistrict,
+            GetServerListRsp = (int)Login.MsgId.EMsgToCsfromLsAnddistrictList,
+            ChangeServerRsp = (int)Login.MsgId.EMsgToCsfromLsAndswitchDistrict,
+        }
+
         public static MMBlackBoard BlackBoard = new MMBlackBoard();
         /// <summary>
         /// This holds 0 after the district reply and server time after the list or switch replies.

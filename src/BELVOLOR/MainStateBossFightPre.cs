@@ -63,7 +63,7 @@ namespace BELVOLOR
             // The world is marked as fighting the boss as soon as the notice shows.
             m_StateMachine.BlackBoard.GetInfo<WorldInfo>("WorldInfo").State = EGameplayState.Main_FightingBoss;
             HUSingleton<CameraManager>.Instance.DoShake();
-            HUSingleton<AudioManager>.Instance.PlayBGM((int)EAudioBGM.FightBoss);
+            HUSingleton<AudioManager>.Instance.PlayBGM((int)EAudioID.BGM_BATTLE);
         }
 
         /// <summary>

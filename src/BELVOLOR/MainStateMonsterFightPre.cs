@@ -112,7 +112,7 @@ namespace BELVOLOR
 
         protected void ProcessNotice()
         {
-            HUSingleton<AudioManager>.Instance.PlayBGM((int)EAudioBGM.Fight);
+            HUSingleton<AudioManager>.Instance.PlayBGM((int)EAudioID.BGM_BATTLE);
         }
 
         /// <summary>

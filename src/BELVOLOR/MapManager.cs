@@ -172,7 +172,7 @@ namespace BELVOLOR
         /// </summary>
         /// <param name="newMap"></param>
         /// <param name="callback"></param>
-        public void LoadAsync(Map newMap, Action callback)
+        public void LoadAsync(Map newMap, Action callback = null)
         {
             // A null map, or the current map already loaded, completes at once and still calls the
             // callback.

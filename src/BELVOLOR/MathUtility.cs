@@ -126,7 +126,7 @@ namespace BELVOLOR
         /// <summary>
         /// 四舍五入
         /// </summary>
-        public static int RoundToInt(float fValue)
+        public static int RoundToInt(this float fValue)
         {
             int nValue = 0;
             // Rounding to two decimals first means 2.495 becomes 2.5 and then 3, a different
@@ -144,7 +144,7 @@ namespace BELVOLOR
         /// <summary>
         /// 计算一个float，两个有效数字的值
         /// </summary>
-        public static float Round2Float(float fValue)
+        public static float Round2Float(this float fValue)
         {
             float fResult = 0;
             // Adds or subtracts 0.5 by sign so the long cast, which truncates toward zero, rounds
@@ -159,7 +159,7 @@ namespace BELVOLOR
         /// <summary>
         /// 计算一个float，5个有效数字的值
         /// </summary>
-        public static float Round5Float(float fValue)
+        public static float Round5Float(this float fValue)
         {
             float fResult = 0;
             // Same rule as Round2Float at five decimals; values past about 9.2e13 overflow the

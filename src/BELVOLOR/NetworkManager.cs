@@ -48,7 +48,7 @@ namespace BELVOLOR
             LoginServerNetwork = new NetworkSystem();
             if (Application.platform == RuntimePlatform.WindowsEditor)
             {
-                LoginServerNetwork.Init("login.gameserver.example", 3564);
+                LoginServerNetwork.Init(GameSettings.GetInstance().URL_LoginServer, GameSettings.GetInstance().URL_LoginServer_Port);
             }
             else
             {
@@ -116,7 +116,7 @@ namespace BELVOLOR
         public void ConnectToVerifyServer()
         {
             VerifyServerNetwork = new NetworkSystem();
-            VerifyServerNetwork.Init("203.0.113.10", 3564);
+            VerifyServerNetwork.Init(GameSettings.GetInstance().URL_VerifyServer, GameSettings.GetInstance().URL_VerifyServer_Port);
             VerifyServerNetwork.Connect();
             VerifyServerNetwork.OnConnected += (sender, e) =>
             {

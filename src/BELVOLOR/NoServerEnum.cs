@@ -15,6 +15,7 @@ namespace BELVOLOR
     public enum OperationState
     {
         Normal,
+        Attack = Normal,
     }
 
     //消息枚举
@@ -76,16 +77,6 @@ namespace BELVOLOR
         Locked = 2,
         Doing = 3,
         Finished = 4,
-    }
-
-    /// <summary>
-    /// 场景加载进度状态
-    /// </summary>
-    public enum LoadSceneProgressState
-    {
-        START = 0,
-        LOADING = 1,
-        FINISHED = 2,
     }
 
     /// <summary>
@@ -436,6 +427,7 @@ namespace BELVOLOR
     /// </summary>
     public enum SourcePageEnum
     {
+        未知 = 0,
         城堡 = 1,
         祭坛 = 2,
         竞技场 = 3,

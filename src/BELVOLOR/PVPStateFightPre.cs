@@ -27,7 +27,7 @@ namespace BELVOLOR
             base.OnEnter();
             m_State = EState.Enter;
             
-            HUSingleton<AudioManager>.Instance.PlayBGM((int)EAudioBGM.FightBoss);
+            HUSingleton<AudioManager>.Instance.PlayBGM((int)EAudioID.BGM_BATTLE);
 
             // The countdown is skipped: teams assemble and the state finishes on entry.
             OnCooldownFinish();

@@ -56,11 +56,11 @@ namespace BELVOLOR {
             // The grey material is loaded on each rebind and kept long-lived by the resource
             // manager's unload setting.
             grey = MMSingleton<ResourceManager>.Instance.Load<Material>("Assets/Contents/Mat/MatGrayImage.mat", EUnloadResType.LONG_TIME, 300f);
-            frame = this.UIUtil.FindComponent<Image>(transform, "frame");
-            selectedFrame = this.UIUtil.FindComponent<Image>(transform, "selectedFrame");
-            petIcon = this.UIUtil.FindComponent<Image>(transform, "petIcon");
-            petStar = this.UIUtil.FindComponent<Image>(transform, "stars");
-            petStarRect = this.UIUtil.FindComponent<RectTransform>(transform, "stars");
+            frame = UIUtil.FindComponent<Image>(transform, "frame");
+            selectedFrame = UIUtil.FindComponent<Image>(transform, "selectedFrame");
+            petIcon = UIUtil.FindComponent<Image>(transform, "petIcon");
+            petStar = UIUtil.FindComponent<Image>(transform, "stars");
+            petStarRect = UIUtil.FindComponent<RectTransform>(transform, "stars");
         }
 
         public override void Refresh(LoopScrollBaseData data) {
@@ -78,10 +78,10 @@ namespace BELVOLOR {
             } else {
                 petIcon.transform.GetComponent<Image>().material = null;
                 this.petStar.gameObject.SetActive(true);
-                this.petStar.sprite = this.UIUtil.GetStarLevelSprite(star);
+                this.petStar.sprite = UIUtil.GetStarLevelSprite(star);
                 // The star strip is resized to the width for this star count so that the image
                 // fits.
-                this.petStarRect.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, this.UIUtil.GetStarImageWidth(star));
+                this.petStarRect.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, UIUtil.GetStarImageWidth(star));
             }
 
             if (realdata.IsSelect) {

@@ -49,9 +49,9 @@ namespace BELVOLOR {
         }
 
         public override void ReloadContent(Transform transform) {
-            _icon = this.UIUtil.FindComponent<Image>(transform, "icon");
-            _star = this.UIUtil.FindComponent<Image>(transform, "stars");
-            _selectFrame = this.UIUtil.FindComponent<Transform>(transform, "selectedFrame").gameObject;
+            _icon = UIUtil.FindComponent<Image>(transform, "icon");
+            _star = UIUtil.FindComponent<Image>(transform, "stars");
+            _selectFrame = UIUtil.FindComponent<Transform>(transform, "selectedFrame").gameObject;
         }
 
         public override void Refresh(LoopScrollBaseData data) {

@@ -37,7 +37,7 @@ namespace BELVOLOR {
             LoadContent();
             // Halo tab items are taken from the children of haloBar. RefreshUI indexes them by the
             // owner's halo array, so there must be at least as many tabs as halos.
-            haloItems = this.UIUtil.SetComponentsInChildren<PetHaloTagItem>(haloItemBar);
+            haloItems = UIUtil.SetComponentsInChildren<PetHaloTagItem>(haloItemBar);
             UIEventListener.Get(lvlUpButton.gameObject).OnClick = (a, b) => {
                 // Level-up is requested only when a cost entry is loaded and the player can pay
                 // both the gold and the item. Otherwise the click does nothing.
@@ -50,29 +50,29 @@ namespace BELVOLOR {
         }
 
         private void LoadContent() {
-            this.haloItemBar = this.UIUtil.FindComponent<Transform>(this.transform, "haloBar");
+            this.haloItemBar = UIUtil.FindComponent<Transform>(this.transform, "haloBar");
 
-            this.haloName = this.UIUtil.FindComponent<Text>(this.transform, "infoBar/haloName");
-            this.haloLevel = this.UIUtil.FindComponent<Text>(this.transform, "infoBar/levelLabel");
-            this.attri1Name = this.UIUtil.FindComponent<Text>(this.transform, "infoBar/attri1/name1");
-            this.attri1Value = this.UIUtil.FindComponent<Text>(this.transform, "infoBar/attri1/value1");
-            this.attri2Name = this.UIUtil.FindComponent<Text>(this.transform, "infoBar/attri2/name2");
-            this.attri2Value = this.UIUtil.FindComponent<Text>(this.transform, "infoBar/attri2/value2");
-            this.attri3Name = this.UIUtil.FindComponent<Text>(this.transform, "infoBar/attri3/name3");
-            this.attri3Value = this.UIUtil.FindComponent<Text>(this.transform, "infoBar/attri3/value3");
-            this.attri3 = this.UIUtil.FindComponent<Transform>(this.transform, "infoBar/attri3").gameObject;
+            this.haloName = UIUtil.FindComponent<Text>(this.transform, "infoBar/haloName");
+            this.haloLevel = UIUtil.FindComponent<Text>(this.transform, "infoBar/levelLabel");
+            this.attri1Name = UIUtil.FindComponent<Text>(this.transform, "infoBar/attri1/name1");
+            this.attri1Value = UIUtil.FindComponent<Text>(this.transform, "infoBar/attri1/value1");
+            this.attri2Name = UIUtil.FindComponent<Text>(this.transform, "infoBar/attri2/name2");
+            this.attri2Value = UIUtil.FindComponent<Text>(this.transform, "infoBar/attri2/value2");
+            this.attri3Name = UIUtil.FindComponent<Text>(this.transform, "infoBar/attri3/name3");
+            this.attri3Value = UIUtil.FindComponent<Text>(this.transform, "infoBar/attri3/value3");
+            this.attri3 = UIUtil.FindComponent<Transform>(this.transform, "infoBar/attri3").gameObject;
 
-            this._locked = this.UIUtil.FindComponent<Transform>(this.transform, "locked").gameObject;
-            this._unlocked = this.UIUtil.FindComponent<Transform>(this.transform, "unlocked").gameObject;
+            this._locked = UIUtil.FindComponent<Transform>(this.transform, "locked").gameObject;
+            this._unlocked = UIUtil.FindComponent<Transform>(this.transform, "unlocked").gameObject;
 
             // The cost bar, level-up button and max-level tag sit under the unlocked node, so they
             // are hidden whenever the halo is locked.
-            this.costBar = this.UIUtil.FindComponent<Transform>(_unlocked.transform, "costBar").gameObject;
-            this.costCoin = this.UIUtil.FindComponent<Text>(this.costBar.transform, "coinNumLabel");
-            this.costItem = this.UIUtil.FindComponent<Text>(this.costBar.transform, "itemNumLabel");
+            this.costBar = UIUtil.FindComponent<Transform>(_unlocked.transform, "costBar").gameObject;
+            this.costCoin = UIUtil.FindComponent<Text>(this.costBar.transform, "coinNumLabel");
+            this.costItem = UIUtil.FindComponent<Text>(this.costBar.transform, "itemNumLabel");
 
-            this.lvlUpButton = this.UIUtil.FindComponent<Transform>(_unlocked.transform, "levelUpButton").gameObject;
-            this.maxLevelTag = this.UIUtil.FindComponent<Transform>(_unlocked.transform, "maxLevelTag").gameObject;
+            this.lvlUpButton = UIUtil.FindComponent<Transform>(_unlocked.transform, "levelUpButton").gameObject;
+            this.maxLevelTag = UIUtil.FindComponent<Transform>(_unlocked.transform, "maxLevelTag").gameObject;
         }
 
         public void RefreshUI(PetHaloInfo currentHalo) {
@@ -96,18 +96,18 @@ namespace BELVOLOR {
             // Only two, three or no attributes are handled. Any other count leaves the previous
             // text in place, and the zero case does not hide the third row.
             if (attris.Count == 2) {
-                this.attri1Name.text = this.UITransUtil.GetAttriName(attris[0].Type);
+                this.attri1Name.text = UITransUtil.GetAttriName(attris[0].Type);
                 this.attri1Value.text = "+" + attris[0].Value.ToString();
-                this.attri2Name.text = this.UITransUtil.GetAttriName(attris[1].Type);
+                this.attri2Name.text = UITransUtil.GetAttriName(attris[1].Type);
                 this.attri2Value.text = "+" + attris[1].Value.ToString();
                 this.attri3.SetActive(false);
             } else if (attris.Count == 3) {
                 this.attri3.SetActive(true);
-                this.attri1Name.text = this.UITransUtil.GetAttriName(attris[0].Type);
+                this.attri1Name.text = UITransUtil.GetAttriName(attris[0].Type);
                 this.attri1Value.text = "+" + attris[0].Value.ToString();
-                this.attri2Name.text = this.UITransUtil.GetAttriName(attris[1].Type);
+                this.attri2Name.text = UITransUtil.GetAttriName(attris[1].Type);
                 this.attri2Value.text = "+" + attris[1].Value.ToString();
-                this.attri3Name.text = this.UITransUtil.GetAttriName(attris[2].Type);
+                this.attri3Name.text = UITransUtil.GetAttriName(attris[2].Type);
                 this.attri3Value.text = "+" + attris[2].Value.ToString();
             } else if (attris.Count == 0) {
                 this.attri1Name.text = "";

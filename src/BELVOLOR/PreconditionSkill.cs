@@ -13,7 +13,7 @@ namespace BELVOLOR
                 return false;
             // A skill that cannot start only fails here when it is not already the current skill,
             // so a running cast is not dropped.
-            if (skill.IsSkillCanStart() != ESkillCondition.EnableRelease && data.Owner.Skill.CurrentSkill != skill)
+            if (skill.IsSkillCanStart() != ESkillErrorCode.Success && data.Owner.Skill.CurrentSkill != skill)
                 return false;
             if (data.Owner.Attr.IsEnableAbility(EAbilityFlag.Skill))
             {

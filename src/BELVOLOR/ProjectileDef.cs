@@ -81,6 +81,7 @@ namespace BELVOLOR
         /// 保持CP的朝向
         /// </summary>
         KeepCPRotation = 1 << 1,
+        eProjectileBehavior_Destoryed = FinishOnHit, eProjectileBehavior_KeepRotation = KeepCPRotation,
     }
 
     /// <summary>

@@ -64,7 +64,7 @@ namespace BELVOLOR
         /// <summary>
         /// An unknown priority leaves the list untouched.
         /// </summary>
-        public void Sort(Actor source, ref List<Actor> findActorList, ESelectPriority priority, int maxNum)
+        public void Sort(Actor source, ref List<Actor> findActorList, ESelectPriority priority, int maxNum = 0)
         {
             if (findActorList == null)
             {

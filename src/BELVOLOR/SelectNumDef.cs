@@ -13,6 +13,9 @@ namespace BELVOLOR
         Invoked     = 4,      //被召唤
         Pet         = 8,      //宠物类型
         Virtual     = 16,     //虚拟单位
+        Building    = 32,
+        Character = Hero, Leader = Hero, Creep = Monster, Normal = Monster, Summon = Invoked, Child = Invoked,
+        All = Hero | Monster | Invoked,
     }
 
     /// <summary>
@@ -94,6 +97,16 @@ namespace BELVOLOR
         SysAttackLow,
         SysAttackHigh,
         #endregion
+
+        // names SelectFliterFactory registers the comparers under
+        eSelectPriority_Distance = DistanceLow, eSelectPriority_DistanceFar = DistanceHigh, eSelectPriority_HpLow = HPLow, eSelectPriority_HpHigh = HPHigh, eSelectPriority_Random = Random,
+        eSelectPriority_AromrLow = ArmourLow, eSelectPriority_AtromrHigh = ArmourHigh, eSelectPriority_MagicalResistLow = MagicResistLow, eSelectPriority_MagicResistHigh = MagicResistHigh,
+        eSelectPriority_AttackLow = AttackLow, eSelectPriority_AttackHigh = AttackHigh, eSelectPriority_MagicAttackLow = MagicAttackLow, eSelectPriority_MagicAttackHigh = MagicAttackHigh,
+        eSelectPriority_NearTarget = Attacking, eSelectPriority_Self = Self, eSelectPriority_Noraml = Normal, eSelectPriority_HPPercentLow = HPPercentLow, eSelectPriority_HPPercentHigh = HPPercentHigh,
+        eSelectPriority_Angle = AngleLow, eSelectPriority_NoramlAttackLow = PhyAttackLow, eSelectPriority_NoramlAttackHigh = PhyAttackHigh,
+        eSelectPriority_Sys_AromrLow = SysArmourLow, eSelectPriority_Sys_AromrHigh = SysArmourHigh, eSelectPriority_Sys_MagicalResistLow = SysMagicResistLow, eSelectPriority_Sys_MagicResistHigh = SysMagicResistHigh,
+        eSelectPriority_Sys_NoramlAttackLow = SysPhyAttackLow, eSelectPriority_Sys_NoramlAttackHigh = SysPhyAttackHigh, eSelectPriority_Sys_MagicAttackLow = SysMagicAttackLow, eSelectPriority_Sys_MagicAttackHigh = SysMagicAttackHigh,
+        eSelectPriority_Sys_AttackLow = SysAttackLow, eSelectPriority_Sys_AttackHigh = SysAttackHigh,
     };
 
     /// <summary>

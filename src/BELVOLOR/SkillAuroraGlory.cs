@@ -19,7 +19,7 @@ namespace BELVOLOR
 			if (m_EnemyTeam == null)
 				return;
 
-			TransInfo meanInfo = m_EnemyTeam.GetMeanInfo();
+			UTransform meanInfo = m_EnemyTeam.GetMeanInfo();
 			if (meanInfo != null)
 			{
 				EffectManager.Instance.StartEffect(m_Owner,

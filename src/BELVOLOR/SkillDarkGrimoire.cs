@@ -69,7 +69,7 @@ namespace BELVOLOR
             }
 
             // Only skills that can target a unit count.
-            if (!skill.Config.SkillBehavior.ContainsBit(ESkillBehavior.可以指向单位目标))
+            if (!skill.Config.SkillBehavior.ContainsBit((int)ESkillBehavior.可以指向单位目标))
             {
                 return;
             }

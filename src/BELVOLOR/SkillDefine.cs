@@ -111,6 +111,7 @@ namespace BELVOLOR
         /// 释放中
         /// </summary>
         Spelling        = 1 << 3,            
+        None = 0,
     }
 
     /// <summary>
@@ -217,6 +218,8 @@ namespace BELVOLOR
         None = 0,
         Manul = 1,
         Auto = 2,
+        Sandbox = 3,
+        Manual = Manul,
     }
 
     /// <summary>

@@ -39,7 +39,7 @@ namespace BELVOLOR
 			}
 
             // - [Config.ValueIntArray[0]=50] 概率
-            if (MMLib.RandomMaker.FrameRandomer.FastRand(0, 100) < Config.ValueIntArray[0])
+            if (RandomMaker.FrameRandomer.FastRand(0, 100) < Config.ValueIntArray[0])
             {
                 // Each qualifying hit rolls on its own, so several hits in one frame can add
                 // several stacks.

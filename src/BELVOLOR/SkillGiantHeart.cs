@@ -12,22 +12,22 @@ namespace BELVOLOR
         public override void OnActivate()
         {
             base.OnActivate();
-            HUSingleton<WorldManager>.Instance.OnGameplayJalvonorEvent += GameplayJalvonorHandler;
+            HUSingleton<WorldManager>.Instance.OnGameplayMsgEvent += GameplayJalvonorHandler;
             m_Owner.OnAttackTargetEvent += OnAttackTargetHandler;
         }
 
         public override void OnDeactivate()
         {
             base.OnDeactivate();
-            HUSingleton<WorldManager>.Instance.OnGameplayJalvonorEvent -= GameplayJalvonorHandler;
+            HUSingleton<WorldManager>.Instance.OnGameplayMsgEvent -= GameplayJalvonorHandler;
             m_Owner.OnAttackTargetEvent -= OnAttackTargetHandler;
         }
 
-        protected void GameplayJalvonorHandler(EGamplayJalvonor jalvonor)
+        protected void GameplayJalvonorHandler(EGamplayMsg jalvonor)
         {
             switch (jalvonor)
             {
-                case EGamplayJalvonor.BeforeBattleStart:
+                case EGamplayMsg.BeforeBattleStart:
                     {
                         // Adds a permanent flat attribute buff at battle start. The attribute type
                         // is ValueIntArray[1] and the amount is [0].
@@ -44,7 +44,7 @@ namespace BELVOLOR
             }
         }
 
-        protected void OnAttackTargetHandler(int nDamage, EHurtBy hurtBy, Actor target, HurtEventJalvonor jalvonor)
+        protected void OnAttackTargetHandler(int nDamage, EHurtBy hurtBy, Actor target, HurtEventMsg jalvonor)
         {
             if (IgnoreImpactByDamageBehaviour(jalvonor) == true)
             {

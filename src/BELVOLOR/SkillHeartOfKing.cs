@@ -89,10 +89,10 @@ namespace BELVOLOR
         /// <summary>
         /// 受到一个buff的回调
         /// </summary>
-        public override void OnBuffEvent(BaseBuff.EBuffEvent buffEvent, object sender, object userData)
+        public override void OnBuffEvent(EBuffEvent buffEvent, object sender, object userData)
         {
             base.OnBuffEvent(buffEvent, sender, userData);
-            if (buffEvent == BaseBuff.EBuffEvent.ShieldBroken)
+            if (buffEvent == EBuffEvent.ShieldBroken)
             {
                 // Only this owner's shield breaking adds the slow.
                 if (sender == m_Owner)

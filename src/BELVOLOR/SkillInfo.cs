@@ -3,7 +3,7 @@ namespace BELVOLOR
     /// <summary>
     /// Wraps a skill config.
     /// </summary>
-    public interface ISkillInfo
+    public partial interface ISkillInfo
     {
         ISkillConfig Config { get; }
     }

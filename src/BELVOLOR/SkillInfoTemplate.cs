@@ -10,6 +10,7 @@ namespace BELVOLOR
     public class SkillInfoTemplate : ISkillInfo
     {
         public int SkillId { get; private set; }
+        public ISkillConfig Config { get { return null; } }
         //RefName=战法名称
         public string RefName { get; private set; }
         //CD=冷却时间(毫秒)

@@ -38,7 +38,7 @@ namespace BELVOLOR
             base.OnPhaseStart();
             // The friend is chosen at phase start as the ally with the lowest HP percentage, and
             // is held until the next cast.
-            this.m_FriendTarget = HUSingleton<ActorManager>.Instance.FindActorByPriority(this.m_Owner, ESelectPriority.HPPercentLow, EUnitTargetTeam.Friendly, GlobalSConfig.ENEMY_UNIT_TARGET_TYPES, true, ESelectFliter.Ignore_BeAttack_Enemy);
+            this.m_FriendTarget = HUSingleton<ActorManager>.Instance.FindActorByPriority(this.m_Owner, ESelectPriority.HPPercentLow, EUnitTargetTeam.Friendly, EUnitTargetType.All, true, ESelectFliter.Ignore_BeAttack_Enemy);
             this.m_nSEChannel = HUSingleton<AudioManager>.Instance.Play(this.Config.SoundArray[0]);
         }
 

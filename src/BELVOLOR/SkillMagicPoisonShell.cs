@@ -17,20 +17,20 @@ namespace BELVOLOR
         public override void OnActivate()
         {
             base.OnActivate();
-            HUSingleton<WorldManager>.Instance.OnGameplayJalvonorEvent += GameplayJalvonorHandler;
+            HUSingleton<WorldManager>.Instance.OnGameplayMsgEvent += GameplayJalvonorHandler;
         }
 
         public override void OnDeactivate()
         {
             base.OnDeactivate();
-            HUSingleton<WorldManager>.Instance.OnGameplayJalvonorEvent -= GameplayJalvonorHandler;
+            HUSingleton<WorldManager>.Instance.OnGameplayMsgEvent -= GameplayJalvonorHandler;
         }
 
-        protected void GameplayJalvonorHandler(EGamplayJalvonor jalvonor)
+        protected void GameplayJalvonorHandler(EGamplayMsg jalvonor)
         {
             switch (jalvonor)
             {
-                case EGamplayJalvonor.BeforeBattleStart:
+                case EGamplayMsg.BeforeBattleStart:
                     {
                         // The shell is added after a delay of ValueIntArray[0], rounded to a whole
                         // number, not at once. Cleanup cancels this pending call.

@@ -34,7 +34,7 @@ namespace BELVOLOR
 			if (m_Owner.CampType != actor.CampType)
 				return;
 
-			if (!skill.Config.SkillBehavior.ContainsBit((int)SkillBehavior.NoEnergyCost))
+			if (!skill.Config.SkillBehavior.ContainsBit((int)ESkillBehavior.UseEnergy))
 				return;
 
 			int skillCost = skill.GetSkillCost();

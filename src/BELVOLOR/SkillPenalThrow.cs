@@ -1,3 +1,4 @@
+using MMLib;
 using TrueSync;
 
 namespace BELVOLOR

@@ -45,7 +45,7 @@ namespace BELVOLOR
             int chance = Config.ValueIntArray[0];
             // Casters outside Cryuria get ValueIntArray[2] added to the base chance, e.g. 25 + 10
             // = 35.
-            if (msg.Caster.CountryType != ECountryType.Cryuria)
+            if (msg.Caster.CountryType != (int)HeroCountryType.极北联盟)
             {
                 chance += Config.ValueIntArray[2];
             }

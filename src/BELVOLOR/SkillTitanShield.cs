@@ -14,21 +14,21 @@ namespace BELVOLOR
         {
             base.OnActivate();
             m_Owner.OnHurtDamageEvent += OnHurtDamageHandler;
-            HUSingleton<WorldManager>.Instance.OnGameplayJalvonorEvent += GameplayJalvonorHandler;
+            HUSingleton<WorldManager>.Instance.OnGameplayMsgEvent += GameplayJalvonorHandler;
         }
 
         public override void OnDeactivate()
         {
             base.OnDeactivate();
             m_Owner.OnHurtDamageEvent -= OnHurtDamageHandler;
-            HUSingleton<WorldManager>.Instance.OnGameplayJalvonorEvent -= GameplayJalvonorHandler;
+            HUSingleton<WorldManager>.Instance.OnGameplayMsgEvent -= GameplayJalvonorHandler;
         }
 
-        public void GameplayJalvonorHandler(EGamplayJalvonor jalvonor)
+        public void GameplayJalvonorHandler(EGamplayMsg jalvonor)
         {
             switch(jalvonor)
             {
-                case EGamplayJalvonor.BeforeBattleStart:
+                case EGamplayMsg.BeforeBattleStart:
                     {
                         RefreshBuff();
                     }
@@ -56,7 +56,7 @@ namespace BELVOLOR
             }
         }
 
-        protected void OnHurtDamageHandler(int nDamage, EHurtBy hurtBy, Actor attacker, HurtEventJalvonor jalvonor)
+        protected void OnHurtDamageHandler(int nDamage, EHurtBy hurtBy, Actor attacker, HurtEventMsg jalvonor)
         {
             if (IgnoreImpactByDamageBehaviour(jalvonor) == true)
             {

@@ -172,5 +172,7 @@ namespace BELVOLOR
         SilencedImmnue = 1 << (int)EBuffStatusMask.SilencedImmnue,
         StunnedImmune = 1 << (int)EBuffStatusMask.StunnedImmune,
         TauntImmune = 1 << (int)EBuffStatusMask.TauntImmune,
+        SelfDestruction = 1 << 27, Nausea = 1 << 28, RangeHurtValue = 1 << 29, Feared = 1 << 30,
+        None = 0, Max = (int)EBuffStatusMask.Max, Stun = Stunned, Lurk = Invisible, Bati = ControllImmune,
     }
 }

@@ -8,17 +8,6 @@ using FrameSync;
 
 namespace BELVOLOR
 {
-	public enum ETextMoveType
-	{
-		Up,
-		Down,
-		LeftParabola,
-		RightParaola,
-		Hover,
-		Center,
-		Top,
-	}
-
 	/// <summary>
 	/// One floating combat text. It is reused through StatusText's pool, and IsPool guards against
 	/// double enqueueing.

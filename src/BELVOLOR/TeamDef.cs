@@ -42,6 +42,7 @@ namespace BELVOLOR
         /// 战斗前
         /// <summary>
         Fight,
+        AssemblyPos = Assembly,
     }
 
     /// <summary>

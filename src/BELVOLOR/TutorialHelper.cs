@@ -1,4 +1,3 @@
-using FrameSync.World;
 using FrameSync;
 using MMLib;
 

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using BELVOLOR.Creature;
 using MMLib.UI;
 using MMLib;
 using Google.Protobuf.Collections;
-using MMLib.Assets;
 using UnityEngine.EventSystems;
 using DG.Tweening;
 

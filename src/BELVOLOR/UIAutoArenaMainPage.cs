@@ -3,6 +3,7 @@ namespace BELVOLOR;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
+using MMLib;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;

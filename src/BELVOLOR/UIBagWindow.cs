@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
 using MMLib;
-using MMLib.Event;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;

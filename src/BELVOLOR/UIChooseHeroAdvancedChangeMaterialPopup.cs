@@ -3,7 +3,6 @@ using MMLib;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using MMLib.YYTextIconChange;
 
 namespace BELVOLOR
 {

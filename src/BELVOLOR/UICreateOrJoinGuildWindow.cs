@@ -1,7 +1,5 @@
 using MMLib;
-using MMLib.Message;
 using MMLib.UI;
-using MMLib.UIObject;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;

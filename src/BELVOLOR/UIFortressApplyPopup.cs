@@ -1,7 +1,6 @@
 using Assets.Scripts.GameSystem;
 using MMLib;
 using MMLib.UI;
-using MMLib.UI.DQClientUI;
 using System;
 using System.Collections.Generic;
 using System.Linq;

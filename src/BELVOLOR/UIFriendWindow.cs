@@ -6,12 +6,6 @@ using UnityEngine;
 using UnityEngine.UI;
 namespace BELVOLOR
 {
-	public enum SourcePageEnum
-	{
-		竞技场,
-		城堡,
-		公会
-	}
 	public class FriendWindowData : UIBaseData
 	{
 		public SourcePageEnum source = SourcePageEnum.城堡;

@@ -5,7 +5,7 @@ using MMLib.UI;
 using UnityEngine.EventSystems;
 using UnityEngine;
 using UnityEngine.UI;
-using Logger = MMLib.Logger;
+using Logger = MMLib.MMLogger;
 
 namespace BELVOLOR
 {

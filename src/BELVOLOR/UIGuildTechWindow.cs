@@ -461,36 +461,4 @@ namespace BELVOLOR
             }
         }
     }
-
-    /// <summary>
-    /// One research line and its items; RefreshWindowUI reaches each list entry by index.
-    /// </summary>
-    public class GuildTechLineItemData
-    {
-        public int TechLineID;
-        public List<GuildTechItemData> TechItemDataList = new List<GuildTechItemData>();
-    }
-
-    /// <summary>
-    /// One research slot. TechLine picks the hero class or nation, TechPos is the slot in the line
-    /// starting at 1, and Level is the current level.
-    /// </summary>
-    public class GuildTechItemData
-    {
-        public int TechUID;
-        public int TechLine;
-        public int Level;
-        public bool isSelect;
-        public int TechPos;
-        
-
-        public GuildTechItemData(int techUID, int techLine, int level, bool isSelect, int techPos)
-        {
-            TechUID = techUID;
-            TechLine = techLine;
-            Level = level;
-            this.isSelect = isSelect;
-            TechPos = techPos;
-        }
-    }
 }

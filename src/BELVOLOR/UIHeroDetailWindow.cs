@@ -12,21 +12,6 @@ namespace BELVOLOR
 
 
     /// <summary>
-    /// Keys for HandleUITip. AttriDetail and RaisingStarDetail show panels inside this window;
-    /// every other value opens a separate window.
-    /// </summary>
-    public enum HeroDetailTipEnum
-    {
-        AttriDetail,
-        EquipDetail,
-        RaisingStarDetail,
-        SkillTip,
-        HeroCountryTip,
-        HeroMajorTip,
-        HeroAttackTypeTip
-    }
-
-    /// <summary>
     /// Base for every tip message. All tips travel on the "UI2UI" channel, which this window
     /// listens to in InitEventListener.
     /// </summary>

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using Debug = MMLib.Debug;
+using Debug = UnityEngine.Debug;
 
 namespace BELVOLOR
 {

@@ -1,5 +1,4 @@
 using MMLib;
-using MMLib.GameBehaviour;
 using MMLib.UI;
 using System.Collections.Generic;
 using UnityEngine;

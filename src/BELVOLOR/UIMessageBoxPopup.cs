@@ -184,7 +184,7 @@ namespace BELVOLOR
 		{
 			// Cancel runs before closing, while confirm buttons close first and then run the
 			// action; keep that order if callbacks open new windows.
-			MMLib.UI.UIEventListener.Get(_closeBtn2.gameObject).OnClick = (GameObject go, PointerEventData eventData) => 
+			UIEventListener.Get(_closeBtn2.gameObject).OnClick = (GameObject go, PointerEventData eventData) => 
 			{
 				if (_uidata.OnCancel != null)
 				{
@@ -197,7 +197,7 @@ namespace BELVOLOR
 				}
 			};
 				
-			MMLib.UI.UIEventListener.Get(_checkBtn3.gameObject).OnClick = (GameObject go, PointerEventData eventData) => 
+			UIEventListener.Get(_checkBtn3.gameObject).OnClick = (GameObject go, PointerEventData eventData) => 
 			{
 				if (_uidata.OnConfirm != null)
 				{
@@ -210,7 +210,7 @@ namespace BELVOLOR
 				}
 			};
 			
-			MMLib.UI.UIEventListener.Get(_giveupBtn4.gameObject).OnClick = (GameObject go, PointerEventData eventData) => 
+			UIEventListener.Get(_giveupBtn4.gameObject).OnClick = (GameObject go, PointerEventData eventData) => 
 			{
 				if (_uidata.OnCancel != null)
 				{
@@ -223,7 +223,7 @@ namespace BELVOLOR
 				}
 			};
 				
-			MMLib.UI.UIEventListener.Get(_checkBtn4.gameObject).OnClick = (GameObject go, PointerEventData eventData) => 
+			UIEventListener.Get(_checkBtn4.gameObject).OnClick = (GameObject go, PointerEventData eventData) => 
 			{
 				if (_uidata.OnConfirm != null)
 				{
@@ -236,7 +236,7 @@ namespace BELVOLOR
 				}
 			};
 			
-			MMLib.UI.UIEventListener.Get(_checkBtn5.gameObject).OnClick = (GameObject go, PointerEventData eventData) => 
+			UIEventListener.Get(_checkBtn5.gameObject).OnClick = (GameObject go, PointerEventData eventData) => 
 			{
 				if (_uidata.OnConfirm != null)
 				{
@@ -250,7 +250,7 @@ namespace BELVOLOR
 			};
 			
 			
-			MMLib.UI.UIEventListener.Get(_checkBtn6.gameObject).OnClick = (GameObject go, PointerEventData eventData) => 
+			UIEventListener.Get(_checkBtn6.gameObject).OnClick = (GameObject go, PointerEventData eventData) => 
 			{
 				if (_uidata.OnConfirm != null)
 				{
@@ -264,7 +264,7 @@ namespace BELVOLOR
 			};
 
 			// Summon confirm also casts a continue event tagged for the tutorial flow.
-			MMLib.UI.UIEventListener.Get(_summonConfirmBtn).OnClick = (GameObject go, PointerEventData eventData) =>
+			UIEventListener.Get(_summonConfirmBtn).OnClick = (GameObject go, PointerEventData eventData) =>
 			{
 				DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
 				HUSingleton<MMMessageSystem>.Instance.CastEvent(MessageID.Common_ClickContinue, "Tutorial");

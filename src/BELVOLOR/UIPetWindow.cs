@@ -1,8 +1,6 @@
 using Million;
 using MMLib;
 using MMLib.UI;
-using MMLib.XLuaEx;
-using MMLib.XLuaEx.Attribute;
 using RedScarfTV;
 using System.Collections.Generic;
 using UnityEngine;

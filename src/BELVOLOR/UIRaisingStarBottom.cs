@@ -66,12 +66,12 @@ namespace BELVOLOR
             LoadContent();
             InitEventListener();
 
-            MMLib.UI.UIEventListener.Get(_raisingDetailButton.gameObject).OnClick = (go, evnetData) =>
+            UIEventListener.Get(_raisingDetailButton.gameObject).OnClick = (go, evnetData) =>
             {
                 MMLib.HUSingleton<MMLib.MMMessageSystem>.Instance.CastEvent(this,new HeroDetailTipEventArgs(1, HeroDetailTipEnum.RaisingStarDetail));
             };
 
-            MMLib.UI.UIEventListener.Get(tintButton.gameObject).OnClick = (go, evnetData) =>
+            UIEventListener.Get(tintButton.gameObject).OnClick = (go, evnetData) =>
             {
                 MessageBoxPopupData data = new MessageBoxPopupData();
                 data.MessageType = MessageBoxType.白框提示板适配高度;
@@ -81,7 +81,7 @@ namespace BELVOLOR
 
             // Client-side pre-checks in order: material counts, then the cost item, then gold. The
             // first failure returns without sending anything.
-            MMLib.UI.UIEventListener.Get(_raisingStarButton.gameObject).OnClick = (go, evnetData) =>
+            UIEventListener.Get(_raisingStarButton.gameObject).OnClick = (go, evnetData) =>
             {
                 //做材料有效性验证（材料数量验证、主角色消耗验证）
                 List<HeroStarUpInfo> materialCost = MMLib.HUSingleton<HeroManager>.Instance.GetHeroStarUpData(_uidata.HeroTemplate.StarUpId);

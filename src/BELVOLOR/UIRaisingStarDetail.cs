@@ -42,7 +42,7 @@ namespace BELVOLOR
             LoadContent();
 
 
-            MMLib.UI.UIEventListener.Get(_mask).OnClick = (go, evnetData) =>
+            UIEventListener.Get(_mask).OnClick = (go, evnetData) =>
             {
                 this.gameObject.SetActive(false);
             };

@@ -30,7 +30,7 @@ namespace BELVOLOR
             
             // The handler reads _rewardBoxData when clicked, so it sees whatever data the latest
             // refresh assigned, not the data present at Init.
-            MMLib.UI.UIEventListener.Get(chestSpine.gameObject).OnClick = (a, b) =>
+            UIEventListener.Get(chestSpine.gameObject).OnClick = (a, b) =>
             {
                 System.Collections.Generic.List<CommonReward> rewardList = new System.Collections.Generic.List<CommonReward>();
                 rewardList.Add(_rewardBoxData.reward);

@@ -8,7 +8,6 @@ using Spine;
 using Spine.Unity;
 using System.Collections.Generic;
 using DG.Tweening;
-using MMLib.DoTweenExtends;
 
 namespace BELVOLOR
 {

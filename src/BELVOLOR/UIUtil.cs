@@ -1,6 +1,6 @@
 using MMLib;
 using MMLib.UI;
-using MMLib.UI.StyleText;
+using static MMLib.UI.StyleText;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +11,7 @@ using Gamelogic;
 
 namespace BELVOLOR
 {
-    public class UIUtil
+    public static class UIUtil
     {
         public static string UIWindowPath = "";
 
@@ -19,7 +19,7 @@ namespace BELVOLOR
         /// The path is walked one '/' segment at a time. The walk stops at the first missing child
         /// and returns null.
         /// </summary>
-        public static T FindComponent<T>(Transform root, string path) where T : Component
+        public static T FindComponent<T>(this Transform root, string path, int? unused = null) where T : Component
         {
             Transform tmpBase = root;
 
@@ -42,7 +42,7 @@ namespace BELVOLOR
         /// Each call builds a new wrapper around the found object. It returns null when any segment
         /// is missing.
         /// </summary>
-        public static T SetComponent<T>(Transform root, string path) where T : DecorateMono, new()
+        public static T SetComponent<T>(this Transform root, string path = "") where T : DecorateMono, new()
         {
             Transform tmpBase = root;
 
@@ -75,12 +75,12 @@ namespace BELVOLOR
         /// The path must resolve. A null transform reaches childCount in the overload below and
         /// throws.
         /// </summary>
-        public static T[] SetComponentsInChildren<T>(Transform root, string path) where T : DecorateMono, new()
+        public static T[] SetComponentsInChildren<T>(this Transform root, string path) where T : DecorateMono, new()
         {
             return SetComponentsInChildren<T>(FindComponent<Transform>(root, path));
         }
 
-        public static T[] SetComponentsInChildren<T>(Transform root) where T : DecorateMono, new()
+        public static T[] SetComponentsInChildren<T>(this Transform root) where T : DecorateMono, new()
         {
             // There is one wrapper per direct child, in sibling order. Grandchildren are not
             // included.

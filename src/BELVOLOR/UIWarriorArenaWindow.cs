@@ -1,6 +1,5 @@
 using MMLib;
 using MMLib.UI;
-using MMLib.Utilities;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -203,7 +203,7 @@ namespace FrameSync
             {
                 // FastPass runs logic back to back with no rendering until the state leaves
                 // FastPassing; if LogicUpdate never changes that state this loop does not end.
-                while (GameManager.Instance.FastPassState == FastPassState.FastPassing)
+                while (GameManager.Instance.FastPassState == EFastPassState.Play)
                 {
                     LogicUpdate();
                 }

@@ -105,9 +105,9 @@ namespace Gamelogic {
 
     /// <summary>Field number for the "ReqStatus" field.</summary>
     public const int ReqStatusFieldNumber = 1;
-    private global::ReqStatus reqStatus_;
+    private global::Gamelogic.ReqStatus reqStatus_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ReqStatus ReqStatus {
+    public global::Gamelogic.ReqStatus ReqStatus {
       get { return reqStatus_; }
       set {
         reqStatus_ = value;
@@ -166,7 +166,7 @@ namespace Gamelogic {
             // A repeated field 1 is merged into the existing status instead of replacing it,
             // following protobuf's rule for embedded messages.
             if (reqStatus_ == null) {
-              reqStatus_ = new global::ReqStatus();
+              reqStatus_ = new global::Gamelogic.ReqStatus();
             }
             input.ReadMessage(reqStatus_);
             break;

@@ -18,9 +18,9 @@ namespace Gamelogic {
 
     /// <summary>Field number for the "ReqStatus" field.</summary>
     public const int ReqStatusFieldNumber = 1;
-    private global::ReqStatus reqStatus_;
+    private global::Gamelogic.ReqStatus reqStatus_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ReqStatus ReqStatus {
+    public global::Gamelogic.ReqStatus ReqStatus {
       get { return reqStatus_; }
       set {
         reqStatus_ = value;
@@ -67,7 +67,7 @@ namespace Gamelogic {
             break;
           case 10: {
             if (reqStatus_ == null) {
-              reqStatus_ = new global::ReqStatus();
+              reqStatus_ = new global::Gamelogic.ReqStatus();
             }
             input.ReadMessage(reqStatus_);
             break;
@@ -196,9 +196,9 @@ namespace Gamelogic {
 
     /// <summary>Field number for the "ReqStatus" field.</summary>
     public const int ReqStatusFieldNumber = 1;
-    private global::ReqStatus reqStatus_;
+    private global::Gamelogic.ReqStatus reqStatus_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ReqStatus ReqStatus {
+    public global::Gamelogic.ReqStatus ReqStatus {
       get { return reqStatus_; }
       set {
         reqStatus_ = value;
@@ -333,7 +333,7 @@ namespace Gamelogic {
             break;
           case 10: {
             if (reqStatus_ == null) {
-              reqStatus_ = new global::ReqStatus();
+              reqStatus_ = new global::Gamelogic.ReqStatus();
             }
             input.ReadMessage(reqStatus_);
             break;
@@ -455,9 +455,9 @@ namespace Gamelogic {
 
     /// <summary>Field number for the "ReqStatus" field.</summary>
     public const int ReqStatusFieldNumber = 1;
-    private global::ReqStatus reqStatus_;
+    private global::Gamelogic.ReqStatus reqStatus_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ReqStatus ReqStatus {
+    public global::Gamelogic.ReqStatus ReqStatus {
       get { return reqStatus_; }
       set {
         reqStatus_ = value;
@@ -516,7 +516,7 @@ namespace Gamelogic {
             break;
           case 10: {
             if (reqStatus_ == null) {
-              reqStatus_ = new global::ReqStatus();
+              reqStatus_ = new global::Gamelogic.ReqStatus();
             }
             input.ReadMessage(reqStatus_);
             break;

@@ -1,7 +1,6 @@
 using pb = global::Google.Protobuf;
 using System.Diagnostics;
 using pbc = global::Google.Protobuf.Collections;
-using pbr = global::Google.Protobuf.Reflection;
 namespace Gamelogic {
   /// <summary>
   ///邮件

@@ -66,5 +66,13 @@ namespace MMLib
             }
             return value;
         }
+
+        /// <summary>
+        /// The localised text of this key, as LocalizationHelper.FormatString.
+        /// </summary>
+        public static string FormatString(this string key, params object[] args)
+        {
+            return LocalizationHelper.FormatString(key, args);
+        }
     }
 }

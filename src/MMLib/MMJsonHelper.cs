@@ -1,6 +1,6 @@
 using System.Text;
 using System.Collections.Generic;
-using MMLitJson;
+using LitJson;
 using System.Linq;
 
 namespace MMLib
@@ -8,7 +8,7 @@ namespace MMLib
     /// <summary>
     /// Thin wrappers over the LitJSON JsonMapper.
     /// </summary>
-    public class MMJsonHelper
+    public static class MMJsonHelper
     {
         /// <summary>
         /// 自己的类库
@@ -48,7 +48,7 @@ namespace MMLib
             return JsonMapper.ToObject<T>(json);
         }
 
-        public static List<T> LocalJsonToClasses<T>(string json)where T : class
+        public static List<T> LocalJsonToClasses<T>(this string json)where T : class
         {
             return JsonMapper.ToObject<List<T>>(json);
         }

@@ -10,6 +10,11 @@ namespace MMLib
     /// </summary>
     public class MMMessageSystem : HUSingleton<MMMessageSystem>
     {
+        // group names of the channels between logic, UI and battle
+        public const string Logic2UI = "Logic2UI";
+        public const string UI2UI = "UI2UI";
+        public const string UI2Battle = "UI2Battle";
+
         /// <summary>
         /// Public, so outside code can change groups without the duplicate and null checks of
         /// AddListener.

@@ -19,7 +19,7 @@ namespace BELVOLOR.BattleServer
             MMLogger.LogServer("等待服务器开启");
             if (Application.platform == RuntimePlatform.WindowsEditor)
             {
-                this._server = new TcpServer(13000, "192.168.10.113");
+                this._server = new TcpServer(GameSettings.GetInstance().URL_BattleServer_Port, GameSettings.GetInstance().URL_BattleServer);
             }
             else
             {

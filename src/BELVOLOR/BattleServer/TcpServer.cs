@@ -21,6 +21,8 @@ namespace BELVOLOR.BattleServer
 
         private Thread _resultProcessThread;
 
+        private volatile bool _running;
+
         public TcpServer(int port, string ipAddress)
         {
             this._ipEndPoint = new IPEndPoint(IPAddress.Parse(ipAddress), port);
@@ -37,6 +39,7 @@ namespace BELVOLOR.BattleServer
             this._resultQueue.Clear();
             HUSingleton<MMMessageSystem>.Instance.AddListener(new MMMessageSystem.MMMessageDeleate(this.HandleBattle2ServerMessage), "Battle2Server");
             HUSingleton<MMMessageSystem>.Instance.AddListener(new MMMessageSystem.MMMessageDeleate(this.HandleGameLogicMessage), "GameLogic2Battle");
+            this._running = true;
             this._resultProcessThread = new Thread(new ThreadStart(this.ProcessBattleResult));
             this._resultProcessThread.Start();
         }
@@ -49,7 +52,7 @@ namespace BELVOLOR.BattleServer
             }
             if (this._resultProcessThread != null)
             {
-                this._resultProcessThread.Abort();
+                this._running = false;
                 this._resultProcessThread = null;
             }
             HUSingleton<MMMessageSystem>.Instance.RemoveListener(new MMMessageSystem.MMMessageDeleate(this.HandleBattle2ServerMessage), "Battle2Server");
@@ -86,7 +89,7 @@ namespace BELVOLOR.BattleServer
 
         private void ProcessBattleResult()
         {
-            while (true)
+            while (this._running)
             {
                 BattleResult battleResult = null;
                 lock (this._resultQueue)

@@ -14,7 +14,7 @@ namespace BELVOLOR.BattleServer
         {
             MMLogger.LogServer("尝试连接");
             this._client = new NetworkSystem();
-            this._client.Init("203.0.113.10", 13000);
+            this._client.Init(GameSettings.GetInstance().URL_BattleServer, GameSettings.GetInstance().URL_BattleServer_Port);
             this._client.OnConnected += delegate (object sender, EventArgs args)
             {
                 MMLogger.LogServer("连接成功");

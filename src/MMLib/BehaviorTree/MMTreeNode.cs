@@ -7,6 +7,10 @@ namespace MMLib.BehaviorTree
 	/// </summary>
 	public class MMTreeNode
 	{
+		public const int kRunning = MMRunningStatus.EXECUTING;
+		public const int kSuccess = MMRunningStatus.FINISHED;
+		public const int kFail = MMRunningStatus.ERROR;
+
 		private List<MMTreeNode> _children;
 
 		private int _maxChildCount;

@@ -53,7 +53,7 @@ namespace MMLib.Network
             }
             if (_receiveThread != null)
             {
-                _receiveThread.Abort();
+                _receiving = false;
                 _receiveThread = null;
             }
         }
@@ -174,6 +174,7 @@ namespace MMLib.Network
     #region EventsInternalHandler
         private void InvokeConnected(object sender, EventArgs e)
         {
+            _receiving = true;
             _receiveThread = new Thread(BeginReceiveMsg);
             _receiveThread.Start();
 
@@ -216,7 +217,10 @@ namespace MMLib.Network
 
             if (_receiveThread != null)
             {
-                _receiveThread.Abort();
+                // The receive loop checks this flag; when closing from another thread, wait for it
+                // to leave before the client goes away.
+                _receiving = false;
+                if (Thread.CurrentThread != _receiveThread) _receiveThread.Join();
                 _receiveThread = null;
             }
 
@@ -234,7 +238,7 @@ namespace MMLib.Network
 
         private void BeginReceiveMsg()
         {
-            while (true)
+            while (_receiving)
             {
                 if (!_tcpClient.Connected)
                 {
@@ -397,6 +401,7 @@ namespace MMLib.Network
         private Queue<MessageData> _receiveDataQueue = new Queue<MessageData>();
 
         private Thread _receiveThread;
+        private volatile bool _receiving;
 
         #endregion
     }

@@ -367,19 +367,32 @@ namespace MMLib.UI
     [AttributeUsage(AttributeTargets.Class)]
     public class UIWindowAttribute : Attribute
     {
-        public readonly string Path;
-        public readonly int ZDepthOffset;
-        public readonly bool AllowOpenRefresh;
-        public readonly UIWindowType WindowType;
+        public string Path;
+        public int ZDepthOffset;
+        public bool AllowOpenRefresh;
+        public UIWindowType WindowType;
+        public bool isResident;
+        public string path { get { return Path; } set { Path = string.Format("Assets/Contents/Prefab/UIWindowPrefab/{0}.prefab", value); } }
+        public UIWindowType type { get { return WindowType; } set { WindowType = value; } }
 
-        public UIWindowAttribute(string path, UIWindowType type, int zOffset = 0,bool allowOpenRefresh = false)
+        // The other names and options the windows write: uiWindowPrefabPath/resPath for path, uiWindowType/windowType for type, layer for zOffset.
+        public UIWindowAttribute(string path = null, UIWindowType type = UIWindowType.Popup, int zOffset = 0,bool allowOpenRefresh = false,
+            string uiWindowPrefabPath = null, string resPath = null, UIWindowType uiWindowType = UIWindowType.Popup, UIWindowType windowType = UIWindowType.Popup, int layer = 0,
+            int invokeOrder = 0, bool isSyncOpen = true, int escCallbackType = 0, bool autoDestroy = false, bool forbidCoexit = true, bool canNavigateBack = false)
         {
             // Path is relative to the UI prefab folder, for example "Shop" becomes
             // ".../UIWindowPrefab/Shop.prefab".
-            Path = string.Format("Assets/Contents/Prefab/UIWindowPrefab/{0}.prefab", path);
-            ZDepthOffset = zOffset;
+            Path = string.Format("Assets/Contents/Prefab/UIWindowPrefab/{0}.prefab", path ?? uiWindowPrefabPath ?? resPath);
+            ZDepthOffset = zOffset + layer;
             AllowOpenRefresh = allowOpenRefresh;
-            WindowType = type;
+            WindowType = type != UIWindowType.Popup ? type : uiWindowType != UIWindowType.Popup ? uiWindowType : windowType;
         }
+
+        public UIWindowAttribute(string path, UIWindowType type, UILayer layer, bool allowOpenRefresh) : this(path, type, (int)layer, allowOpenRefresh) { }
+    }
+
+    public enum UILayer
+    {
+        Default = 0,
     }
 }

@@ -1,0 +1,10 @@
+namespace LS2CS
+{
+    /// <summary>
+    /// Gift type of a charge-return request (ReqOtherGiftRedeem.GiftType).
+    /// </summary>
+    public enum ChargeReturnGiftType
+    {
+        Piece = 1,
+    }
+}

@@ -1,0 +1,17 @@
+namespace BELVOLOR
+{
+    /// <summary>
+    /// The login channel kinds under the names the login window uses, as values of
+    /// MMSDKManager.SDKType.
+    /// </summary>
+    public static class SDKManager
+    {
+        public static class SDKType
+        {
+            /// <summary>
+            /// The common channel, which logs in through the community login popup.
+            /// </summary>
+            public const MMSDKManager.SDKType Normal = MMSDKManager.SDKType.Normal;
+        }
+    }
+}

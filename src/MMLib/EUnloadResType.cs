@@ -1,0 +1,48 @@
+/// <summary>
+/// How long ResourceManager keeps a loaded asset. The names are the ones the callers use; see
+/// ResourceManager.IsKeptForever and IsNotCached for the kinds it treats specially, every other
+/// kind is dropped by UnloadUnusedAssets once unused for its cache time.
+/// </summary>
+public enum EUnloadResType
+{
+    None,
+    Default,
+    NORMAL,
+    Delay,
+    DelayUnload,
+    Immediate,
+    IMMEDIATELY_AB,
+    ETempResource,
+    NeverAutoUnload,
+    DontAutoUnload,
+    PERMANENT,
+    Permanent,
+    Stay,
+    Static,
+    EUnloadResType_LongLive,
+    LongTime,
+    LONG_TIME,
+    CacheLogic,
+    Window,
+    WindowRes,
+    UI_WINDOW,
+    UnloadUnusedResource,
+    UnloadUntilReplaced,
+    UnloadWhenChapterChanged,
+    eUnload_WhenCacheFull,
+    eUnloadSceneUnused,
+    eAsset,
+    Scene,
+    SCENE,
+    OnScene,
+    kSceneUnload,
+    UNL_RES_SCENE,
+    SceneLifeCycle,
+    KEEP_IN_SCENE,
+    WhenEndOfMap,
+    MEM_1MINUS,
+    Material,
+    Object_GO,
+    EURT_UnLoadImage,
+    PlaceHolder,
+}

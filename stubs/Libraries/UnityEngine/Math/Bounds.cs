@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.Bounds: only held in a field (DecalView).
+namespace UnityEngine
+{
+    public struct Bounds
+    {
+    }
+}
