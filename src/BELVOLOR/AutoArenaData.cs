@@ -29,6 +29,10 @@ namespace BELVOLOR
         /// </summary>
         public List<FighterInfo> FigterMapList = new List<FighterInfo>();
         public List<int> ReplayIDList = new List<int>();
+        /// <summary>
+        /// Whether the bracket above has arrived; until then the fight page asks for it.
+        /// </summary>
+        public bool HaveReqMapData;
     }
 
     /// <summary>

@@ -136,7 +136,7 @@ namespace BELVOLOR
 		/// Each refresh hides all three blink effects, the spine and the grey before drawing, so a
 		/// reused slot never keeps effects from an earlier reward.
 		/// </summary>
-		public void RefreshUI(CommonReward reward){
+		public void RefreshUI(CommonReward reward, object unused = null){
 			if (!_isInit) {
 				Init ();
 			}

@@ -14,7 +14,7 @@ namespace BELVOLOR
             // The same list is cleared and returned on every call, so a caller that keeps it sees
             // it change on the next call.
             m_FortressHeroHpDatas.Clear();
-            TeamInfo hostTeam = MMLib.HUSingleton<TeamManager>.Instance.HostTeam;
+            BaseTeam hostTeam = MMLib.HUSingleton<TeamManager>.Instance.HostTeam;
             foreach (Actor actor in hostTeam.Members)
             {
                 FortressHeroHpData heroHp = new FortressHeroHpData();

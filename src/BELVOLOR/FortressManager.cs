@@ -11,6 +11,23 @@ namespace BELVOLOR
     /// </summary>
     public class FortressManager : HUSingleton<FortressManager>, IDataManagerInitializer
     {
+        /// <summary>
+        /// Fortress event ids, from CSMsg_Fortress_L2U.MsgId (DQPreloadEvent_Fortress2Battle from
+        /// CSMsg_Fortress_U2U.MsgId).
+        /// </summary>
+        public enum EventType
+        {
+            FortressPositionChange = CSMsg_Fortress_L2U.MsgId.GOTO_NEXT_NODE,
+            FortressGridPositionChange = CSMsg_Fortress_L2U.MsgId.GOTO_NEXT_NODE,
+            FortressTeamUpdate = CSMsg_Fortress_L2U.MsgId.UPDATE_TEAM_POSITION,
+            FortressGridToggleImmediately = CSMsg_Fortress_L2U.MsgId.EVENT_DEAL_OVER,
+            FortressRouteUpdate = CSMsg_Fortress_L2U.MsgId.REFRESH_MAP_UI,
+            FortressHeroDataUpdate = CSMsg_Fortress_L2U.MsgId.REFRESH_HERO_UI,
+            FortressDataUpdate = CSMsg_Fortress_L2U.MsgId.REFRESH_OTHER_UI,
+            FortressGridToggle = CSMsg_Fortress_L2U.MsgId.GOTO_NEXT_MAP,
+            DQPreloadEvent_Fortress2Battle = CSMsg_Fortress_U2U.MsgId.CONFIRM_FIGHT,
+        }
+
         private string _fortressMapDataPath = "Assets/Contents/Json/FortressMapData.txt";
         private string _fortressEventDataPath = "Assets/Contents/Json/FortressEventData.txt";
         private string _fortressEventOptionDataPath = "Assets/Contents/Json/FortressEventOptionData.txt";

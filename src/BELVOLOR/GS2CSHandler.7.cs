@@ -344,7 +344,7 @@ namespace BELVOLOR
                 List<CommonReward> rewardList = new List<CommonReward>();
                 for (int i = 0; i < resData.EquipList.Count; i++)
                 {
-                    EquipUserData tmpData = resData.EquipList[i];
+                    Gamelogic.EquipUserData tmpData = resData.EquipList[i];
                     EquipInfo tmpEquip = HUSingleton<EquipManager>.Instance.GetNewEquipInstance(tmpData.EquipBaseID);
                     CommonReward temp = new CommonReward(tmpEquip);
                     // Each equip in the list counts as one reward, even when two entries share a

@@ -1,3 +1,4 @@
+using Gamelogic;
 using MMLib;
 
 namespace BELVOLOR

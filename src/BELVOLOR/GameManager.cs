@@ -12,6 +12,9 @@ namespace BELVOLOR
 	/// </summary>
 	public class GameManager : HUSingleton<GameManager>
 	{
+		// "UI2Battle" id cast when the base UI is open: battle sound back on.
+		static class MsgID { public enum EventID { TransitionFinish = CS_UI2Battle.MsgId.ENABLE_BATTLE_SOUND } }
+
 		public Action OnLoadingFinishEvent;
 		protected bool m_bIsInitialized = false;  //是否初始化状态
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using MMLib;
+using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;
 namespace BELVOLOR

@@ -11,6 +11,8 @@ namespace BELVOLOR
     /// </summary>
     public class HeroInfo : BaseActorInfo, IHaloActor, ITeamPosHero
     {
+        enum SkillBehaviorMask { UI_Use = ESkillBehavior.ManualCast }
+
         /// <summary>
         /// 英雄独立的机制使用的数据，每个英雄独立
         /// </summary>

@@ -23,6 +23,19 @@ namespace BELVOLOR
            WEEKLY_SIGN = 7,
         }
 
+        /// <summary>
+        /// Item ids whose change rechecks a badge.
+        /// </summary>
+        enum ItemType
+        {
+            Summon = User.AllSpItemDetailID.ADVAN_SUMMON_TICKET,
+            Hero = User.AllSpItemDetailID.HERO_RECRUIT_TICKET,
+            Fortress = User.AllSpItemDetailID.FORTRESS_TICKET,
+            Arena = User.AllSpItemDetailID.ARENA_TICKET,
+            WarriorStone = User.AllSpItemDetailID.WARRIOR_STONE,
+            PetTickets = User.AllSpItemDetailID.PET_TAMER_UP_ITEM,
+        }
+
 
         public void Initialize ()
         {

@@ -139,6 +139,7 @@ namespace BELVOLOR
         女神圣殿 = 29,
         英雄详细界面 = 100,
         神器 = 101,
+        红点 = 100,
     }
 
     /// <summary>
@@ -319,6 +320,12 @@ namespace BELVOLOR
         宠物碎片 = 10,
         宠物宝箱 = 11,
         挂机宝箱 = 12,
+        Equip = 装备,
+        Materia = 道具,
+        HeroMagFrag = 英雄碎片,
+        EquipBox = 装备宝箱,
+        PetFart = 宠物碎片,
+        PetBox = 宠物宝箱,
     }
 
     /// <summary>

@@ -13,6 +13,11 @@ namespace BELVOLOR
         {
             return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
         }
+
+        // Unity's scene calls, for the callers in BELVOLOR where this class hides them.
+        public static Scene GetActiveScene() { return UnityEngine.SceneManagement.SceneManager.GetActiveScene(); }
+        public static AsyncOperation LoadSceneAsync(string sceneName) { return UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(sceneName); }
+        public static void LoadScene(string sceneName) { UnityEngine.SceneManagement.SceneManager.LoadScene(sceneName); }
         
         /// <summary>
         /// Reused raycast result, so calls are not reentrant.

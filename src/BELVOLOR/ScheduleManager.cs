@@ -9,6 +9,8 @@ namespace BELVOLOR
     /// </summary>
     public class ScheduleManager : HUSingleton<ScheduleManager>
     {
+        static class ConstValues { public const long SECONDS_IN_ONE_DAY = 24 * 60 * 60; }
+
         private List<ScheduleInfo> _scheduleList = new List<ScheduleInfo>();
         private List<ScheduleInfo> _finishedList = new List<ScheduleInfo>();
 

@@ -38,8 +38,8 @@ namespace BELVOLOR
                         _myPower = UIUtil.FindComponent<Text>(transform, "myPower");
                         _skillOrder = UIUtil.FindComponent<Transform>(transform, "skillOrder").gameObject;
                         _myTeam = UIUtil.FindComponent<Transform>(transform, "myTeam");
-                        _changePetItem = SetComponent<UIChangePetItemPanel>(transform, "petItem");
-                        _inTeamHeroItems = SetComponentsInChildren<InTeamPositionHeroItem>(_myTeam);
+                        _changePetItem = UIUtil.SetComponent<UIChangePetItemPanel>(transform, "petItem");
+                        _inTeamHeroItems = UIUtil.SetComponentsInChildren<InTeamPositionHeroItem>(_myTeam);
                 }
 
                 /// <summary>

@@ -66,7 +66,7 @@ namespace BELVOLOR
                         _closeButton = UIUtil.FindComponent<Transform>(transform, "bg/closeButton").gameObject;
                         _cancelButton = UIUtil.FindComponent<Transform>(transform, "bg/cancelButton").gameObject;
                         _saveButton = UIUtil.FindComponent<Transform>(transform, "bg/saveButton").gameObject;
-                        _teamBanners = SetComponentsInChildren<SeniorArenaSetTeamColumn>(transform, "bg/teamSetPanel");
+                        _teamBanners = UIUtil.SetComponentsInChildren<SeniorArenaSetTeamColumn>(transform, "bg/teamSetPanel");
                         _heroSelectScroll = UIUtil.FindComponent<LoopVerticalScrollRect>(transform, "bg/heroShowPanel/heroSelectScroll");
                 }
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using APIProtocol;
 using MMLib;
 using MMLib.UI;
 using UnityEngine;

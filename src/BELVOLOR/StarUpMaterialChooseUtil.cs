@@ -1,4 +1,5 @@
 using MMLib;
+using MMLib.UI;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

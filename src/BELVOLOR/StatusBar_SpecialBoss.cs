@@ -13,6 +13,9 @@ namespace  BELVOLOR
     /// </summary>
     public class StatusBar_SpecialBoss : StatusBar
     {
+        // Sprite atlas names.
+        enum ENUI_ATLAS { Fight9 }
+
         private static readonly string[] BOSS_STRIPS_SPRITE_NAME = 
         { 
             "9_BossStrip_1_2","9_BossStrip_1_3","9_BossStrip_1_4","9_BossStrip_1_5","9_BossStrip_1_6"

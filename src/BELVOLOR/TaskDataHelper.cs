@@ -6,6 +6,9 @@ namespace BELVOLOR
 {
     public class TaskDataHelper
     {
+        // Passed as GsReward2CommonReward's multiplier: task rewards count once.
+        enum RewardSrcPage { Task = 1 }
+
         public static TaskInfo LogicTaskData2TaskInfo(TaskData taskData)
         {
             TaskInfo info = new TaskInfo();

@@ -27,6 +27,9 @@ namespace BELVOLOR
     /// </summary>
     public class TrainHeroInfo : BaseActorInfo, IHaloActor, ITeamPosHero
     {
+        // The manual skill bit (1 << 8), as ArenaActorInfo and FortressHeroInfo test it.
+        enum SkillBehaviorType { Halo = ESkillBehavior.ManualCast }
+
         public TrainHeroUserData UserData { get; private set; }
         public TrainHeroFightAttriInfo HeroFightAttriInfo
         {

@@ -40,7 +40,7 @@ namespace BELVOLOR
       if (actor == null || actor.Skill.IgnoreOperation || actor.Skill.LockedByDecision)
         return;
       BaseSkill manualSkill = actor.Skill.ManualSkill;
-      if (manualSkill == null || manualSkill.IsSkillCanStart() != ESkillStartResult.Okay)
+      if (manualSkill == null || manualSkill.IsSkillCanStart() != ESkillErrorCode.Success)
         return;
       this.m_SkilOperationTeachState = TutorialHelper.EState.Trigger;
       this.m_nTriggerSkillID = manualSkill.Config.SkillId;

@@ -3,7 +3,6 @@ using DG.Tweening;
 using GS2CS;
 using MMLib;
 using MMLib.UI;
-using QuickMVVM;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -3,7 +3,6 @@ using MMLib;
 using MMLib.UI;
 using UnityEngine.UI;
 using UnityEngine;
-using IF_Package;
 using System.Runtime.CompilerServices;
 using UnityEngine.EventSystems;
 

@@ -255,12 +255,12 @@ namespace BELVOLOR
         /// </summary>
         private void HandleUI2UIMessage(object sender, MMMessageEventArgs e)
         {
-            uint msgId = e.MsgId;
+            int msgId = e.MsgId;
         }
 
         private void HandleLogic2UIMessage(object sender, MMMessageEventArgs e)
         {
-            uint msgId = e.MsgId;
+            int msgId = e.MsgId;
         }
 
         #endregion

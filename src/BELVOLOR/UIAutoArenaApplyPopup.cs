@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DQL;
 using MMLib;
 using MMLib.UI;
 using UnityEngine;

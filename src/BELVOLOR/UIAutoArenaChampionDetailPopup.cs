@@ -1,4 +1,3 @@
-using DQL;
 using MMLib;
 using MMLib.UI;
 using UnityEngine;

@@ -214,7 +214,7 @@ namespace BELVOLOR
 
             // The float cast keeps the fraction. For example, 30 / 120 gives 0.25, where integer
             // division would give 0.
-            _progress.fillAmount = User.Me.Exp / (float)HUSingleton<CommonConfig>.Instance.GetExpNeed(User.Me.Level);
+            _progress.fillAmount = (float)User.Me.Exp / (float)HUSingleton<CommonConfig>.Instance.GetExpNeed(User.Me.Level);
 
             HUSingleton<CommonConfig>.Instance.PlayMuchRewardsSoundEffect(_pageData.RewardList);
 

@@ -1,4 +1,5 @@
 using MMLib;
+using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;
 

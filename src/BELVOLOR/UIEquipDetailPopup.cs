@@ -4,7 +4,6 @@ using MMLib;
 using MMLib.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using GameConfig;
 
 namespace BELVOLOR
 {

@@ -1,4 +1,3 @@
-using Assets.Scripts.GameSystem;
 using MMLib;
 using MMLib.UI;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DarkKnight;
 using MMLib;
 using MMLib.UI;
 using UnityEngine;

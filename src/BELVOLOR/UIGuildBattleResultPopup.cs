@@ -65,7 +65,7 @@ namespace BELVOLOR
             {
                 // The detail view reads the fight stats from the blackboard and opens on the
                 // damage page, with team A as ours and team B as the enemy's.
-                FightStats blackboard = GS2CSHandler.BlackBoard.GetInfo("FightStats", null);
+                FightStats blackboard = GS2CSHandler.BlackBoard.GetInfo<FightStats>("FightStats", null);
                 FightResultDetailPopupData fightResultDetailPopupData = new FightResultDetailPopupData();
                 fightResultDetailPopupData.IsOnDamagePage = true;
                 fightResultDetailPopupData.MyTeamData = blackboard.TeamA;

@@ -697,7 +697,7 @@ namespace BELVOLOR
 		#region UI2UI
 		private void HandleUI2UIMessage(object sender, MMMessageEventArgs e)
 		{
-			MessageDefine message = (MessageDefine)(e.MsgId);
+			int message = e.MsgId;
 			switch (message)
 			{
 				case MessageDefine.GUILD_BATTLE_RANK_DOWN:
@@ -732,7 +732,7 @@ namespace BELVOLOR
 		#region Logic2UI
 		private void HandleLogic2UIMessage(object sender, MMMessageEventArgs e)
 		{
-			MessageDefine message = (MessageDefine)(e.MsgId);
+			int message = e.MsgId;
 			switch (message)
 			{
 				case MessageDefine.GUILD_BATTLE_SUCCESS:

@@ -103,7 +103,7 @@ namespace BELVOLOR
                 }
                 ChooseAdvancedHeroChangeTargetPopupUIData popupData = new ChooseAdvancedHeroChangeTargetPopupUIData();
                 int targetPoolID = HUSingleton<AdvancedHeroChangeManager>.Instance.GetTargetPoolID(thisPageData.sourceHeroInfo.HeroTemplate.Star);
-                AdvancedHeroChangePoolInfo[] allPoolInfoByPoolID = HUSingleton<AdvancedHeroChangeManager>.Instance.GetAllPoolInfoByPoolID(targetPoolID);
+                var allPoolInfoByPoolID = HUSingleton<AdvancedHeroChangeManager>.Instance.GetAllPoolInfoByPoolID(targetPoolID);
                 // Fills the candidate list from the pool for the source's star tier, leaving out
                 // the source hero's own template.
                 foreach (var info in allPoolInfoByPoolID)

@@ -32,6 +32,21 @@ namespace BELVOLOR
     /// </summary>
     public class HeroFilterButtonUI : DecorateMono
     {
+        public enum MessageEvent
+        {
+            TypeFilterSelect = CS_UI2UI.MsgId.SELECT_HEROTYPE_FILTER,
+            NationFilterSelect = CS_UI2UI.MsgId.SELECT_HERONATION_FILTER,
+        }
+
+        /// <summary>
+        /// Filter ids of SelectHeroFilterEventArgs, from CS_UI2UI.MsgId.
+        /// </summary>
+        public enum MessageEvent
+        {
+            TypeFilterSelect = CS_UI2UI.MsgId.SELECT_HEROTYPE_FILTER,
+            NationFilterSelect = CS_UI2UI.MsgId.SELECT_HERONATION_FILTER,
+        }
+
         private ButtonStateData thisData;
 
         private Image bgImage;

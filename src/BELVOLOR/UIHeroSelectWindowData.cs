@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using MMLib;
 using MMLib.UI;
+using UnityEngine.UI;
 
 namespace BELVOLOR
 {

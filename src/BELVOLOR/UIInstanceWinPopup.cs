@@ -139,7 +139,7 @@ namespace BELVOLOR
             _progressLabel.text = string.Format("{0}/{1}", User.Me.Exp, HUSingleton<CommonConfig>.Instance.GetExpNeed(User.Me.Level));
             // Experience over the amount needed for the level; for example 150 of 600 fills a
             // quarter of the bar.
-            _progress.fillAmount = User.Me.Exp / (float)HUSingleton<CommonConfig>.Instance.GetExpNeed(User.Me.Level);
+            _progress.fillAmount = (float)User.Me.Exp / (float)HUSingleton<CommonConfig>.Instance.GetExpNeed(User.Me.Level);
 
             // Same reuse scheme as the rush popup: hide all, then reuse or clone one item per
             // reward.

@@ -6,6 +6,7 @@ using MMLib.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using MsgId = BELVOLOR.InstanceWindowMsgId;
 
 namespace BELVOLOR
 {

@@ -439,7 +439,7 @@ namespace BELVOLOR
                     break;
                 case KingTaskDemandType.HeroType:
                     {
-                        if (hero.HeroTemplate.MajorType == (HeroMarjorType)demand.DetailID)
+                        if (hero.HeroTemplate.MajorType == (HeroMajorType)demand.DetailID)
                             return true;
                     }
                     break;

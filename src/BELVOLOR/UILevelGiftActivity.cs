@@ -3,7 +3,6 @@ using MMLib.UI;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using ActivitySystem;
 using BELVOLOR;
 
 namespace BELVOLOR

@@ -5,7 +5,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using MMLib.UI;
 using DG.Tweening;
-using UI.Event;
 using MMLib;
 using Object = UnityEngine.Object;
 

@@ -7,6 +7,8 @@ namespace BELVOLOR
     /// </summary>
     public class UIModelShowAniamtion : MonoBehaviour
     {
+        private GameObject _touchArea;
+
         public void Play()
         {
             SetTrigger("TShow");
@@ -19,10 +21,19 @@ namespace BELVOLOR
 
         public void EnableModelRotation(GameObject touchArea)
         {
+            _touchArea = touchArea;
             UIDragListener.Get(touchArea).OnDragDelegate = (go, eventData) =>
             {
                 transform.localRotation = transform.localRotation * Quaternion.Euler(0f, -eventData.delta.x, 0f);
             };
+        }
+
+        public void DisableModelRotation()
+        {
+            if (_touchArea != null)
+            {
+                UIDragListener.Get(_touchArea).OnDragDelegate = null;
+            }
         }
 
         private void SetTrigger(string trigger)

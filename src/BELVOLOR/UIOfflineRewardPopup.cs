@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using MMLib;
 using MMLib.UI;
-using MNSpace;
 using UnityEngine.UI;
 using UnityEngine;
 

@@ -1,16 +1,9 @@
-using Million;
 using MMLib;
 using MMLib.UI;
-using RedScarfTV;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using tsrc;
-using MMSocial;
-using MMSocial.Epuz.Game.Lib;
-using LitProtocol;
-using MMSocial.Epuz.Game;
 
 namespace BELVOLOR
 {

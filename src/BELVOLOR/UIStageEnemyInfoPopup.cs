@@ -1,4 +1,3 @@
-using CCProto;
 using MMLib;
 using UnityEngine;
 using UnityEngine.EventSystems;

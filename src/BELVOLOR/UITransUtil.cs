@@ -6,14 +6,14 @@ namespace BELVOLOR
     /// <summary>
     /// UI文本转换
     /// </summary>
-    public class UITransUtil
+    public static class UITransUtil
     {
         /// <summary>
         /// 根据职业类型返回职业名字
         /// </summary>
         /// <param name="majorType"></param>
         /// <returns></returns>
-        public static string GetHeroMajorName(HeroMajorType majorType)
+        public static string GetHeroMajorName(this HeroMajorType majorType)
         {
             switch (majorType)
             {
@@ -51,7 +51,7 @@ namespace BELVOLOR
         /// </summary>
         /// <param name="equipType"></param>
         /// <returns></returns>
-        public static string GetEquipDes(EquipType equipType)
+        public static string GetEquipDes(this EquipType equipType)
         {
             switch (equipType)
             {
@@ -73,7 +73,7 @@ namespace BELVOLOR
         /// </summary>
         /// <param name="attackType"></param>
         /// <returns></returns>
-        public static string GetHeroAtkTypeName(AtkType attackType)
+        public static string GetHeroAtkTypeName(this AtkType attackType)
         {
             switch (attackType)
             {
@@ -88,7 +88,7 @@ namespace BELVOLOR
         /// </summary>
         /// <param name="attackType"></param>
         /// <returns></returns>
-        public static string GetHeroAtkTypeDes(AtkType attackType)
+        public static string GetHeroAtkTypeDes(this AtkType attackType)
         {
             switch (attackType)
             {
@@ -103,7 +103,7 @@ namespace BELVOLOR
         /// </summary>
         /// <param name="countryType"></param>
         /// <returns></returns>
-        public static string GetHeroCountryName(HeroCountryType countryType)
+        public static string GetHeroCountryName(this HeroCountryType countryType)
         {
             switch (countryType)
             {
@@ -143,7 +143,7 @@ namespace BELVOLOR
         /// </summary>
         /// <param name="attriType"></param>
         /// <returns></returns>
-        public static string GetAttriName(AttriType attriType)
+        public static string GetAttriName(this AttriType attriType)
         {
             switch (attriType)
             {

@@ -20,21 +20,21 @@ namespace BELVOLOR
             Open = 1,
         }
 
-        public void PlayTweenAnimation(int id, bool reverse = false, Action onFinished = null)
+        public void PlayTweenAnimation(int id = 1, bool hide = false, Action action = null)
         {
-            if (onFinished != null)
+            if (action != null)
             {
-                onFinished();
+                action();
             }
         }
 
-        public void PlayTweenAnimation(Enum id, bool reverse = false, Action onFinished = null)
+        public void PlayTweenAnimation(Enum id, bool hide = false, Action action = null)
         {
-            PlayTweenAnimation(Convert.ToInt32(id), reverse, onFinished);
+            PlayTweenAnimation(Convert.ToInt32(id), hide, action);
         }
 
         // Tweened positions are drawing only: nothing to put back.
-        public void ResetPosition(int id, bool reverse = false)
+        public void ResetPosition(int id, bool hide = false)
         {
         }
     }

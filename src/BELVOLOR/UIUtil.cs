@@ -38,6 +38,11 @@ namespace BELVOLOR
             return tmpBase != null ? tmpBase.GetComponent<T>() : default(T);
         }
 
+        public static UIEventListener Get(this GameObject go)
+        {
+            return UIEventListener.Get(go);
+        }
+
         /// <summary>
         /// Each call builds a new wrapper around the found object. It returns null when any segment
         /// is missing.
@@ -114,7 +119,7 @@ namespace BELVOLOR
             }
         }
 
-        public static Sprite GetStarLevelSprite(int num)
+        public static Sprite GetStarLevelSprite(this int num)
         {
 
            return MMSingleton<UISpriteManager>.Instance.GetSprite("Common",
@@ -126,7 +131,7 @@ namespace BELVOLOR
         /// This returns the pixel width of the star strip for a star count, in line with the
         /// grouping used by SetStarLevel. Counts outside 1 to 16 get 100.
         /// </summary>
-        public static int GetStarImageWidth(int num)
+        public static int GetStarImageWidth(this int num)
         {
             switch(num)
             {
@@ -278,7 +283,7 @@ namespace BELVOLOR
             return result;
         }
 
-        public static string GetHeroAtkTypeIcon(AtkType attackType)
+        public static string GetHeroAtkTypeIcon(this AtkType attackType)
         {
             switch (attackType)
             {
@@ -564,7 +569,7 @@ namespace BELVOLOR
             return spriteName;
         }
 
-        public static Sprite GetRewardIconSprite(CommonReward reward)
+        public static Sprite GetRewardIconSprite(this CommonReward reward)
         {
 
             switch (reward.Type)
@@ -720,7 +725,7 @@ namespace BELVOLOR
             return builder.ToString();
         }
 
-        public static string GetLargeNumDisplay(float value)
+        public static string GetLargeNumDisplay(double value)
         {
             // At 10000 or below, the value is shown whole. Up to 9,900,000 it is shown in
             // thousands, rounded. For example, 15500 shows "16K" and 9,900,000 shows "9900K",

@@ -405,7 +405,7 @@ namespace BELVOLOR
             _heroLevel = UIUtil.FindComponent<Text>(transform, "lvlBg/lvlText");
             _frame = UIUtil.FindComponent<Image>(transform, "frame");
         }
-        public void RefreshUI(ArenaActorInfo data)
+        public void RefreshUI(ArenaActorInfo data, int unused = -1)
         {
             if (_isInit == false)
             {
@@ -493,7 +493,7 @@ namespace BELVOLOR
                 }
                 else
                 {
-                    StageInfoTemplate template =
+                    StageInfo template =
                         HUSingleton<StageManager>.Instance.GetStageInfoById(GameConfig.SpeModuleUnlockConfigs
                             .WarriorRushOpenLevel);
                     UIUtil.ShowShortMessage(LocalizationHelper.FormatString("Local_CS_ZYY_191", template.LocalName));

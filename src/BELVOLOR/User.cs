@@ -34,6 +34,58 @@ namespace BELVOLOR
             get { return UserId; }
         }
 
+        /// <summary>
+        /// Item ids of the special items counted in ItemData.
+        /// </summary>
+        public enum AllSpItemDetailID
+        {
+            HERO_LEVEL_UP_ITEM = 1,
+            HERO_RANK_UP_ITEM = 2,
+            HERO_RECRUIT_TICKET = 3,
+            ADVAN_SUMMON_TICKET = 4,
+            ALTAR_COIN = 5,
+            FRIEND_COIN = 6,
+            TRAIN_TOWER_TICKET = 7,
+            ARENA_COIN = 8,
+            ARENA_TICKET = 9,
+            KING_TASK_TICKET = 10,
+            GOLD_KEY = 11,
+            SILVER_KEY = 12,
+            SPE_JEWEL = 13,
+            WISH_CRYSTAL = 14,
+            WISH_ESSENCE = 15,
+            MYSTERY_POTION = 16,
+            FATE_STONE = 17,
+            GUILD_COIN = 18,
+            LUCKY_CLOVER = 19,
+            WARRIOR_STONE = 20,
+            EQUIP_STONE = 21,
+            EQUIP_REBUILD_WATER = 22,
+            HERO_REBIRTH_STONE = 23,
+            FORTRESS_TICKET = 24,
+            PET_TAMER_UP_ITEM = 25,
+            PET_HALO_UP_ITEM = 26,
+            PET_TALENT_UP_ITEM = 27,
+            PET_TALENT_WASH_ITEM = 28,
+            ADVANCED_WISH_CRYSTAL = 30,
+            HERO_ENGRAVING_UP_ITEM = 38,
+            MINE_LEVEL_UP_ITEM = 39,
+            BAG_UNLOCK_ITEM = 40,
+        }
+
+        /// <summary>
+        /// GoodData.Type, numbered as ServerGoodDataType.
+        /// </summary>
+        enum UserGoodType
+        {
+            USER_GOOD_ITEM = ServerGoodDataType.道具,
+            USER_GOOD_FRAGMENT = ServerGoodDataType.英雄碎片,
+            USER_GOOD_EQUIPMENT_BOX = ServerGoodDataType.装备宝箱,
+            USER_GOOD_PET_FRAGMENT = ServerGoodDataType.宠物碎片,
+            USER_GOOD_PET_FRAGMENT_BOX = ServerGoodDataType.宠物碎片宝箱,
+            USER_GOOD_HANGUP_BOX = ServerGoodDataType.挂机宝箱,
+        }
+
         #region 本地用户相关
 
         //背包相关---------------------------
@@ -545,7 +597,7 @@ namespace BELVOLOR
         }
 
 
-        public void HandleEquipLevelUp(EquipUserData equipUserData)
+        public void HandleEquipLevelUp(Gamelogic.EquipUserData equipUserData)
         {
             // Ignored when the equipment is unknown. Only a worn piece updates its owner's
             // attributes.
@@ -683,7 +735,7 @@ namespace BELVOLOR
         /// 获得装备
         /// </summary>
         /// <param name="eUserData"></param>
-        public void GainEquip(EquipUserData eUserData)
+        public void GainEquip(Gamelogic.EquipUserData eUserData)
         {
             var equip = HUSingleton<EquipManager>.Instance.GetNewEquipInstance(eUserData.EquipBaseID);
             // The owner is this user.
@@ -708,7 +760,7 @@ namespace BELVOLOR
         /// 获得装备
         /// </summary>
         /// <param name="eUserDataList"></param>
-        public void GainEquips(RepeatedField<EquipUserData> eUserDataList)
+        public void GainEquips(RepeatedField<Gamelogic.EquipUserData> eUserDataList)
         {
             for (int i = 0; i < eUserDataList.Count; i++)
             {
@@ -1049,7 +1101,7 @@ namespace BELVOLOR
         /// 更新UserExpData相关数据
         /// </summary>
         /// <param name="expData"></param>
-        public void UpdateUserExpData(UserExpData expData)
+        public void UpdateUserExpData(Gamelogic.UserExpData expData)
         {
             // Level is applied before experience, so listeners of the experience event already see
             // the new level.

@@ -47,7 +47,7 @@ namespace MMLib.Network
             if (_tcpClient != null)
             {
                 _tcpClient.Client.Shutdown(SocketShutdown.Both);
-                _tcpClient.GetStream().Close();
+                if (_tcpClient.Connected) _tcpClient.GetStream().Close();
                 _tcpClient.Close();
                 _tcpClient = null;
             }
@@ -139,7 +139,7 @@ namespace MMLib.Network
                         _tcpClient.NoDelay = true;
                         _tcpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, _sendTimeOut);
                         _tcpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, _receiveTimeOut);
-                        _tcpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontLinger, true);
+                        _tcpClient.LingerState = new LingerOption(false, 0);
 
                         // The receive thread is already started before OnConnected handlers run.
                         InvokeConnected(_tcpClient,null);
@@ -226,7 +226,7 @@ namespace MMLib.Network
 
             try{
                 _tcpClient.Client.Shutdown(SocketShutdown.Both);
-                _tcpClient.GetStream().Close();
+                if (_tcpClient.Connected) _tcpClient.GetStream().Close();
                 _tcpClient.Close();
             }
             catch(Exception ex){

@@ -33,6 +33,11 @@ namespace MMLib.UI
             return gameObject.GetComponent<T>();
         }
 
+        public T Instantiate<T>(T original, Transform parent) where T : UnityEngine.Object
+        {
+            return UnityEngine.Object.Instantiate(original, parent);
+        }
+
         public T Instantiate<T>(GameObject prefab, Transform parent = null) where T : DecorateMono, new()
         {
             T item = new T();

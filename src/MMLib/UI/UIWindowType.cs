@@ -17,5 +17,7 @@ namespace MMLib.UI
         Fixed,
         Popup,
         Repeated,
+        // The base-layer windows, shown with the main menu bars.
+        Interface = Normal,
     }
 }

@@ -1,0 +1,10 @@
+namespace BELVOLOR
+{
+    /// <summary>
+    /// Channel names of MMMessageSystem.
+    /// </summary>
+    public static class EUILogic
+    {
+        public const string NewLogic2UI = "NewLogic2UI";
+    }
+}

@@ -1,0 +1,137 @@
+using MMLib;
+using MMLib.UI;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace BELVOLOR
+{
+    /// <summary>
+    /// One entry of the bag's item tab: a consumable or a chest, its id and count; Star is set for
+    /// equipment chests.
+    /// </summary>
+    public class UIBagItemData
+    {
+        public ServerGoodDataType ItemType;
+        public int ItemId;
+        public int Num;
+        public int Star;
+    }
+
+    public class UIBagEquipItemLoopData : LoopScrollBaseData
+    {
+        public EquipInfo Equip;
+
+        public UIBagEquipItemLoopData(EquipInfo equip)
+        {
+            Equip = equip;
+        }
+    }
+
+    public class UIBagItemLoopData : LoopScrollBaseData
+    {
+        public UIBagItemData Item;
+
+        public UIBagItemLoopData(UIBagItemData item)
+        {
+            Item = item;
+        }
+    }
+
+    public class UIBagFragItemLoopData : LoopScrollBaseData
+    {
+        public HeroFragInfo Frag;
+        public int Num;
+
+        public UIBagFragItemLoopData(HeroFragInfo frag, int num)
+        {
+            Frag = frag;
+            Num = num;
+        }
+    }
+
+    public class UIBagPetFragItemLoopData : LoopScrollBaseData
+    {
+        public PetFragInfo PetFrag;
+        public int Num;
+
+        public UIBagPetFragItemLoopData(PetFragInfo petFrag, int num)
+        {
+            PetFrag = petFrag;
+            Num = num;
+        }
+    }
+
+    /// <summary>
+    /// A bag cell is drawn as a reward slot, whose tap opens the tip of what it holds. One shared
+    /// instance per kind is bound to each cell in turn.
+    /// </summary>
+    public abstract class UIBagCellBase : LoopMonoBase
+    {
+        private CommonRewardItemUI _slot;
+
+        public override void ReloadContent(Transform trans)
+        {
+            _slot = UIUtil.SetComponent<CommonRewardItemUI>(trans);
+        }
+
+        public override void Refresh(LoopScrollBaseData data)
+        {
+            _slot.RefreshUI(GetReward(data));
+        }
+
+        protected abstract CommonReward GetReward(LoopScrollBaseData data);
+    }
+
+    public class UIBagEquipItem : UIBagCellBase
+    {
+        public static UIBagEquipItem Instance = new UIBagEquipItem();
+
+        protected override CommonReward GetReward(LoopScrollBaseData data)
+        {
+            return new CommonReward((data as UIBagEquipItemLoopData).Equip) { Count = 1 };
+        }
+    }
+
+    public class UIBagItem : UIBagCellBase
+    {
+        public static UIBagItem Instance = new UIBagItem();
+
+        protected override CommonReward GetReward(LoopScrollBaseData data)
+        {
+            UIBagItemData item = (data as UIBagItemLoopData).Item;
+            switch (item.ItemType)
+            {
+                case ServerGoodDataType.装备宝箱:
+                    return CommonRewardHelper.SetCommonRewardFromData((int)RewardType.装备宝箱, item.ItemId, item.Num);
+                case ServerGoodDataType.宠物碎片宝箱:
+                    return new CommonReward(HUSingleton<PetManager>.Instance.GetPetBoxInfo(item.ItemId)) { Count = item.Num };
+                case ServerGoodDataType.挂机宝箱:
+                    return CommonRewardHelper.SetCommonRewardFromData((int)RewardType.挂机宝箱, item.ItemId, item.Num);
+                default:
+                    return CommonRewardHelper.SetCommonRewardFromData((int)RewardType.道具, item.ItemId, item.Num);
+            }
+        }
+    }
+
+    public class UIBagFragItem : UIBagCellBase
+    {
+        public static UIBagFragItem Instance = new UIBagFragItem();
+
+        protected override CommonReward GetReward(LoopScrollBaseData data)
+        {
+            UIBagFragItemLoopData frag = data as UIBagFragItemLoopData;
+            return new CommonReward(frag.Frag, frag.Num);
+        }
+    }
+
+    public class UIBagPetFragItem : UIBagCellBase
+    {
+        public static UIBagPetFragItem Instance = new UIBagPetFragItem();
+
+        protected override CommonReward GetReward(LoopScrollBaseData data)
+        {
+            UIBagPetFragItemLoopData petFrag = data as UIBagPetFragItemLoopData;
+            return new CommonReward(petFrag.PetFrag) { Count = petFrag.Num };
+        }
+    }
+}
