@@ -203,8 +203,8 @@ namespace BELVOLOR
 			{
 				// The shop tag is written to the blackboard before the store request so the reply
 				// handler can tell which store page to open.
-				GS2CSHandler.BlackBoard.WriteInfo("WaitingShopTag", (int)Hotfix.StoreTag.Arena);
-				GS2CSHandler.BlackBoard.WriteInt("StoreSourceID", (int)Hotfix.StoreTag.Arena);
+				GS2CSHandler.BlackBoard.WriteInfo("WaitingShopTag", (int)ShopPageEnum.竞技商店);
+				GS2CSHandler.BlackBoard.WriteInt("StoreSourceID", (int)SourcePageEnum.竞技场);
 				CS2GSHandler.ReqStoreData();
 			};
 		}

@@ -1586,7 +1586,7 @@ namespace BELVOLOR
                 VoiceMsgLength = -1
             };
             //heroInfo
-            List<ITeamPosHero> allHeroes = User.Me.GetHeroes().GetTeamPosList();
+            List<ITeamPosHero> allHeroes = CommonUtil.GetTeamPosList(User.Me.GetHeroes());
 
             // Slots 1 to 5 are always sent, in order, so the list always has five entries. An
             // empty slot is sent with HeroBaseID 0 and its TeamPosId and Level left unset.

@@ -178,7 +178,7 @@ namespace BELVOLOR
                 _stars.sprite = reward.heroFragInfo.StarImage;
                 _starsRect.SetSizeWithCurrentAnchors (RectTransform.Axis.Horizontal, reward.heroFragInfo.StarImageWidth);
                 _rewardIcon.sprite = UIUtil.GetRewardIconSprite (reward);
-                if (reward.heroFragInfo.Country == HeroCountry.NONE) {
+                if (reward.heroFragInfo.Country == HeroCountryType.NONE) {
                     _countryIcon.gameObject.SetActive (false);
                 } else {
                     _countryIcon.gameObject.SetActive (true);

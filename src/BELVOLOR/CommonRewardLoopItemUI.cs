@@ -157,7 +157,7 @@ namespace BELVOLOR
                 _starsRect.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, reward.heroFragInfo.StarImageWidth);
                 _rewardIcon.sprite = UIUtil.GetRewardIconSprite(reward);
                 // A fragment without a nation hides the badge; a full hero below always shows one.
-                if (reward.heroFragInfo.Country == HeroCountry.NONE) {
+                if (reward.heroFragInfo.Country == HeroCountryType.NONE) {
                     _countryIcon.gameObject.SetActive(false);
                 } else {
                     _countryIcon.gameObject.SetActive(true);

@@ -117,7 +117,7 @@ namespace BELVOLOR
             T window = base.OpenWindow<T>(baseData);
             // The shared background stays hidden while a fight, replay or castle window is open,
             // and is shown otherwise.
-            if (CheckIsOpen("DQ.UIFightWindow") || CheckIsOpen("DQ.UIReplayFightWindow") || CheckIsOpen("DQ.UICastleWindow"))
+            if (CheckIsOpen("BELVOLOR.UIFightWindow") || CheckIsOpen("BELVOLOR.UIReplayFightWindow") || CheckIsOpen("BELVOLOR.UICastleWindow"))
             {
                 CommonBg.SetActive(false);
             }
@@ -127,7 +127,7 @@ namespace BELVOLOR
             }
             // The character backdrop shows only while the castle, dialog or first-name popup is
             // open.
-            if (CheckIsOpen("DQ.UICastleWindow") || CheckIsOpen("DQ.UIDialogPopup") || CheckIsOpen("DQ.UIFirstSetNamePopup"))
+            if (CheckIsOpen("BELVOLOR.UICastleWindow") || CheckIsOpen("BELVOLOR.UIDialogPopup") || CheckIsOpen("BELVOLOR.UIFirstSetNamePopup"))
             {
                 KanbanBg.SetActive(true);
             }

@@ -389,7 +389,7 @@ namespace BELVOLOR
                 for (int i = 0; i < resData.Rewards.GetRewards.RewardData.Count; i++)
                 {
                     var rewardData = resData.Rewards.GetRewards.RewardData[i];
-                    resultData.RewardList.Add(rewardData.GsReward2CommonReward());
+                    resultData.RewardList.Add(CommonRewardHelper.GsReward2CommonReward(rewardData));
                 }
                 DQWindowManager.Instance.OpenWindow<FastFightResultPopup>(resultData);
 

@@ -140,12 +140,12 @@ namespace BELVOLOR
         /// </summary>
         enum EGameEvent
         {
-            英雄举荐列表信息刷新 = (int)CS_Logic2UI.MsgId.REFRESH_HERO_TEAM_REC,
-            推荐阵容更新 = (int)CS_Logic2UI.MsgId.ADD_HERO_TEAM_REC,
+            英雄举荐列表信息刷新 = (int)CS_Logic2UI.MsgId.ADD_HERO_TEAM_REC,
+            推荐阵容更新 = (int)CS_Logic2UI.MsgId.REFRESH_HERO_TEAM_REC,
             下一页推荐阵容信息刷新 = (int)CS_Logic2UI.MsgId.GET_HERO_TEAM_REC_NEXT_PAGE_DATA,
-            英雄评论信息刷新 = (int)CS_Logic2UI.MsgId.REFRESH_HERO_COMMENT,
+            英雄评论信息刷新 = (int)CS_Logic2UI.MsgId.ADD_HERO_COMMENT,
             英雄喜欢信息刷新 = (int)CS_Logic2UI.MsgId.GIVE_HERO_A_LIKE_DATA,
-            英雄评论操作信息刷新 = (int)CS_Logic2UI.MsgId.ADD_HERO_COMMENT,
+            英雄评论操作信息刷新 = (int)CS_Logic2UI.MsgId.REFRESH_HERO_COMMENT,
             下一页英雄评价信息刷新 = (int)CS_Logic2UI.MsgId.GET_HERO_COMMENT_NEXT_PAGE_DATA,
             英雄稀有度更改价格返回 = (int)CS_Logic2UI.MsgId.GET_HERO_DIAMOND_CHANGE_COST,
             英雄稀有度变更返回 = (int)CS_Logic2UI.MsgId.GET_HERO_DIAMOND_CHANGE_RESULT,

@@ -108,9 +108,9 @@ namespace BELVOLOR
             public const int 嘉年华任务奖励领取 = (int)CS_Logic2UI.MsgId.GET_CHARGE_REWARD;
             public const int 嘉年华礼包VIP奖励领取 = (int)CS_Logic2UI.MsgId.GET_VIP_GIFT_REWARD;
             public const int 获取买卡结果 = (int)CS_Logic2UI.MsgId.GET_CARD_RESULT;
-            public const int 等级补给包限时礼包购买返回结果 = (int)CS_Logic2UI.MsgId.REFRESH_LEVEL_GIFT_BTN;
+            public const int 等级补给包限时礼包购买返回结果 = (int)CS_Logic2UI.MsgId.REFRESH_LEVEL_PACK_POPUP;
             public const int 获取等级礼包活动页面数据 = (int)CS_Logic2UI.MsgId.REFRESH_LEVEL_ACTIVITY;
-            public const int 显隐等级补给包页面_从确认显示 = (int)CS_Logic2UI.MsgId.REFRESH_LEVEL_PACK_POPUP;
+            public const int 显隐等级补给包页面_从确认显示 = (int)CS_Logic2UI.MsgId.REFRESH_LEVEL_GIFT_BTN;
             public const int 领取基金 = (int)CS_Logic2UI.MsgId.FUND_GET_REWARD;
             public const int 获取买月卡界面 = (int)CS_Logic2UI.MsgId.REFRESH_KINGDOM_ACTIVITY;
             public const int 获取元素物品活动页面数据 = (int)CS_Logic2UI.MsgId.GET_BANK_PAGE_DATA;

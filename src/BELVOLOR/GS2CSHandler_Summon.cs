@@ -119,7 +119,7 @@ namespace BELVOLOR
                     // The data is written before the event is cast, so listeners of 召唤页状态更新 can
                     // read "RefreshCommonSummonData" when they handle it.
                     GS2CSHandler.BlackBoard.WriteInfo("RefreshCommonSummonData", data);
-                    HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.召唤页状态更新);
+                    HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.召唤页状态更新, "Logic2UI");
                 }
                 else
                 {
@@ -176,7 +176,7 @@ namespace BELVOLOR
                     }
                 }
 
-                HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.召唤结束);
+                HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.召唤结束, "Logic2UI");
             }
         }
 
@@ -193,7 +193,7 @@ namespace BELVOLOR
                 int newSummonPoint = resSummonRedeem.SummonPoint;
                 GS2CSHandler.BlackBoard.WriteInfo("summonPoint", newSummonPoint);
                 GS2CSHandler.BlackBoard.WriteInfo("newHero", hero);
-                HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.召唤兑换英雄返回);
+                HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.召唤兑换英雄返回, "Logic2UI");
             }
         }
 
@@ -237,7 +237,7 @@ namespace BELVOLOR
                     res.Add(one);
                 }
                 GS2CSHandler.BlackBoard.WriteInfo("TimeLimitedSummonPageData", res);
-                HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.限时召唤页面返回状态更新);
+                HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.限时召唤页面返回状态更新, "Logic2UI");
             }
         }
 
@@ -271,7 +271,7 @@ namespace BELVOLOR
                     }
                 }
                 GS2CSHandler.BlackBoard.WriteInfo("DailyChangeSummonPageData", data);
-                HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.每日变更召唤页面返回状态更新);
+                HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.每日变更召唤页面返回状态更新, "Logic2UI");
             }
         }
 
@@ -311,7 +311,7 @@ namespace BELVOLOR
                 GS2CSHandler.BlackBoard.WriteInfo("summonType", resData.Type);
                 GS2CSHandler.BlackBoard.WriteInfo("summonTypeID", SummonActivityType.DailyChangeSummon);
                 GS2CSHandler.BlackBoard.WriteInt("summonActivityID", resData.ModelDetailId);
-                HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.召唤结束);
+                HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.召唤结束, "Logic2UI");
             }
         }
         /// <summary>
@@ -346,7 +346,7 @@ namespace BELVOLOR
                 GS2CSHandler.BlackBoard.WriteInfo("summonType", resData.Type);
                 GS2CSHandler.BlackBoard.WriteInfo("summonTypeID", SummonActivityType.TimeLimitedSummon);
                 GS2CSHandler.BlackBoard.WriteInt("summonActivityID", resData.ModelDetailId);
-                HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.召唤结束);
+                HUSingleton<MMMessageSystem>.Instance.CastEvent(EventEnum.召唤结束, "Logic2UI");
             }
         }
     }

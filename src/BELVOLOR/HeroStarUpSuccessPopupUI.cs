@@ -145,7 +145,7 @@ namespace BELVOLOR
 
             // Only the attack line that matches the hero's attack type is shown; the other line
             // keeps its old text hidden.
-            if (_uiheroclone.HeroTemplate.AttackType == AttackType.ATTACK_TYPE_PHY)
+            if (_uiheroclone.HeroTemplate.AttackType == AtkType.Phy)
             {
                 phyLine.gameObject.SetActive(true);
                 magLine.gameObject.SetActive(false);

@@ -17,7 +17,7 @@ namespace BELVOLOR
         public const int LOGIC2BATTLE_HERO_LEVEL_UP = (int)CS_UI2Battle.MsgId.HERO_LEVEL_UP;
         public const int LOGIC2UI_HERO_RANK_CHANGE = (int)CS_Logic2UI.MsgId.HERO_RANK_UP;
         public const int LOGIC2UI_ITEM_NUM_CHANGE = (int)CS_Logic2UI.MsgId.GET_NEW_REWARD;
-        public const int NEWLOGIC_ITEM_NUM_CHANGE = (int)CS_NewLogic.MsgId.ITEM_CHANGE;
+        public const int NEWLOGIC_ITEM_NUM_CHANGE = (int)CS_NewLogic.MsgId.EQUIP_BOX_CHANGE;
         public const int LOGIC2UI_DIAMOND_CHANGE = (int)CS_Logic2UI.MsgId.UPDATE_USER_DIAMOND;
         public const int LOGIC2UI_GOLD_CHANGE = (int)CS_Logic2UI.MsgId.UPDATE_USER_GOLD;
         public const int TEXTPOPUP_NOT_HERO_BAG_CAP = (int)CS_TextPopup.MsgId.NOT_ENOUGH_HERO_CAP;

@@ -8,5 +8,6 @@ namespace BELVOLOR
         Working = 0,//工作中
         Free = 1,//空闲
         Unlock = 2,//解锁状态
+        NotWorking = Free,
     }
 }

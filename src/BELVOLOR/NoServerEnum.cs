@@ -427,6 +427,8 @@ namespace BELVOLOR
         已签到 = 0,
         未签到 = 1,
         补签 = 2,
+        未完成 = 补签,
+        已完成 = 已签到,
     }
 
     /// <summary>
@@ -579,6 +581,7 @@ namespace BELVOLOR
         Friend_10 = 2,
         Diamond_1 = 3,
         Diamond_10 = 4,
+        TYPE_TEACH = Diamond_1,
     }
 
     /// <summary>

@@ -89,7 +89,7 @@ namespace BELVOLOR
         /// skill on this actor), then skills, header info and traits, and last power, which needs
         /// the finished stats.
         /// </summary>
-        public void LoadReplayData(Gamelogic.ReplayUserHeroInfo replayHeroData,string userId,Google.Protobuf.Collections.RepeatedField<Gamelogic.TechRecord> techData, string userName=null)
+        public void LoadReplayData(Gamelogic.ReplayUserHeroInfo replayHeroData,string userId,Google.Protobuf.Collections.RepeatedField<Gamelogic.TechRecord> techData = null, string userName=null)
         {
             HeroTemplate = HUSingleton<HeroManager>.Instance.GetTemplateHeroInfo(replayHeroData.HeroBaseID);
             ActorBaseAttriInfo tempBaseAttri = new ActorBaseAttriInfo();

@@ -130,7 +130,7 @@ namespace BELVOLOR
         {
             // The ID is read at click time, so the replay always plays for the data of the latest
             // refresh.
-            CS2GSHandler.ReqPlaySeniorArenaReplay(thisData.replayID, HttpFailedHandle.ArenaReplay);
+            CS2GSHandler.ReqPlaySeniorArenaReplay(thisData.replayID, (int)UIPvpFightWindowData.ReplayType.SENIOR_ARENA);
         }
 
         private void OnShareButtonClicked()

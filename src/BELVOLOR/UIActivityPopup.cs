@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using GS2CS;
 using MMLib;
 using MMLib.UI;
 using UnityEngine;

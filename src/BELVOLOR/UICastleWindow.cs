@@ -838,7 +838,7 @@ namespace BELVOLOR
                     DQWindowManager.Instance.OpenWindow<UIAltarWindow>(data);
                     break;
                 case ModuleUnlockType.商店:
-                    GS2CSHandler.BlackBoard.WriteInt("StoreSourceID", (int)StoreDef.StoreSourceType.CastlePage);
+                    GS2CSHandler.BlackBoard.WriteInt("StoreSourceID", (int)SourcePageEnum.城堡);
                     CS2GSHandler.ReqStoreData();
                     break;
                 case ModuleUnlockType.试炼之塔:

@@ -160,7 +160,7 @@ namespace BELVOLOR
                     // Weapons and rings whose base stat is the opposite attack kind never count
                     // for this hero, so a physical hero isn't hinted at magic rings and vice
                     // versa. Other slots are not filtered.
-                    if(_uiHeroData.HeroTemplate.AttackType == EAttackType.Physical)
+                    if(_uiHeroData.HeroTemplate.AttackType == AtkType.Phy)
                     {
                          listForSlot.RemoveAll((e) => { return (e.EquipTemplate.EquipType == EquipType.Weapon || e.EquipTemplate.EquipType == EquipType.Ring)
                             && e.EquipTemplate.BaseAttriType == AttriType.魔法攻击;});
@@ -197,7 +197,7 @@ namespace BELVOLOR
             // first the slot is left unchanged.
             List<EquipInfo> unwearEquips = User.Me.GetEquips().FindAllInternal((e) => { return e.HeroOwner == null || e.HeroOwner == _uiHeroData; });
             // compatible 
-            if(_uiHeroData.HeroTemplate.AttackType == EAttackType.Physical)
+            if(_uiHeroData.HeroTemplate.AttackType == AtkType.Phy)
             {
                 // Same attack-kind rule as the slot hint, so auto-wear never equips a weapon or
                 // ring the hint would reject.

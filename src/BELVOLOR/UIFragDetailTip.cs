@@ -105,7 +105,7 @@ namespace BELVOLOR
             _fragName.text = _heroFragData.LocalName;
             _fragIcon.sprite = MMSingleton<UISpriteManager>.Instance.GetSpriteByPath(_heroFragData.IconPath);
             _fragSummary.text = _heroFragData.LocalDes;
-            if (_heroFragData.Country != eHeroNation.Undefined)
+            if (_heroFragData.Country != HeroCountryType.NONE)
             {
                 _fragCountry.gameObject.SetActive(true);
                 _fragCountry.sprite = MMSingleton<UISpriteManager>.Instance.GetSprite("Hero", UIUtil.GetColoredNationIconSpriteNameByHeroNation(_heroFragData.Country));

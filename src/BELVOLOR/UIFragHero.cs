@@ -70,7 +70,7 @@ namespace BELVOLOR
             _heroIcon.sprite = MMSingleton<UISpriteManager>.Instance.GetSpriteByPath(myHeroTemplate.IconPath);
             _frame.sprite = UIUtil.GetHeroRarityFrame(myHeroTemplate.Rarity);
 
-            if (myHeroTemplate.CountryType != eHeroNation.Undefined)
+            if (myHeroTemplate.CountryType != HeroCountryType.NONE)
             {
                 _heroCountry.sprite = MMSingleton<UISpriteManager>.Instance.GetSprite("Hero", UIUtil.GetColoredNationIconSpriteNameByHeroNation(myHeroTemplate.CountryType));
             }

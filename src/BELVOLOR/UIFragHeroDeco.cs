@@ -66,7 +66,7 @@ namespace BELVOLOR
             _frame.sprite = UIUtil.GetHeroRarityFrame(hero.Rarity);
             // Heroes with no nation get no icon. Otherwise a stale icon from an earlier refresh
             // would stay visible.
-            if (hero.CountryType != ECountry.NONE)
+            if (hero.CountryType != HeroCountryType.NONE)
             {
                 _heroCountry.gameObject.SetActive(true);
                 _heroCountry.sprite = MMLib.MMSingleton<MMLib.UI.UISpriteManager>.Instance.GetSprite("Hero", UIUtil.GetColoredNationIconSpriteNameByHeroNation(hero.CountryType));

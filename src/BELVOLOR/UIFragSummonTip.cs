@@ -93,7 +93,7 @@ namespace BELVOLOR
 
             _fragIcon.sprite = MMSingleton<UISpriteManager>.Instance.GetSpriteByPath(_heroFragInfo.IconPath);
             _fragName.text = _heroFragInfo.LocalName;
-            if (_heroFragInfo.Country != eHeroNation.Undefined)
+            if (_heroFragInfo.Country != HeroCountryType.NONE)
             {
                 _fragCountry.gameObject.SetActive(true);
                 _fragCountry.sprite = MMSingleton<UISpriteManager>.Instance.GetSprite("Hero", UIUtil.GetColoredNationIconSpriteNameByHeroNation(_heroFragInfo.Country));

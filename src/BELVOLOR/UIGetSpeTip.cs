@@ -136,8 +136,8 @@ namespace BELVOLOR
             }
 
             _remainValue.text = User.Me.GetItemNum(itemData.ItemId).ToString();
-            _reaminItemIcon.sprite = UIUtil.GetCostCoinSprite((int)(CurrencyType.Item), itemData.ItemId);
-            _costItemIcon.sprite = UIUtil.GetCostCoinSprite((int)(CurrencyType.Item), itemData.ItemId);
+            _reaminItemIcon.sprite = UIUtil.GetCostCoinSprite((int)(CostType.道具), itemData.ItemId);
+            _costItemIcon.sprite = UIUtil.GetCostCoinSprite((int)(CostType.道具), itemData.ItemId);
 
             _comfirmBtnLabel.text = LocalizationHelper.FormatString("Local_CS_ZYY_55");
             _itemName.text = itemData.LocalName;

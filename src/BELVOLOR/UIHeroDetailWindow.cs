@@ -114,6 +114,14 @@ namespace BELVOLOR
     [UIWindow("HeroDetailWindow/HeroDetailWindow", UIWindowType.Normal, -900, false)]
     public class UIHeroDetailWindow : UIBaseWindow
     {
+        /// <summary>
+        /// UIHeroDetailData.PageId values: 1 opens the attributes page (levels), 2 the equipment.
+        /// </summary>
+        public enum PageType
+        {
+            练度 = 1,
+        }
+
         #region  UI组件
         private Transform _topBtnPanel;                         //上面按钮的面板
         private GameObject _topAttriBtn;                        //属性按钮

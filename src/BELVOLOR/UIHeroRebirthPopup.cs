@@ -128,8 +128,8 @@ namespace BELVOLOR
             // The preview always shows the same template at level 1, the level the reset leads to.
             _heroRebirth.RefreshUI(hi.HeroTemplate, 1);
             _rebirthCost.text = _uiData.rebirthCost.ToString();
-            _rebirthIcon.sprite = UIUtil.GetCostCoinSprite((int)ECoinType.Item, _uiData.rebirthCostItemId);
-            _itemRemainIcon.sprite = UIUtil.GetCostCoinSprite((int)ECoinType.Item, _uiData.rebirthCostItemId);
+            _rebirthIcon.sprite = UIUtil.GetCostCoinSprite((int)CostType.道具, _uiData.rebirthCostItemId);
+            _itemRemainIcon.sprite = UIUtil.GetCostCoinSprite((int)CostType.道具, _uiData.rebirthCostItemId);
 
             // Hide every slot first so slots left over from a longer earlier list do not stay
             // visible.

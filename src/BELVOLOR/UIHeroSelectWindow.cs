@@ -32,12 +32,6 @@ namespace BELVOLOR
     /// </summary>
     public class HeroFilterButtonUI : DecorateMono
     {
-        public enum MessageEvent
-        {
-            TypeFilterSelect = CS_UI2UI.MsgId.SELECT_HEROTYPE_FILTER,
-            NationFilterSelect = CS_UI2UI.MsgId.SELECT_HERONATION_FILTER,
-        }
-
         /// <summary>
         /// Filter ids of SelectHeroFilterEventArgs, from CS_UI2UI.MsgId.
         /// </summary>

@@ -146,7 +146,7 @@ namespace BELVOLOR
                 _stars.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, reward.heroFragInfo.StarImageWidth);
                 _rewardIcon.sprite = reward.GetRewardIconSprite();
                 // Fragments without a nation hide the nation icon.
-                if (reward.heroFragInfo.Country == NationType.无)
+                if (reward.heroFragInfo.Country == HeroCountryType.NONE)
                 {
                     _countryIcon.gameObject.SetActive(false);
                 }

@@ -148,15 +148,15 @@ namespace BELVOLOR
         /// </summary>
         void RefreshStoreCoinLeft()
         {
-            if (_activityData.showCoinType == (int)CostResourceType.道具)
+            if (_activityData.showCoinType == (int)CostType.道具)
             {
                 _coinRemain.text = User.Me.GetItemNum(_activityData.showCoinId).ToString();
             }
-            else if (_activityData.showCoinType == (int)CostResourceType.金币)
+            else if (_activityData.showCoinType == (int)CostType.金币)
             {
                 _coinRemain.text = User.Me.Gold.ToString();
             }
-            else if (_activityData.showCoinType == (int)CostResourceType.钻石)
+            else if (_activityData.showCoinType == (int)CostType.钻石)
             {
                 _coinRemain.text = User.Me.Diamond.ToString();
             }

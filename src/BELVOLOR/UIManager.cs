@@ -187,8 +187,11 @@ namespace BELVOLOR
 
         // 显示字体
         public TextEntity PopUpStatusText(Actor target, string strValue, Color color, int nFontSize = 40, float fSpeed = 0.5f, float fAcceleration = 0.2f,
-                                            float duration = 0.8f, ETextMoveType moveType = ETextMoveType.Up)
+                                            float duration = 0.8f, ETextMoveType moveType = ETextMoveType.Up,
+                                            int size = 0, float delay = 0f, float stay = 0f, float fadeScale = 0f, float traceScale = 0f, ETextMoveType? posType = null)
         {
+            if (size > 0) nFontSize = size;
+            if (posType.HasValue) moveType = posType.Value;
             // Returns null when not initialized or when resources are being skipped, so callers
             // must check the result.
             if (m_bIsInitialize == false)
@@ -199,7 +202,9 @@ namespace BELVOLOR
                 return null;
 
 
-            return HUSingleton<UIManager>.Instance.StatusText.CreateText(strValue, target, color, nFontSize, fSpeed, fAcceleration, duration, moveType);
+            var entity = HUSingleton<UIManager>.Instance.StatusText.CreateText(strValue, target, color, nFontSize, fSpeed, fAcceleration, duration, moveType);
+            if (entity != null && delay > 0f) entity.fDelayTimer = delay;
+            return entity;
         }
         #endregion
 

@@ -82,7 +82,7 @@ namespace BELVOLOR
             orderInfo.roleName = User.Me.UserName;
             // Needs "DistrictInfo" already stored from login. Without it, reading DistrictID on
             // the null default throws.
-            orderInfo.serverId = LS2CSHandler.BlackBoard.GetInfo<BELVOLOR.Login.ResLoginDistrict>("DistrictInfo", null).DistrictID;
+            orderInfo.serverId = LS2CSHandler.BlackBoard.GetInfo<Login.ResLoginDistrict>("DistrictInfo", null).DistrictID;
             orderInfo.userId = HUSingleton<MMSDKManager>.Instance.SDKUserID;
             GS2CSHandler.BlackBoard.WriteInfo("CardTempOrderInfo", orderInfo);
 

@@ -190,7 +190,7 @@ namespace BELVOLOR
                         // Ids run from 1001 to 1005 by slot, so they stay unique inside the team
                         // and serve as the keys in GetCurrentTeamPosData.
                         chooseInfo.UserData.UserHeroId = 1000 + nextIndex + 1;
-                        chooseInfo.UserData.UserId = _uiData.SelectTeamType == SelectTeamType.MyTeam ? User.Me.UserId : "Enemy";
+                        chooseInfo.UserData.UserId = _uiData.SelectTeamType == UISelectTrainTeamData.TeamType.MyTeam ? User.Me.UserId : "Enemy";
                         chooseInfo.UpdateAllInfo();
                         _uiData.PositionInfo[nextIndex] = chooseInfo;
                         RefreshHaloFocus();//刷新光环
@@ -407,7 +407,7 @@ namespace BELVOLOR
         /// </summary>
         void SaveTeam()
         {
-            if (_uiData.SelectTeamType == SelectTeamType.MyTeam)
+            if (_uiData.SelectTeamType == UISelectTrainTeamData.TeamType.MyTeam)
             {
                 User.Me.LocalTrainConfig.MyTrainTeam.Clear();
                 for (int i = 0; i < _uiData.PositionInfo.Length; ++i)

@@ -116,7 +116,7 @@ namespace BELVOLOR
                 _starsRect.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, thisReward.heroFragInfo.StarImageWidth);
                 _rewardIcon.sprite = UIUtil.GetRewardIconSprite(thisReward);
                 // Fragments with no country hide the country icon instead of asking for a sprite.
-                if (thisReward.heroFragInfo.Country == HeroCountry.NONE)
+                if (thisReward.heroFragInfo.Country == HeroCountryType.NONE)
                     _countryIcon.gameObject.SetActive(false);
                 else
                 {

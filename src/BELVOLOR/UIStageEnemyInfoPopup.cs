@@ -96,7 +96,7 @@ namespace BELVOLOR
             _magRes.text = _uiData.Boss.BossFightAttriInfo.SysMagicResist.ToString();
             // Physical attackers show physical attack; every other type shows magic attack with a
             // different icon.
-            if (_uiData.Boss.BossTemplate.AttackType == HeroAttackType.PHSYSCAL)
+            if (_uiData.Boss.BossTemplate.AttackType == AtkType.Phy)
             {
                 _attackIcon.sprite = UISpriteManager.Instance.GetSprite("Common", "1_property_2");
                 _attack.text = _uiData.Boss.BossFightAttriInfo.SysPhyAttack.ToString();

@@ -136,7 +136,7 @@ namespace BELVOLOR
             if (bUnLocked)
             {
                 // Records the task page as the store source before any module is requested.
-                GS2CSHandler.BlackBoard.WriteInt("StoreSourceID", (int)StoreSourcePage.任务);
+                GS2CSHandler.BlackBoard.WriteInt("StoreSourceID", (int)SourcePageEnum.任务);
                 switch (type)
                 {
                     case ModuleUnlockType.召唤:

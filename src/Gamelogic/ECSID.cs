@@ -16,6 +16,6 @@ namespace Gamelogic
         EMsgToCsfromGsSelectedArenaEnemy = (int)MsgId.EMsgToCsfromGsSelectedArenaEnemy,
         EMsgToUIfromLogicArenaMatchRefreshDataEvent = (int)BELVOLOR.CS_Logic2UI.MsgId.GET_ARENA_MATCH_ENEMY_DATA,
         EMsgToUIfromLogicArenaArenaResultEvent = (int)BELVOLOR.CS_Logic2UI.MsgId.SELECT_ARENA_OPPO_SUCCESS,
-        EMsgToUIfromLogicGetActivityRewards = (int)BELVOLOR.CS_Logic2UI.MsgId.UPDATE_ARENA_BATTLE_RESULT,
+        EMsgToUIfromLogicGetActivityRewards = (int)BELVOLOR.CS_Logic2UI.MsgId.REFRESH_ARENA_USER_SCORE,
     }
 }
