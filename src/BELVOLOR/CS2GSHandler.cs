@@ -772,7 +772,7 @@ namespace BELVOLOR
         #endregion
 
         #region 玩家名字/个性签名/头像/头像框/头衔 设置
-        public static void ReqSetUserName(string name, bool isFree)
+        public static void ReqSetUserName(string name, bool isFree = true)
         {
             Gamelogic.ReqSetUserName req = new Gamelogic.ReqSetUserName()
             {

@@ -22,6 +22,7 @@ namespace BELVOLOR
         DiamondMonthCard = 1000,
         LoyalContractCard = 10000,
         ExtremeCard = 100000,
+        无卡 = hasNoCard,
 
     }
 }

@@ -21,7 +21,7 @@ namespace BELVOLOR
         {
             LoadContent();
             isInit = true;
-            MLLib.UIEventListener.Get(WatchButton.gameObject).OnClick = (go, eventData) =>
+            UIEventListener.Get(WatchButton.gameObject).OnClick = (go, eventData) =>
             {
                 // Each replay source goes to its own request with a fixed second argument. A
                 // source not listed here does nothing.

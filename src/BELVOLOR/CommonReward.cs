@@ -65,7 +65,7 @@ namespace BELVOLOR
             RewardDes = des;
         }
 
-        public CommonReward(ItemInfo item, int value, string des = null)
+        public CommonReward(ItemInfo item, double value, string des = null)
         {
             Type = RewardType.道具;
             itemInfo = item;

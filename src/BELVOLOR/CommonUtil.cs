@@ -6,9 +6,9 @@ using UnityEngine;
 
 namespace BELVOLOR
 {
-	public class CommonUtil
+	public static class CommonUtil
 	{
-		public static List<ITeamPosHero> GetTeamPosList(List<HeroInfo> baseHeroes)
+		public static List<ITeamPosHero> GetTeamPosList(this List<HeroInfo> baseHeroes)
 		{
 			List<ITeamPosHero> result = new List<ITeamPosHero>();
 			for (int i = 0; i < baseHeroes.Count; i++)

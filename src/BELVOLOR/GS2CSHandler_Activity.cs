@@ -157,7 +157,7 @@ namespace BELVOLOR
             public const int 累计获取王国特权 = (int)ActivityModleType.累计获取王国特权;
             public const int 累计终身卡 = (int)ActivityModleType.累计终身卡;
             public const int 充值返还 = (int)ActivityModleType.内测返还;
-            public const int 基金奖励 = (int)ActivityModleType.成长基金;
+            public const int 基金奖励 = (int)ActivityModleType.通用基金活动;
             public const int 七天战力排行榜 = (int)ActivityModleType.七天战力排行榜;
             public const int 至尊卡 = (int)ActivityModleType.至尊卡;
         }
@@ -633,7 +633,7 @@ namespace BELVOLOR
 
             loginReawardData.loginRewardItemList = realRewardList;
             uiActivityPopupData.loginActivityData = loginReawardData;
-            DQWindowManager.Instance.OpenWindow<UIActivityPopup>(uiData: uiActivityPopupData);
+            DQWindowManager.Instance.OpenWindow<UIActivityPopup>(uiActivityPopupData);
         }
 
         //签到结果接口
@@ -1566,7 +1566,7 @@ namespace BELVOLOR
                 uiActivityPopupData.selectedTabData = signTabData;
             }
 
-            DQWindowManager.Instance.OpenWindow<UIActivityPopup>(uiData: uiActivityPopupData);
+            DQWindowManager.Instance.OpenWindow<UIActivityPopup>(uiActivityPopupData);
         }
 
         //-------------------------------月卡---------------------
@@ -2067,7 +2067,7 @@ namespace BELVOLOR
             }
 
             popData.activityList = activityList;
-            DQWindowManager.Instance.OpenWindow<UILevelPackPopup>(uiData: popData);
+            DQWindowManager.Instance.OpenWindow<UILevelPackPopup>(popData);
 
             //其实套窗口时一般会冻结下面窗口,没必要这么实现
             int lastColdTime = GS2CSHandler.BlackBoard.GetInt("LevelGiftTimeRemain");
@@ -2259,7 +2259,7 @@ namespace BELVOLOR
 
             // Confirming the popup requests the page again, so it reflects the claim.
             uiData.OnConfirm = () => { CS2GSHandler.ReqGetTotalChargePageData(); };
-            DQWindowManager.Instance.OpenWindow<UIMessageBoxPopup>(uiData: uiData);
+            DQWindowManager.Instance.OpenWindow<UIMessageBoxPopup>(uiData);
 
             if (resData.IsOver)
             {
@@ -2332,7 +2332,7 @@ namespace BELVOLOR
             }
 
             uiData.OnConfirm = () => { CS2GSHandler.ReqGetFirstRechargePageData(); };
-            DQWindowManager.Instance.OpenWindow<UIMessageBoxPopup>(uiData: uiData);
+            DQWindowManager.Instance.OpenWindow<UIMessageBoxPopup>(uiData);
             if (resData.IsOver)
             {
                 GS2CSHandler.BlackBoard.WriteInt("FirstChargeStatus", -1);

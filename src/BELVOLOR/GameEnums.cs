@@ -19,6 +19,7 @@ namespace BELVOLOR
     {
         None = 0,
         SPE_EQUIP = 1,
+        NONE = None,
     }
 
     /// <summary>

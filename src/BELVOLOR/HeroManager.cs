@@ -161,7 +161,7 @@ namespace BELVOLOR
         /// 获取新特性实例
         /// </summary>
         /// <returns></returns>
-        public SpecialityInfo GetNewSpecInstance(int specID, HeroInfo owner)
+        public SpecialityInfo GetNewSpecInstance(int specID, HeroInfo owner = null)
         {
             return GetNewSpecInstance(GetTemplateSpecData(specID), owner);
         }
@@ -208,7 +208,7 @@ namespace BELVOLOR
         /// </summary>
         /// <param name="template"></param>
         /// <returns></returns>
-        public HeroInfo GetNewHeroInstance(HeroInfoTemplate template, User owner)
+        public HeroInfo GetNewHeroInstance(HeroInfoTemplate template, User owner = null)
         {
             return new BELVOLOR.HeroInfo(template, owner);
         }

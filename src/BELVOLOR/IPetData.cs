@@ -16,6 +16,7 @@ namespace BELVOLOR
     {
         NoPet,
         Pet,
+        PET_CHOOSE_EMPTY = NoPet,
     }
 
     /// <summary>

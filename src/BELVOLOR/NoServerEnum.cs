@@ -55,7 +55,8 @@ namespace BELVOLOR
         NoKanban = 0, //不跳转任何
         CatSpine = 1,   //跳转Spine控件
         Model = 2,      //跳转模型
-        Image = 3     //跳转图片
+        Image = 3,     //跳转图片
+        Prefab = NoKanban,
     }
 
     /// <summary>
@@ -340,6 +341,7 @@ namespace BELVOLOR
         抽完 = 2,
         可抽 = 1,
         未参与 = -1,
+        可投币 = 可抽,
     }
 
     /// <summary>
@@ -396,6 +398,8 @@ namespace BELVOLOR
         VSEnemyTeam = 1,
         VSBOSS = 2,
         VSNONE = 3,
+        Boss = VSBOSS,
+        Hero = VSEnemyTeam,
     }
 
     /// <summary>
@@ -493,6 +497,7 @@ namespace BELVOLOR
         AUTOARENA = 102,
         FORTRESS = 103,
         TRAIN = 999,
+        FIGHT = ATTACK,
     }
 
     public enum TicketPurchasePopupType
@@ -582,6 +587,7 @@ namespace BELVOLOR
         Diamond_1 = 3,
         Diamond_10 = 4,
         TYPE_TEACH = Diamond_1,
+        DailyDisCount = 2, // a limited summon's ten-pull (RotationSummonFreq.十连抽)
     }
 
     /// <summary>

@@ -18,6 +18,7 @@ namespace BELVOLOR
       NormalSummon = 1,
       TimeLimitedSummon = 2,
       DailyChangeSummon = 3,
+      UnknwonSummonActivity = 0,
     }
 
     /// <summary>

@@ -35,6 +35,31 @@ namespace BELVOLOR
         钻石转盘 = 3000,
         首笔购买钻石转盘 = 3001,
         单笔购买钻石转盘 = 3002,
+        连续登录活动 = 登录奖励,
+        联盟礼盒_邮件活动 = 每日邮件,
+        通用掉落活动 = 额外掉落,
+        通用任务活动 = 任务类型,
+        团队任务活动 = 4009,
+        成就逐日领取活动 = 连续任务,
+        通用基金活动 = 11,
+        时间类限时超值礼包 = 2009,
+        银行系统 = 小猪存钱罐,
+        日充补给 = 每日补给包,
+        周充补给 = 周补给包,
+        充值返利 = 内测返还,
+        召唤活动 = 限定卡池召唤,
+        限时召唤活动 = 特定卡池,
+        全民战力活动 = 七天战力排行榜,
+        要塞特权 = 终身卡,
+        钻石轮盘 = 钻石转盘,
+        前N天首充钻石轮盘 = 首笔购买钻石转盘,
+        每日充值钻石轮盘 = 单笔购买钻石转盘,
+        累计王国特权 = 累计获取王国特权,
+        累计生命卡活动 = 累计终身卡,
+        极限战力卡 = 至尊卡,
+        周签到福利活动 = 七天签到,
+        新人野蛮人限时商店 = 新手礼包,
+        每日优惠 = 3, // the popup opens 0 and 3 without a request
     }
     public enum ActivityPopupType
     {
@@ -44,6 +69,7 @@ namespace BELVOLOR
         LevelTaskActivity, 
         TimeLimitActivity,
         FestivalActivity,
+        CommonActivity = Activity,
     }
     public enum ActivityType
     {
@@ -74,5 +100,6 @@ namespace BELVOLOR
         单英雄战力排行榜 = 505,
         七日战力排行榜 = 506,
         普通类型 = 10000,
+        V4_LIFE_LONG_CARD = (int)ActivityModleType.累计终身卡, // a tab's model type
     }
 }

@@ -11,5 +11,6 @@ namespace BELVOLOR
         unFinished = 0,
         completed = 1,
         collected = 2,
+        notCanCollect = 3,
     }
 }

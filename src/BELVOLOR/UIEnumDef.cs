@@ -118,6 +118,23 @@ namespace BELVOLOR
         ItemSpecialityIncAll = 41,
     }
 
+    public enum GoodType
+    {
+        /// <summary>
+        /// Item id of the item a tavern egg hero is changed into (item 1 in ItemData).
+        /// </summary>
+        GOLD = 1,
+    }
+
+    /// <summary>
+    /// Channel bits of VersionConfig.PackageId, beside DataLogHelper.PackgeId (1, 2) and the bits 256 and 512.
+    /// </summary>
+    public enum VersionChannel
+    {
+        Bralario = 1024,
+        TapTap = 2048,
+    }
+
     /// <summary>
     /// "CanTeamRecUpload" on the blackboard: 1 lets the hero page upload a recommended team.
     /// </summary>

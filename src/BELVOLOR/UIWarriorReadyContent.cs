@@ -56,7 +56,7 @@ namespace BELVOLOR
                 if (this._refData.WarriorStatus == WarriorStatus.Matching)
                 {
                     MMLogger.Log("匹配对手");
-                    CS2GSHandler.ReqWarriorArenaEmeryData(null);
+                    CS2GSHandler.ReqWarriorArenaEmeryData();
                     return;
                 }
                 if (this._refData.WarriorStatus == WarriorStatus.Ready)
@@ -74,12 +74,12 @@ namespace BELVOLOR
                     // SetRewardSpine can see that it went up and play the chest's growth animation
                     // once.
                     GS2CSHandler.BlackBoard.WriteInfo("CurWarriorBattleWinTimes", this._refData.WinTimes);
-                    CS2GSHandler.ReqWarriorArenaBattleStart(null);
+                    CS2GSHandler.ReqWarriorArenaBattleStart();
                 }
             };
             UIEventListener.Get(_getRewardBtn).OnClick = delegate(GameObject a, PointerEventData b)
             {
-                CS2GSHandler.ReqGetWarriorReward(null);
+                CS2GSHandler.ReqGetWarriorReward();
             };
             UIEventListener.Get(_fastFightBtn).OnClick = delegate(GameObject a, PointerEventData b)
             {

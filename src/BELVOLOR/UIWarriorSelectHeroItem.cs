@@ -26,7 +26,7 @@ namespace BELVOLOR
                 // Stored so the next screen can find which card to animate; the server request
                 // uses the same index.
                 GS2CSHandler.BlackBoard.WriteInt("WarriorTempSelectHeroIndex", this._selectHeroIndex);
-                CS2GSHandler.ReqWarriorSelectHeroSuitData(this._selectHeroIndex, null);
+                CS2GSHandler.ReqWarriorSelectHeroSuitData(this._selectHeroIndex);
             };
             this._isInit = true;
         }

@@ -18,7 +18,7 @@ namespace BELVOLOR
             {
                 MMLogger.Log("选择套装:_______  " + this._selectedSuitId);
                 // Uses the suit id from the most recent RefreshUI.
-                CS2GSHandler.ReqSaveWarriorSelectHero(this._selectedSuitId, null);
+                CS2GSHandler.ReqSaveWarriorSelectHero(this._selectedSuitId);
             };
             this._isInit = true;
         }

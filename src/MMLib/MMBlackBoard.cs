@@ -44,13 +44,13 @@ namespace MMLib
                 _blackBoardDatas.Add(key, new BlackBoardData(value));
         }
 
-        public int GetInt(string key)
+        public int GetInt(string key, int defaultValue = 0)
         {
             if (_blackBoardDatas.ContainsKey(key))
                 return _blackBoardDatas[key].GetIntValue();
-            // A missing key reads as 0, the same as a stored 0, so callers cannot tell the two
-            // apart here.
-            return 0;
+            // A missing key reads as the default (0 unless given), the same as a stored 0, so
+            // callers cannot tell the two apart here.
+            return defaultValue;
         }
         
         /// <summary>
