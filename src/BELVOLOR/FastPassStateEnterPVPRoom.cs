@@ -1,7 +1,7 @@
 using MMLib;
 namespace BELVOLOR
 {
-    public class FastPassStateEnterPVPRoom : PVPStateEnterRoom
+    public class FastPassStateEnterPVPRoom : ArenaStateEnterPVPRoom
     {
 
         protected override Room GetPVPRoom()
@@ -10,10 +10,11 @@ namespace BELVOLOR
         }
 
         /// <summary>
-        /// Left empty, so entering this room spawns no teams.
+        /// The arena's teams, as the fight state and module are the arena's.
         /// </summary>
         protected override void CreatePlayers()
         {
+            base.CreatePlayers();
         }
 
         protected override void CastCloudCloseMessage()

@@ -211,14 +211,15 @@ namespace BELVOLOR
         /// </summary>
         public void Update()
         {
-            // Only the login and game connections are pumped here. The verify connection is
-            // neither updated by this method nor closed by Close.
+            // The verify connection is pumped here too, but Close does not close it.
             if (LoginServerNetwork != null)
             {
                 LoginServerNetwork.Update();
             }
             if (GameLogicNetwork != null)
                 GameLogicNetwork.Update();
+            if (VerifyServerNetwork != null)
+                VerifyServerNetwork.Update();
         }
 
         /// <summary>

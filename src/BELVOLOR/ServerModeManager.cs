@@ -113,6 +113,26 @@ namespace BELVOLOR
 
         private void ProcessMessage_VerifyBattle(VerifyBattleEventArgs args)
         {
+            CurrentBattleData = args.BattleData;
+            m_CurrentBattleResult = new VerifyBattleEndEventArgs(CurrentBattleData.FightId, string.Empty);
+            ServerMode = EServerMode.Simulate;
+
+            // 帧同步已在Initialize中启动，这里只加载地图
+            HUSingleton<MapManager>.Instance.Initialize();
+            GameManager.Instance.EnableFastPassMode();
+            WorldManager.Instance.ChangeGameplayAsync(EGameplayType.ServerMode);
+
+            while (ServerMode == EServerMode.Simulate)
+            {
+                HUSingleton<FrameSyncManager>.Instance.LogicUpdate();
+            }
+
+            // 清理本场战斗，为下一场重新初始化
+            GameManager.Instance.Terminate_ServerMode();
+            HUSingleton<FrameSyncManager>.Instance.Initialize();
+
+            m_CurrentBattleResult.Cast(null);
+            ServerMode = EServerMode.None;
         }
 
         #region 战斗计算服务器

@@ -171,6 +171,9 @@ namespace BELVOLOR
 
             RegisterGameplayAndMsg(EGameplayType.FastPass, new GameplayFastPass());
 
+            RegisterGameplayAndMsg(EGameplayType.ServerMode, new GameplayServerMode());
+            RegisterGameplayAndMsg(EGameplayType.BattleServer, new GameplayBattleServer());
+
             RegisterGameplayAndMsg(EGameplayType.Sandbox, new FensaVel.Sandbox.GameplaySandbox());
 
             RegisterGameplayAndMsg(EGameplayType.SyncBattle, new GameplaySyncBattle(), CS_UI2Battle.MsgId.START_SYNC_BATTLE);

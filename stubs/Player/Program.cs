@@ -19,7 +19,8 @@ namespace Player
     public static class Program
     {
         // Looked up by name: the game's start class is only in the build once its code compiles.
-        private const string StartClass = "BELVOLOR.GameMainUnity, Game";
+        // `--start CLASS` picks another start (BELVOLOR.BattleServerMain, BELVOLOR.TestClientMain, BELVOLOR.VerifyMain, FensaVel.Sandbox.SandboxMain).
+        private const string StartClass = "BELVOLOR.GameMainUnity";
         private const float FrameTime = 1f / 30f;
         // Frames run after each command (and at start), so network answers can arrive.
         private const int SettleFrames = 6;
@@ -30,10 +31,11 @@ namespace Player
         public static int Main(string[] args)
         {
             Console.OutputEncoding = Encoding.UTF8;
-            Type start = Type.GetType(StartClass);
+            string startClass = args.Length == 2 && args[0] == "--start" ? args[1] : StartClass;
+            Type start = Type.GetType(startClass + ", Game");
             if (start == null)
             {
-                Console.WriteLine("player: the start class " + StartClass + " is not in the build");
+                Console.WriteLine("player: the start class " + startClass + " is not in the build");
                 return 1;
             }
             GameObject host = new GameObject(start.Name);

@@ -23,7 +23,7 @@ namespace BELVOLOR.BattleServer
             }
             else
             {
-                this._server = new TcpServer(GameSettings.GetInstance().URL_LoginServer_Port, GameSettings.GetInstance().URL_LoginServer);
+                this._server = new TcpServer(GameSettings.GetInstance().URL_BattleServer_Port, GameSettings.GetInstance().URL_BattleServer);
             }
             this._server.Start();
         }
@@ -43,6 +43,7 @@ namespace BELVOLOR.BattleServer
 
         public void Update()
         {
+            MessageHandler.Update();
             if (this._client != null)
             {
                 this._client.Update();

@@ -1,11 +1,38 @@
 using Gamelogic;
 using MMLib;
+using System.Collections.Generic;
 
 namespace BELVOLOR.BattleServer
 {
     class MessageHandler
     {
+        //网络线程收到的消息，放到主循环中处理，避免战斗与主循环的单例并发
+        private static readonly Queue<System.Action> s_PendingMsgs = new Queue<System.Action>();
+
         public static void HandleMsg(int msgId, byte[] data, RemoteClient client)
+        {
+            lock (s_PendingMsgs)
+            {
+                s_PendingMsgs.Enqueue(() => ProcessMsg(msgId, data, client));
+            }
+        }
+
+        public static void Update()
+        {
+            while (true)
+            {
+                System.Action process;
+                lock (s_PendingMsgs)
+                {
+                    if (s_PendingMsgs.Count == 0)
+                        return;
+                    process = s_PendingMsgs.Dequeue();
+                }
+                process();
+            }
+        }
+
+        private static void ProcessMsg(int msgId, byte[] data, RemoteClient client)
         {
             MMLogger.LogServer(string.Format("[处理消息]消息号{0}，线程ID{1}", msgId.ToString(), System.Threading.Thread.CurrentThread.ManagedThreadId.ToString()));
             switch (msgId)
