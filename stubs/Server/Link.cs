@@ -78,8 +78,8 @@ namespace Server
             Console.WriteLine("[" + Name + "] closed");
         }
 
-        /// <summary>Listens on host:port and serves each client on its own thread.</summary>
-        public static TcpListener Listen(string server, string host, int port, Action<Link, Frame> handler)
+        /// <summary>Listens on host:port and serves each client on its own thread; connected (if given) runs first for each client.</summary>
+        public static TcpListener Listen(string server, string host, int port, Action<Link, Frame> handler, Action<Link> connected = null)
         {
             var listener = new TcpListener(IPAddress.Parse(host), port);
             listener.Start();
@@ -98,6 +98,7 @@ namespace Server
                     }
                     var link = new Link(server, client);
                     Console.WriteLine("[" + link.Name + "] connected from " + client.Client.RemoteEndPoint);
+                    connected?.Invoke(link);
                     var reading = new Thread(() => link.Run(handler));
                     reading.IsBackground = true;
                     reading.Start();

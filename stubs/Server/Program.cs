@@ -14,6 +14,7 @@ namespace Server
         /// <summary>
         /// dotnet run --project stubs/Server [DATA_FILE]
         /// dotnet run --project stubs/Server -- --describe CLASS   (prints a data-file skeleton of a message class)
+        /// dotnet run --project stubs/Server -- --verify [DATA_FILE]   (the verify server: sends each client the battle in data/verify.json)
         /// </summary>
         public static int Main(string[] args)
         {
@@ -28,6 +29,10 @@ namespace Server
                 }
                 Console.WriteLine(MessageJson.Skeleton(type));
                 return 0;
+            }
+            if (args.Length > 0 && args[0] == "--verify")
+            {
+                return RunVerify(root, args.Length > 1 ? Path.GetFullPath(args[1]) : Path.Combine(root ?? ".", VerifyDataPath));
             }
             string dataPath = args.Length > 0 ? Path.GetFullPath(args[0]) : Path.Combine(root ?? ".", DataPath);
             if (!File.Exists(dataPath))
@@ -77,6 +82,49 @@ namespace Server
             }
             Console.WriteLine("data: " + dataPath);
             Console.WriteLine("login server on " + loginHost + ":" + loginPort + ", game server on " + data.GameServerHost + ":" + data.GameServerPort + " (Ctrl+C ends)");
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+
+        private const string VerifyDataPath = "stubs/Server/data/verify.json";
+
+        /// <summary>The verify server on the settings' URL_VerifyServer / URL_VerifyServer_Port.</summary>
+        private static int RunVerify(string root, string dataPath)
+        {
+            if (!File.Exists(dataPath))
+            {
+                Console.Error.WriteLine("data file not found: " + dataPath);
+                return 1;
+            }
+            string host = "127.0.0.1";
+            int port = 3566;
+            string settings = root == null ? null : Path.Combine(root, SettingsPath);
+            if (settings != null && File.Exists(settings))
+            {
+                using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(settings), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
+                {
+                    if (doc.RootElement.TryGetProperty("URL_VerifyServer", out JsonElement h))
+                    {
+                        host = h.GetString();
+                    }
+                    if (doc.RootElement.TryGetProperty("URL_VerifyServer_Port", out JsonElement p))
+                    {
+                        port = p.GetInt32();
+                    }
+                }
+            }
+            var verify = new VerifyServer(VerifyServer.ReadBattle(dataPath));
+            try
+            {
+                Link.Listen("VS", host, port, verify.HandleFrame, verify.HandleConnected);
+            }
+            catch (System.Net.Sockets.SocketException e)
+            {
+                Console.Error.WriteLine("cannot listen on " + host + ":" + port + ": " + e.Message + " (is another server running?)");
+                return 1;
+            }
+            Console.WriteLine("data: " + dataPath);
+            Console.WriteLine("verify server on " + host + ":" + port + " (Ctrl+C ends)");
             Thread.Sleep(Timeout.Infinite);
             return 0;
         }

@@ -119,7 +119,16 @@ namespace BELVOLOR.BattleServer
 
         private void DoAcceptSocketCallback(IAsyncResult ar)
         {
-            Socket socket = this._tcpListener.EndAcceptSocket(ar);
+            Socket socket;
+            try
+            {
+                socket = this._tcpListener.EndAcceptSocket(ar);
+            }
+            catch (ObjectDisposedException)
+            {
+                // 服务器已关闭，监听结束
+                return;
+            }
             RemoteClient remoteClient = new RemoteClient();
             remoteClient.Init(socket, this);
             lock (this._clientPools)

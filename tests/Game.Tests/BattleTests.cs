@@ -1,0 +1,95 @@
+using System.IO;
+using BELVOLOR;
+using BELVOLOR.BattleServer;
+using FrameSync;
+using Gamelogic;
+using MMLib;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Issue 5 and issue 17: battles from the shipped tables run through FrameSyncManager to a winner.
+    public class BattleTests
+    {
+        // J-START-HEADLESS-BATTLE: ServerModeManager.NotifyBattleServerBegin, the result cast on "Battle2Server".
+        private static BattleResult RunHeadless(int seed, out int frames)
+        {
+            ReqSendBattleData req = TableBattle.Request(1, seed);
+            var args = new BattleFightDataArgs
+            {
+                ReplayMsgId = 126002,
+                BattleUId = req.UserId,
+                TeamA = TableBattle.Team(req.AHeroList, "TeamA"),
+                TeamB = TableBattle.Team(req.BHeroList, "TeamB"),
+                RandomSeed = seed,
+            };
+            BattleResult result = null;
+            MMMessageSystem.MMMessageDeleate listener = (s, e) => result = e as BattleResult;
+            HUSingleton<MMMessageSystem>.Instance.AddListener(listener, "Battle2Server");
+            try
+            {
+                HUSingleton<ServerModeManager>.Instance.NotifyBattleServerBegin(args);
+            }
+            finally
+            {
+                HUSingleton<MMMessageSystem>.Instance.RemoveListener(listener, "Battle2Server");
+            }
+            frames = HUSingleton<FrameSyncManager>.Instance.LogicFrameCount;
+            return result;
+        }
+
+        [Fact]
+        public void HeadlessBattleEndsWithAWinnerAndTheSameOneForTheSameSeed()
+        {
+            TableBattle.LoadTables();
+
+            BattleResult first = RunHeadless(7, out int frames);
+            BattleResult again = RunHeadless(7, out int framesAgain);
+
+            Assert.NotNull(first);
+            Assert.True(first.IsTeamAWin);
+            Assert.Equal(2, first.RoomId);
+            // A side was wiped out before the 90 s clock (1800 frames of 50 ms) ran out.
+            Assert.InRange(frames, 1, 1799);
+            Assert.Equal(first.IsTeamAWin, again.IsTeamAWin);
+            Assert.Equal(frames, framesAgain);
+        }
+
+        // J-B-FASTPASS / J-START-FRAMESYNC: GameplayFastPass on the arena's teams; one FrameSyncManager.OnUpdate runs
+        // its fast-pass loop (EFastPassState.Play) to the end, and the gameplay reports the outcome.
+        [Fact]
+        public void FastPassRunsTheArenaBattleToItsEndInOneUpdate()
+        {
+            TableBattle.LoadTables();
+            ReqSendBattleData req = TableBattle.Request(1, 7);
+            GS2CSHandler.BlackBoard.WriteInfo("ArenaMyHeroes", TableBattle.Team(req.AHeroList, "TeamA"));
+            GS2CSHandler.BlackBoard.WriteInfo("ArenaOppoHeroes", TableBattle.Team(req.BHeroList, "TeamB"));
+            GS2CSHandler.BlackBoard.WriteInfo("ArenaRandomSeed", 7);
+            TextWriter console = System.Console.Out;
+            var log = new StringWriter();
+            EFastPassState state;
+            int frames;
+            try
+            {
+                GameManager.Instance.Initialize_ServerMode();
+                GameManager.Instance.SetActorDataProvider(new GameDataProvider());
+                WorldManager.Instance.Debug_TriggerFastPassMode();
+                System.Console.SetOut(log);
+                HUSingleton<FrameSyncManager>.Instance.OnUpdate();
+                state = GameManager.Instance.FastPassState;
+                frames = HUSingleton<FrameSyncManager>.Instance.LogicFrameCount;
+            }
+            finally
+            {
+                System.Console.SetOut(console);
+                GameManager.Instance.Terminate_ServerMode();
+                GS2CSHandler.BlackBoard.Clear();
+            }
+
+            Assert.Equal(EFastPassState.Stop, state);
+            Assert.Contains("Success", log.ToString().Split('\n'));
+            Assert.InRange(frames, 1, 1799);
+        }
+    }
+}
