@@ -23,6 +23,10 @@ namespace BELVOLOR
             canvas.name = "UICanvas";
             UICanvasRoot = canvas.GetComponent<Canvas>();
             UpdateUI = canvas.transform.Find("UpdateUI").gameObject;
+            DontDestroyOnLoad(canvas);
+            GameObject cameraRoot = ObjectManager.Instance.InstantiateWithoutCache("Assets/Contents/Prefab/CameraRoot.prefab", null);
+            cameraRoot.name = "CameraRoot";
+            DontDestroyOnLoad(cameraRoot);
         }
 
         private void Start()

@@ -9,9 +9,10 @@ namespace BELVOLOR
         public static class SDKType
         {
             /// <summary>
-            /// The common channel, which logs in through the community login popup.
+            /// The common channel, which logs in through the community login popup: the build without a
+            /// channel SDK (MMSDKManager.Initialize sets None off Android and iOS).
             /// </summary>
-            public const MMSDKManager.SDKType Normal = MMSDKManager.SDKType.Normal;
+            public const MMSDKManager.SDKType Normal = MMSDKManager.SDKType.None;
         }
     }
 }

@@ -159,7 +159,7 @@ namespace MMLib.Network
 
     public void SendMsg(int msgId, IMessage protoData)
     {
-        if (_tcpClient != null)
+        if (_tcpClient != null && _tcpClient.Connected)
         {
             // Emptied first so ToArray returns only this message and no leftovers from the
             // previous send.
