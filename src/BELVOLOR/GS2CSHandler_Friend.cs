@@ -100,14 +100,14 @@ namespace BELVOLOR
             // gets no event.
             if (GS2CSHandler.CheckSuccess(resData.ReqStatus))
             {
-                MMMessageSystem.Instance.CastEvent((int)(EventDefineLogic2UI.UIUpdateGachaBtnStatus));
+                MMMessageSystem.Instance.CastEvent((int)(EventDefineLogic2UI.UIUpdateGachaBtnStatus), "Logic2UI");
             }
         }
         static void EMsgToCsfromGsSendFriendTicket(ResFriendOperation resData)
         {
             if (GS2CSHandler.CheckSuccess(resData.ReqStatus))
             {
-                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateSendFriendTicket);
+                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateSendFriendTicket, "Logic2UI");
             }
         }
         static void EMsgToCsfromGsReceiveAllFriendTicket(ResAllFriendTicket resData)
@@ -196,12 +196,12 @@ namespace BELVOLOR
                 if (friendWin != null && friendWin.IsOpened)
                 {
                     GS2CSHandler.BlackBoard.WriteInfo("FriendListData", winData);
-                    MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIOpenMyFriendList);
+                    MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIOpenMyFriendList, "Logic2UI");
                 }
                 // The send counter on the blackboard is reset to 0 as a long after collecting all
                 // tickets, and the send event is cast even if the friend window is closed.
                 GS2CSHandler.BlackBoard.WriteInfo("SendFriendTicket", 0L);
-                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateSendFriendTicket);
+                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateSendFriendTicket, "Logic2UI");
             }
         }
         static void EMsgToCsfromGsReceiveFriendTicket(ResReceiveFriendTicket resData)
@@ -233,7 +233,7 @@ namespace BELVOLOR
                 poData.MessageType = MessageBoxType.青灰获取物品弹窗;
                 poData.RewardList.Add(reward);
                 DQWindowManager.Instance.OpenWindow<UIMessageBoxPopup>(poData);
-                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateReceiveFriendTicket);
+                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateReceiveFriendTicket, "Logic2UI");
             }
         }
         static void EMsgToCsfromGsGetFriendDetialInfo(ResFriendDetailInfo resData)
@@ -278,7 +278,7 @@ namespace BELVOLOR
                 }
 
                 GS2CSHandler.BlackBoard.WriteInfo("DeleteFriend", friendIDs);
-                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateDeleteFriendInfo);
+                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateDeleteFriendInfo, "Logic2UI");
 
             }
         }
@@ -290,7 +290,7 @@ namespace BELVOLOR
                 if (!resData.IsAgree)
                 {
                     GS2CSHandler.BlackBoard.WriteInfo("RefuseFriendRequest", resData.FriendData.UserID);
-                    MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UICloseRefuseFriendReq);
+                    MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UICloseRefuseFriendReq, "Logic2UI");
                 }
                 //接受好友请求
                 else
@@ -323,7 +323,7 @@ namespace BELVOLOR
                     // BaseInfo was already set above; assigning it again has no effect.
                     friendInfo.BaseInfo = baseInfo;
                     GS2CSHandler.BlackBoard.WriteInfo("AcceptFriendRequest", friendInfo);
-                    MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateAcceptFriendReq);
+                    MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateAcceptFriendReq, "Logic2UI");
                 }
             }
 
@@ -335,7 +335,7 @@ namespace BELVOLOR
             {
                 //需要更新按钮状态
                 UIUtil.ShowShortMessage(LocalizationHelper.FormatString("Local_CS_JG_56"));
-                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateAddFriend);
+                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateAddFriend, "Logic2UI");
             }
         }
         static void EMsgToCsfromGsGetRecommendFriends(ResGetRecommendFriends resData)
@@ -354,7 +354,7 @@ namespace BELVOLOR
                     recommendList.Add(baseInfo);
                 }
                 GS2CSHandler.BlackBoard.WriteInfo("FriendRecommendListData", recommendList);
-                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateFriendRecommendList);
+                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateFriendRecommendList, "Logic2UI");
             }
         }
         static void EMsgToCsfromGsGetFriendReqPageData(ResGetFriendReqPageData resData)
@@ -373,7 +373,7 @@ namespace BELVOLOR
                     reqFriendList.Add(baseInfo);
                 }
                 GS2CSHandler.BlackBoard.WriteInfo("FriendRequestListData", reqFriendList);
-                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateFriendReqList);
+                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateFriendReqList, "Logic2UI");
             }
         }
         static void EMsgToCsfromGsGetFriendPageData(ResGetFriendPageData resData)
@@ -424,7 +424,7 @@ namespace BELVOLOR
                 if (friendWin != null && friendWin.IsOpened)
                 {
                     GS2CSHandler.BlackBoard.WriteInfo("FriendListData", winData);
-                    MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIOpenMyFriendList);
+                    MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIOpenMyFriendList, "Logic2UI");
                 }
                 else
                 {
@@ -476,7 +476,7 @@ namespace BELVOLOR
                 GS2CSHandler.BlackBoard.WriteInfo("FriendFightOppoPets", oppopetinfo);
                 GS2CSHandler.BlackBoard.WriteInfo("FriendFightOppoHeroes", oppoHeroes);
                 GS2CSHandler.BlackBoard.WriteInfo("FriendFightMyHeroes", myHeroes);
-                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateFriendFight);
+                MMMessageSystem.Instance.CastEvent((int)EventDefineLogic2UI.UIUpdateFriendFight, "Logic2UI");
             }
         }
     }

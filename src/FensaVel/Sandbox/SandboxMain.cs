@@ -9,6 +9,9 @@ namespace FensaVel.Sandbox
     {
         private void Awake()
         {
+            // The Sandbox scene's cameras and UI layers: the same plain layouts as the main start's.
+            ObjectManager.Instance.InstantiateWithoutCache("Assets/Contents/Prefab/UI/UICanvas.prefab", null).name = "UICanvas";
+            ObjectManager.Instance.InstantiateWithoutCache("Assets/Contents/Prefab/CameraRoot.prefab", null).name = "CameraRoot";
             SandboxGame.Awake();
         }
 

@@ -63,6 +63,9 @@ namespace DG.Tweening
     {
         public static T Play<T>(this T t) where T : Tween
         {
+            // A tween dropped by its own completion callback (which runs at once here) is no tween to play.
+            if (t == null)
+                return t;
             t.isPaused = false;
             return t;
         }
