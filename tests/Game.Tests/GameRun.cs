@@ -1,0 +1,220 @@
+extern alias StandInServer;
+
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.Json;
+using System.Threading;
+using BELVOLOR;
+using MMLib;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+using Link = StandInServer::Server.Link;
+using PlayerData = StandInServer::Server.PlayerData;
+using Servers = StandInServer::Server.Servers;
+
+namespace Game.Tests
+{
+    // One run of the game from GameMainUnity, with the stand-in servers in-process on free ports.
+    internal sealed class GameRun : IDisposable
+    {
+        private const string Popup = "UICanvas/Dynamic/PopupWindow/";
+        private const string SdkLogin = Popup + "SDKLoginPopup(Clone)/bg/";
+        private const string Menu = "UICanvas/Dynamic/FixedWindow/MenuWindow(Clone)/";
+
+        private readonly PlayerData _data;
+        private readonly TcpListener _login;
+        private readonly TcpListener _game;
+        private readonly int _settingsPort;
+        private readonly User _me;
+        private readonly string _dataFile;
+        private readonly List<int> _requests = new List<int>();
+
+        public readonly List<string> LoginRequests = new List<string>();
+        // A stopped game server: it drops each connection at its next request and takes no new one.
+        public volatile bool Down;
+
+        public GameRun(string replace = null, string with = null)
+        {
+            string path = Path.Combine(TestEnvironment.Root, "stubs/Server/data/player.json");
+            if (replace != null)
+            {
+                _dataFile = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N") + ".json");
+                string text = File.ReadAllText(path);
+                Assert.Contains(replace, text);
+                File.WriteAllText(_dataFile, text.Replace(replace, with));
+                path = _dataFile;
+            }
+            _data = new PlayerData(path);
+            var servers = new Servers(_data, new PlayerData(Path.Combine(TestEnvironment.Root, "stubs/Server/data/messages.json")));
+            _login = Link.Listen("LS", "127.0.0.1", 0, (link, frame) =>
+            {
+                if (frame.MsgId == (int)Login.MsgId.EMsgToLsfromCsAndloginDistrict)
+                {
+                    lock (LoginRequests)
+                    {
+                        LoginRequests.Add(Login.ReqLoginDistrict.Parser.ParseFrom(frame.Payload).SdkUserName);
+                    }
+                }
+                servers.HandleLogin(link, frame);
+            });
+            _game = Link.Listen("GS", "127.0.0.1", 0, (link, frame) =>
+            {
+                if (Down)
+                {
+                    throw new IOException("server stopped");
+                }
+                lock (_requests)
+                {
+                    _requests.Add(frame.MsgId);
+                }
+                servers.HandleGame(link, frame);
+            });
+            servers.GameAddress = "127.0.0.1:" + ((IPEndPoint)_game.LocalEndpoint).Port;
+            GameSettings settings = GameSettings.GetInstance();
+            _settingsPort = settings.URL_LoginServer_Port;
+            settings.URL_LoginServer_Port = ((IPEndPoint)_login.LocalEndpoint).Port;
+            _me = User.Me;
+
+            EngineLoop.Reset();
+            GameMain.AutoReconnect = false;
+            GameObject host = new GameObject("GameMainUnity");
+            host.AddComponent<GameMainUnity>();
+            UnityEngine.Object.DontDestroyOnLoad(host);
+        }
+
+        // Logs in as the Player does: name in the SDK login popup, Start, until the menu (or the given node) shows.
+        public void LogIn(string name, string shown = Menu + "TopPanel/iconBanner/userName")
+        {
+            Until(() => Find(SdkLogin + "checkButton") != null);
+            Type(SdkLogin + "middleBg/InputField", name);
+            Click(SdkLogin + "checkButton");
+            Until(() => Find(Popup + "AnnouncementPopup(Clone)") != null);
+            Click("UICanvas/Dynamic/NormalWindow/LoginWindow(Clone)/startButton");
+            Until(() => Find(shown) != null);
+        }
+
+        public JsonElement ServerUser()
+        {
+            return _data.Responses["ResLogin"].GetProperty("UserGameData");
+        }
+
+        public bool Requested(int msgId)
+        {
+            return Count(msgId) > 0;
+        }
+
+        public int RequestCount(Func<int, bool> which = null)
+        {
+            lock (_requests)
+            {
+                return _requests.FindAll(id => which == null || which(id)).Count;
+            }
+        }
+
+        public int Count(int msgId)
+        {
+            lock (_requests)
+            {
+                return _requests.FindAll(id => id == msgId).Count;
+            }
+        }
+
+        public GameObject Find(string path)
+        {
+            return EngineLoop.FindByPath(path);
+        }
+
+        public string Text(string path)
+        {
+            GameObject go = Find(path);
+            return go == null ? null : go.GetComponent<Text>().text;
+        }
+
+        public void Click(string path)
+        {
+            GameObject go = Find(path);
+            Assert.True(go != null, "no active node " + path);
+            Assert.True(EventSystem.SimulateClick(go), "nothing handled the click at " + path);
+            Frames(0.2f);
+        }
+
+        public void Type(string path, string text)
+        {
+            GameObject go = Find(path);
+            Assert.True(go != null, "no active node " + path);
+            Assert.True(EventSystem.SimulateType(go, text), "no input field at " + path);
+            Frames(0.2f);
+        }
+
+        // Frames of 1/30 s, three times faster than real time (or faster: a pause of pauseMs), so network answers
+        // arrive between them.
+        public void Frames(float seconds, int pauseMs = 10)
+        {
+            for (float t = 0f; t < seconds; t += 1f / 30f)
+            {
+                Thread.Sleep(pauseMs);
+                EngineLoop.Frame(1f / 30f);
+            }
+        }
+
+        public void Until(Func<bool> done, float limit = 15f)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!done())
+            {
+                Assert.True(clock.Elapsed < TimeSpan.FromSeconds(limit), "not reached within " + limit + " s; open: " + Windows());
+                Frames(1f / 30f);
+            }
+        }
+
+        // The open windows, for a failure's message.
+        private static string Windows()
+        {
+            var names = new List<string>();
+            foreach (string layer in new[] { "NormalWindow", "FixedWindow", "PopupWindow" })
+            {
+                GameObject parent = EngineLoop.FindByPath("UICanvas/Dynamic/" + layer);
+                for (int i = 0; parent != null && i < parent.transform.childCount; i++)
+                {
+                    Transform child = parent.transform.GetChild(i);
+                    if (child.gameObject.activeSelf)
+                    {
+                        names.Add(child.name);
+                    }
+                }
+            }
+            return string.Join(", ", names);
+        }
+
+        public void Dispose()
+        {
+            // A new process starts without the reset's reconnect flag.
+            GameMain.AutoReconnect = false;
+            EngineLoop.Quit();
+            EngineLoop.Reset();
+            NetworkManager network = MMSingleton<NetworkManager>.Instance;
+            network.OnLSConnected = null;
+            network.OnLSDisConnected = null;
+            network.OnLSMessageReceived = null;
+            network.OnGSConnected = null;
+            network.OnGSDisConnected = null;
+            network.OnGSMessageReceived = null;
+            _login.Stop();
+            _game.Stop();
+            GameSettings.GetInstance().URL_LoginServer_Port = _settingsPort;
+            LS2CSHandler.BlackBoard.Clear();
+            GS2CSHandler.BlackBoard.Clear();
+            User.Me = _me;
+            if (_dataFile != null)
+            {
+                File.Delete(_dataFile);
+            }
+        }
+    }
+}
