@@ -3030,7 +3030,7 @@ namespace BELVOLOR
             if (Application.platform == RuntimePlatform.WindowsEditor)
                 req.SdkName = GS2CSHandler.BlackBoard.GetInfo<string>("SdkUserName");
             else
-                req.SdkName = HUSingleton<MMSDKManager>.Instance.SDKUserID;
+                req.SdkName = HUSingleton<MMSDKManager>.Instance.SDKUserID ?? GS2CSHandler.BlackBoard.GetInfo<string>("SdkUserName");
             req.ReqType = type;
             MMSingleton<NetworkManager>.Instance.SendMsg(Message.NetworkProtocol.ReqOtherGift, req, NetworkManager.GameMsgWaitType.FORCE_WAITING);
         }

@@ -6,7 +6,7 @@ namespace BELVOLOR
     public enum EnumMessageCenterComm
     {
         TextPopup = (int)CS_TextPopup.MsgId.NOT_ENOUGH_ARENA_TICKET,
-        GotoSeniorArenaPage = (int)CS_Logic2UI.MsgId.GET_SENIOR_ARENA_MATCH_ENEMY_DATA,
+        GotoSeniorArenaPage = (int)CS_Logic2UI.MsgId.START_SENIOR_ARENA_FIGHT,
         SeniorArenaSetTeamHero = (int)CS_UI2UI.MsgId.CHOOSE_SENIOR_ARENA_TEAM_POS,
         SeniorArenaQuitTeamHero = (int)CS_UI2UI.MsgId.SENIOR_ARENA_HERO_LEAVE_TEAM,
         SeniorArenaTeamTryOpenPetChoose = (int)CS_UI2UI.MsgId.SENIOR_ARENA_OPEN_PET_CHOOSE,

@@ -91,11 +91,11 @@ namespace BELVOLOR
                     EMsgToCsfromGsChallengeBoss(ResChallengeBoss.Parser.ParseFrom(msgData));
                     break;
                 case 111671:
+                case 111672:
                 case 111673:
                 case 111674:
                 case 111675:
                 case 111676:
-                    // The tavern group skips 111672.
                     GS2CSHandler_Tavern.HandleMessage(msgId, msgData);
                     break;
                 case 111651:

@@ -45,7 +45,7 @@ namespace BELVOLOR
             MineResercteResult = (int)CS_Logic2UI.MsgId.GET_MINE_RELEASE,
             MineCollectResult = (int)CS_Logic2UI.MsgId.GET_MINE_PRODUCT_REWARD,
             MineBattleZInfoGeted = (int)CS_Logic2UI.MsgId.GET_MINE_BATTLE_ENEMY,
-            OnReceiveReportInfo = (int)CS_Logic2UI.MsgId.GET_MINE_BATTLE_REPLAY,
+            OnReceiveReportInfo = (int)CS_Logic2UI.MsgId.GET_ARENA_REPLAY_DATA,
         }
 
         /// <summary>

@@ -17,6 +17,7 @@ namespace BELVOLOR
         enum MsgID
         {
             ResPubData = (int)Gamelogic.MsgId.EMsgToCsfromGsGetPubData,
+            ResGetOneEgg = (int)Gamelogic.MsgId.EMsgToCsfromGsGetOneEgg,
             ResOpenEgg = (int)Gamelogic.MsgId.EMsgToCsfromGsOpenEgg,
             ResPubRefresh = (int)Gamelogic.MsgId.EMsgToCsfromGsPubRefresh,
             ResReceiveEggHero = (int)Gamelogic.MsgId.EMsgToCsfromGsReceiveEggHero,
@@ -39,6 +40,9 @@ namespace BELVOLOR
             {
                 case (int)MsgID.ResPubData:
                     EMsgToCsfromGsGetPubData(ResPubData.Parser.ParseFrom(msgData));
+                    break;
+                case (int)MsgID.ResGetOneEgg:
+                    EMsgToCsfromGsGetOneEgg(ResGetOneEgg.Parser.ParseFrom(msgData));
                     break;
                 case (int)MsgID.ResOpenEgg:
                     EMsgToCsfromGsOpenEgg(ResOpenEgg.Parser.ParseFrom(msgData));
@@ -98,9 +102,6 @@ namespace BELVOLOR
             }
         }
 
-        /// <summary>
-        /// Not reached from HandleMessage, which has no case for ResGetOneEgg.
-        /// </summary>
         internal static void EMsgToCsfromGsGetOneEgg(ResGetOneEgg resGetOneEggData)
         {
             if (GS2CSHandler.CheckSuccess(resGetOneEggData.ReqStatus))

@@ -951,8 +951,8 @@ namespace BELVOLOR
             MoveDir dir = GetMoveDir(fromId, toId);
             if (dir == MoveDir.DOWN)
             {
-                FadeScene();
                 _blockMove = true;
+                FadeScene();
                 return;
             }
             Vector3 oriPos = _modelMoveCpt.transform.localPosition;
@@ -974,8 +974,8 @@ namespace BELVOLOR
             // callback then snaps the model back to the down pose, so every move ends facing the
             // same way.
             _modelMoveCpt.Move(oriPos, targetPos, 60, 400);
-            FadeScene();
             _blockMove = true;
+            FadeScene();
         }
 
         /// <summary>

@@ -68,18 +68,38 @@ namespace BELVOLOR
     public abstract class UIBagCellBase : LoopMonoBase
     {
         private CommonRewardItemUI _slot;
+        private Transform _cell;
+        private readonly System.Collections.Generic.Dictionary<GameObject, UIEventListener.BasePointerDelegate> _iconClicks = new System.Collections.Generic.Dictionary<GameObject, UIEventListener.BasePointerDelegate>();
 
         public override void ReloadContent(Transform trans)
         {
             _slot = UIUtil.SetComponent<CommonRewardItemUI>(trans);
+            _cell = trans;
         }
 
+        // A box or fragment held in the bag opens its tip with ShowCondition.Bag, which offers opening or converting.
         public override void Refresh(LoopScrollBaseData data)
         {
             _slot.RefreshUI(GetReward(data));
+            UIEventListener icon = UIEventListener.Get(UIUtil.FindComponent<Transform>(_cell, "icon").gameObject);
+            if (!_iconClicks.ContainsKey(icon.gameObject))
+            {
+                _iconClicks.Add(icon.gameObject, icon.OnClick);
+            }
+            icon.OnClick = _iconClicks[icon.gameObject];
+            UITipWindowData tip = GetBagTip(data);
+            if (tip != null)
+            {
+                icon.OnClick = (go, e) => DQWindowManager.Instance.OpenWindow<UITipWindow>(tip);
+            }
         }
 
         protected abstract CommonReward GetReward(LoopScrollBaseData data);
+
+        protected virtual UITipWindowData GetBagTip(LoopScrollBaseData data)
+        {
+            return null;
+        }
     }
 
     public class UIBagEquipItem : UIBagCellBase
@@ -111,6 +131,26 @@ namespace BELVOLOR
                     return CommonRewardHelper.SetCommonRewardFromData((int)RewardType.道具, item.ItemId, item.Num);
             }
         }
+
+        protected override UITipWindowData GetBagTip(LoopScrollBaseData data)
+        {
+            UIBagItemData item = (data as UIBagItemLoopData).Item;
+            UITipWindowData tip = new UITipWindowData();
+            tip.isSetPos = false;
+            if (item.ItemType == ServerGoodDataType.装备宝箱)
+            {
+                tip.tipType = TipType.BOXTIP;
+                tip.boxTipData = new UIBoxTipData { boxInfo = HUSingleton<GoodDataManager>.Instance.GetEquipBoxInfo(item.ItemId), showCondition = ShowCondition.Bag };
+                return tip;
+            }
+            if (item.ItemType == ServerGoodDataType.宠物碎片宝箱)
+            {
+                tip.tipType = TipType.PETBOXTIP;
+                tip.petBoxInfo = new UIPetBoxTipData { boxInfo = HUSingleton<PetManager>.Instance.GetPetBoxInfo(item.ItemId), curNum = item.Num, showCondition = ShowCondition.Bag };
+                return tip;
+            }
+            return null;
+        }
     }
 
     public class UIBagFragItem : UIBagCellBase
@@ -121,6 +161,16 @@ namespace BELVOLOR
         {
             UIBagFragItemLoopData frag = data as UIBagFragItemLoopData;
             return new CommonReward(frag.Frag, frag.Num);
+        }
+
+        protected override UITipWindowData GetBagTip(LoopScrollBaseData data)
+        {
+            UIBagFragItemLoopData frag = data as UIBagFragItemLoopData;
+            UITipWindowData tip = new UITipWindowData();
+            tip.tipType = TipType.FRAGTIP;
+            tip.isSetPos = false;
+            tip.fragData = new UIFragTipData { heroFragInfo = frag.Frag, userFragCount = frag.Num, showCondition = ShowCondition.Bag };
+            return tip;
         }
     }
 

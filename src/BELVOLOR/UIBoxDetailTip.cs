@@ -26,7 +26,7 @@ namespace BELVOLOR
             {
                 // This only broadcasts a UI message; whoever listens decides whether the open
                 // panel is shown.
-                HUSingleton<MMMessageSystem>.Instance.CastEvent((int) MessageIDUI2UI.点击开启宝箱);
+                HUSingleton<MMMessageSystem>.Instance.CastEvent((int) MessageIDUI2UI.点击开启宝箱, "UI2UI");
             };
             _isInit = true;
         }

@@ -19,7 +19,7 @@ namespace BELVOLOR
     /// Barracks popup. It fills a fixed set of hero slots and offers a leave action that asks for
     /// confirmation first.
     /// </summary>
-    [UIWindow("FortressWindow/FortressBarrackPopup", UIWindowType.Popup)]
+    [UIWindow("FortressWindow/FortressBarrackPopup", UIWindowType.Popup, allowOpenRefresh: true)]
     public class UIFortressBarrackPopup : UIBaseWindow
     {
         private GameObject _closeButton;

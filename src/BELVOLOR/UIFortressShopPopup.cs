@@ -12,7 +12,7 @@ namespace BELVOLOR
         public List<UIFortressShopGoodData> GoodDataList = new List<UIFortressShopGoodData>();
     }
 
-    [UIWindow("FortressWindow/FortressShopPopup", UIWindowType.Popup, escCallbackType: 0, autoDestroy: true)]
+    [UIWindow("FortressWindow/FortressShopPopup", UIWindowType.Popup, allowOpenRefresh: true, escCallbackType: 0, autoDestroy: true)]
     public class UIFortressShopPopup : UIBaseWindow
     {
         private GameObject _closeButton;

@@ -55,10 +55,9 @@ namespace BELVOLOR
             }
             else
             {
-                bool flag2 = this._refData.WarriorStatus > WarriorStatus.Matching && this._refData.WarriorStatus < WarriorStatus.GetReward;
+                bool flag2 = this._refData.WarriorStatus > WarriorStatus.UnJoined && this._refData.WarriorStatus < WarriorStatus.GetReward;
                 if (flag2)
                 {
-                    // The range check above leaves out Matching, so this branch cannot run.
                     bool flag3 = this._refData.WarriorStatus == WarriorStatus.Matching;
                     if (flag3)
                     {

@@ -128,7 +128,7 @@ namespace BELVOLOR
 
             // _refreshLight must contain at least eight images, because DoLightRefresh indexes 0
             // to 7 directly.
-            _refreshLight = lights.GetComponentsInChildren<Image>();
+            _refreshLight = lights.GetComponentsInChildren<Image>(true);
             RegisterButtonEvents();
 
             // After generation the colored part holds the lights child plus eight reward items,

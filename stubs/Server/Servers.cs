@@ -11,12 +11,20 @@ namespace Server
         public const int ResponseOffset = 100000;
         public const int HeartBeat = (int)Gamelogic.MsgId.EMsgToGsfromCsHeartBeat;
         public const int ReqLogin = (int)Gamelogic.MsgId.EMsgToGsfromCsLogin;
+        public const int SyncJoin = (int)Gamelogic.MsgId.EMsgToGsfromCsApplyJoinSyncBattle;
+        public const int SyncCast = (int)Gamelogic.MsgId.EMsgToGsfromCsPlayerCastSkill;
+        public const int SyncEnd = (int)Gamelogic.MsgId.EMsgToGsfromCsSyncBattleEnd;
+        // A synced battle's broadcast frame covers two 50 ms logic ticks.
+        public static int SyncFramePeriodMs = 100;
 
         private readonly object _sync = new object();
         private readonly PlayerData _data;
         private readonly PlayerData _table;
         private readonly MessageCatalog _gs = new MessageCatalog("Gamelogic", typeof(Gamelogic.MsgId));
         private readonly MessageCatalog _ls = new MessageCatalog("Login", typeof(Login.MsgId));
+        // The synced battle under way (one at a time) and the casts for its next frame.
+        private object _syncBattle;
+        private readonly List<Gamelogic.playerCastSkillData> _syncCasts = new List<Gamelogic.playerCastSkillData>();
 
         // The client's login-server requests (Login.MsgId) and the classes CS2LSHandler sends / LS2CSHandler parses.
         private static readonly Dictionary<int, (Type request, Type response)> LoginTable = new Dictionary<int, (Type, Type)>
@@ -81,6 +89,19 @@ namespace Server
                     link.Send(responseId, new Gamelogic.ReqNull(), "heartbeat");
                     return;
                 }
+                // a cast is not answered: it goes out to the players in the next broadcast frame
+                if (frame.MsgId == SyncCast)
+                {
+                    if (request is Gamelogic.reqPlayerCastSkill cast && cast.CastSkillData != null)
+                    {
+                        _syncCasts.Add(cast.CastSkillData);
+                    }
+                    return;
+                }
+                if (frame.MsgId == SyncEnd)
+                {
+                    _syncBattle = null;
+                }
                 Type responseType = ResponseClass(frame.MsgId);
                 if (responseType == null)
                 {
@@ -95,7 +116,49 @@ namespace Server
                 {
                     SendPushes(link, _data.PushesAfterLogin);
                 }
+                if (frame.MsgId == SyncJoin)
+                {
+                    StartSyncBattle(link);
+                }
             }
+        }
+
+        // After a join: the battle start (112801, from the data file), then a broadcast frame (112802) each period
+        // until the client ends the battle or leaves.
+        private void StartSyncBattle(Link link)
+        {
+            const int start = (int)Gamelogic.MsgId.EMsgToCsfromGsSyncBattleStart;
+            SendPushes(link, new List<PushEntry> { new PushEntry { Id = start } });
+            object battle = new object();
+            _syncBattle = battle;
+            _syncCasts.Clear();
+            new System.Threading.Thread(() =>
+            {
+                for (int frameId = 1; ; frameId++)
+                {
+                    System.Threading.Thread.Sleep(SyncFramePeriodMs);
+                    lock (_sync)
+                    {
+                        if (_syncBattle != battle)
+                        {
+                            return;
+                        }
+                        var actions = new Gamelogic.resBoradcastPlayerActions { FrameId = frameId };
+                        actions.CastSkillDataList.AddRange(_syncCasts);
+                        _syncCasts.Clear();
+                        try
+                        {
+                            link.SendRaw((int)Gamelogic.MsgId.EMsgToCsfromGsBroadcastPlayerActions, actions.ToByteArray(),
+                                actions.CastSkillDataList.Count == 0 ? "frame " + frameId : "frame " + frameId + " " + MessageJson.ToJson(actions));
+                        }
+                        catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException || e is InvalidOperationException)
+                        {
+                            _syncBattle = null;
+                            return;
+                        }
+                    }
+                }
+            }) { IsBackground = true }.Start();
         }
 
         private void SendPushes(Link link, List<PushEntry> pushes)

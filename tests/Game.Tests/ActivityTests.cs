@@ -1,22 +1,155 @@
+using System.Collections.Generic;
+using System.Text;
 using BELVOLOR;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 12: the castle's activity button asks for the activity page; the answer opens the activity popup on its sign-in tab.
+    // Issue 12 (J-F-ACTIVITY): the castle's activity button opens the activity popup on the server's tabs; each tab
+    // sends its request and shows its page with what came back. The limited, festival and level-gift buttons open
+    // their own tab lists; the daily and weekly sign-ins, the countdown gift and a redeem code give their rewards.
     public class ActivityTests
     {
+        private const string Castle = "UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/";
+        private const string Activity = "UICanvas/Dynamic/PopupWindow/ActivityPopup(Clone)/bg/content/";
+
         [Fact]
-        public void ActivityPopupOpensFromTheServersPage()
+        public void ActivityTabsEachRequestAndShowTheirPage()
         {
-            using (var s = new SocialSession())
+            using (var game = new GameRun())
             {
-                CS2GSHandler.ReqMainActivityPageData();
-                s.Pump(() => DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
-                Assert.True(s.Received((int)Gamelogic.MsgId.EMsgToGsfromCsGetWonderEnterData));
-                s.Frames(5);
+                game.LogIn("tester");
+                game.Click(Castle + "topPanel/leftButton/line1/activityButton/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
+                Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetWonderEnterData));
+
+                // Each tab: the page it shows, and a text of its answer where the page shows one.
+                // The daily sign-in page (the popup opens on it): signing today gives the third day's gold.
+                game.Click(Activity + "activityContent/loginActivityContent/signPanel/signButton");
+                game.Until(() => User.Me.Gold == 28000);
+                Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSignToday));
+
+                var pages = Tabs(game);
+                Assert.Equal("loginActivityContent", pages["Local_CS_ZYY_78"]);
+                Assert.Equal("KingdomPrivilegeContent", pages["Local_CS_ZYY_105"]);
+                Assert.Equal("sampleActivityContent", pages["Local_CS_ZYY_111"]);
+                Assert.Equal("ListActivityContent", pages["Weekly sign-in"]);
+                Assert.Equal("ListActivityContent", pages["Limited gifts"]);
+                Assert.Equal("ListActivityContent", pages["Activity tasks"]);
+                Assert.Equal("sampleActivityContent", pages["Monthly card"]);
+                Assert.Equal("sampleActivityContent", pages["Extra drops"]);
+                Assert.Equal("sampleActivityContent", pages["Guild gift mail"]);
+                Assert.Equal("RankActivityContent", pages["Power ranking"]);
+                Assert.Equal("summonActivityContent", pages["Summon festival"]);
+                Assert.Equal("SingleItemActivityContent", pages["Piggy bank"]);
+                Assert.Equal("DiamondRollActivityContent", pages["Diamond wheel"]);
+                Assert.Equal("FirstChargeRollActivityContent", pages["First-charge wheel"]);
+                Assert.Equal("DailyChargeRollActivityContent", pages["Daily-charge wheel"]);
+                Assert.Equal("chargeReturnActivityContent", pages["Charge return"]);
+                Assert.Equal("KingdomPrivilegeContent", pages["Kingdom privilege"]);
+                Assert.Equal("ListActivityContent", pages["Timed value pack"]);
+                Assert.Equal("ListActivityContent", pages["Daily supply"]);
+                Assert.Contains("Brisk", pages["Power ranking texts"]);
+
+                // The weekly sign-in: today's row (day 2, not yet taken) is claimed.
+                Transform tabs = game.Find(Activity + "tabScrollPanel/Viewport/Content").transform;
+                foreach (Text label in tabs.GetComponentsInChildren<Text>())
+                {
+                    if (label.text == "Weekly sign-in")
+                    {
+                        game.Click(label.transform.parent);
+                    }
+                }
+                string rows = Activity + "activityContent/ListActivityContent/taskScrollRect/Viewport/Content";
+                Transform today = null;
+                game.Until(() => (today = Collectable(game.Find(rows).transform)) != null);
+                game.Click(today.Find("collectButton"));
+                game.Until(() => User.Me.Diamond == 700 && game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsWeeklySignToday));
+                DQWindowManager.Instance.CloseWindow<UIActivityPopup>();
+
+                // The limited and festival activities: their own tab lists from the common activity page.
+                game.Click(Castle + "topPanel/leftButton/line1/timeLimitActivityBtn/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
+                Assert.Equal("ListActivityContent", Tabs(game)["Festival store"]);
+                DQWindowManager.Instance.CloseWindow<UIActivityPopup>();
+                game.Click(Castle + "topPanel/leftButton/line2/festivalActivityBtn/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
+                Assert.Equal("ListActivityContent", Tabs(game)["Festival tasks"]);
+                DQWindowManager.Instance.CloseWindow<UIActivityPopup>();
+
+                // Level gifts.
+                game.Click(Castle + "topPanel/leftButton/levelGiftBtn/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
+                Assert.Equal("levelGiftActivityContent", Tabs(game)["Level gifts"]);
+                DQWindowManager.Instance.CloseWindow<UIActivityPopup>();
+
+                // The countdown gift on the castle: its reward arrives.
+                game.Click(Castle + "topPanel/rightButton/timeReward/bg");
+                game.Until(() => User.Me.Gold == 25500);
+
+                // The carnival: the request goes out; the code takes nothing from its answer (its handler is empty).
+                CS2GSHandler.ReqCarnivalPageData();
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetNewcomerData));
+                game.Frames(0.5f);
+
+                // A redeem code's reward.
+                CS2GSHandler.ReqRedeemCodeReward("WELCOME");
+                game.Until(() => User.Me.Diamond == 730);
             }
+        }
+
+        // The first active row whose collect button shows.
+        private static Transform Collectable(Transform rows)
+        {
+            for (int i = 0; i < rows.childCount; i++)
+            {
+                Transform button = rows.GetChild(i).Find("collectButton");
+                if (rows.GetChild(i).gameObject.activeSelf && button != null && button.gameObject.activeSelf)
+                {
+                    return rows.GetChild(i);
+                }
+            }
+            return null;
+        }
+
+        // Clicks each tab of the open activity popup in turn; the page each shows, by tab name (and its texts, by name + " texts"). Each tab but the
+        // sign-in (whose data came with the popup) sends one request.
+        private static Dictionary<string, string> Tabs(GameRun game)
+        {
+            Transform tabs = game.Find(Activity + "tabScrollPanel/Viewport/Content").transform;
+            Transform pages = game.Find(Activity + "activityContent").transform;
+            var shown = new Dictionary<string, string>();
+            for (int i = 0; i < tabs.childCount; i++)
+            {
+                Transform tab = tabs.GetChild(i);
+                if (!tab.gameObject.activeSelf)
+                {
+                    continue;
+                }
+                string name = tab.Find("Text").GetComponent<Text>().text;
+                int before = game.RequestCount();
+                game.Click(tab);
+                if (name != "Local_CS_ZYY_78" && i > 0)
+                {
+                    game.Until(() => game.RequestCount() > before);
+                }
+                game.Frames(0.2f, 2);
+                var page = new StringBuilder();
+                var texts = new StringBuilder();
+                for (int p = 0; p < pages.childCount; p++)
+                {
+                    if (pages.GetChild(p).gameObject.activeSelf)
+                    {
+                        page.Append(pages.GetChild(p).name);
+                        texts.Append(GameRun.Texts(pages.GetChild(p)));
+                    }
+                }
+                shown[name] = page.ToString();
+                shown[name + " texts"] = texts.ToString();
+            }
+            return shown;
         }
     }
 }

@@ -1,38 +1,104 @@
+using System.Reflection;
 using BELVOLOR;
 using MMLib;
 using UnityEngine;
-using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
 {
     // Issue 12 (J-F-CHARGE, J-SEC-PAY): the recharge popup shows the server's offers; buying one sends the order
-    // request, the order reaches MMSDKManager.Pay, which on the desktop pays nothing, and no diamond is ever credited.
+    // request and the order reaches MMSDKManager.Pay, which on the desktop pays nothing: no diamond is ever credited.
+    // The first and total charge popup offers no claim without a charge. The gold bars exchange diamonds for gold.
+    // The kingdom cards and the level packs send their orders, which reach Pay the same way.
     public class ChargeTests
     {
+        private const string Menu = "UICanvas/Dynamic/FixedWindow/MenuWindow(Clone)/";
+        private const string Castle = "UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/";
+        private const string Popup = "UICanvas/Dynamic/PopupWindow/";
+
         [Fact]
-        public void BuyingSendsTheOrderAndNothingIsCredited()
+        public void RechargeOrdersReachPayAndNothingIsCredited()
         {
-            using (var s = new SocialSession())
+            using (var game = new GameRun())
             {
-                // As GameMain.StartGame does: on the desktop player the SDK is None.
-                HUSingleton<MMSDKManager>.Instance.Initialize();
+                game.LogIn("tester");
                 Assert.Equal(MMSDKManager.SDKType.None, HUSingleton<MMSDKManager>.Instance.CurrentSDKType);
-
-                CS2GSHandler.ReqGetBuyDiamondPageData();
-                s.Pump(() => DQWindowManager.Instance.CheckIsOpen<UIRechargePopup>());
-                UIRechargePopup win = DQWindowManager.Instance.GetWindow<UIRechargePopup>();
-                Transform content = UIUtil.FindComponent<Transform>(win.transform, "bg/content/chamScroll/Viewport/Content");
-                Assert.Equal(3, content.childCount);
                 int diamond = User.Me.Diamond;
+                // Pay keeps the last order it was given (for its success callback), so the test reads what reached it.
+                FieldInfo last = typeof(MMSDKManager).GetField("lastOrderInfo", BindingFlags.NonPublic | BindingFlags.Instance);
+                last.SetValue(HUSingleton<MMSDKManager>.Instance, new SDKOrderInfoStruct());
 
-                EventSystem.SimulateClick(content.GetChild(0).Find("buyButton").gameObject);
-                s.Pump(() => s.Received((int)Gamelogic.MsgId.EMsgToGsfromCsBuyDiamondOrder));
-                // The order answer carries the order id; Pay is called with it and logs it after.
-                s.Pump(() => s.Logged("standin-order-1"));
-                s.Frames(30);
+                game.Click(Menu + "TopPanel/rightPanel/diamondBanner/diamondAddButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRechargePopup>());
+                Transform offers = game.Find(Popup + "RechargePopup(Clone)/bg/content/chamScroll/Viewport/Content").transform;
+                Assert.Equal(3, offers.childCount);
+                game.Click(offers.GetChild(0).Find("buyButton"));
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsBuyDiamondOrder));
+                // The order answer's id reaches Pay in the order's cp info; Pay starts no payment on the desktop.
+                game.Until(() => (((SDKOrderInfoStruct)last.GetValue(HUSingleton<MMSDKManager>.Instance)).cpUserInfo ?? "").Contains("standin-order-1"));
+                game.Frames(1f);
                 Assert.Equal(diamond, User.Me.Diamond);
-                Assert.False(s.Received((int)Gamelogic.MsgId.EMsgToGsfromCsBuyDiamond));
+                Assert.False(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsBuyDiamond));
+                DQWindowManager.Instance.CloseWindow<UIRechargePopup>();
+
+                // First charge: nothing charged yet, so the popup offers the recharge instead of a claim; the total
+                // charge tab asks for its page.
+                game.Click(Castle + "topPanel/leftButton/line2/firstChargeBtn/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFirstChargePopup>());
+                string first = Popup + "FirstChargePopup(Clone)/bg/";
+                Assert.Null(game.Find(first + "goGetButton"));
+                game.Click(first + "activityTag/totalTag");
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetTotalChargePage));
+                Assert.Null(game.Find(first + "goGetButton"));
+                game.Click(first + "goRechargeButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRechargePopup>());
+                Assert.False(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetFirstChargeRewards));
+                Assert.Equal(diamond, User.Me.Diamond);
+                DQWindowManager.Instance.CloseWindow<UIRechargePopup>();
+                DQWindowManager.Instance.CloseWindow<UIFirstChargePopup>();
+
+                // Gold bars: the coin button's page; the second exchange costs diamonds and gives gold.
+                game.Click(Menu + "TopPanel/rightPanel/coinsBanner/coinAddButton");
+                game.Until(() => game.Find(Popup + "GoldGetPopup(Clone)") != null);
+                string gold = Popup + "GoldGetPopup(Clone)/bg/purchasePanel/";
+                Assert.Equal("10000", game.Text(gold + "item1/GoldItem/Value"));
+                game.Click(gold + "item1/buyButton");
+                game.Until(() => User.Me.Gold == 35000 && User.Me.Diamond == 660);
+                DQWindowManager.Instance.CloseWindow<UIGoldGetPopup>();
+
+                // Kingdom privilege (the month cards): buying one sends the card order, whose answer reaches Pay too.
+                game.Click(Castle + "topPanel/leftButton/line1/activityButton/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
+                string content = Popup + "ActivityPopup(Clone)/bg/content/";
+                Transform tabs = game.Find(content + "tabScrollPanel/Viewport/Content").transform;
+                foreach (Text label in tabs.GetComponentsInChildren<Text>())
+                {
+                    if (label.text == "Kingdom privilege")
+                    {
+                        game.Click(label.transform.parent);
+                    }
+                }
+                string card = content + "activityContent/KingdomPrivilegeContent/bannerList/item0/buyButton";
+                game.Until(() => game.Find(card) != null);
+                game.Click(card);
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsBuyCardOrder));
+                game.Until(() => (((SDKOrderInfoStruct)last.GetValue(HUSingleton<MMSDKManager>.Instance)).cpUserInfo ?? "").Contains("\"buy_type_id\":2"));
+                game.Frames(1f);
+                Assert.Equal(660, User.Me.Diamond);
+                DQWindowManager.Instance.CloseWindow<UIActivityPopup>();
+
+                // A level pack: the server's new-gift push (delivered here as the network would) asks for the packs,
+                // whose answer opens the level pack popup; buying sends the timed gift order, whose answer reaches Pay.
+                var push = new Gamelogic.NewOpenGiftSign { EnterId = 3 };
+                push.GroupIdList.Add(301);
+                GS2CSHandler.HandleMsgFromGS2CS((int)Gamelogic.MsgId.EMsgToCsfromGsNotifyTaskGiftNewSign, Google.Protobuf.MessageExtensions.ToByteArray(push));
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UILevelPackPopup>());
+                game.Click(Popup + "LevelPackPopup(Clone)/bg/buyButton");
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsBuyTimeGiftOrder));
+                game.Until(() => (((SDKOrderInfoStruct)last.GetValue(HUSingleton<MMSDKManager>.Instance)).cpUserInfo ?? "").Contains("\"buy_type_id\":3"));
+                game.Frames(1f);
+                Assert.Equal(660, User.Me.Diamond);
             }
         }
     }

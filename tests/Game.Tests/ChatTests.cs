@@ -1,40 +1,91 @@
 using BELVOLOR;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 12: the chat window opens on the room list, enters the first room and shows its lines; a text goes out below level 15 not at all, then at 15.
+    // Issue 12 (J-F-CHAT): the chat window from the castle: the room list and the world room's lines (a shared replay
+    // among them), a text (refused below level 15), the recent tags on their timer, the recruit room with its guild
+    // search and recruit message, and sharing a replay.
     public class ChatTests
     {
+        private const string Castle = "UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/";
+        private const string Chat = "UICanvas/Dynamic/PopupWindow/ChatWindow(Clone)/bg/";
+
         [Fact]
-        public void ChatEntersTheWorldRoomAndSendsAText()
+        public void ChatRoomsTextsTagsRecruitAndReplayShare()
         {
-            using (var s = new SocialSession())
+            using (var game = new GameRun())
             {
-                // The castle's chat button.
-                CS2GSHandler.ReqGetChatRoomList();
-                s.Pump(() => DQWindowManager.Instance.CheckIsOpen<UIChatWindow>());
-                UIChatWindow win = DQWindowManager.Instance.GetWindow<UIChatWindow>();
-                Transform content = UIUtil.FindComponent<Transform>(win.transform, "bg/contentBar/chatScroll");
-                s.Pump(() => SocialSession.Texts(content).Contains("Anyone for the tower?"));
-                Assert.True(s.Received((int)Gamelogic.MsgId.EMsgToGsfromCsEnterRoom));
+                game.LogIn("tester");
+                game.Click(Castle + "chatEnter/chatIcon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIChatWindow>());
+                Transform content = game.Find(Chat + "contentBar/chatScroll/Viewport/Content").transform;
+                game.Until(() => GameRun.Texts(content).Contains("Anyone for the tower?"));
+                Assert.Contains("What a fight", GameRun.Texts(content));
+                Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetRoomList));
+                Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsEnterRoom));
 
-                GameObject input = UIUtil.FindComponent<Transform>(win.transform, "bg/bottomBar/NormalPart/inputField").gameObject;
-                GameObject send = UIUtil.FindComponent<Transform>(win.transform, "bg/bottomBar/sendButton").gameObject;
-                // Level 5 is below the chat level: refused, nothing sent.
-                EventSystem.SimulateType(input, "Hi all");
-                EventSystem.SimulateClick(send);
-                s.Frames(5);
-                Assert.False(s.Received((int)Gamelogic.MsgId.EMsgToGsfromCsSendChatMsg));
-
+                // Level 5 is below the chat level: refused, nothing sent; at 15 the text goes out.
+                game.Type(Chat + "bottomBar/NormalPart/inputField", "Hi all");
+                game.Click(Chat + "bottomBar/sendButton");
+                Assert.False(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSendChatMsg));
                 User.Me.UpdateLevel(15);
-                EventSystem.SimulateClick(send);
-                s.Pump(() => s.Received((int)Gamelogic.MsgId.EMsgToGsfromCsSendChatMsg));
-                Assert.Equal("", input.GetComponent<InputField>().text);
+                game.Click(Chat + "bottomBar/sendButton");
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSendChatMsg));
+                Assert.Equal("", game.Find(Chat + "bottomBar/NormalPart/inputField").GetComponent<InputField>().text);
+
+                // The recent tags come every 30 s: the world room's newest id 5 against 2 read shows 3 new.
+                int tags = game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsChatRecentId);
+                game.Frames(31f, 0);
+                game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsChatRecentId) > tags);
+                game.Until(() => game.Find(Chat + "topBar/tagBar/worldChatTag/newTag") != null);
+                Assert.Equal("3", game.Text(Chat + "topBar/tagBar/worldChatTag/newTag/countLabel"));
+
+                // The recruit room: a recruit line's apply button searches its guild.
+                game.Click(Chat + "topBar/tagBar/recruitChatTag");
+                game.Until(() => game.Find(Chat + "bottomBar/RecruitPart") != null);
+                Transform recruit = null;
+                game.Until(() => (recruit = Line(content, "recruiting")) != null);
+                game.Click(recruit.Find("contentBg/applyButton"));
+                game.Until(() => game.Find("UICanvas/Dynamic/PopupWindow/GuildSimpleDetailPopup(Clone)") != null);
+                Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGuildSearchData));
+
+                // A recruit message: refused within the 15 s after the text, refused without a guild office,
+                // sent for a guild owner.
+                game.Click(Chat + "bottomBar/sendButton");
+                GS2CSHandler.BlackBoard.WriteInfo("LastChatTime", new System.DateTime());
+                game.Click(Chat + "bottomBar/sendButton");
+                Assert.Equal(1, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsSendChatMsg));
+                User.Me.MyGuildData = new GuildSimpleData { GuildID = 501, GuildName = "Stand-ins", GuildLevel = 3, GuildRank = -1, MyGuildAuthority = GuildAuthorEnum.GuildOwner };
+                game.Click(Chat + "bottomBar/sendButton");
+                game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsSendChatMsg) == 2);
+
+                // Sharing a replay to the world room (the arena record's share button opens this popup).
+                var share = new ReplaySharePopupData { worldRoomKey = "world_1", guildRoomKey = "guild_1" };
+                share.replayInfo.myName = "Ardent";
+                share.replayInfo.enemyName = "Brisk";
+                share.replayInfo.replayID = 1;
+                DQWindowManager.Instance.OpenWindow<UIReplaySharePopup>(share);
+                game.Click("UICanvas/Dynamic/PopupWindow/ReplaySharePopup(Clone)/bg/ShareButton");
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSendReplayMsg));
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIReplaySharePopup>());
             }
+        }
+
+        // The active row under the content whose texts contain the text.
+        private static Transform Line(Transform content, string text)
+        {
+            for (int i = 0; i < content.childCount; i++)
+            {
+                Transform row = content.GetChild(i);
+                if (row.gameObject.activeSelf && GameRun.Texts(row).Contains(text))
+                {
+                    return row;
+                }
+            }
+            return null;
         }
     }
 }

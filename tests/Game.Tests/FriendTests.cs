@@ -1,180 +1,134 @@
-extern alias StandInServer;
-
-using System;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using BELVOLOR;
-using MMLib;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
-using Link = StandInServer::Server.Link;
-using PlayerData = StandInServer::Server.PlayerData;
-using Servers = StandInServer::Server.Servers;
 
 namespace Game.Tests
 {
-    // Issue 12: the friend window shows the server's friends; a request is accepted and the friend joins the list.
+    // Issue 12 (J-F-FRIEND, J-B-FRIEND): the friend window from the castle: the list, tickets, detail, requests,
+    // recommendations, delete, and a friend fight that runs to its end.
     public class FriendTests
     {
+        private const string Castle = "UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/";
+        private const string Friend = "UICanvas/Dynamic/NormalWindow/FriendWindow(Clone)/content/";
+        private const string Box = "UICanvas/Dynamic/PopupWindow/MessageBoxPopup(Clone)/";
+
         [Fact]
-        public void FriendListShowsFriendsAndAcceptAddsOne()
+        public void FriendWindowRunsEachStepAgainstTheServer()
         {
-            using (var s = new SocialSession())
+            using (var game = new GameRun())
             {
-                // The castle's friend button: the list answer opens the window.
-                CS2GSHandler.ReqGetFriendListPageData();
-                s.Pump(() => DQWindowManager.Instance.CheckIsOpen<UIFriendWindow>());
-                UIFriendWindow win = DQWindowManager.Instance.GetWindow<UIFriendWindow>();
-                Text count = UIUtil.FindComponent<Text>(win.transform, "content/bg/FriendListPage/staticText/friendCountLabel");
-                Assert.Equal("2/50", count.text);
-                Transform list = UIUtil.FindComponent<Transform>(win.transform, "content/bg/FriendListPage/friendListScroll");
-                Assert.Contains("Brisk", SocialSession.Texts(list));
-                Assert.Contains("Cobalt", SocialSession.Texts(list));
+                game.LogIn("tester");
+                game.Click(Castle + "topPanel/rightButton/friendsBtn/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFriendWindow>());
+                Assert.Equal("2/50", game.Text(Friend + "bg/FriendListPage/staticText/friendCountLabel"));
+                Transform list = Content(game, "bg/FriendListPage/friendListScroll");
+                Assert.Equal("Brisk|Cobalt|", Names(list));
+                // Cobalt's display data carries a privilege badge; Brisk's none.
+                Assert.True(Row(list, 1).Find("bg/frame/pbIcon").gameObject.activeSelf);
+                Assert.False(Row(list, 0).Find("bg/frame/pbIcon").gameObject.activeSelf);
 
-                // The request tab asks for the requests; accepting the first one adds it to the friends.
-                EventSystem.SimulateClick(UIUtil.FindComponent<Transform>(win.transform, "content/bg/topBar/FriendRequestTag").gameObject);
-                Transform reqList = UIUtil.FindComponent<Transform>(win.transform, "content/bg/FriendRequestPage/friendRequestScroll");
-                s.Pump(() => SocialSession.Texts(reqList).Contains("Dusk"));
-                EventSystem.SimulateClick(UIUtil.FindComponent<Transform>(reqList, "Viewport/Content").GetChild(0).Find("acceptButton").gameObject);
-                s.Pump(() => !SocialSession.Texts(reqList).Contains("Dusk"));
-                EventSystem.SimulateClick(UIUtil.FindComponent<Transform>(win.transform, "content/bg/topBar/FriendListTag").gameObject);
-                Assert.Equal("3/50", count.text);
-                Assert.Contains("Dusk", SocialSession.Texts(list));
-            }
-        }
-    }
+                // Cobalt sent a ticket: collecting it shows the reward and the coins; Brisk is sent one.
+                game.Click(Row(list, 1).Find("recieveButton"));
+                game.Until(() => User.Me.FriendCoin == 5 && game.Find(Box + "sample5/bg5/checkBtn5") != null);
+                game.Click(Box + "sample5/bg5/checkBtn5");
+                game.Click(Row(list, 0).Find("sendButton"));
+                game.Until(() => !Row(list, 0).Find("sendButton").GetComponent<Image>().raycastTarget);
+                Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSendFriendTicket));
+                game.Click(Friend + "bg/FriendListPage/quickRSButton");
+                game.Until(() => User.Me.FriendCoin == 7 && game.Find(Box + "sample5/bg5/checkBtn5") != null);
+                game.Click(Box + "sample5/bg5/checkBtn5");
 
-    // Logs in against the in-process stand-in servers with the window manager up, as the menu would be; restores all on Dispose.
-    internal sealed class SocialSession : IDisposable
-    {
-        private readonly TcpListener _login;
-        private readonly TcpListener _game;
-        private readonly int _settingsPort;
-        private readonly User _me;
-        private readonly TextWriter _console;
-        private readonly StringWriter _log = new StringWriter();
+                // A friend's detail.
+                game.Click(Row(list, 0).Find("bg"));
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFriendSimpleDetailPopup>());
+                Assert.Equal("Brisk", game.Text("UICanvas/Dynamic/PopupWindow/FriendSimpleDetailPopup(Clone)/bg/commonInfo/nameLabel"));
+                DQWindowManager.Instance.CloseWindow<UIFriendSimpleDetailPopup>();
 
-        public SocialSession()
-        {
-            _console = Console.Out;
-            Console.SetOut(new Tee(_console, _log));
-            // Windows cached by an earlier test would outlive the reset below with their objects gone.
-            if (DQWindowManager.Instance.SceneSwitch != null)
-                DQWindowManager.Instance.Terminate();
-            EngineLoop.Reset();
-            EngineLoop.ThrowExceptions = true;
-            var host = new GameObject("GameMainUnity");
-            host.AddComponent<GameMainUnity>().enabled = false;
-            HUSingleton<ResourceValidator>.Instance.Intialize();
-            Assert.True(HUSingleton<ConfigManager>.Instance.Initialize());
-            DQWindowManager.Instance.Initialize();
+                // Requests: refuse one (the answer names Dusk), accept one (Dusk joins), refuse all after the confirm.
+                game.Click(Friend + "bg/topBar/FriendRequestTag");
+                Transform requests = Content(game, "bg/FriendRequestPage/friendRequestScroll");
+                game.Until(() => Names(requests) == "Dusk|Ember|");
+                game.Click(Row(requests, 0).Find("refuseButton"));
+                game.Until(() => Names(requests) == "Ember|");
+                game.Click(Row(requests, 0).Find("acceptButton"));
+                game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsFriendReqFeedback) == 2);
+                game.Click(Friend + "bg/FriendRequestPage/refuseAllButton");
+                game.Click(Box + "sample4/bg4/checkBtn4");
+                game.Until(() => Names(requests) == "");
+                game.Click(Friend + "bg/topBar/FriendListTag");
+                Assert.Equal("3/50", game.Text(Friend + "bg/FriendListPage/staticText/friendCountLabel"));
+                Assert.Contains("Dusk", Names(list));
 
-            var data = new PlayerData(Path.Combine(TestEnvironment.Root, "stubs/Server/data/player.json"));
-            var servers = new Servers(data, new PlayerData(Path.Combine(TestEnvironment.Root, "stubs/Server/data/messages.json")));
-            _login = Link.Listen("LS", "127.0.0.1", 0, servers.HandleLogin);
-            _game = Link.Listen("GS", "127.0.0.1", 0, servers.HandleGame);
-            servers.GameAddress = "127.0.0.1:" + ((IPEndPoint)_game.LocalEndpoint).Port;
-            GameSettings settings = GameSettings.GetInstance();
-            _settingsPort = settings.URL_LoginServer_Port;
-            settings.URL_LoginServer_Port = ((IPEndPoint)_login.LocalEndpoint).Port;
-            _me = User.Me;
-            User.Me = new User();
-            NetworkManager network = MMSingleton<NetworkManager>.Instance;
-            network.OnLSConnected = () => CS2LSHandler.RequestDistrictList("tester");
-            network.OnLSMessageReceived = LS2CSHandler.HandleMsgFromLS2CS;
-            network.OnGSConnected = CS2GSHandler.RequestLogin;
-            network.OnGSMessageReceived = GS2CSHandler.HandleMsgFromGS2CS;
-            network.ConnectToLoginServer();
-            Pump(() => LS2CSHandler.BlackBoard.GetInfo<Login.ResLoginDistrict>("DistrictInfo", null) != null);
-            GameMain.ConnectToCacheGS();
-            Pump(() => GS2CSHandler.BlackBoard.GetInfo<int[]>("ChatIDTagArray", null) != null);
-        }
+                // Recommendations: adding Fable takes him off the list; a search by id sends, a non-number does not.
+                game.Click(Friend + "bg/topBar/AddFriendTag");
+                Transform recommended = Content(game, "bg/AddFriendPage/addFriendScroll");
+                game.Until(() => Names(recommended) == "Fable|Gale|");
+                game.Click(Row(recommended, 0).Find("applyButton"));
+                game.Until(() => Names(recommended) == "Gale|");
+                game.Type(Friend + "bg/AddFriendPage/searchBar", "Gale");
+                game.Click(Friend + "bg/AddFriendPage/applyButton");
+                Assert.Equal(1, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsAddFriend));
+                game.Type(Friend + "bg/AddFriendPage/searchBar", "20007");
+                game.Click(Friend + "bg/AddFriendPage/applyButton");
+                game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsAddFriend) == 2);
 
-        public void Dispose()
-        {
-            EngineLoop.ThrowExceptions = false;
-            NetworkManager network = MMSingleton<NetworkManager>.Instance;
-            network.Close();
-            network.OnLSConnected = null;
-            network.OnLSMessageReceived = null;
-            network.OnGSConnected = null;
-            network.OnGSMessageReceived = null;
-            _login.Stop();
-            _game.Stop();
-            GameSettings.GetInstance().URL_LoginServer_Port = _settingsPort;
-            DQWindowManager.Instance.Terminate();
-            LS2CSHandler.BlackBoard.Clear();
-            GS2CSHandler.BlackBoard.Clear();
-            User.Me = _me;
-            Console.SetOut(_console);
-        }
+                // Delete: tick Brisk in the delete popup; the answer drops him from the list.
+                game.Click(Friend + "bg/topBar/FriendListTag");
+                game.Click(Friend + "buttonBar/deleteFriendButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFriendDeletePopup>());
+                string delete = "UICanvas/Dynamic/PopupWindow/FriendDeletePopup(Clone)/bg/content/";
+                Transform deleteRows = game.Find(delete + "friendScroll/Viewport/Content").transform;
+                game.Click(Row(deleteRows, 0).Find("bg/checkButton"));
+                game.Click(delete + "deleteButton");
+                game.Until(() => !Names(list).Contains("Brisk"));
+                DQWindowManager.Instance.CloseWindow<UIFriendDeletePopup>();
+                Assert.Equal("2/50", game.Text(Friend + "bg/FriendListPage/staticText/friendCountLabel"));
 
-        // True once the stand-in game server has logged request id N coming in.
-        public bool Received(int id)
-        {
-            lock (_log)
-            {
-                return _log.ToString().Contains("] <- " + id + " ");
+                // The friend fight: the answer's teams fight to the end; ReqFriendFightOver asks for the list again.
+                int lists = game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetFriendPageData);
+                game.Click(Row(list, 0).Find("fightButton"));
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSelectedFriendEnemy));
+                for (int s = 0; s < 120 && game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetFriendPageData) == lists; s++)
+                {
+                    game.Frames(1f, 1);
+                }
+                Assert.True(game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetFriendPageData) > lists, "the fight did not end");
             }
         }
 
-        // True once the console (the game's log and the stand-in's) has shown the text.
-        public bool Logged(string text)
+        private static Transform Content(GameRun game, string scroll)
         {
-            lock (_log)
-            {
-                return _log.ToString().Contains(text);
-            }
+            return game.Find(Friend + scroll + "/Viewport/Content").transform;
         }
 
-        private sealed class Tee : TextWriter
+        // The index-th active row.
+        private static Transform Row(Transform content, int index)
         {
-            private readonly TextWriter _a;
-            private readonly StringWriter _b;
-            public Tee(TextWriter a, StringWriter b) { _a = a; _b = b; }
-            public override System.Text.Encoding Encoding { get { return _a.Encoding; } }
-            public override void Write(char value) { lock (_b) { _b.Write(value); } _a.Write(value); }
-            public override void Write(string value) { lock (_b) { _b.Write(value); } _a.Write(value); }
-            public override void WriteLine(string value) { lock (_b) { _b.WriteLine(value); } _a.WriteLine(value); }
+            for (int i = 0; i < content.childCount; i++)
+            {
+                if (content.GetChild(i).gameObject.activeSelf && index-- == 0)
+                {
+                    return content.GetChild(i);
+                }
+            }
+            return null;
         }
 
-        public void Frames(int n)
+        // The name labels of the active rows, each followed by '|'.
+        private static string Names(Transform content)
         {
-            for (int i = 0; i < n; i++)
+            var names = new System.Text.StringBuilder();
+            for (int i = 0; i < content.childCount; i++)
             {
-                Thread.Sleep(5);
-                EngineLoop.Frame(0.03f);
-                MMSingleton<NetworkManager>.Instance.Update();
+                Transform row = content.GetChild(i);
+                Text name = row.Find("bg/nameLabel") != null ? row.Find("bg/nameLabel").GetComponent<Text>() : null;
+                if (row.gameObject.activeSelf && name != null)
+                {
+                    names.Append(name.text).Append('|');
+                }
             }
-        }
-
-        // Runs frames and the network until the condition holds (at most 10 s).
-        public void Pump(Func<bool> done)
-        {
-            var clock = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(clock.Elapsed < TimeSpan.FromSeconds(10), "no answer within 10 s");
-                Thread.Sleep(10);
-                EngineLoop.Frame(0.01f);
-                MMSingleton<NetworkManager>.Instance.Update();
-            }
-        }
-
-        // The texts of the active Text components under a node, joined by '|'.
-        public static string Texts(Transform root)
-        {
-            var sb = new System.Text.StringBuilder();
-            foreach (Text t in root.GetComponentsInChildren<Text>())
-            {
-                sb.Append(t.text).Append('|');
-            }
-            return sb.ToString();
+            return names.ToString();
         }
     }
 }

@@ -34,6 +34,7 @@ namespace Game.Tests
         private readonly User _me;
         private readonly string _dataFile;
         private readonly List<int> _requests = new List<int>();
+        private readonly Dictionary<int, byte[]> _payloads = new Dictionary<int, byte[]>();
 
         public readonly List<string> LoginRequests = new List<string>();
         // A stopped game server: it drops each connection at its next request and takes no new one.
@@ -72,6 +73,7 @@ namespace Game.Tests
                 lock (_requests)
                 {
                     _requests.Add(frame.MsgId);
+                    _payloads[frame.MsgId] = frame.Payload;
                 }
                 servers.HandleGame(link, frame);
             });
@@ -102,6 +104,22 @@ namespace Game.Tests
         public JsonElement ServerUser()
         {
             return _data.Responses["ResLogin"].GetProperty("UserGameData");
+        }
+
+        // Changes the stand-in's answer of that class for the rest of this run (JSON as in player.json).
+        public void Answer(string responseClass, string json)
+        {
+            _data.Responses[responseClass] = JsonDocument.Parse(json).RootElement.Clone();
+        }
+
+        // The last request of that id as it went out (its protobuf payload), or null.
+        public byte[] Payload(int msgId)
+        {
+            lock (_requests)
+            {
+                byte[] payload;
+                return _payloads.TryGetValue(msgId, out payload) ? payload : null;
+            }
         }
 
         public bool Requested(int msgId)
@@ -144,6 +162,25 @@ namespace Game.Tests
             Frames(0.2f);
         }
 
+        // A click on a node found under another (a list's row, say).
+        public void Click(Transform node)
+        {
+            Assert.True(node != null, "no node to click");
+            Assert.True(EventSystem.SimulateClick(node.gameObject), "nothing handled the click at " + node.name);
+            Frames(0.2f);
+        }
+
+        // The texts of the Text components under a node (none for null), each followed by '|'.
+        public static string Texts(Transform root)
+        {
+            var texts = new System.Text.StringBuilder();
+            foreach (Text t in root == null ? new Text[0] : root.GetComponentsInChildren<Text>())
+            {
+                texts.Append(t.text).Append('|');
+            }
+            return texts.ToString();
+        }
+
         public void Type(string path, string text)
         {
             GameObject go = Find(path);
@@ -171,6 +208,31 @@ namespace Game.Tests
                 Assert.True(clock.Elapsed < TimeSpan.FromSeconds(limit), "not reached within " + limit + " s; open: " + Windows());
                 Frames(1f / 30f);
             }
+        }
+
+        // Runs the game from start until the battle it begins finishes (and done holds, if given); true when the host
+        // team still stands at the finish.
+        public bool Fight(Action start, Func<bool> done = null, float limit = 120f)
+        {
+            bool? hostWon = null;
+            Action<EGamplayMsg> onMsg = m =>
+            {
+                if (m == EGamplayMsg.FightFinish && hostWon == null)
+                {
+                    hostWon = !HUSingleton<TeamManager>.Instance.HostTeam.IsTeamAced();
+                }
+            };
+            WorldManager.Instance.OnGameplayMsgEvent += onMsg;
+            try
+            {
+                start();
+                Until(() => hostWon != null && (done == null || done()), limit);
+            }
+            finally
+            {
+                WorldManager.Instance.OnGameplayMsgEvent -= onMsg;
+            }
+            return hostWon.Value;
         }
 
         // The open windows, for a failure's message.

@@ -1,71 +1,154 @@
 using BELVOLOR;
-using BELVOLOR.BattleServer;
 using Gamelogic;
-using MMLib;
 using MMLib;
 using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 9 (J-F-STAGE): the boss challenge is granted by the stand-in and the base idle reward is claimed into the user's gold.
+    // Issue 9: the main stage from the menu's fight window: idle battle, idle rewards, boss challenge and stage pass,
+    // the new user's guide, and the anti-cheat check of the boss win.
     public class StageTests
     {
-        [Fact]
-        public void BossChallengeIsGrantedAndIdleRewardAddsGold()
-        {
-            using (var s = new SocialSession())
-            {
-                // The challenge button's request (11302); a granted answer releases the challenge lock.
-                User.Me.IsRequestingChallenge = true;
-                CS2GSHandler.ReqChallengeStageBoss();
-                s.Pump(() => s.Received((int)Gamelogic.MsgId.EMsgToGsfromCsChallengeBoss) && !User.Me.IsRequestingChallenge);
+        private const string Popup = "UICanvas/Dynamic/PopupWindow/";
+        private const string Menu = "UICanvas/Dynamic/FixedWindow/MenuWindow(Clone)/";
+        private const string Fight = "UICanvas/Dynamic/NormalWindow/FightWindow(Clone)/";
+        private const string Common = Fight + "topBanner/commonState/";
+        private const string Guider = "UICanvas/Guider/GuiderWindow(Clone)/";
 
-                // The fight window's idle reward button (11304): the answer's gold total lands on the user.
+        // J-F-STAGE / J-B-MAIN: the fight window shows the stage of the idle battle; its idle reward button claims the
+        // base reward into the user's gold and then the idle drops, its fast fight button opens the fast fight page
+        // and fights; hang-up boxes open; its drop hint and mini map open the stage drop popup and the big map; the
+        // challenge button opens the team popup (skill order saved there), whose start button sends
+        // ReqChallengeStageBoss; the boss fight runs to a win, which sends ReqPassStage and opens the win popup (and, at
+        // a chapter's last stage, the chapter pass popup); its continue button returns to the idle battle, whose monster
+        // fights go on to their kills.
+        [Fact]
+        public void BossChallengeFromTheFightWindowPassesTheStageAndTheIdleBattleGoesOn()
+        {
+            using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 3,"))
+            {
+                game.LogIn("tester");
+                game.Click(Menu + "BottomPanel/fightButton");
+                Assert.Equal("Stage 1-3", game.Text(Common + "stage/stageName"));
+                game.Click(Common + "dropInfo/dropHint");
+                Assert.True(DQWindowManager.Instance.CheckIsOpen<UIStageDropPopup>());
+                DQWindowManager.Instance.CloseWindow<UIStageDropPopup>();
+                Assert.Equal(EGameplayType.Main, HUSingleton<WorldManager>.Instance.CurrentGameplay.GameplayType);
+
+                // The idle reward so far (ReqBasicIdleReward) shows on the drop line.
+                game.Until(() => game.Text(Common + "dropInfo/goldLine/goldGetLabel") == "120");
+                Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsGetHangUpBaseShow));
                 Assert.Equal(25000d, User.Me.Gold);
-                CS2GSHandler.ReqGetBasicIdleReward();
-                s.Pump(() => User.Me.Gold == 25120d);
-                Assert.True(s.Received((int)Gamelogic.MsgId.EMsgToGsfromCsGetHangUpBaseRewards));
+                game.Click(Common + "getDropRewardBtn");
+                game.Until(() => User.Me.Gold == 25120d);
+                Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsGetHangUpBaseRewards));
+                // The base reward is followed by the idle drops' preview (ReqOtherIdleReward); its confirm claims them.
+                game.Until(() => game.Text(Popup + "MessageBoxPopup(Clone)/sample6/bg6/title6") == "Idle Drops");
+                game.Click(Popup + "MessageBoxPopup(Clone)/sample6/bg6/checkBtn6");
+                game.Until(() => User.Me.Gold == 25240d);
+                Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsGetHangUpDropRewards));
+
+                // Fast fight: the page shows the fights left; a fight (ReqDoFastFight) opens its result popup.
+                game.Click(Common + "fastFightBtn");
+                Assert.Equal("Fast fights left today: 3", game.Text(Popup + "FastFightPopup(Clone)/StageDrop/remainChanceCount"));
+                game.Click(Popup + "FastFightPopup(Clone)/StageDrop/fastFightButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<FastFightResultPopup>());
+                Assert.Equal(25720d, User.Me.Gold);
+                DQWindowManager.Instance.CloseWindow<FastFightResultPopup>();
+                DQWindowManager.Instance.CloseWindow<UIFastFightPopup>();
+
+                // The idle drops brought 3 hang-up boxes; the box popup (no menu button leads to it) opens them all
+                // (ReqHangUpBoxOpenData), and the answer closes it and shows the rewards.
+                Assert.Equal(3, User.Me.GetHangUpBoxNum(1));
+                var box = new HangUpBoxPopupData { boxInfo = HUSingleton<GoodDataManager>.Instance.GetHangUpBoxInfo(1) };
+                DQWindowManager.Instance.OpenWindow<UIHangUpBoxPopup>(box);
+                Assert.Equal("3", game.Text(Popup + "HangUpBoxPopup(Clone)/bg/openPanel/buySlider/Handle Slide Area/Handle/numberLabel"));
+                game.Click(Popup + "HangUpBoxPopup(Clone)/bg/openPanel/openButton");
+                game.Until(() => User.Me.Gold == 27520d);
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIHangUpBoxPopup>());
+                Assert.Equal(0, User.Me.GetHangUpBoxNum(1));
+                DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
+
+                game.Click(Common + "MiniMap/frame");
+                Assert.Equal("Stage 1-3", game.Text(Popup + "BigMapPopup(Clone)/bg/mapScroll/Viewport/Content/bg/stageText"));
+                DQWindowManager.Instance.CloseWindow<UIBigMap>();
+
+                // The team popup's skill order popup: one hero's skill switched off, the order saved
+                // (ReqUpdateTeamPosition); the answer closes it.
+                game.Click(Common + "bossInfo/chanllengeButton");
+                game.Click(Popup + "SetTeamPosWindow(Clone)/skillOrder");
+                Assert.Equal("Star Bolt", game.Text(Popup + "SkillOrderPopup(Clone)/bg/content/bg/itemPanel/item2/skillPanel/skillName"));
+                game.Click(Popup + "SkillOrderPopup(Clone)/bg/content/bg/itemPanel/item2/Toggle");
+                game.Click(Popup + "SkillOrderPopup(Clone)/bg/saveButton");
+                game.Until(() => !DQWindowManager.Instance.CheckIsOpen<UISkillOrderPopup>());
+                Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsUpdateHeroTeamPos));
+
+                game.Click(Popup + "SetTeamPosWindow(Clone)/startFightButton");
+                game.Until(() => game.Requested((int)MsgId.EMsgToGsfromCsChallengeBoss));
+                game.Until(() => game.Requested((int)MsgId.EMsgToGsfromCsPassStage), 120f);
+                game.Until(() => game.Find(Popup + "BattleWinPopup(Clone)/continueButton") != null);
+                // Stage 3 ends chapter 1: the chapter pass popup names it and the next one.
+                Assert.Equal("Chapter 2: The Goblin Hills", game.Text(Popup + "ChapterPassPopup(Clone)/bg/content/nextChapterName"));
+                // The answer's diamond grant is the level-up signal: the user level-up popup shows the new level.
+                Assert.Equal("Lv. 6", game.Text(Popup + "UserLevelUpPopup(Clone)/bg/content/lvlTag"));
+                Assert.Equal(4, User.Me.CurStageId);
+                Assert.Equal(EChallengeBossState.None, HUSingleton<WorldManager>.Instance.CurrentWorldInfo.LastChallengeBossState);
+
+                // After the boss win the idle battle's heroes fight monsters again (the kill counter restarts at 0).
+                game.Click(Popup + "BattleWinPopup(Clone)/continueButton");
+                game.Until(() => HUSingleton<WorldManager>.Instance.CurrentWorldInfo.KillEnemyCounter >= 2, 60f);
             }
         }
 
-        // J-SEC-ANTICHEAT: after an honest table battle the sign check passes; a member whose stats no longer match
-        // its sign is caught, and the finding goes to the server as ReqLogUpload.
+        // J-F-TUTORIAL: a new user's guide step on the boss banner shows in the guider window and its click finishes
+        // the local group (ReqLocalTutoFinish); on the teach stage (1) the boss fight pauses until the user taps a
+        // skill button, and its win sends ReqTeachPassStage, whose answer opens the win popup and updates the groups.
         [Fact]
-        public void AntiCheatPassesAnHonestTeamAndCatchesATamperedOne()
+        public void NewUserGuideStepAndTheTeachStageBossFight()
         {
-            TableBattle.LoadTables();
-            ReqSendBattleData req = TableBattle.Request(1, 7);
-            var args = new BattleFightDataArgs
+            using (var game = new GameRun("18, 19, 20, 21", "18, 19, 21"))
             {
-                ReplayMsgId = 126002,
-                BattleUId = req.UserId,
-                TeamA = TableBattle.Team(req.AHeroList, "TeamA"),
-                TeamB = TableBattle.Team(req.BHeroList, "TeamB"),
-                RandomSeed = 7,
-            };
-            // Checked where the game checks it: when the battle ends, with both teams still on the field.
-            bool? honest = null, tampered = null;
-            MMMessageSystem.MMMessageDeleate listener = (o, e) =>
+                game.LogIn("tester");
+                Assert.DoesNotContain(20, User.Me.FinishedTutoGroups);
+                game.Click(Menu + "BottomPanel/fightButton");
+                game.Click(Common + "bossInfo/chanllengeButton");
+                game.Click(Popup + "SetTeamPosWindow(Clone)/startFightButton");
+                game.Until(() => game.Find(Guider + "mask") != null);
+                game.Click(Guider + "mask");
+                game.Until(() => game.Requested((int)MsgId.EMsgToGsfromCsTeachOverUpdate));
+                Assert.Contains(20, User.Me.FinishedTutoGroups);
+                Assert.Null(game.Find(Guider + "mask"));
+
+                game.Until(() => HUSingleton<FrameSync.FrameSyncManager>.Instance.IsPaused, 60f);
+                game.Click(Fight + "bottomBar/skillsPanel/skillItem(Clone)");
+                Assert.False(HUSingleton<FrameSync.FrameSyncManager>.Instance.IsPaused);
+                game.Until(() => game.Requested((int)MsgId.EMsgToGsfromCsTeachPassStage), 120f);
+                Assert.False(game.Requested((int)MsgId.EMsgToGsfromCsPassStage));
+                game.Until(() => game.Find(Popup + "BattleWinPopup(Clone)/continueButton") != null);
+                Assert.Equal(2, User.Me.CurStageId);
+            }
+        }
+
+        // J-SEC-ANTICHEAT (the honest win's ReqPassStage is in the first test): a host member whose stats no longer
+        // match their sign when the boss falls is caught; no ReqPassStage goes out, the finding goes up as ReqLogUpload
+        // and the lose popup shows.
+        [Fact]
+        public void ATamperedTeamsBossWinIsRefusedWithTheLosePopup()
+        {
+            using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 2,"))
             {
-                BaseTeam host = HUSingleton<TeamManager>.Instance.HostTeam;
-                honest = HUSingleton<AntiCheatManager>.Instance.IsCheatInFight();
-                ((CheckSign)host.Members[0].ActorInfo.OptionData.CheckSignData).LastSign += 1000;
-                tampered = HUSingleton<AntiCheatManager>.Instance.IsCheatInFight();
-            };
-            using (var s = new SocialSession())
-            {
-                HUSingleton<MMMessageSystem>.Instance.AddListener(listener, "Battle2Server");
-                try
-                {
-                    HUSingleton<ServerModeManager>.Instance.NotifyBattleServerBegin(args);
-                }
-                finally
-                {
-                    HUSingleton<MMMessageSystem>.Instance.RemoveListener(listener, "Battle2Server");
-                }
-                Assert.False(honest);
-                Assert.True(tampered);
-                s.Pump(() => s.Received((int)MsgId.EMsgToGsfromCsUpdateClientLog));
+                game.LogIn("tester");
+                game.Click(Menu + "BottomPanel/fightButton");
+                game.Click(Common + "bossInfo/chanllengeButton");
+                game.Click(Popup + "SetTeamPosWindow(Clone)/startFightButton");
+                game.Until(() => HUSingleton<WorldManager>.Instance.CurrentWorldInfo.State == EGameplayState.Main_FightingBoss);
+                game.Until(() => HUSingleton<TeamManager>.Instance.HostTeam.HasMember());
+                Actor member = HUSingleton<TeamManager>.Instance.HostTeam.Members[0];
+                ((CheckSign)member.ActorInfo.OptionData.CheckSignData).LastSign += 1000;
+
+                game.Until(() => game.Find(Popup + "BattleLosePopup(Clone)/confirmBtn") != null, 120f);
+                game.Until(() => game.Requested((int)MsgId.EMsgToGsfromCsUpdateClientLog));
+                Assert.False(game.Requested((int)MsgId.EMsgToGsfromCsPassStage));
             }
         }
     }

@@ -1,38 +1,57 @@
 using BELVOLOR;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 12: the task popup lists the daily tasks from the server; a finished one is claimed and its reward arrives.
+    // Issue 12 (J-F-TASK): the task popup from the castle lists the daily tasks; a finished one and a reached point
+    // chest are claimed; the achievement tab lists the achievements and a finished one is claimed.
     public class TaskTests
     {
-        [Fact]
-        public void DailyTasksListAndAFinishedOneIsClaimed()
-        {
-            using (var s = new SocialSession())
-            {
-                // The castle's task button: the answer opens the popup.
-                CS2GSHandler.ReqDailyTaskData();
-                s.Pump(() => DQWindowManager.Instance.CheckIsOpen<UITaskPopup>());
-                UITaskPopup win = DQWindowManager.Instance.GetWindow<UITaskPopup>();
-                Transform scroll = UIUtil.FindComponent<Transform>(win.transform, "bg/dailyTaskContent/dailyTaskScrollRect");
-                Assert.Contains("Daily sign-in", SocialSession.Texts(scroll));
-                Assert.Contains("Win 3 battles", SocialSession.Texts(scroll));
+        private const string Task = "UICanvas/Dynamic/PopupWindow/TaskPopup(Clone)/bg/";
 
-                // The finished task's collect button claims it.
-                Transform row = null;
-                foreach (Text t in scroll.GetComponentsInChildren<Text>())
-                {
-                    if (t.text == "Daily sign-in")
-                        row = t.transform.parent;
-                }
-                Assert.NotNull(row);
-                EventSystem.SimulateClick(row.Find("collectButton").gameObject);
-                s.Pump(() => s.Received((int)Gamelogic.MsgId.EMsgToGsfromCsGetTaskReward) && User.Me.Diamond == 700);
+        [Fact]
+        public void DailyTasksChestsAndAchievementsAreListedAndClaimed()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                game.Click("UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/topPanel/rightButton/taskBtn/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITaskPopup>());
+                Transform daily = game.Find(Task + "dailyTaskContent/dailyTaskScrollRect/Viewport/Content").transform;
+                Assert.Contains("Daily sign-in", GameRun.Texts(daily));
+                Assert.Contains("Win 3 battles", GameRun.Texts(daily));
+                Assert.Equal("20/100", game.Text(Task + "dailyTaskContent/activityProgressBar/activityProgressValue"));
+
+                // The finished task's collect button, then the first chest (20 points reached).
+                game.Click(Row(daily, "Daily sign-in").Find("collectButton"));
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetTaskReward) && User.Me.Diamond == 700);
+                Assert.Equal("40/100", game.Text(Task + "dailyTaskContent/activityProgressBar/activityProgressValue"));
+                game.Click(Task + "dailyTaskContent/activityProgressBar/RewardBoxes/item0/chest");
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetTaskPointReward) && User.Me.Gold == 26000);
+
+                // The achievement tab asks for the achievements; the finished one is claimed.
+                game.Click(Task + "achievementButton");
+                Transform achievements = game.Find(Task + "achievementContent/achievementScrollRect/Viewport/Content").transform;
+                game.Until(() => GameRun.Texts(achievements).Contains("Own 3 heroes"));
+                Assert.Contains("Reach level 10", GameRun.Texts(achievements));
+                game.Click(Row(achievements, "Own 3 heroes").Find("collectButton"));
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetAchieveReward) && User.Me.Gold == 31000);
             }
+        }
+
+        // The active row whose title is the text.
+        private static Transform Row(Transform content, string title)
+        {
+            foreach (Text t in content.GetComponentsInChildren<Text>())
+            {
+                if (t.text == title)
+                {
+                    return t.transform.parent;
+                }
+            }
+            return null;
         }
     }
 }

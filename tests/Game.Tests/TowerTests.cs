@@ -18,48 +18,54 @@ namespace Game.Tests
         private const string Popup = "UICanvas/Dynamic/PopupWindow/";
         private const string SdkLogin = Popup + "SDKLoginPopup(Clone)/bg/";
         private const string Menu = "UICanvas/Dynamic/FixedWindow/MenuWindow(Clone)/";
+        private const string Castle = "UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/";
+        private const string Homeland = "UICanvas/Dynamic/NormalWindow/HomelandEntranceWindow(Clone)/";
 
-        // J-F-TOWER / J-B-TOWER: the page answer opens the tower window with its floors; the battle answer starts
-        // GameplayTowerFight, which runs to its end and sends ReqTowerBattleWinData; the win answer shows the result.
+        // J-F-TOWER / J-B-TOWER: the castle's button opens the tower window with its floors; its buttons open the
+        // mystery store (a purchase goes out and its answer applies), the rank (a line opens that user's detail) and
+        // the first-pass records; the battle answer starts GameplayTowerFight, which runs to its end and sends
+        // ReqTowerBattleWinData; the win popup's next button shows the first-pass reward that came back with it.
         [Fact]
-        public void TowerWindowOpensAndTheTowerFightEndsWithTheWinRequest()
+        public void TowerWindowStoreRankAndTheTowerFightWithItsFirstPassReward()
         {
             using (var game = new GameRun())
             {
                 game.LogIn("tester");
-                CS2GSHandler.ReqTrainTowerPageData();
+                GameConfig.VersionConfig.Enable_TowerFirstPass = true;
+                game.Click(Castle + "intendedPanel/banner/trainTowerButton/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITrainTowerWindow>());
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetTrainTowerData));
+                const string Tower = "UICanvas/Dynamic/NormalWindow/TrainTowerWindow(Clone)/";
+
+                game.Click(Tower + "content/storeButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerStorePopup>());
+                Transform goods = game.Find(Popup + "MysteryStorePopup(Clone)/bg/content/mysteryGoodsScrollRect/Viewport/Content").transform;
+                game.Click(goods.GetChild(0).Find("buyButton"));
+                game.Until(() => User.Me.Gold == 30000);
+                Assert.Contains(Gamelogic.ReqPurchaseMysteryStore.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsPurchaseMysteryStore)).CommodityId, new[] { 2, 3 });
+                DQWindowManager.Instance.CloseWindow<UITowerStorePopup>();
+
+                game.Click(Tower + "bottomPanel/rankListButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRankingListPopup>());
+                Transform ranks = game.Find(Popup + "RankingListPopup(Clone)/bg/content/chamScroll/Viewport/Content").transform;
+                Assert.Contains("Sefira", Texts(ranks));
+                CS2GSHandler.ReqRankUserDetail("20001");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFriendSimpleDetailPopup>());
+                Assert.True(game.Requested(11863));
+                DQWindowManager.Instance.CloseWindow<UIFriendSimpleDetailPopup>();
+                DQWindowManager.Instance.CloseWindow<UIRankingListPopup>();
+
+                game.Click(Tower + "content/fistRewardRank");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerFirstRewardPopup>());
+                DQWindowManager.Instance.CloseWindow<UITowerFirstRewardPopup>();
 
                 CS2GSHandler.ReqTowerBattle(0);
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsTowerFloorWin), 120f);
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerResultPopup>());
-            }
-        }
-
-        // J-F-TOWER: the mystery store and a purchase, the rank, the first-pass records and another user's detail.
-        [Fact]
-        public void TowerStoreRankFirstPassAndUserDetailOpenTheirPopups()
-        {
-            using (var game = new GameRun())
-            {
-                game.LogIn("tester");
-                CS2GSHandler.ReqMysteryStorePageData();
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerStorePopup>());
-                CS2GSHandler.ReqBuyMysteryGoods(2);
-                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsPurchaseMysteryStore));
-                game.Until(() => User.Me.Gold == 30000);
-                DQWindowManager.Instance.CloseWindow<UITowerStorePopup>();
-
-                CS2GSHandler.ReqTowerRankPageData(0);
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRankingListPopup>());
-                Assert.Contains("Sefira", Texts(DQWindowManager.Instance.GetWindow<UIRankingListPopup>().transform));
-                CS2GSHandler.ReqRankUserDetail("20001");
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFriendSimpleDetailPopup>());
-                Assert.True(game.Requested(11863));
-
-                CS2GSHandler.ReqTowerFirstPassData(0);
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerFirstRewardPopup>());
+                Assert.Equal(750, User.Me.Diamond);
+                game.Click(Popup + "TowerResultPopup(Clone)/content/winPopup/NextButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerFirstPassRewardPopup>());
+                Assert.Contains("50", Texts(game.Find(Popup + "TowerFirstPassRewardPopup(Clone)/bg/content/rewardList").transform));
             }
         }
 
@@ -71,12 +77,23 @@ namespace Game.Tests
             using (var game = new GameRun())
             {
                 game.LogIn("tester");
-                CS2GSHandler.ReqInstancePageData();
+                game.Click(Castle + "intendedPanel/banner/instanceButton/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceWindow>());
-                // The sweep of a passed instance: its answer opens the sweep popup.
-                CS2GSHandler.ReqInstanceRunshData(101);
+                game.Frames(0.3f);
+                const string Instance = "UICanvas/Dynamic/NormalWindow/InstanceWindow(Clone)/allContent/content/";
+                Assert.Equal("2/2", game.Text(Instance + "challengeRemain/valueBg/value"));
+                // The sweep of the passed instance 101: its answer opens the sweep popup with the reward and leaves no
+                // attempt, so a second sweep is refused.
+                Transform rows = game.Find(Instance + "InstanceSelection/InstanceVerticalRect/Viewport/Content").transform;
+                game.Click(rows.GetChild(0).Find("rushButton"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceRushWinPopup>());
+                Assert.Equal(101, Gamelogic.ReqStartInstance.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep)).InstId);
+                Assert.Contains("500", Texts(game.Find(Popup + "InstanceRushPopup(Clone)").transform));
+                Assert.Equal(25500, User.Me.Gold);
+                Assert.Equal("0/2", game.Text(Instance + "challengeRemain/valueBg/value"));
                 DQWindowManager.Instance.CloseWindow<UIInstanceRushWinPopup>();
+                game.Click(rows.GetChild(0).Find("rushButton"));
+                Assert.Equal(1, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep));
 
                 CS2GSHandler.ReqInstanceStarBattleData(101);
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsInstanceWin), 120f);
@@ -119,67 +136,179 @@ namespace Game.Tests
                 game.Click(Field + "startBattleButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITrainFieldResultPopup>(), 120f);
                 Assert.Equal(requests, game.RequestCount(other));
+
+                // The result popup shows each side's three heroes; its detail button shows the fight's stats and its
+                // confirm button leads back to the training field.
+                const string Result = Popup + "TrainFieldResultPopup(Clone)/";
+                game.Until(() => game.Find(Result + "confirmButton") != null);
+                Transform part = game.Find(Result + "content/winPopup") != null ? game.Find(Result + "content/winPopup").transform : game.Find(Result + "content/losePopup").transform;
+                foreach (string side in new[] { "mainPart/userLeft/userName", "mainPart/userRight/userName" })
+                {
+                    Transform heroes = part.Find(side);
+                    int shown = 0;
+                    for (int i = 0; i < heroes.childCount; i++)
+                    {
+                        shown += heroes.GetChild(i).gameObject.activeSelf ? 1 : 0;
+                    }
+                    Assert.Equal(3, shown);
+                }
+                game.Click(Result + "detailBtn");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFightResultDetailPopup>());
+                DQWindowManager.Instance.CloseWindow<UIFightResultDetailPopup>();
+                game.Click(Result + "confirmButton");
+                game.Until(() => game.Find(Field + "startBattleButton") != null, 30f);
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UITrainFieldResultPopup>());
+                Assert.Equal(requests, game.RequestCount(other));
             }
         }
 
-        // J-F-KINGTASK: the task answer opens the king task window with one line per task.
+        // J-F-KINGTASK: the castle's button opens the king task window with the server's tasks; a task is locked,
+        // a new one bought with a ticket, started with heroes (refused with none), another sped up, a finished one
+        // claimed (a 7-star one opens the rating popup in packages that ask for ratings) and the list refreshed.
         [Fact]
-        public void KingTaskWindowListsTheServersTasks()
+        public void KingTasksAreLockedStartedSpedUpClaimedAndRefreshed()
         {
             using (var game = new GameRun())
             {
                 game.LogIn("tester");
-                CS2GSHandler.ReqGetKingTaskData();
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIKingTaskWindow>());
-                game.Frames(0.3f);
-                Transform win = DQWindowManager.Instance.GetWindow<UIKingTaskWindow>().transform;
-                Assert.Contains("Escort the caravan", Texts(win));
-                // The other tab: the tasks under way and the finished ones.
-                EventSystem.SimulateClick(win.Find("content/bg/content/doingTaskTag").gameObject);
-                game.Frames(0.3f);
-                Assert.Contains("Scout the border", Texts(win));
-                Assert.Contains("Hunt the wolves", Texts(win));
+                int packageId = GameConfig.VersionConfig.PackageId;
+                GameConfig.VersionConfig.PackageId |= 256;
+                try
+                {
+                    game.Click(Castle + "intendedPanel/banner/kingRewardButton/icon");
+                    game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIKingTaskWindow>());
+                    game.Frames(0.3f);
+                    const string Win = "UICanvas/Dynamic/NormalWindow/KingTaskWindow(Clone)/content/";
+                    Transform list = game.Find(Win + "bg/content/scrollBg/Scroll View/Viewport/Content").transform;
+                    Assert.Contains("Escort the caravan", Texts(list));
+
+                    game.Click(Row(list, "Escort the caravan").Find("Waiting/lockButton"));
+                    game.Until(() => game.Requested(Message.NetworkProtocol.ReqSetKingTaskLock));
+                    Gamelogic.ReqSetKingTaskLock locking = Gamelogic.ReqSetKingTaskLock.Parser.ParseFrom(game.Payload(Message.NetworkProtocol.ReqSetKingTaskLock));
+                    Assert.True(locking.Status);
+                    Assert.Equal(1, locking.TaskId);
+
+                    game.Click(Win + "bg/content/useTicketButton");
+                    game.Until(() => Texts(list).Contains("Guard the bridge"));
+                    Assert.Equal("2", game.Text(Win + "buttonBar/ticketNumButton/ticketNumBg/ticketNumLabel"));
+
+                    // The hero picker: starting with no hero is refused; the auto-put team goes out.
+                    game.Click(Row(list, "Guard the bridge").Find("Waiting/detailButton"));
+                    game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIKingTaskSelectHeroPopup>());
+                    const string Pick = Popup + "KingTaskSelectHeroPopup(Clone)/Bg/";
+                    game.Click(Pick + "startButton");
+                    Assert.False(game.Requested(Message.NetworkProtocol.ReqKingTaskStart));
+                    game.Click(Pick + "autoPutButton");
+                    game.Click(Pick + "startButton");
+                    game.Until(() => !DQWindowManager.Instance.CheckIsOpen<UIKingTaskSelectHeroPopup>());
+                    Assert.NotEmpty(Gamelogic.ReqKingTaskStart.Parser.ParseFrom(game.Payload(Message.NetworkProtocol.ReqKingTaskStart)).HeroIdList);
+
+                    game.Click(Win + "bg/content/doingTaskTag");
+                    Assert.Contains("Guard the bridge", Texts(list));
+                    Assert.True(Row(list, "Scout the border").Find("Doing").gameObject.activeSelf);
+                    game.Click(Row(list, "Scout the border").Find("Doing/quickFinishButton"));
+                    game.Until(() => User.Me.Diamond == 660);
+                    game.Until(() => Row(list, "Scout the border").Find("Finished").gameObject.activeSelf);
+
+                    game.Click(Row(list, "Hunt the wolves").Find("Finished/finishButton"));
+                    game.Until(() => DQWindowManager.Instance.CheckIsOpen<global::UIReqRatePopup>());
+                    Assert.True(DQWindowManager.Instance.CheckIsOpen<UIMessageBoxPopup>());
+                    Assert.Equal(26000, User.Me.Gold);
+                    Assert.DoesNotContain("Hunt the wolves", Texts(list));
+                    game.Click(Popup + "ReqRatePopup(Clone)/bg/laterBtn");
+                    Assert.False(DQWindowManager.Instance.CheckIsOpen<global::UIReqRatePopup>());
+                    DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
+
+                    game.Click(Win + "bg/content/waitingTaskTag");
+                    game.Click(Win + "buttonBar/refreshButton");
+                    game.Until(() => Texts(list).Contains("Clear the mine"));
+                    Assert.Contains("Find the relic", Texts(list));
+                    Assert.Equal(640, User.Me.Diamond);
+                }
+                finally
+                {
+                    GameConfig.VersionConfig.PackageId = packageId;
+                }
             }
         }
 
-        // J-F-GODDESS: the page answer opens the goddess temple with its slots.
+        // J-F-GODDESS: the homeland's goddess button is locked before stage 3; the page answer opens the temple with
+        // its slots; a hero goes into the empty slot through the picker, another comes out (its slot cools down), the
+        // cool-down is cleared, the goddess levels up and a slot is unlocked, each through its popup.
         [Fact]
-        public void GoddessTempleOpensWithItsSlots()
-        {
-            using (var game = new GameRun())
-            {
-                game.LogIn("tester");
-                CS2GSHandler_Goddess.ReqGoddessMainPage();
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGoddessTempleWindow>());
-                game.Frames(0.3f);
-
-                // A hero into the second slot, the level-up, a slot unlocked, a cool-down cleared.
-                CS2GSHandler_Goddess.ReqAddHero(2, 1, true);
-                game.Until(() => GS2CSHandler.BlackBoard.GetInt("ResonanceBoxHeroId") == 2);
-                CS2GSHandler_Goddess.ReqGoddessLevelUp();
-                game.Until(() => User.Me.Gold == 23000);
-                CS2GSHandler_Goddess.ReqUnlockBox();
-                game.Until(() => User.Me.Diamond == 580);
-                CS2GSHandler_Goddess.ReqClearBoxCd(0);
-                game.Until(() => game.Requested(0x2b75));
-            }
-        }
-
-        // J-F-PET: the homeland entrance and the pet window open; the tamer level-up goes out and its answer applies.
-        [Fact]
-        public void PetWindowOpensAndTheTamerLevelsUp()
+        public void GoddessTempleAddsAndRemovesHeroesLevelsUpAndUnlocksSlots()
         {
             using (var game = new GameRun())
             {
                 game.LogIn("tester");
                 DQWindowManager.Instance.OpenWindow<UIHomelandEntranceWindow>(null);
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIHomelandEntranceWindow>());
+                game.Until(() => game.Find(Homeland + "content/bar/goddessBtn") != null);
+                game.Click(Homeland + "content/bar/goddessBtn");
+                Assert.False(game.Requested(0x2b74));
+                CS2GSHandler_Goddess.ReqGoddessMainPage();
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGoddessTempleWindow>());
+                game.Frames(0.3f);
+                const string Temple = "UICanvas/Dynamic/NormalWindow/GoddessTempleWindow(Clone)/content/";
+                Transform slots = game.Find(Temple + "studentPanel/bagScrollView/Viewport/Content").transform;
+                Assert.True(slots.GetChild(0).Find("heroItem").gameObject.activeSelf);
+                Assert.True(slots.GetChild(2).Find("empty/lock").gameObject.activeSelf);
+
+                game.Click(slots.GetChild(1).Find("empty/add"));
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGoddessSelectHeroPopup>());
+                game.Click(Popup + "GoddessTempleSelectedHeroPopup(Clone)/Bg/selectButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGoddessAddHeroPopup>());
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIGoddessSelectHeroPopup>());
+                Assert.True(slots.GetChild(1).Find("heroItem").gameObject.activeSelf);
+                DQWindowManager.Instance.CloseWindow<UIGoddessAddHeroPopup>();
+
+                // The removal's answer leaves the slot cooling down for ten minutes.
+                game.Answer("ResUpdateResonanceInfo", "{ \"ResonanceInfo\": { \"UserHeroId\": 0, \"LeftSec\": 600 } }");
+                game.Click(slots.GetChild(0).Find("heroItem/icon"));
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGoddessRemoveHeroPopup>());
+                game.Click(Popup + "GoddessRemovePopup(Clone)/bg/confirmButton");
+                game.Until(() => !DQWindowManager.Instance.CheckIsOpen<UIGoddessRemoveHeroPopup>());
+                Assert.False(Gamelogic.ReqUpdateResonanceInfo.Parser.ParseFrom(game.Payload(0x2b6e)).IsAddResonance);
+                game.Until(() => slots.GetChild(0).Find("empty/cdRemain").gameObject.activeSelf);
+
+                game.Click(slots.GetChild(0).Find("empty"));
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGoddessBoxClearCdPopup>());
+                game.Click(Popup + "GoddessClearBoxCdPopup(Clone)/bg/confirmButton");
+                game.Until(() => !slots.GetChild(0).Find("empty/cdRemain").gameObject.activeSelf);
+                Assert.Equal(670, User.Me.Diamond);
+
+                game.Click(Temple + "goddessPanel/levelUpBar/levelCostPanel/levelUpButton");
+                game.Until(() => User.Me.Gold == 23000);
+
+                game.Click(Temple + "capacity/addButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGoddessUnlockBoxPopup>());
+                game.Click(Popup + "GoddessUnlockBoxPopup(Clone)/bg/confirmButton");
+                game.Until(() => User.Me.Diamond == 580);
+                game.Until(() => !slots.GetChild(2).Find("empty/lock").gameObject.activeSelf);
+            }
+        }
+
+        // J-F-PET: the castle's homeland button is locked before stage 3, the homeland's pet button before stage 2; the pet window lists the pets; the tamer level-up,
+        // the star-up (refused short of fragments), the halo and talent level-ups, the talent wash and the rebirth
+        // (preview, then confirmed) each go out and their answers show in the windows.
+        [Fact]
+        public void PetWindowLevelsTheTamerAndUpgradesAPet()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                Assert.NotNull(game.Find(Castle + "ContentPanel/homelandButton/lockPanel"));
+                Assert.False(game.Find(Castle + "ContentPanel/homelandButton/icon").GetComponent<Image>().raycastTarget);
+                DQWindowManager.Instance.OpenWindow<UIHomelandEntranceWindow>(null);
+                game.Until(() => game.Find(Homeland + "content/bar/PetButton") != null);
+                game.Click(Homeland + "content/bar/PetButton");
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIPetWindow>());
                 DQWindowManager.Instance.OpenWindow<UIPetWindow>(new UIPetWindowData());
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIPetWindow>());
                 game.Frames(0.3f);
                 Assert.Equal(2, User.Me.MyPetList.Count);
-                Assert.Equal(2, User.Me.MyPetList[0].UserData.Star);
-                Transform pets = DQWindowManager.Instance.GetWindow<UIPetWindow>().transform.Find("content/bg/petContentScroll");
+                PetInfo pet = User.Me.MyPetList.Find(p => p.Template.BaseId == 1);
+                Assert.Equal(2, pet.UserData.Star);
+                Transform pets = DQWindowManager.Instance.GetWindow<UIPetWindow>().transform.Find("content/bg/petContentScroll/Viewport/Content");
                 Assert.Contains("Pet_Name_2", Texts(pets));
                 // Level 0 costs 1,000 gold: it goes out and the answer raises the tamer; level 1 costs 100,000: refused.
                 const string Tamer = "UICanvas/Dynamic/NormalWindow/PetWindow(Clone)/content/bg/tamerPanel/bg/";
@@ -189,7 +318,55 @@ namespace Game.Tests
                 game.Click(Tamer + "notReachMaxLevel/levelUpButton");
                 game.Frames(0.3f);
                 Assert.Equal(1, game.Count(11150));
+
+                // Pet 1 has 12 of the 30 fragments its star-up needs: refused. Pet 2 has the 10 it needs: activated.
+                game.Click(Row(pets, "Pet_Name_1").Find("starUpButton"));
+                Assert.False(game.Requested(11151));
+                game.Click(Row(pets, "Pet_Name_2").Find("activateButton"));
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIPetStarUpPopup>());
+                Assert.Equal(1, User.Me.MyPetList.Find(p => p.Template.BaseId == 2).UserData.Star);
+                Assert.Equal("0/20", Row(pets, "Pet_Name_2").Find("countBar/progressLabel").GetComponent<Text>().text);
+                DQWindowManager.Instance.CloseWindow<UIPetStarUpPopup>();
+
+                GameConfig.VersionConfig.Enable_PetReborn = true;
+                game.Click(Row(pets, "Pet_Name_1").Find("detailButton"));
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIPetDetailWindow>());
+                const string Detail = "UICanvas/Dynamic/NormalWindow/PetDetailWindow(Clone)/content/";
+                game.Click(Detail + "contentPanel/BottomHalf/haloBottom/unlocked/levelUpButton");
+                game.Until(() => pet.PetHalos[0].UserData.Level == 2);
+                Assert.Equal(24000, User.Me.Gold);
+                game.Click(Detail + "topPanel/talentButton");
+                game.Click(Detail + "contentPanel/BottomHalf/talentBottom/hasTalent/levelUpButton");
+                game.Until(() => pet.PetTalents[0].UserData.Level == 2);
+                game.Click(Detail + "contentPanel/BottomHalf/talentBottom/hasTalent/washButton");
+                game.Until(() => pet.PetTalents[0].Template.BaseId == 2);
+                game.Frames(0.2f);
+                Assert.Equal(pet.PetTalents[0].Template.LocalName, game.Text(Detail + "contentPanel/BottomHalf/talentBottom/hasTalent/infoBar/talentName"));
+
+                // The rebirth: the preview answer opens the popup with its cost; the confirmed one resets the pet.
+                game.Click(Detail + "contentPanel/TopHalf/petModelPanel/rebirthButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIPetRebirthPopup>());
+                Assert.Equal("50", game.Text(Popup + "PetRebirthPopup(Clone)/Bg/comfirmButton/costShow/value"));
+                game.Click(Popup + "PetRebirthPopup(Clone)/Bg/comfirmButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIMessageBoxPopup>() && !DQWindowManager.Instance.CheckIsOpen<UIPetRebirthPopup>());
+                pet = User.Me.MyPetList.Find(p => p.Template.BaseId == 1);
+                Assert.Equal(0, pet.PetHalos[0].UserData.Level);
+                Assert.Equal(24500, User.Me.Gold);
+                Assert.Equal(2, game.Count(11156));
             }
+        }
+
+        // The row under a list's content whose texts hold the given text.
+        private static Transform Row(Transform content, string text)
+        {
+            for (int i = 0; i < content.childCount; i++)
+            {
+                if (content.GetChild(i).gameObject.activeSelf && Texts(content.GetChild(i)).Contains(text))
+                {
+                    return content.GetChild(i);
+                }
+            }
+            return null;
         }
 
         private static string Texts(Transform root)
