@@ -44,6 +44,7 @@ namespace Game.Tests
                 Assert.NotNull(game.Find(Fortress + "topBar/itemBar/item1"));
                 Assert.Null(game.Find(Fortress + "topBar/itemBar/item2"));
                 Assert.Equal("War banner", data.FortressRelics[0].LocalName);
+                Assert.Equal(1, game.Find(Fortress + "relicBar").transform.childCount);
                 Assert.Equal(3, data.FortressHeros.Count);
 
                 // Entering a run (the page opens this popup while the run waits for its heroes): no hero is

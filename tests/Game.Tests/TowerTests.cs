@@ -49,9 +49,9 @@ namespace Game.Tests
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRankingListPopup>());
                 Transform ranks = game.Find(Popup + "RankingListPopup(Clone)/bg/content/chamScroll/Viewport/Content").transform;
                 Assert.Contains("Sefira", Texts(ranks));
-                CS2GSHandler.ReqRankUserDetail("20001");
+                game.Click(Row(ranks, "Brannoc"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFriendSimpleDetailPopup>());
-                Assert.True(game.Requested(11863));
+                Assert.Equal("20001", Gamelogic.ReqGetOtherUserDetail.Parser.ParseFrom(game.Payload(11863)).UserId);
                 DQWindowManager.Instance.CloseWindow<UIFriendSimpleDetailPopup>();
                 DQWindowManager.Instance.CloseWindow<UIRankingListPopup>();
 
@@ -59,7 +59,12 @@ namespace Game.Tests
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerFirstRewardPopup>());
                 DQWindowManager.Instance.CloseWindow<UITowerFirstRewardPopup>();
 
-                CS2GSHandler.ReqTowerBattle(0);
+                // The current floor's challenge button opens the team popup; its start button asks for the battle.
+                game.Click(Tower + "content/floor2/rewardPanel/rewards/challengeButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISetTeamPosPopup>());
+                GameObject start = DQWindowManager.Instance.GetWindow<UISetTeamPosPopup>().transform.Find("startFightButton").gameObject;
+                game.Until(() => EventSystem.SimulateClick(start), 5f);
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsStartTowerBattle));
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsTowerFloorWin), 120f);
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerResultPopup>());
                 Assert.Equal(750, User.Me.Diamond);
