@@ -27,16 +27,18 @@ namespace MMLib
 
         public void AddToPool(TimeCountDownEntity counter)
         {
-            if (!_counters.Contains(counter))
-            {
-                _counters.Add(counter);
-            }
-
             if (_runner == null)
             {
+                // the counters of a destroyed runner (the whole game torn down) end with it
+                _counters.Clear();
                 GameObject go = new GameObject("TimeCountDownManager");
                 Object.DontDestroyOnLoad(go);
                 _runner = go.AddComponent<CountDownRunner>();
+            }
+
+            if (!_counters.Contains(counter))
+            {
+                _counters.Add(counter);
             }
         }
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 using BELVOLOR;
+using MMLib;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -32,9 +33,9 @@ namespace Game.Tests
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSignToday));
 
                 var pages = Tabs(game);
-                Assert.Equal("loginActivityContent", pages["Local_CS_ZYY_78"]);
-                Assert.Equal("KingdomPrivilegeContent", pages["Local_CS_ZYY_105"]);
-                Assert.Equal("sampleActivityContent", pages["Local_CS_ZYY_111"]);
+                Assert.Equal("loginActivityContent", pages[LocalizationHelper.FormatString("Local_CS_ZYY_78")]);
+                Assert.Equal("KingdomPrivilegeContent", pages[LocalizationHelper.FormatString("Local_CS_ZYY_105")]);
+                Assert.Equal("sampleActivityContent", pages[LocalizationHelper.FormatString("Local_CS_ZYY_111")]);
                 Assert.Equal("ListActivityContent", pages["Weekly sign-in"]);
                 Assert.Equal("ListActivityContent", pages["Limited gifts"]);
                 Assert.Equal("ListActivityContent", pages["Activity tasks"]);

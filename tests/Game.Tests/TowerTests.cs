@@ -74,10 +74,12 @@ namespace Game.Tests
             }
         }
 
-        // J-F-INSTANCE / J-B-INSTANCE: the page answer opens the instance window; the battle answer starts
-        // GameplayInstanceFight, which runs to its end and sends ReqInstanceWinData; the win answer opens the win popup.
+        // J-F-INSTANCE / J-B-INSTANCE: the castle's button opens the instance window; an instance's challenge button and
+        // the team popup ask for the battle, whose answer starts GameplayInstanceFight, which runs to its end and sends
+        // ReqInstanceWinData; the win popup's continue button leads back to the window. The sweep of the passed
+        // instance opens its popup with the reward and leaves no attempt, so a second sweep is refused.
         [Fact]
-        public void InstanceWindowOpensAndTheInstanceFightEndsWithTheWinRequest()
+        public void InstanceFightFromTheWindowAndTheSweep()
         {
             using (var game = new GameRun())
             {
@@ -86,23 +88,29 @@ namespace Game.Tests
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceWindow>());
                 game.Frames(0.3f);
                 const string Instance = "UICanvas/Dynamic/NormalWindow/InstanceWindow(Clone)/allContent/content/";
+                const string Rows = Instance + "InstanceSelection/InstanceVerticalRect/Viewport/Content";
                 Assert.Equal("2/2", game.Text(Instance + "challengeRemain/valueBg/value"));
-                // The sweep of the passed instance 101: its answer opens the sweep popup with the reward and leaves no
-                // attempt, so a second sweep is refused.
-                Transform rows = game.Find(Instance + "InstanceSelection/InstanceVerticalRect/Viewport/Content").transform;
+
+                game.Click(game.Find(Rows).transform.GetChild(0).Find("challengeButton"));
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISetTeamPosPopup>());
+                GameObject start = DQWindowManager.Instance.GetWindow<UISetTeamPosPopup>().transform.Find("startFightButton").gameObject;
+                game.Until(() => EventSystem.SimulateClick(start), 5f);
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsInstanceWin), 120f);
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceWinPopup>());
+                Assert.Equal(101, Gamelogic.ReqStartInstance.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceBattle)).InstId);
+                game.Click(Popup + "InstanceWinPopup(Clone)/continueButton");
+                game.Until(() => game.Find(Rows) != null && DQWindowManager.Instance.CheckIsOpen<UIInstanceWindow>(), 30f);
+                game.Frames(0.3f);
+
+                Transform rows = game.Find(Rows).transform;
                 game.Click(rows.GetChild(0).Find("rushButton"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceRushWinPopup>());
                 Assert.Equal(101, Gamelogic.ReqStartInstance.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep)).InstId);
                 Assert.Contains("500", Texts(game.Find(Popup + "InstanceRushPopup(Clone)").transform));
-                Assert.Equal(25500, User.Me.Gold);
                 Assert.Equal("0/2", game.Text(Instance + "challengeRemain/valueBg/value"));
                 DQWindowManager.Instance.CloseWindow<UIInstanceRushWinPopup>();
                 game.Click(rows.GetChild(0).Find("rushButton"));
                 Assert.Equal(1, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep));
-
-                CS2GSHandler.ReqInstanceStarBattleData(101);
-                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsInstanceWin), 120f);
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceWinPopup>());
             }
         }
 

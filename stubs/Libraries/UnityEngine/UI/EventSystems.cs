@@ -335,8 +335,8 @@ namespace UnityEngine.EventSystems
         }
 
         // Stand-in hook, not Unity API: a tap on target as the host's `click PATH` command sends it.
-        // If target is active in hierarchy (and no enclosing CanvasGroup has blocksRaycasts off, which hides
-        // it from Unity's raycasts), pointer down, up and click each go to the nearest object on target or its
+        // If target is active in hierarchy (its graphic, if any, a raycast target, and no enclosing CanvasGroup has
+        // blocksRaycasts off, which hides it from Unity's raycasts), pointer down, up and click each go to the nearest object on target or its
         // ancestors that handles that event (ExecuteEvents.ExecuteHierarchy), reaching only active and enabled
         // behaviours. Returns true if some object handled the click.
         public static bool SimulateClick(GameObject target)
@@ -374,6 +374,10 @@ namespace UnityEngine.EventSystems
 
         private static bool BlocksRaycasts(GameObject target)
         {
+            // A graphic that is no raycast target is not hit: a tap on it reaches nothing.
+            UnityEngine.UI.Graphic graphic = target.GetComponent<UnityEngine.UI.Graphic>();
+            if (graphic != null && graphic.enabled && !graphic.raycastTarget)
+                return false;
             Transform t = target.transform;
             while (t != null)
             {
