@@ -315,7 +315,7 @@ namespace Game.Tests
                 game.Click(Mine + "userDataPanel/eventButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIEventListPopup>());
                 game.Frames(0.2f);
-                string log = Texts(game.Find(Popup + "EventListPopup(Clone)").transform);
+                string log = GameRun.Texts(game.Find(Popup + "EventListPopup(Clone)").transform);
                 Assert.Contains("You levied Brannoc for 100Altar Coin", log);
                 Assert.Contains("You hired Sefira: won", log);
                 Assert.Contains("Gold Mine rose to level 2", log);
@@ -385,15 +385,6 @@ namespace Game.Tests
             }
         }
 
-        private static string Texts(Transform root)
-        {
-            var sb = new System.Text.StringBuilder();
-            foreach (Text t in root.GetComponentsInChildren<Text>())
-            {
-                sb.Append(t.text).Append('|');
-            }
-            return sb.ToString();
-        }
 
         private static void Close<T>(GameRun game) where T : UIBaseWindow
         {

@@ -40,24 +40,24 @@ namespace Game.Tests
 
                 Press(game, arena, "content/bg/operateBar/rankListButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRankingListPopup>());
-                Assert.Contains("Sefira", Texts(Window<UIRankingListPopup>()));
+                Assert.Contains("Sefira", GameRun.Texts(Window<UIRankingListPopup>()));
                 DQWindowManager.Instance.CloseWindow<UIRankingListPopup>();
                 Press(game, arena, "content/bg/championBar");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<ArenaChampionHonorPageUI>());
-                Assert.Contains("Brannoc", Texts(Window<ArenaChampionHonorPageUI>()));
+                Assert.Contains("Brannoc", GameRun.Texts(Window<ArenaChampionHonorPageUI>()));
                 DQWindowManager.Instance.CloseWindow<ArenaChampionHonorPageUI>();
                 Press(game, arena, "content/bg/operateBar/prizeButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<ArenaPrizePageUI>());
                 DQWindowManager.Instance.CloseWindow<ArenaPrizePageUI>();
                 Press(game, arena, "content/bg/operateBar/recordButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<ArenaFightRecordPageUI>());
-                Assert.Contains("Sefira", Texts(Window<ArenaFightRecordPageUI>()));
+                Assert.Contains("Sefira", GameRun.Texts(Window<ArenaFightRecordPageUI>()));
                 DQWindowManager.Instance.CloseWindow<ArenaFightRecordPageUI>();
 
                 Press(game, arena, "content/bg/operateBar/top/startFightBar");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<ArenaSelectEnemyPageUI>());
                 Transform select = Window<ArenaSelectEnemyPageUI>();
-                Assert.Contains("Tolvar", Texts(select));
+                Assert.Contains("Tolvar", GameRun.Texts(select));
                 Press(game, select.Find("bg/content").GetChild(0), "fightButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISetTeamPosPopup>());
                 bool won = game.Fight(() => Press(game, Window<UISetTeamPosPopup>(), "startFightButton"),
@@ -170,7 +170,7 @@ namespace Game.Tests
 
                 CS2GSHandler.ReqWarriorRankList();
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRankingListPopup>());
-                Assert.Contains("Sefira", Texts(Window<UIRankingListPopup>()));
+                Assert.Contains("Sefira", GameRun.Texts(Window<UIRankingListPopup>()));
                 DQWindowManager.Instance.CloseWindow<UIRankingListPopup>();
                 CS2GSHandler.ReqGetWarriorReward();
                 game.Until(() => User.Me.Gold == 28000);
@@ -214,7 +214,7 @@ namespace Game.Tests
 
                 Press(game, senior, "content/bg/operateBar/top/startFightBar");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<SeniorArenaSelectEnemyPageUI>());
-                Assert.Contains("Tolvar", Texts(Window<SeniorArenaSelectEnemyPageUI>()));
+                Assert.Contains("Tolvar", GameRun.Texts(Window<SeniorArenaSelectEnemyPageUI>()));
                 Transform enemy = Window<SeniorArenaSelectEnemyPageUI>().Find("bg/content").GetChild(0);
                 game.Fight(() => Press(game, enemy, "fightButton"), () => DQWindowManager.Instance.CheckIsOpen<SeniorArenaSingleResultPopupUI>());
                 Assert.Equal(11, GS2CSHandler.BlackBoard.GetInfo<int>("SeniorArenaRandomSeed"));
@@ -237,7 +237,7 @@ namespace Game.Tests
 
                 Press(game, senior, "content/bg/operateBar/rankListButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRankingListPopup>());
-                Assert.Contains("Sefira", Texts(Window<UIRankingListPopup>()));
+                Assert.Contains("Sefira", GameRun.Texts(Window<UIRankingListPopup>()));
                 DQWindowManager.Instance.CloseWindow<UIRankingListPopup>();
                 Press(game, senior, "content/bg/championBar");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<SeniorArenaChampionHonorPageUI>());
@@ -247,7 +247,7 @@ namespace Game.Tests
                 DQWindowManager.Instance.CloseWindow<SeniorArenaPrizePageUI>();
                 Press(game, senior, "content/bg/operateBar/recordButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<SeniorArenaFightRecordPageUI>());
-                Assert.Contains("Sefira", Texts(Window<SeniorArenaFightRecordPageUI>()));
+                Assert.Contains("Sefira", GameRun.Texts(Window<SeniorArenaFightRecordPageUI>()));
                 Press(game, Named(Window<SeniorArenaFightRecordPageUI>(), "scoreDetailLabel").parent, "");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISeniorArenaFightRecordDetailPopup>());
                 DQWindowManager.Instance.CloseWindow<UISeniorArenaFightRecordDetailPopup>();
@@ -274,7 +274,7 @@ namespace Game.Tests
                 Press(game, Window<UIArenaEntranceWindow>(), "content/bar/AutoArenaButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIAutoArenaWindow>());
                 Transform auto = Window<UIAutoArenaWindow>();
-                Assert.Contains("Sefira", Texts(auto.Find("content/mainPage")));
+                Assert.Contains("Sefira", GameRun.Texts(auto.Find("content/mainPage")));
 
                 Press(game, auto, "content/mainPage/signButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIAutoArenaApplyPopup>());
@@ -305,15 +305,15 @@ namespace Game.Tests
                 Transform champion = Named(Window<UIAutoArenaChampionHonorPopup>(), "roomNameLabel").parent;
                 Press(game, champion, "");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIAutoArenaChampionDetailPopup>());
-                Assert.Contains("Sefira", Texts(Window<UIAutoArenaChampionDetailPopup>()));
+                Assert.Contains("Sefira", GameRun.Texts(Window<UIAutoArenaChampionDetailPopup>()));
                 DQWindowManager.Instance.CloseWindow<UIAutoArenaChampionDetailPopup>();
                 DQWindowManager.Instance.CloseWindow<UIAutoArenaChampionHonorPopup>();
 
                 Press(game, auto, "content/tagBar/fightInfoTag");
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetOnePersonalBresultData));
-                game.Until(() => Texts(auto.Find("content/fightInfoPage")).Contains("Tolvar"));
+                game.Until(() => GameRun.Texts(auto.Find("content/fightInfoPage")).Contains("Tolvar"));
                 Press(game, auto, "content/tagBar/recordTag");
-                game.Until(() => Texts(auto.Find("content/recordPage")).Contains("Tolvar"));
+                game.Until(() => GameRun.Texts(auto.Find("content/recordPage")).Contains("Tolvar"));
                 Transform replay = Named(auto.Find("content/recordPage"), "replayButton");
                 game.Fight(() => Press(game, replay, ""));
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetPersonalBreplayDetail));
@@ -376,16 +376,6 @@ namespace Game.Tests
             // A window opened this frame may bind its buttons on a later one.
             game.Until(() => EventSystem.SimulateClick(node.gameObject), 5f);
             game.Frames(0.2f);
-        }
-
-        private static string Texts(Transform root)
-        {
-            var sb = new System.Text.StringBuilder();
-            foreach (Text t in root.GetComponentsInChildren<Text>())
-            {
-                sb.Append(t.text).Append('|');
-            }
-            return sb.ToString();
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Game.Tests
                 game.Click(Castle + "intendedPanel/banner/guildButton/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UICreateOrJoinGuildWindow>());
                 game.Frames(0.3f);
-                string texts = Texts(DQWindowManager.Instance.GetWindow<UICreateOrJoinGuildWindow>().transform);
+                string texts = GameRun.Texts(DQWindowManager.Instance.GetWindow<UICreateOrJoinGuildWindow>().transform);
                 Assert.Contains("Iron Lions", texts);
                 Assert.Contains("Grey Wolves", texts);
                 game.Type(Join + "bg/joinGuildPage/guildNameInput", "Iron");
@@ -213,14 +213,14 @@ namespace Game.Tests
 
                 game.Click(Boss + "content/bg/mainPart/Boss1/bossIcon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildBossDamangeRankPopup>());
-                Assert.Contains("Tolvar", Texts(DQWindowManager.Instance.GetWindow<UIGuildBossDamangeRankPopup>().transform));
+                Assert.Contains("Tolvar", GameRun.Texts(DQWindowManager.Instance.GetWindow<UIGuildBossDamangeRankPopup>().transform));
                 DQWindowManager.Instance.CloseWindow<UIGuildBossDamangeRankPopup>();
 
                 game.Click(Boss + "content/bg/mainPart/Boss2/bossIcon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildBossDetailPopup>());
                 game.Click(Detail + "bg/content/damageRankButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildBossDamangeRankPopup>());
-                Assert.Contains("Sefira", Texts(DQWindowManager.Instance.GetWindow<UIGuildBossDamangeRankPopup>().transform));
+                Assert.Contains("Sefira", GameRun.Texts(DQWindowManager.Instance.GetWindow<UIGuildBossDamangeRankPopup>().transform));
                 DQWindowManager.Instance.CloseWindow<UIGuildBossDamangeRankPopup>();
                 game.Click(Detail + "bg/content/prizeButton");
                 Assert.True(DQWindowManager.Instance.CheckIsOpen<UIGuildBossPrizePopup>());
@@ -269,7 +269,7 @@ namespace Game.Tests
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildBattleWindow>());
                 game.Frames(0.3f);
                 Assert.Equal("Iron Lions", game.Text(Battle + "bottomBg/bg/counterInfoPart/bg/enemyInfoPart/enemyGuildName"));
-                Assert.Contains("Grey Wolves", Texts(DQWindowManager.Instance.GetWindow<UIGuildBattleWindow>().transform));
+                Assert.Contains("Grey Wolves", GameRun.Texts(DQWindowManager.Instance.GetWindow<UIGuildBattleWindow>().transform));
 
                 // Another segment's tab asks for its season rank; the play-offs of a segment (the main page asks for them
                 // outside the season stage).
@@ -283,7 +283,7 @@ namespace Game.Tests
 
                 game.Click(Battle + "bottomBg/bg/currentStageIcon/battleSetButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildBattleAttenderPopup>());
-                Assert.Contains("Tolvar", Texts(DQWindowManager.Instance.GetWindow<UIGuildBattleAttenderPopup>().transform));
+                Assert.Contains("Tolvar", GameRun.Texts(DQWindowManager.Instance.GetWindow<UIGuildBattleAttenderPopup>().transform));
                 // A third attender (the cap is 3: a fourth pick is ignored) and the list goes out.
                 Transform attender = DQWindowManager.Instance.GetWindow<UIGuildBattleAttenderPopup>().transform;
                 Press(game, Row(attender.Find("bg/content/memberScroll"), "bg/nameLabel", "Sefira"), "bg/checkButton");
@@ -303,7 +303,7 @@ namespace Game.Tests
                 game.Click(Battle + "bottomBg/bg/counterInfoPart/bg/fightButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildBattleFightWindow>());
                 Transform fight = DQWindowManager.Instance.GetWindow<UIGuildBattleFightWindow>().transform;
-                Assert.Contains("Brannoc", Texts(fight));
+                Assert.Contains("Brannoc", GameRun.Texts(fight));
                 Press(game, fight, "bg/enemyPageButton");
                 Press(game, Row(fight.Find("bg/scrollBg/fightTeamScroll"), "nameLabel", "Mirelle"), "attackButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISetTeamPosPopup>());
@@ -319,7 +319,7 @@ namespace Game.Tests
                 // a record's replay runs to its end.
                 DQWindowManager.Instance.CloseWindow<UIGuildBattleResultPopup>();
                 DQWindowManager.Instance.OpenWindow<UIGuildBattleReplayPopup>(new GuildBattleReplayPopupData { isInSeasonPage = true, CurrentPageID = 1, ourGuildName = "Stand-ins", ourGuildIconID = 1 });
-                game.Until(() => Texts(DQWindowManager.Instance.GetWindow<UIGuildBattleReplayPopup>().transform).Contains("Mirelle"));
+                game.Until(() => GameRun.Texts(DQWindowManager.Instance.GetWindow<UIGuildBattleReplayPopup>().transform).Contains("Mirelle"));
                 Transform replays = DQWindowManager.Instance.GetWindow<UIGuildBattleReplayPopup>().transform;
                 Transform record = Row(replays.Find("bg/content/memberScroll"), "Ourframe/myNameLabel", "Ardent");
                 game.Fight(() => Press(game, record, "replayButton"));
@@ -364,16 +364,6 @@ namespace Game.Tests
             Assert.True(node != null, "no node " + path + " under " + root.name);
             Assert.True(EventSystem.SimulateClick(node.gameObject), "nothing handled the click at " + path);
             game.Frames(0.2f);
-        }
-
-        private static string Texts(Transform root)
-        {
-            var sb = new System.Text.StringBuilder();
-            foreach (Text t in root.GetComponentsInChildren<Text>())
-            {
-                sb.Append(t.text).Append('|');
-            }
-            return sb.ToString();
         }
     }
 }

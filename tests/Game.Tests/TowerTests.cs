@@ -48,7 +48,7 @@ namespace Game.Tests
                 game.Click(Tower + "bottomPanel/rankListButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRankingListPopup>());
                 Transform ranks = game.Find(Popup + "RankingListPopup(Clone)/bg/content/chamScroll/Viewport/Content").transform;
-                Assert.Contains("Sefira", Texts(ranks));
+                Assert.Contains("Sefira", GameRun.Texts(ranks));
                 game.Click(Row(ranks, "Brannoc"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFriendSimpleDetailPopup>());
                 Assert.Equal("20001", Gamelogic.ReqGetOtherUserDetail.Parser.ParseFrom(game.Payload(11863)).UserId);
@@ -70,7 +70,7 @@ namespace Game.Tests
                 Assert.Equal(750, User.Me.Diamond);
                 game.Click(Popup + "TowerResultPopup(Clone)/content/winPopup/NextButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerFirstPassRewardPopup>());
-                Assert.Contains("50", Texts(game.Find(Popup + "TowerFirstPassRewardPopup(Clone)/bg/content/rewardList").transform));
+                Assert.Contains("50", GameRun.Texts(game.Find(Popup + "TowerFirstPassRewardPopup(Clone)/bg/content/rewardList").transform));
             }
         }
 
@@ -106,7 +106,7 @@ namespace Game.Tests
                 game.Click(rows.GetChild(0).Find("rushButton"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceRushWinPopup>());
                 Assert.Equal(101, Gamelogic.ReqStartInstance.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep)).InstId);
-                Assert.Contains("500", Texts(game.Find(Popup + "InstanceRushPopup(Clone)").transform));
+                Assert.Contains("500", GameRun.Texts(game.Find(Popup + "InstanceRushPopup(Clone)").transform));
                 Assert.Equal("0/2", game.Text(Instance + "challengeRemain/valueBg/value"));
                 DQWindowManager.Instance.CloseWindow<UIInstanceRushWinPopup>();
                 game.Click(rows.GetChild(0).Find("rushButton"));
@@ -193,7 +193,7 @@ namespace Game.Tests
                     game.Frames(0.3f);
                     const string Win = "UICanvas/Dynamic/NormalWindow/KingTaskWindow(Clone)/content/";
                     Transform list = game.Find(Win + "bg/content/scrollBg/Scroll View/Viewport/Content").transform;
-                    Assert.Contains("Escort the caravan", Texts(list));
+                    Assert.Contains("Escort the caravan", GameRun.Texts(list));
 
                     game.Click(Row(list, "Escort the caravan").Find("Waiting/lockButton"));
                     game.Until(() => game.Requested(Message.NetworkProtocol.ReqSetKingTaskLock));
@@ -202,7 +202,7 @@ namespace Game.Tests
                     Assert.Equal(1, locking.TaskId);
 
                     game.Click(Win + "bg/content/useTicketButton");
-                    game.Until(() => Texts(list).Contains("Guard the bridge"));
+                    game.Until(() => GameRun.Texts(list).Contains("Guard the bridge"));
                     Assert.Equal("2", game.Text(Win + "buttonBar/ticketNumButton/ticketNumBg/ticketNumLabel"));
 
                     // The hero picker: starting with no hero is refused; the auto-put team goes out.
@@ -217,7 +217,7 @@ namespace Game.Tests
                     Assert.NotEmpty(Gamelogic.ReqKingTaskStart.Parser.ParseFrom(game.Payload(Message.NetworkProtocol.ReqKingTaskStart)).HeroIdList);
 
                     game.Click(Win + "bg/content/doingTaskTag");
-                    Assert.Contains("Guard the bridge", Texts(list));
+                    Assert.Contains("Guard the bridge", GameRun.Texts(list));
                     Assert.True(Row(list, "Scout the border").Find("Doing").gameObject.activeSelf);
                     game.Click(Row(list, "Scout the border").Find("Doing/quickFinishButton"));
                     game.Until(() => User.Me.Diamond == 660);
@@ -227,15 +227,15 @@ namespace Game.Tests
                     game.Until(() => DQWindowManager.Instance.CheckIsOpen<global::UIReqRatePopup>());
                     Assert.True(DQWindowManager.Instance.CheckIsOpen<UIMessageBoxPopup>());
                     Assert.Equal(26000, User.Me.Gold);
-                    Assert.DoesNotContain("Hunt the wolves", Texts(list));
+                    Assert.DoesNotContain("Hunt the wolves", GameRun.Texts(list));
                     game.Click(Popup + "ReqRatePopup(Clone)/bg/laterBtn");
                     Assert.False(DQWindowManager.Instance.CheckIsOpen<global::UIReqRatePopup>());
                     DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
 
                     game.Click(Win + "bg/content/waitingTaskTag");
                     game.Click(Win + "buttonBar/refreshButton");
-                    game.Until(() => Texts(list).Contains("Clear the mine"));
-                    Assert.Contains("Find the relic", Texts(list));
+                    game.Until(() => GameRun.Texts(list).Contains("Clear the mine"));
+                    Assert.Contains("Find the relic", GameRun.Texts(list));
                     Assert.Equal(640, User.Me.Diamond);
                 }
                 finally
@@ -322,7 +322,7 @@ namespace Game.Tests
                 PetInfo pet = User.Me.MyPetList.Find(p => p.Template.BaseId == 1);
                 Assert.Equal(2, pet.UserData.Star);
                 Transform pets = DQWindowManager.Instance.GetWindow<UIPetWindow>().transform.Find("content/bg/petContentScroll/Viewport/Content");
-                Assert.Contains("Pet_Name_2", Texts(pets));
+                Assert.Contains("Pet_Name_2", GameRun.Texts(pets));
                 // Level 0 costs 1,000 gold: it goes out and the answer raises the tamer; level 1 costs 100,000: refused.
                 const string Tamer = "UICanvas/Dynamic/NormalWindow/PetWindow(Clone)/content/bg/tamerPanel/bg/";
                 game.Click(Tamer + "notReachMaxLevel/levelUpButton");
@@ -374,22 +374,12 @@ namespace Game.Tests
         {
             for (int i = 0; i < content.childCount; i++)
             {
-                if (content.GetChild(i).gameObject.activeSelf && Texts(content.GetChild(i)).Contains(text))
+                if (content.GetChild(i).gameObject.activeSelf && GameRun.Texts(content.GetChild(i)).Contains(text))
                 {
                     return content.GetChild(i);
                 }
             }
             return null;
-        }
-
-        private static string Texts(Transform root)
-        {
-            var sb = new System.Text.StringBuilder();
-            foreach (Text t in root.GetComponentsInChildren<Text>())
-            {
-                sb.Append(t.text).Append('|');
-            }
-            return sb.ToString();
         }
     }
 }
