@@ -69,29 +69,28 @@ namespace BELVOLOR
     {
         private CommonRewardItemUI _slot;
         private Transform _cell;
-        private readonly System.Collections.Generic.Dictionary<GameObject, UIEventListener.BasePointerDelegate> _iconClicks = new System.Collections.Generic.Dictionary<GameObject, UIEventListener.BasePointerDelegate>();
+        private UIEventListener _icon;
+        private UIEventListener.BasePointerDelegate _iconClick;
 
         public override void ReloadContent(Transform trans)
         {
             _slot = UIUtil.SetComponent<CommonRewardItemUI>(trans);
             _cell = trans;
+            _icon = null;
         }
 
         // A box or fragment held in the bag opens its tip with ShowCondition.Bag, which offers opening or converting.
         public override void Refresh(LoopScrollBaseData data)
         {
             _slot.RefreshUI(GetReward(data));
-            UIEventListener icon = UIEventListener.Get(UIUtil.FindComponent<Transform>(_cell, "icon").gameObject);
-            if (!_iconClicks.ContainsKey(icon.gameObject))
+            // the slot's own tap handler, set by its first RefreshUI
+            if (_icon == null)
             {
-                _iconClicks.Add(icon.gameObject, icon.OnClick);
+                _icon = UIEventListener.Get(UIUtil.FindComponent<Transform>(_cell, "icon").gameObject);
+                _iconClick = _icon.OnClick;
             }
-            icon.OnClick = _iconClicks[icon.gameObject];
             UITipWindowData tip = GetBagTip(data);
-            if (tip != null)
-            {
-                icon.OnClick = (go, e) => DQWindowManager.Instance.OpenWindow<UITipWindow>(tip);
-            }
+            _icon.OnClick = tip == null ? _iconClick : (go, e) => DQWindowManager.Instance.OpenWindow<UITipWindow>(tip);
         }
 
         protected abstract CommonReward GetReward(LoopScrollBaseData data);
