@@ -131,8 +131,8 @@ namespace BELVOLOR
             Msgid2CsCallFastBattle = (int)Gamelogic.MsgId.EMsgToCsfromGsCallFastBattle,
             Msgid2CsResNotifyLantern = (int)Gamelogic.MsgId.EMsgToCsfromGsNotifyLantern,
             Msgid2CsToggleVip = (int)Gamelogic.MsgId.EMsgToCsfromGsNotifyVipChangeSign,
-            Msgid2CsGetHeroHotRecommendPageData = -1, // no id in the tables: never received
-            Msgid2CsHeroCommentHotPageData = -2, // no id in the tables: never received
+            Msgid2CsGetHeroHotRecommendPageData = (int)Gamelogic.MsgId.EMsgToCsfromGsHeroRecommendAdd, // an upload is answered with the new list
+            Msgid2CsHeroCommentHotPageData = (int)Gamelogic.MsgId.EMsgToCsfromGsHeroCommentAdd, // an upload is answered with the new list
         }
 
         /// <summary>

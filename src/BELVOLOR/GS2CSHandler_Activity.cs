@@ -103,6 +103,7 @@ namespace BELVOLOR
             public const int 活动奖励领取 = (int)CS_Logic2UI.MsgId.REFRESH_ACTIVITY_TASK_LISTACTIVITY;
             public const int 获取限时倒计时奖励返回结果 = (int)CS_Logic2UI.MsgId.REFRESH_COUNTDOWN_REWARD;
             public const int 嘉年华任务奖励返回结果 = (int)CS_Logic2UI.MsgId.REFRESH_CARNIVAL_TASK_LISTACTIVITY;
+            public const int 嘉年华详情页面数据 = (int)CS_Logic2UI.MsgId.REFRESH_CARNIVAL_ACTIVITY;
             public const int 获取活动商店购买结果 = (int)CS_Logic2UI.MsgId.REFRESH_ACTIVITY_STORE_LIST;
             public const int 嘉年华任务活动界面数据获取成功 = (int)CS_Logic2UI.MsgId.GET_CARNIVAL_TASK_ACTIVITY_DATA;
             public const int 嘉年华任务奖励领取 = (int)CS_Logic2UI.MsgId.GET_CHARGE_REWARD;
@@ -194,6 +195,7 @@ namespace BELVOLOR
                 //----------------嘉年华------------------------
                 case (int) CmdGame.CmdGetNewcomerData:
                     ResGetNewcomerData resData = ResGetNewcomerData.Parser.ParseFrom(msgData);
+                    EMsgToCsfromGsGetCarnivalPageData(resData);
                     break;
                 case (int) CmdGame.CmdGetNewcomerTaskData:
                     EMsgToCsfromGsGetCarnivalDetailData(ResGetNewcomerTaskData.Parser.ParseFrom(msgData));
@@ -920,9 +922,77 @@ namespace BELVOLOR
             HUSingleton<MMMessageSystem>.Instance.CastEvent((int) GAMEEVENT.获取限时倒计时奖励返回结果, "Logic2UI");
         }
 
+        //嘉年华页面数据
+        private static void EMsgToCsfromGsGetCarnivalPageData(ResGetNewcomerData resData)
+        {
+            if (!GS2CSHandler.CheckSuccess(resData.ReqStatus)) return;
+            GS2CSHandler.BlackBoard.WriteInt("CarnivalTimeLeft", (int) resData.NewcomerLeftTime);
+            UICarnivalPopupData uiData = new UICarnivalPopupData();
+            List<UIActivityTabData> tabDatas = new List<UIActivityTabData>();
+            for (int i = 0; i < resData.RecordList.Count; i++)
+            {
+                Gamelogic.ActivityRecord record = resData.RecordList[i];
+                UIActivityTabData tabData = new UIActivityTabData();
+                tabData.activityId = record.ActivityID;
+                tabData.tabName = LocalizationHelper.FormatString(record.ActivityName);
+                tabData.modleType = record.ActivityModelId;
+                tabData.newCount = record.SignCount;
+                tabData.popupType = ActivityPopupType.Carnival;
+                tabData.signCount = record.SignCount;
+                tabData.remainSec = (int) (record.OverLeftSec);
+                tabData.posIndex = record.UiOrder;
+                tabDatas.Add(tabData);
+            }
+
+            uiData.rookieCarnivalPageData = new UIRookieCarnivalContentData();
+            uiData.rookieCarnivalPageData.tabListShow = tabDatas;
+            uiData.rookieCarnivalPageData.listActivityData = GetCarnivalListData(resData.NewcomerTaskData);
+            uiData.popType = ActivityPopupType.Carnival;
+            uiData.carnivalTimeLeft = (int) resData.NewcomerLeftTime;
+            DQWindowManager.Instance.OpenWindow<UICarnivalPopup>(uiData);
+        }
+
         private static void EMsgToCsfromGsGetCarnivalDetailData(ResGetNewcomerTaskData resData)
         {
             if (!GS2CSHandler.CheckSuccess(resData.ReqStatus)) return;
+            GS2CSHandler.BlackBoard.WriteInfo("CarnivalListData", GetCarnivalListData(resData));
+            HUSingleton<MMMessageSystem>.Instance.CastEvent((int) GAMEEVENT.嘉年华详情页面数据, "Logic2UI");
+        }
+
+        //嘉年华任务列表,活动时间取嘉年华剩余时间
+        private static UIListActivityData GetCarnivalListData(ResGetNewcomerTaskData resData)
+        {
+            UIListActivityData _data = new UIListActivityData();
+            _data.iconId = resData.IconId;
+            int timeLeft = GS2CSHandler.BlackBoard.GetInt("CarnivalTimeLeft");
+            List<UIActivityTaskData> taskList = new List<UIActivityTaskData>();
+            for (int i = 0; i < resData.TaskDataList.Count; i++)
+            {
+                UIActivityTaskData taskData = new UIActivityTaskData();
+                ActivityTaskData data = resData.TaskDataList[i];
+                taskData.taskId = data.TaskId;
+                taskData.index = data.DetailId;
+                taskData.taskStatus = (TaskStatus) (data.Status - 1);
+                List<CommonReward> rewardList = new List<CommonReward>();
+                for (int j = 0; j < data.RewardData.Count; j++)
+                {
+                    rewardList.Add(CommonRewardHelper.GsReward2CommonReward(data.RewardData[j]));
+                }
+
+                taskData.rewardList = rewardList;
+                taskData.taskProgress = GetActivityTaskProgressShow(data.CompleteRate);
+                taskData.isActive = timeLeft > 0;
+                taskData.cardLevel = (CardType) data.CardTypeLimit;
+                taskData.taskTitle = data.Describe;
+                taskList.Add(taskData);
+            }
+
+            _data.taskList = taskList;
+            _data.activityId = resData.ActivityID;
+            _data.activityDes = UIUtil.GetActivityBannerDes(_data.iconId);
+            _data.timeRemain = timeLeft;
+            _data.moduleType = ActivityModleType.任务类型;
+            return _data;
         }
 
         //获取嘉年华任务奖励结果

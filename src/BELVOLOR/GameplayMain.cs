@@ -98,6 +98,7 @@ namespace BELVOLOR
 					DoChangeTeamPos();
 					break;
 				case (int)CS_UI2Battle.MsgId.PASS_STAGE:
+				case (int)CS_UI2Battle.MsgId.CONTINUE_GAME_FLOW:
 					StateMachine.Trigger<TriggerContinueGameFlow>();
 					break;
 			}

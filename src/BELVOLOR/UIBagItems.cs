@@ -148,6 +148,13 @@ namespace BELVOLOR
                 tip.petBoxInfo = new UIPetBoxTipData { boxInfo = HUSingleton<PetManager>.Instance.GetPetBoxInfo(item.ItemId), curNum = item.Num, showCondition = ShowCondition.Bag };
                 return tip;
             }
+            // a speciality item opens its tip, whose next page gives a hero a speciality
+            if (item.ItemType == ServerGoodDataType.道具 && HUSingleton<GoodDataManager>.Instance.GetItemInfo(item.ItemId).NextPage == (int)TipConst.whichIndex.getSpeTip_Page)
+            {
+                tip.tipType = TipType.SPEITEMTIP;
+                tip.itemInfo = HUSingleton<GoodDataManager>.Instance.GetItemInfo(item.ItemId);
+                return tip;
+            }
             return null;
         }
     }

@@ -18,7 +18,7 @@ namespace BELVOLOR
     /// <summary>
     /// Boss encounter popup, with actions to refresh the boss with an item, fight it, or close.
     /// </summary>
-    [UIWindow("FortressWindow/FortressBossPopup", UIWindowType.Popup)]
+    [UIWindow("FortressWindow/FortressBossPopup", UIWindowType.Popup, allowOpenRefresh: true)]
     public class UIFortressBossPopup : UIBaseWindow
     {
         private GameObject _closeButton;

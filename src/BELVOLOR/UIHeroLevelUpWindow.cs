@@ -110,7 +110,11 @@ namespace BELVOLOR
         /// </summary>
         public void OnLvlUpButtonClick(GameObject btn, PointerEventData data)
         {
-           
+            var heroLevelUpInfo = HUSingleton<HeroManager>.Instance.GetHeroLevelUpInfo(_pageData.PageHeroData.UserData.Level);
+            if (User.Me.IsGoldEnough(heroLevelUpInfo.GoldCost) && User.Me.IsItemEnough(1, heroLevelUpInfo.ItemCostNum))
+            {
+                CS2GSHandler.ReqHeroLevelUp(_pageData.PageHeroData.UserData.UserHeroId, 0);
+            }
         }
 
 

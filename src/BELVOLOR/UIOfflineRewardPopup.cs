@@ -106,6 +106,7 @@ namespace BELVOLOR {
 
         void RegisterButtonEvents() {
             UIEventListener.Get(_checkButton.gameObject).OnClick = (a, b) => {
+                DQWindowManager.Instance.CloseWindow<UIOfflineRewardPopup>();
             };
         }
 

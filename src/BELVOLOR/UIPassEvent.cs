@@ -5,8 +5,8 @@ using UnityEngine.EventSystems;
 namespace BELVOLOR
 {
     /// <summary>
-    /// The tutorial mask: a click on it passes to the highlighted button, if the step has one,
-    /// and then runs the step's callback.
+    /// The tutorial mask: a click on it runs the step's callback and then passes to the
+    /// highlighted button, if the step has one.
     /// </summary>
     public class UIPassEvent : MonoBehaviour, IPointerClickHandler
     {
@@ -27,11 +27,14 @@ namespace BELVOLOR
             {
                 return;
             }
-            ExecuteEvents.Execute(_target, eventData, ExecuteEvents.pointerClickHandler);
+            // The callback runs before the click passes on: a window the click opens may show the next
+            // step at once, which this step's callback must not hide.
+            GameObject target = _target;
             if (_onPass != null)
             {
                 _onPass();
             }
+            ExecuteEvents.Execute(target, eventData, ExecuteEvents.pointerClickHandler);
         }
     }
 }

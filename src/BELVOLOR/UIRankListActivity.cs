@@ -248,7 +248,7 @@ namespace BELVOLOR
                 if (timeLeft == 0)
                 {
                     MMLogger.Log("该活动结束");
-                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)EventManager.RefreshActivityList);
+                    HUSingleton<MMMessageSystem>.Instance.CastEvent((int)EventManager.RefreshActivityList, "UI2UI");
                 }
 
             }

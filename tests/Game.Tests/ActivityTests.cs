@@ -10,7 +10,8 @@ namespace Game.Tests
 {
     // Issue 12 (J-F-ACTIVITY): the castle's activity button opens the activity popup on the server's tabs; each tab
     // sends its request and shows its page with what came back. The limited, festival and level-gift buttons open
-    // their own tab lists; the daily and weekly sign-ins, the countdown gift and a redeem code give their rewards.
+    // their own tab lists; the daily and weekly sign-ins and the countdown gift give their rewards (the carnival and a
+    // redeem code: MenuWindowsTests, from the castle's carnival button and the user info's redeem panel).
     public class ActivityTests
     {
         private const string Castle = "UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/";
@@ -90,15 +91,39 @@ namespace Game.Tests
                 game.Click(Castle + "topPanel/rightButton/timeReward/bg");
                 game.Until(() => User.Me.Gold == 25500);
 
-                // The carnival: the request goes out; the code takes nothing from its answer (its handler is empty).
-                CS2GSHandler.ReqCarnivalPageData();
-                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetNewcomerData));
-                game.Frames(0.5f);
-
-                // A redeem code's reward.
-                CS2GSHandler.ReqRedeemCodeReward("WELCOME");
-                game.Until(() => User.Me.Diamond == 730);
+                // A page whose time runs out has the popup ask for it again: the piggy bank and the ranking, 2 s left.
+                game.Answer("ResGetBuyBankPage", "{ \"Pirce\": 30, \"AmountLimit\": 3000, \"ImmediatelyGet\": 300, \"LeftTime\": 2 }");
+                game.Answer("ResGetActivityRankPage", "{ \"ActivityID\": 107, \"ModelDetailId\": 1, \"IconId\": 1, \"LeftSec\": 2 }");
+                var ending = new Dictionary<string, int> { { "Piggy bank", (int)Gamelogic.MsgId.EMsgToGsfromCsGetBuyBankPage }, { "Power ranking", (int)Gamelogic.MsgId.EMsgToGsfromCsGetActivityRankPage } };
+                foreach (var page in ending)
+                {
+                    game.Click(Castle + "topPanel/leftButton/line1/activityButton/icon");
+                    game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
+                    int asked = game.Count(page.Value);
+                    Transform tab = null;
+                    game.Until(() => (tab = Tab(game, page.Key)) != null);
+                    game.Click(tab);
+                    game.Until(() => game.Count(page.Value) > asked);
+                    asked = game.Count(page.Value);
+                    game.Until(() => game.Count(page.Value) > asked, 6f);
+                    game.Frames(0.5f);
+                    DQWindowManager.Instance.CloseWindow<UIActivityPopup>();
+                }
             }
+        }
+
+        // The open activity popup's tab of that name.
+        private static Transform Tab(GameRun game, string name)
+        {
+            GameObject tabs = game.Find(Activity + "tabScrollPanel/Viewport/Content");
+            foreach (Text label in tabs == null ? new Text[0] : tabs.GetComponentsInChildren<Text>())
+            {
+                if (label.text == name)
+                {
+                    return label.transform.parent;
+                }
+            }
+            return null;
         }
 
         // The first active row whose collect button shows.

@@ -102,10 +102,21 @@ namespace Game.Tests
                 // The idol (cell 10): a hero picked, a trait asked for with the jewel.
                 Cell(game, 10);
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIAdventureGodPopup>());
+                // The hero picker lists the user's heroes with the first one chosen; the second one picked goes back.
                 game.Click(Popup + "GodPopup(Clone)/GodBg/content/heroPanel/heroItem");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIAdventureHeroSelectedPopup>());
+                Transform picks = game.Find(Popup + "SelectedHeroPopup(Clone)/Bg/contentBg/herosScrollRect/Viewport/Content").transform;
+                Assert.Equal(User.Me.MyHeroList.Count, picks.childCount);
+                Assert.True(picks.GetChild(0).Find("selectedFrame").gameObject.activeSelf);
+                Assert.Equal(User.Me.MyHeroList[1].UserData.Level.ToString(), picks.GetChild(1).Find("lvlBg/lvlText").GetComponent<StyleText>().text);
+                game.Click(picks.GetChild(1).Find("heroIcon"));
+                Assert.True(picks.GetChild(1).Find("selectedFrame").gameObject.activeSelf);
+                Assert.False(picks.GetChild(0).Find("selectedFrame").gameObject.activeSelf);
                 game.Click(Popup + "SelectedHeroPopup(Clone)/Bg/selectButton");
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIAdventureHeroSelectedPopup>());
                 game.Click(Popup + "GodPopup(Clone)/GodBg/comfirmButton");
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsOpenAdventureIdol));
+                Assert.Equal(User.Me.MyHeroList[1].UserData.UserHeroId, Gamelogic.ReqOpenAdventureIdol.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsOpenAdventureIdol)).UserHeroID);
                 Close<UIAdventureGodPopup>(game);
 
                 // A hero joins the team of two (cell 13).
@@ -237,10 +248,11 @@ namespace Game.Tests
         }
 
         private const string Mine = "UICanvas/Dynamic/NormalWindow/MinerWindow(Clone)/content/";
+        private const string Homeland = "UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/ContentPanel/homelandButton";
         private const string Detail = Popup + "MineDetailPopup(Clone)/Bg/";
 
-        // J-F-MINE: the homeland's mine button opens the mine window with its pits; sign-in, a locked pit refused for
-        // want of items, a working pit's levy, inspiration, level-up and release, the hire list and its search, a miner's
+        // J-F-MINE: the castle's homeland button opens the homeland, whose mine button opens the mine window with its
+        // pits; sign-in, a locked pit refused for want of items, a working pit's levy, inspiration, level-up and release, the hire list and its search, a miner's
         // detail, the products, the log, the retirement and the employer's detail with a revolt each go out and show their answers.
         [Fact]
         public void MineWindowOpensAndItsPitsAndMinersAnswer()
@@ -248,11 +260,7 @@ namespace Game.Tests
             using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 3,"))
             {
                 game.LogIn("tester");
-                DQWindowManager.Instance.OpenWindow<UIHomelandEntranceWindow>(null);
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIHomelandEntranceWindow>());
-                game.Click("UICanvas/Dynamic/NormalWindow/HomelandEntranceWindow(Clone)/content/bar/mineButton");
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIMinerWindow>());
-                game.Frames(0.3f);
+                OpenMine(game);
                 Assert.Equal("4/5", game.Text(Mine + "userDataPanel/levyTimesRemain/value"));
                 Assert.Equal("Gold Mine", game.Text(Mine + "mineList/item0/mineName"));
                 Assert.Equal("Brannoc", game.Text(Mine + "mineList/item0/minerName/name"));
@@ -342,8 +350,7 @@ namespace Game.Tests
             using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 3,"))
             {
                 game.LogIn("tester");
-                CS2GSHandler_Mine.ReqMinePageData();
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIMinerWindow>());
+                OpenMine(game);
                 game.Click(Mine + "mineList/item0");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIMineDetailPopup>());
                 game.Click(Detail + "minerDetail/releaseButton");
@@ -369,20 +376,30 @@ namespace Game.Tests
             }
         }
 
-        // J-F-MINE: the mine opens at the third stage; before it the homeland's mine button is refused.
+        // J-F-MINE: the mine (like the whole homeland) opens at the third stage; before it the castle's homeland button
+        // shows its lock and takes no tap.
         [Fact]
         public void MineIsRefusedBeforeItsStage()
         {
             using (var game = new GameRun())
             {
                 game.LogIn("tester");
-                DQWindowManager.Instance.OpenWindow<UIHomelandEntranceWindow>(null);
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIHomelandEntranceWindow>());
-                game.Click("UICanvas/Dynamic/NormalWindow/HomelandEntranceWindow(Clone)/content/bar/mineButton");
+                Assert.NotNull(game.Find(Homeland + "/lockPanel"));
+                Assert.False(EventSystem.SimulateClick(game.Find(Homeland + "/icon")));
                 game.Frames(0.3f);
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIHomelandEntranceWindow>());
                 Assert.False(game.Requested(12421));
-                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIMinerWindow>());
             }
+        }
+
+        // The castle's homeland button, then the homeland's mine button, which asks for the mine page.
+        private static void OpenMine(GameRun game)
+        {
+            game.Click(Homeland + "/icon");
+            game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIHomelandEntranceWindow>());
+            game.Click("UICanvas/Dynamic/NormalWindow/HomelandEntranceWindow(Clone)/content/bar/mineButton");
+            game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIMinerWindow>());
+            game.Frames(0.3f);
         }
 
 

@@ -54,6 +54,18 @@ namespace Game.Tests
                 Assert.Contains("Sefira", GameRun.Texts(Window<ArenaFightRecordPageUI>()));
                 DQWindowManager.Instance.CloseWindow<ArenaFightRecordPageUI>();
 
+                // No screen opens an enemy's defence page (nothing in the code does): it opens on its data and its
+                // close button hides it.
+                var defence = new ArenaEnemyDefenseDetailPageData { pdData = new PersonalDisplayData { HeadIconId = 1101, HeadFrameId = 1 }, Name = "Tolvar", GuildName = "", Level = 9, FightPower = 1900 };
+                defence.EnemyHeroID[0] = 1001;
+                defence.EnemyHeroLevel[0] = 9;
+                DQWindowManager.Instance.OpenWindow<ArenaEnemyDefenseDetailPageUI>(defence);
+                Transform detail = Window<ArenaEnemyDefenseDetailPageUI>();
+                Assert.Equal("Tolvar", detail.Find("bg/content/commonInfo/nameLabel").GetComponent<Text>().text);
+                Press(game, detail, "bg/closeButton");
+                Assert.False(detail.gameObject.activeSelf);
+                DQWindowManager.Instance.CloseWindow<ArenaEnemyDefenseDetailPageUI>();
+
                 Press(game, arena, "content/bg/operateBar/top/startFightBar");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<ArenaSelectEnemyPageUI>());
                 Transform select = Window<ArenaSelectEnemyPageUI>();
@@ -100,26 +112,31 @@ namespace Game.Tests
         }
 
         // J-F-REPLAY / J-B-REPLAY: a record's replay (the same teams and seed as the fight above) re-runs to the same
-        // winner, twice; the record shared to the world chat goes out as a replay message.
+        // winner, twice; the record shared to the world chat goes out as a replay message; a replay's exit leaves it.
         [Fact]
         public void ArenaReplayRerunsTheFightToTheSameWinner()
         {
             using (var game = new GameRun())
             {
                 game.LogIn("tester");
-                CS2GSHandler.ReqGetArenaOwnRecords();
+                game.Click(Castle + "intendedPanel/banner/arenaButton/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIArenaEntranceWindow>());
+                Press(game, Window<UIArenaEntranceWindow>(), "content/bar/ArenaButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIArenaWindow>());
+                Press(game, Window<UIArenaWindow>(), "content/bg/operateBar/recordButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<ArenaFightRecordPageUI>());
                 Transform replay = Named(Window<ArenaFightRecordPageUI>(), "replayButton");
                 bool first = game.Fight(() => Press(game, replay, ""));
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetOneReplayDetail));
-                bool again = game.Fight(() => HUSingleton<MMMessageSystem>.Instance.CastEvent(UI2BattleMessage.INIT_ARENA_REPLAY, MessageTable.UI2Battle));
+                // The replay's end leaves it and asks for the records again; the same record replays to the same winner.
+                game.Until(() => game.Count(11855) == 2 && DQWindowManager.Instance.CheckIsOpen<ArenaFightRecordPageUI>());
+                replay = Named(Window<ArenaFightRecordPageUI>(), "replayButton");
+                bool again = game.Fight(() => Press(game, replay, ""));
                 Assert.True(first);
                 Assert.Equal(first, again);
 
                 // Sharing a record to the world chat: it goes out as a replay message and the popup closes.
-                DQWindowManager.Instance.CloseWindow<UIReplayFightWindow>();
-                CS2GSHandler.ReqGetArenaOwnRecords();
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<ArenaFightRecordPageUI>());
+                game.Until(() => !DQWindowManager.Instance.CheckIsOpen<UIReplayFightWindow>() && DQWindowManager.Instance.CheckIsOpen<ArenaFightRecordPageUI>());
                 Press(game, Named(Window<ArenaFightRecordPageUI>(), "shareButton"), "");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIReplaySharePopup>());
                 Transform share = Window<UIReplaySharePopup>();
@@ -127,20 +144,25 @@ namespace Game.Tests
                 Press(game, share, "bg/ShareButton");
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSendReplayMsg));
                 Assert.False(DQWindowManager.Instance.CheckIsOpen<UIReplaySharePopup>());
+                // A replay left half-way by its exit button.
+                Press(game, Named(Window<ArenaFightRecordPageUI>(), "replayButton"), "");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIReplayFightWindow>());
+                Press(game, Window<UIReplayFightWindow>(), "exitBtn");
+                game.Until(() => !DQWindowManager.Instance.CheckIsOpen<UIReplayFightWindow>() && DQWindowManager.Instance.CheckIsOpen<UIFightWindow>());
             }
         }
 
         // J-F-WARRIOR / J-B-WARRIOR: entrance → warrior window (unjoined); join → five heroes to pick; a hero → its
         // suits; a suit → the hero saved into the team (matching); match → the enemy; start → GameplayWarriorArena runs
-        // to its end and sends ReqWarriorArenaBattleWin, whose answer opens the result popup; the rank list, the reward
-        // chest and the fast battle answer into their panels.
+        // to its end and sends ReqWarriorArenaBattleWin, whose answer opens the result popup; back on the page the chest
+        // claims the reward, the join tip's quick battle sends the fast battle, and the rank button opens the ranks.
         [Fact]
         public void WarriorArenaFromJoinToTheFightResult()
         {
             using (var game = new GameRun())
             {
                 game.LogIn("tester");
-                DQWindowManager.Instance.OpenWindow<UIArenaEntranceWindow>(null);
+                game.Click(Castle + "intendedPanel/banner/arenaButton/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIArenaEntranceWindow>());
                 Press(game, Window<UIArenaEntranceWindow>(), "content/bar/WarriorButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIWarriorArenaWindow>());
@@ -166,31 +188,52 @@ namespace Game.Tests
                 bool won = game.Fight(() => Press(game, win, Start), () => DQWindowManager.Instance.CheckIsOpen<UIWarriorArenaResultPopup>());
                 Assert.True(won);
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsFairArenaBattleWin));
-                DQWindowManager.Instance.CloseWindow<UIWarriorArenaResultPopup>();
-
-                CS2GSHandler.ReqWarriorRankList();
+                // Back from the fight the page comes in with the chest to claim; its reward panel's confirm shows the
+                // join tip again, where the quick battle (switched on for this version) sends the fast battle.
+                game.Answer("ResGetFairArenaPageData", "{ \"FairArenaStatus\": 7, \"JoinFairArenaComsume\": 1, \"EnemyName\": \"Brannoc\", \"UserWinTimes\": 1, \"RemainTicket\": { \"Type\": 4, \"TypeDetailID\": 20, \"Num\": 2 } }");
+                Press(game, Window<UIWarriorArenaResultPopup>(), "confirmButton");
+                game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetFairArenaPageData) == 2 && DQWindowManager.Instance.CheckIsOpen<UIWarriorArenaWindow>());
+                win = Window<UIWarriorArenaWindow>();
+                Press(game, win, "content/joinPanel/readyContent/emeryPanel/winPanel/box");
+                game.Until(() => User.Me.Gold == 28000);
+                bool fast = GameConfig.VersionConfig.Enable_FastWarriorFight;
+                int open = GameConfig.VersionConfig.PbExtraBonusOpenValue;
+                try
+                {
+                    GameConfig.VersionConfig.Enable_FastWarriorFight = true;
+                    GameConfig.VersionConfig.PbExtraBonusOpenValue |= (int)PbExtraBonusType.一键勇士赛解锁;
+                    Press(game, win, "rewardPanel/confirmBtn");
+                    game.Until(() => win.Find("tips/joinWarriorTip").gameObject.activeInHierarchy);
+                    Press(game, win, "tips/joinWarriorTip/bg/content/fastFight");
+                    Press(game, win, "tips/joinWarriorTip/bg/confirmButton");
+                    game.Until(() => User.Me.WarriorStone == 1);
+                }
+                finally
+                {
+                    GameConfig.VersionConfig.Enable_FastWarriorFight = fast;
+                    GameConfig.VersionConfig.PbExtraBonusOpenValue = open;
+                }
+                Assert.Equal(1, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsJoinFairArenaBattle));
+                Press(game, win, "bottom/rankListButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRankingListPopup>());
                 Assert.Contains("Sefira", GameRun.Texts(Window<UIRankingListPopup>()));
-                DQWindowManager.Instance.CloseWindow<UIRankingListPopup>();
-                CS2GSHandler.ReqGetWarriorReward();
-                game.Until(() => User.Me.Gold == 28000);
-                CS2GSHandler.ReqWarriorFastBattle();
-                game.Until(() => User.Me.WarriorStone == 1);
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsFairArenaFastConsume));
             }
         }
 
-        // J-F-SENIORARENA / J-B-SENIOR: entrance → senior window with its score; saving empty teams is refused, set
-        // teams go out; match → an enemy → three GameplaySeniorArena rounds on the answer's teams (each round's popup
-        // leads to the next), then ReqGetSeniorArenaBattleResult and the match result popup; a round's fight detail;
-        // rank, champion honour, prize, records and a record's detail; give up.
+        // J-F-SENIORARENA / J-B-SENIOR: entrance → senior window with its score; saving empty teams is refused; eleven
+        // heroes tapped into the three teams (five, five, one), the first team's skill order changed in its popup, and
+        // the page's save sends them; match → an enemy → three GameplaySeniorArena rounds on the answer's teams (each
+        // round's popup leads to the next), then ReqGetSeniorArenaBattleResult: an unfinished result is given up and
+        // its box leads back to the senior window; rank, champion honour, prize, records and a record's detail; a
+        // quick match asks for the result without fights and opens the match result popup.
         [Fact]
         public void SeniorArenaPlaysThreeRoundsToTheMatchResult()
         {
-            using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 3,"))
+            using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 3,", Hero3, ElevenHeroes()))
             {
                 game.LogIn("tester");
-                DQWindowManager.Instance.OpenWindow<UIArenaEntranceWindow>(null);
+                game.Click(Castle + "intendedPanel/banner/arenaButton/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIArenaEntranceWindow>());
                 Press(game, Window<UIArenaEntranceWindow>(), "content/bar/SeniorArenaButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISeniorArenaWindow>());
@@ -200,18 +243,37 @@ namespace Game.Tests
                 const int SetTeam = (int)Gamelogic.MsgId.EMsgToGsfromCsSetAdvArenaFighters;
                 Press(game, senior, "content/bg/operateBar/defendSettingButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<SeniorArenaSetTeamPageUI>());
-                Press(game, Window<SeniorArenaSetTeamPageUI>(), "bg/saveButton");
+                Transform page = Window<SeniorArenaSetTeamPageUI>();
+                Press(game, page, "bg/saveButton");
                 Assert.False(game.Requested(SetTeam));
-                DQWindowManager.Instance.CloseWindow<SeniorArenaSetTeamPageUI>();
-                var teams = new Gamelogic.BattleTeamData[3];
-                for (int i = 0; i < 3; i++)
+                Transform cells = page.Find("bg/heroShowPanel/heroSelectScroll/Viewport/Content");
+                Assert.Equal(11, cells.childCount);
+                for (int i = 0; i < 11; i++)
                 {
-                    teams[i] = new Gamelogic.BattleTeamData { TeamType = (int)TeamPosType.SENIORARENA1 + i, PetId = -1 };
-                    teams[i].HeroTeamPosList.Add(new Gamelogic.HeroTeamPos { UserHeroId = User.Me.MyHeroList[i].UserHeroId, TeamPosId = 1 });
+                    Press(game, cells.GetChild(i), "heroIcon");
                 }
-                CS2GSHandler.ReqSetSeniorArenaTeam(teams);
-                game.Until(() => User.Me.MyHeroList[2].CheckIsInTeam(TeamPosType.SENIORARENA3));
+                Assert.True(cells.GetChild(10).Find("mask").gameObject.activeSelf);
+                // The first team's skill order: its first skill switched off and on again goes last.
+                Press(game, page, "bg/teamSetPanel/item0/skillOrder");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIBaseSkillOrderPopup>());
+                Transform order = Window<UIBaseSkillOrderPopup>();
+                Press(game, order, "bg/content/bg/itemPanel/item0/Toggle");
+                Press(game, order, "bg/content/bg/itemPanel/item0/Toggle");
+                Assert.Equal(-146f * 4, order.Find("bg/content/bg/itemPanel/item0").GetComponent<RectTransform>().anchoredPosition.y);
+                Press(game, order, "bg/saveButton");
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIBaseSkillOrderPopup>());
+                Press(game, page, "bg/saveButton");
+                game.Until(() => game.Requested(SetTeam));
+                var sent = Gamelogic.ReqSetAdvArenaFighters.Parser.ParseFrom(game.Payload(SetTeam));
+                Assert.Equal(new[] { 5, 5, 1 }, new[] { sent.TeamList[0].HeroTeamPosList.Count, sent.TeamList[1].HeroTeamPosList.Count, sent.TeamList[2].HeroTeamPosList.Count });
+                int first = sent.TeamList[0].HeroTeamPosList[0].UserHeroId;
+                Assert.Equal(5, System.Linq.Enumerable.First(sent.TeamList[0].HeroSkillPosList, h => h.UserHeroId == first).TeamPosId);
+                game.Until(() => User.Me.GetHeroById(sent.TeamList[2].HeroTeamPosList[0].UserHeroId).CheckIsInTeam(TeamPosType.SENIORARENA3));
+                DQWindowManager.Instance.CloseWindow<SeniorArenaSetTeamPageUI>();
 
+                // The stand-in has no final result for this match: it is given up.
+                string result = game.Answer("ResGetAdvArenaMatchResult");
+                game.Answer("ResGetAdvArenaMatchResult", result.Replace("\"BattleStatus\": 2", "\"BattleStatus\": 1"));
                 Press(game, senior, "content/bg/operateBar/top/startFightBar");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<SeniorArenaSelectEnemyPageUI>());
                 Assert.Contains("Tolvar", GameRun.Texts(Window<SeniorArenaSelectEnemyPageUI>()));
@@ -227,10 +289,12 @@ namespace Game.Tests
                     () => DQWindowManager.Instance.CheckIsOpen<SeniorArenaSingleResultPopupUI>());
                 Assert.Equal(2, GS2CSHandler.BlackBoard.GetInt("NextSeniorFightIndex"));
                 game.Fight(() => Press(game, Window<SeniorArenaSingleResultPopupUI>(), "confirmButton"),
-                    () => DQWindowManager.Instance.CheckIsOpen<SeniorArenaBattleResultPopupUI>());
+                    () => DQWindowManager.Instance.CheckIsOpen<UIMessageBoxPopup>());
                 Assert.Equal(1, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetAdvArenaMatchResult));
+                Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGiveUpAmatch));
+                Assert.Equal(3, User.Me.ArenaTicket);
                 // Its confirm leaves the battle and opens the senior window again.
-                Press(game, Window<SeniorArenaBattleResultPopupUI>(), "confirmButton");
+                Press(game, Window<UIMessageBoxPopup>(), "sample3/bg3/checkBtn3");
                 game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetAdvArenaSeasonData) == 2);
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISeniorArenaWindow>());
                 senior = Window<UISeniorArenaWindow>();
@@ -253,52 +317,95 @@ namespace Game.Tests
                 DQWindowManager.Instance.CloseWindow<UISeniorArenaFightRecordDetailPopup>();
                 DQWindowManager.Instance.CloseWindow<SeniorArenaFightRecordPageUI>();
 
-                CS2GSHandler.ReqGiveUpSeniorArenaResult();
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIMessageBoxPopup>());
-                Assert.Equal(3, User.Me.ArenaTicket);
+                // Nothing in the code opens the battle exception popup (a returned ticket): it shows the reward and its
+                // confirm closes it.
+                DQWindowManager.Instance.OpenWindow<SeniorArenaBattleExceptionPopup>(new SeniorArenaBattleExceptionPopupdata { returnReward = new CommonReward(RewardType.金币, 1500) });
+                Assert.Equal("1500", Window<SeniorArenaBattleExceptionPopup>().Find("mainPart/reward/num").GetComponent<Text>().text);
+                Press(game, Window<SeniorArenaBattleExceptionPopup>(), "confirmButton");
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<SeniorArenaBattleExceptionPopup>());
+
+                // A quick match: no fights, the result after five seconds, and its confirm asks for new enemies.
+                game.Answer("ResGetAdvArenaMatchResult", result);
+                Press(game, senior, "content/bg/operateBar/top/startFightBar");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<SeniorArenaSelectEnemyPageUI>());
+                Press(game, Window<SeniorArenaSelectEnemyPageUI>(), "bg/fastFight");
+                try
+                {
+                    Assert.True(User.Me.LocalConfig.SeniorArenaFastFight);
+                    Press(game, Window<SeniorArenaSelectEnemyPageUI>().Find("bg/content").GetChild(0), "fightButton");
+                    game.Until(() => DQWindowManager.Instance.CheckIsOpen<SeniorArenaBattleResultPopupUI>());
+                    Assert.Equal(2, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetAdvArenaMatchResult));
+                    Assert.False(DQWindowManager.Instance.CheckIsOpen<UIFightWindow>());
+                    int matches = game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsMatchAdvArenaEnemy);
+                    Press(game, Window<SeniorArenaBattleResultPopupUI>(), "confirmButton");
+                    game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsMatchAdvArenaEnemy) == matches + 1);
+                }
+                finally
+                {
+                    if (User.Me.LocalConfig.SeniorArenaFastFight)
+                    {
+                        User.Me.SwitchSeniorArenaFastFightStatus();
+                    }
+                }
             }
         }
 
-        // J-F-AUTOARENA: entrance → auto arena window with its districts and rooms; the apply popup refuses a team
-        // short of the power range; an application's answer marks the room applied; my team opens in the team popup
-        // and its save goes out; champions and a champion's detail; the fight map; the records and a record's replay,
-        // which re-runs the fight.
+        // J-F-AUTOARENA: entrance → auto arena window with its districts and rooms; the apply popup refuses an empty team
+        // (out of the power range) and one of four heroes, and sends five tapped heroes, whose answer marks the room
+        // applied; an unchanged team is not sent, a skill order changed from the team popup is; champions and a
+        // champion's detail; the fight map; the records and a record's replay, which re-runs the fight.
         [Fact]
         public void AutoArenaAppliesSetsTheTeamAndShowsFightsAndRecords()
         {
-            using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 3,"))
+            using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 3,", Hero3, ElevenHeroes()))
             {
                 game.LogIn("tester");
-                DQWindowManager.Instance.OpenWindow<UIArenaEntranceWindow>(null);
+                game.Click(Castle + "intendedPanel/banner/arenaButton/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIArenaEntranceWindow>());
                 Press(game, Window<UIArenaEntranceWindow>(), "content/bar/AutoArenaButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIAutoArenaWindow>());
                 Transform auto = Window<UIAutoArenaWindow>();
                 Assert.Contains("Sefira", GameRun.Texts(auto.Find("content/mainPage")));
 
+                // The apply popup refuses an empty team (no power in range) and one of four heroes; five go out.
+                const int Apply = (int)Gamelogic.MsgId.EMsgToGsfromCsJoinPersonalBattle;
                 Press(game, auto, "content/mainPage/signButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIAutoArenaApplyPopup>());
-                Press(game, Window<UIAutoArenaApplyPopup>(), "Bg/openButton");
-                Assert.False(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsJoinPersonalBattle));
-                DQWindowManager.Instance.CloseWindow<UIAutoArenaApplyPopup>();
-                var team = new System.Collections.Generic.Dictionary<int, int>();
-                for (int i = 0; i < User.Me.MyHeroList.Count; i++)
+                Transform apply = Window<UIAutoArenaApplyPopup>();
+                Press(game, apply, "Bg/openButton");
+                Transform cells = apply.Find("Bg/content/HeroList/HeroScroll/Viewport/Content");
+                for (int i = 0; i < 5; i++)
                 {
-                    team[User.Me.MyHeroList[i].UserHeroId] = i + 1;
+                    Assert.False(game.Requested(Apply));
+                    Press(game, cells.GetChild(i), "heroIcon");
+                    if (i == 3)
+                    {
+                        Press(game, apply, "Bg/openButton");
+                    }
                 }
-                CS2GSHandler.ReqApplyAutoArenaBattle(1, team, -1);
+                Press(game, apply, "Bg/openButton");
                 game.Until(() => auto.Find("content/mainPage/setTeamButton").gameObject.activeInHierarchy);
+                Assert.Equal(1, game.Count(Apply));
+                Assert.Equal(5, Gamelogic.ReqJoinPersonalBattle.Parser.ParseFrom(game.Payload(Apply)).HeroTeamPosList.Count);
                 Assert.Equal(11, GS2CSHandler.BlackBoard.GetInt("AppliedRoomID"));
+                DQWindowManager.Instance.CloseWindow<UIAutoArenaApplyPopup>();
 
+                // An unchanged team is not sent; a changed skill order from the team popup is.
+                const int Update = (int)Gamelogic.MsgId.EMsgToGsfromCsPersonalBattleUpdateHeroTeamPos;
                 Press(game, auto, "content/mainPage/setTeamButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISetTeamPosPopup>());
-                // An unchanged team is not sent; a changed one is.
                 Press(game, Window<UISetTeamPosPopup>(), "saveButton");
-                Assert.False(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsPersonalBattleUpdateHeroTeamPos));
+                Assert.False(game.Requested(Update));
                 DQWindowManager.Instance.CloseWindow<UISetTeamPosPopup>();
-                team.Remove(User.Me.MyHeroList[0].UserHeroId);
-                CS2GSHandler.ReqUpdateAutoArenaTeam(team, new System.Collections.Generic.Dictionary<int, int>());
+                Press(game, auto, "content/mainPage/setTeamButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISetTeamPosPopup>());
+                Press(game, Window<UISetTeamPosPopup>(), "skillOrder");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISkillOrderPopup>());
+                Press(game, Window<UISkillOrderPopup>(), "bg/content/bg/itemPanel/item0/Toggle");
+                Press(game, Window<UISkillOrderPopup>(), "bg/saveButton");
                 game.Until(() => GS2CSHandler.BlackBoard.GetInfo<Gamelogic.BattleTeamData>("NewFightTeamData", null) != null);
+                Assert.Equal(1, game.Count(Update));
+                DQWindowManager.Instance.CloseWindow<UISetTeamPosPopup>();
 
                 Press(game, auto, "content/mainPage/championButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIAutoArenaChampionHonorPopup>());
@@ -308,6 +415,17 @@ namespace Game.Tests
                 Assert.Contains("Sefira", GameRun.Texts(Window<UIAutoArenaChampionDetailPopup>()));
                 DQWindowManager.Instance.CloseWindow<UIAutoArenaChampionDetailPopup>();
                 DQWindowManager.Instance.CloseWindow<UIAutoArenaChampionHonorPopup>();
+
+                // The district's prizes from the table: its two ranks (the first by badge, the fourth by number).
+                Press(game, auto, "content/mainPage/rewardButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIAutoArenaRewardPopup>());
+                Transform prizes = Window<UIAutoArenaRewardPopup>();
+                Assert.Equal("Bronze Rewards", prizes.Find("bg/title").GetComponent<Text>().text);
+                Assert.Equal(2, prizes.Find("bg/content/prizeScroll/Viewport/Content").childCount);
+                Assert.Contains("#4|", GameRun.Texts(prizes.Find("bg/content/prizeScroll")));
+                Press(game, prizes, "bg/closeButton");
+                Assert.False(prizes.gameObject.activeSelf);
+                DQWindowManager.Instance.CloseWindow<UIAutoArenaRewardPopup>();
 
                 Press(game, auto, "content/tagBar/fightInfoTag");
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetOnePersonalBresultData));
@@ -349,6 +467,20 @@ namespace Game.Tests
             {
                 Servers.SyncFramePeriodMs = period;
             }
+        }
+
+        // Eight more heroes after the three of player.json's hero list (for this run only): the senior teams take five, five
+        // and one.
+        private const string Hero3 = "{ \"UserHeroID\": 3, \"HeroBaseID\": 1003, \"Level\": 3, \"Rank\": 1, \"TeamPosDataList\": [ { \"TeamType\": 1, \"TeamPosId\": 3, \"SkillPosId\": 3 } ] }\n      ]";
+
+        private static string ElevenHeroes()
+        {
+            string heroes = Hero3.Substring(0, Hero3.IndexOf('\n'));
+            for (int id = 4; id <= 11; id++)
+            {
+                heroes += ", { \"UserHeroID\": " + id + ", \"HeroBaseID\": " + (1001 + id % 3) + ", \"Level\": 2, \"Rank\": 1 }";
+            }
+            return heroes + "\n      ]";
         }
 
         private static Transform Window<T>() where T : UIBaseWindow

@@ -99,6 +99,46 @@ namespace Game.Tests
                 game.Until(() => (((SDKOrderInfoStruct)last.GetValue(HUSingleton<MMSDKManager>.Instance)).cpUserInfo ?? "").Contains("\"buy_type_id\":3"));
                 game.Frames(1f);
                 Assert.Equal(660, User.Me.Diamond);
+                DQWindowManager.Instance.CloseWindow<UILevelPackPopup>();
+
+                // The first-charge wheel, not joined yet: its roll button leads to the recharge page, whose order reaches
+                // Pay unpaid, so the server never sends the bought diamonds (111583) that open the recharge result popup.
+                // That popup shows a paid top-up's diamonds during the wheel and leads back to the wheel: opened here on
+                // the data that answer would carry (the 60-diamond offer), with nothing credited.
+                game.Answer("ResGetDailyFirstDiamondWheelPage", "{ \"RewardPer\": [ 10, 20, 30, 50, 80, 100, 150, 200 ], \"BaseAmount\": 60, \"Status\": -1, \"DateTime\": \"2026-12-13\", \"LeftSec\": 86400 }");
+                game.Click(Castle + "topPanel/leftButton/line1/activityButton/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
+                tabs = game.Find(content + "tabScrollPanel/Viewport/Content").transform;
+                foreach (Text label in tabs.GetComponentsInChildren<Text>())
+                {
+                    if (label.text == "First-charge wheel")
+                    {
+                        game.Click(label.transform.parent);
+                    }
+                }
+                string wheel = content + "activityContent/FirstChargeRollActivityContent";
+                game.Until(() => game.Find(wheel + "/bottomBg/rollButton") != null);
+                game.Click(wheel + "/bottomBg/rollButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRechargePopup>());
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
+                offers = game.Find(Popup + "RechargePopup(Clone)/bg/content/chamScroll/Viewport/Content").transform;
+                game.Click(offers.GetChild(0).Find("buyButton"));
+                game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsBuyDiamondOrder) == 2);
+                game.Frames(1f);
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIRechargeResultPopup>());
+                Assert.Equal(660, User.Me.Diamond);
+
+                var paid = new RechargeResultPopupData { currentActivityModelType = ActivityModleType.首笔购买钻石转盘, getReward = new CommonReward(RewardType.钻石, 60) };
+                DQWindowManager.Instance.OpenWindow<UIRechargeResultPopup>(paid);
+                string result = Popup + "RechargeResultPopup(Clone)/";
+                Assert.Equal("Your first top-up gives a spin.", game.Text(result + "bg/des"));
+                Assert.Contains("60", GameRun.Texts(game.Find(result + "bg/content").transform));
+                game.Click(result + "confirmButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIRechargeResultPopup>());
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIRechargePopup>());
+                game.Until(() => game.Find(wheel) != null);
+                Assert.Equal(660, User.Me.Diamond);
             }
         }
     }

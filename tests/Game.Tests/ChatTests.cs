@@ -7,14 +7,15 @@ namespace Game.Tests
 {
     // Issue 12 (J-F-CHAT): the chat window from the castle: the room list and the world room's lines (a shared replay
     // among them), a text (refused below level 15), the recent tags on their timer, the recruit room with its guild
-    // search and recruit message, and sharing a replay.
+    // search and recruit message. Sharing a replay runs from its record lines: ArenaTests (world room), GuildTests
+    // (the guild battle's record to the guild room).
     public class ChatTests
     {
         private const string Castle = "UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/";
         private const string Chat = "UICanvas/Dynamic/PopupWindow/ChatWindow(Clone)/bg/";
 
         [Fact]
-        public void ChatRoomsTextsTagsRecruitAndReplayShare()
+        public void ChatRoomsTextsTagsAndRecruit()
         {
             using (var game = new GameRun())
             {
@@ -61,16 +62,6 @@ namespace Game.Tests
                 User.Me.MyGuildData = new GuildSimpleData { GuildID = 501, GuildName = "Stand-ins", GuildLevel = 3, GuildRank = -1, MyGuildAuthority = GuildAuthorEnum.GuildOwner };
                 game.Click(Chat + "bottomBar/sendButton");
                 game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsSendChatMsg) == 2);
-
-                // Sharing a replay to the world room (the arena record's share button opens this popup).
-                var share = new ReplaySharePopupData { worldRoomKey = "world_1", guildRoomKey = "guild_1" };
-                share.replayInfo.myName = "Ardent";
-                share.replayInfo.enemyName = "Brisk";
-                share.replayInfo.replayID = 1;
-                DQWindowManager.Instance.OpenWindow<UIReplaySharePopup>(share);
-                game.Click("UICanvas/Dynamic/PopupWindow/ReplaySharePopup(Clone)/bg/ShareButton");
-                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSendReplayMsg));
-                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIReplaySharePopup>());
             }
         }
 

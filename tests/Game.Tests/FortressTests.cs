@@ -19,10 +19,11 @@ namespace Game.Tests
         private const string PastStage1 = "\"StageId\": 1,";
         private const string PastStage2 = "\"StageId\": 2,";
 
-        // J-F-FORTRESS: the entrance asks for the fortress page and its answer opens the node map with the team,
-        // coins, items and relics; entering, the team, spring, box, store, barracks, random event, revive, items,
-        // fight rewards, boss chest and exit each send their request and show their answer; the refusals the code
-        // checks (a dead hero, too few coins, no pick, an item that can't be used here) send nothing.
+        // J-F-FORTRESS: the castle's crusade button asks for the fortress page and its answer opens the node map with
+        // the team, coins, items and relics; entering, the team, spring, box, store, barracks, random event, revive, items (the
+        // relic item through the relic chooser), fight rewards, boss chest and exit each send their request and show
+        // their answer; the refusals the code checks (a dead hero, too few coins, no pick, an item that can't be used
+        // here) send nothing.
         [Fact]
         public void FortressRunGoesThroughEachNodeKindAndItsPopups()
         {
@@ -30,27 +31,27 @@ namespace Game.Tests
             {
                 game.LogIn("tester");
                 NewGame();
-                // The entrance (no menu button opens it): passed its unlock stage, its button asks for the page.
-                DQWindowManager.Instance.OpenWindow<UIFortressEntranceWindow>(null);
-                const string Entrance = "UICanvas/Dynamic/NormalWindow/FortressEntranceWindow(Clone)/content/bar/ExpeditionButton";
-                game.Until(() => game.Find(Entrance) != null);
-                Assert.Null(game.Find(Entrance + "/lock"));
-                game.Click(Entrance);
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFortressWindow>());
+                // Past its unlock stage the castle's crusade button asks for the page; a run waiting for its heroes
+                // (status 2) opens the map with the apply popup over it.
+                Assert.Null(game.Find(Castle + "intendedPanel/banner/crusadeButton/lockPanel"));
+                string page = game.Answer("ResGetFortressData");
+                game.Answer("ResGetFortressData", page.Replace("\"Status\": 1, \"LastGrid\"", "\"Status\": 2, \"LastGrid\""));
+                game.Click(Castle + "intendedPanel/banner/crusadeButton/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFortressWindow>() && DQWindowManager.Instance.CheckIsOpen<UIFortressApplyPopup>());
+                game.Answer("ResGetFortressData", page);
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetFortressData));
                 FortressUserData data = UIFortressWindowData.Instance.UserData;
                 Assert.Equal("120", game.Text(Fortress + "topBar/goldBar/goldLabel"));
                 Assert.Equal("Floor 1, step 0", game.Text(Fortress + "topBar/levelBar/levelLabel"));
                 Assert.NotNull(game.Find(Fortress + "topBar/itemBar/item1"));
-                Assert.Null(game.Find(Fortress + "topBar/itemBar/item2"));
+                Assert.NotNull(game.Find(Fortress + "topBar/itemBar/item2"));
                 Assert.Equal("War banner", data.FortressRelics[0].LocalName);
                 Assert.Equal(1, game.Find(Fortress + "relicBar").transform.childCount);
                 Assert.Equal(3, data.FortressHeros.Count);
 
-                // Entering a run (the page opens this popup while the run waits for its heroes): no hero is
-                // refused; one hero picked goes out with its position, and the answer asks for the page again.
+                // Entering the run: no hero is refused; one hero picked goes out with its position, and the answer
+                // asks for the page again.
                 Assert.Equal(3, User.Me.FortressTicket);
-                DQWindowManager.Instance.OpenWindow<UIFortressApplyPopup>(new UIFortressApplyPopupData { AllHeroData = User.Me.GetHeroes() });
                 const string Apply = Popup + "FortressApplyPopup(Clone)/bg/";
                 game.Until(() => game.Find(Apply + "acceptButton") != null);
                 Assert.Equal("3", game.Text(Apply + "content/currentItemBar/itemLabel"));
@@ -181,6 +182,30 @@ namespace Game.Tests
                 game.Click(Item + "useBtn");
                 Assert.False(game.Requested(0x2eb2));
                 DQWindowManager.Instance.CloseWindow<UIFortressUseItemPopup>();
+                // The relic item opens the relic chooser with the relics held; confirming with none picked is refused;
+                // the picked relic goes out with the item's slot and the answer closes the chooser.
+                string used = game.Answer("ResUseFortressItem");
+                game.Answer("ResUseFortressItem", "{ \"ItemList\": [2001, 1002], \"Params\": [1001], \"RelicList\": [1, 2] }");
+                game.Click(Fortress + "topBar/itemBar/item2");
+                Assert.Equal("Sweet temptation", game.Text(Item + "itemName"));
+                game.Click(Item + "useBtn");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFortressChooseRelicPopup>());
+                const string Relic = Popup + "FortressChooseRelicPopup(Clone)/bg/";
+                Assert.Equal("Choose 1 relic.", game.Text(Relic + "desLabel"));
+                Transform relics = game.Find(Relic + "scrollBg/bagScrollView").GetComponent<LoopScrollRect>().content;
+                Assert.Equal(3, relics.childCount);
+                game.Click(Relic + "checkBtn");
+                Assert.False(game.Requested(0x2eb2));
+                game.Click(relics.GetChild(1));
+                Assert.Equal("Lucky coin", game.Text(Relic + "relicNameLabel"));
+                game.Click(Relic + "checkBtn");
+                game.Until(() => game.Requested(0x2eb2) && !DQWindowManager.Instance.CheckIsOpen<UIFortressChooseRelicPopup>());
+                var relic = Gamelogic.ReqUseFortressItem.Parser.ParseFrom(game.Payload(0x2eb2));
+                Assert.Equal(new[] { 2, 2 }, new[] { relic.ItemUserId, relic.ChooseId });
+                Assert.Null(data.FortressItems[2]);
+                Assert.Equal(2, data.FortressRelics.Count);
+                game.Answer("ResUseFortressItem", used);
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIFortressUseItemPopup>());
                 game.Click(Fortress + "topBar/itemBar/item0");
                 game.Click(Item + "useBtn");
                 game.Until(() => game.Requested(0x2eb2) && data.FortressItems[0].ItemID == 1002 && data.FortressItems[1] == null);
@@ -208,9 +233,14 @@ namespace Game.Tests
                 game.Until(() => data.FloorId == 2 && data.CurrentNodeId == -1);
                 CloseMessages(game);
 
-                // The boss chest and the exit with its rewards.
-                DQWindowManager.Instance.OpenWindow<UIFortressBossChestPopup>(null);
+                // The boss chest: back in the castle, the crusade button asks for the page again; a run standing at
+                // its boss chest (status 7) opens it. Then the exit with its rewards.
+                game.Answer("ResGetFortressData", page.Replace("\"Status\": 1, \"LastGrid\"", "\"Status\": 7, \"LastGrid\""));
+                game.Click(Fortress + "bottomBar/backbutton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UICastleWindow>());
+                game.Click(Castle + "intendedPanel/banner/crusadeButton/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFortressBossChestPopup>());
+                game.Answer("ResGetFortressData", page);
                 game.Click(Popup + "FortressBossChest(Clone)/Bg/openBtn");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFortressChestRewardPopup>() && User.Me.Gold == 26000);
                 DQWindowManager.Instance.CloseWindow<UIFortressChestRewardPopup>();
@@ -224,7 +254,8 @@ namespace Game.Tests
             }
         }
 
-        // Before the unlock stage the entrance shows its lock and its button refuses without asking the server.
+        // Before the unlock stage the castle's crusade button shows its lock and takes no tap. The fortress entrance
+        // window (nothing in the code opens it) shows its lock too and its button refuses without asking the server.
         [Fact]
         public void LockedFortressEntranceRefusesWithoutARequest()
         {
@@ -232,6 +263,8 @@ namespace Game.Tests
             {
                 game.LogIn("tester");
                 NewGame();
+                Assert.NotNull(game.Find(Castle + "intendedPanel/banner/crusadeButton/lockPanel"));
+                Assert.False(EventSystem.SimulateClick(game.Find(Castle + "intendedPanel/banner/crusadeButton/icon")));
                 DQWindowManager.Instance.OpenWindow<UIFortressEntranceWindow>(null);
                 const string Entrance = "UICanvas/Dynamic/NormalWindow/FortressEntranceWindow(Clone)/content/bar/ExpeditionButton";
                 game.Until(() => game.Find(Entrance) != null);
@@ -245,11 +278,13 @@ namespace Game.Tests
 
         // J-B-FORTRESS: the monster, elite and boss nodes each open their enemy popup; its fight button starts the
         // fortress fight with the team's hit points from the page answer; each fight runs to its end and sends its
-        // win request with the heroes' hit points left, and the answer brings the node map back.
+        // win request with the heroes' hit points left, and the answer brings the node map back. The boss popup's
+        // refresh button (shown while the mirror, item 2003, is held) uses the mirror and, confirmed, asks for a new boss.
         [Fact]
         public void FortressFightsRunToTheirEndsWithTheirResultRequests()
         {
-            using (var game = new GameRun(PastStage1, PastStage2))
+            using (var game = new GameRun(PastStage1, PastStage2, "\"ItemList\": [2001, 1002, 1001]", "\"ItemList\": [2001, 1002, 2003]",
+                "\"Params\": [2001]", "\"Params\": [2003]"))
             {
                 game.LogIn("tester");
                 NewGame();
@@ -290,7 +325,17 @@ namespace Game.Tests
                 WaitForMain(game);
                 GoTo(game, 8);
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFortressBossPopup>());
-                Assert.Equal("30", game.Text("UICanvas/Dynamic/PopupWindow/FortressBossPopup(Clone)/bg/content/reward/coinLabel"));
+                const string Boss = Popup + "FortressBossPopup(Clone)/bg/";
+                Assert.Equal("30", game.Text(Boss + "content/reward/coinLabel"));
+                int asked = game.Count(0x2ea1);
+                game.Click(Boss + "bottomBar/refreshButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFortressMessagePopup>());
+                Assert.Equal(2, Gamelogic.ReqUseFortressItem.Parser.ParseFrom(game.Payload(0x2eb2)).ItemUserId);
+                game.Answer("ResOpenFortressEnemy", game.Answer("ResOpenFortressEnemy").Replace("\"Amount\": 30", "\"Amount\": 45"));
+                game.Click(Popup + "FortressMessageBoxPopup(Clone)/bg/btnPanel/confirmBtn");
+                game.Until(() => game.Text(Boss + "content/reward/coinLabel") == "45");
+                Assert.Equal(asked + 1, game.Count(0x2ea1));
+                Assert.Null(game.Find(Boss + "bottomBar/refreshButton"));
                 game.Click("UICanvas/Dynamic/PopupWindow/FortressBossPopup(Clone)/bg/bottomBar/fightButton");
                 game.Until(() => HUSingleton<WorldManager>.Instance.CurrentGameplay is GameplayFortressBossFight, 30f);
                 game.Until(() => game.Count(0x2ea4) == 2, 120f);
@@ -331,11 +376,11 @@ namespace Game.Tests
         [Fact]
         public void LostFortressFightSendsTheLoseRequest()
         {
-            using (var game = new GameRun("\"SysMaxHP\": 2530", "\"SysMaxHP\": 10"))
+            using (var game = new GameRun("\"SysMaxHP\": 2530", "\"SysMaxHP\": 10", PastStage1, PastStage2))
             {
                 game.LogIn("tester");
                 NewGame();
-                CS2GSHandler_Fortress.ReqFortressMainData();
+                game.Click(Castle + "intendedPanel/banner/crusadeButton/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFortressWindow>());
                 WaitForMain(game);
                 GoTo(game, 1);
@@ -356,11 +401,11 @@ namespace Game.Tests
         [Fact]
         public void GuardedChestStartsTheFightAgainstItsMonster()
         {
-            using (var game = new GameRun("\"ResOpenFortressBox\": {", "\"ResOpenFortressBox\": {\"IsMonster\": true, \"MonsterId\": 9101, \"MonsterLevel\": 1, "))
+            using (var game = new GameRun("\"ResOpenFortressBox\": {", "\"ResOpenFortressBox\": {\"IsMonster\": true, \"MonsterId\": 9101, \"MonsterLevel\": 1, ", PastStage1, PastStage2))
             {
                 game.LogIn("tester");
                 NewGame();
-                CS2GSHandler_Fortress.ReqFortressMainData();
+                game.Click(Castle + "intendedPanel/banner/crusadeButton/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFortressWindow>());
                 WaitForMain(game);
                 GoTo(game, 3);

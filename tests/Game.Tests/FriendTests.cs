@@ -19,6 +19,23 @@ namespace Game.Tests
             using (var game = new GameRun())
             {
                 game.LogIn("tester");
+                // A world chat line from another server: its sender's portrait opens the short detail popup (a sender
+                // of this server would be asked for in full instead); its mask closes it.
+                game.Answer("ResEnterRoom", "{ \"ChatLineData\": [ { \"SenderName\": \"Hale\", \"SenderUserID\": \"30001\", \"SenderIconID\": \"{\\\"HeadIconId\\\":1101,\\\"HeadFrameId\\\":1,\\\"PrivilegeBadgeId\\\":0,\\\"PrivilegeBadgeLevel\\\":0}\", \"SendTime\": \"$now-20\", \"Content\": \"Greetings from Ironvale\", \"ChatType\": 1, \"DistrictId\": 2 } ], \"ChatLineId\": [ 1, 0, 0 ] }");
+                game.Click(Castle + "chatEnter/chatIcon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIChatWindow>());
+                Transform lines = game.Find("UICanvas/Dynamic/PopupWindow/ChatWindow(Clone)/bg/contentBar/chatScroll/Viewport/Content").transform;
+                game.Until(() => GameRun.Texts(lines).Contains("Greetings from Ironvale"));
+                game.Click(Row(lines, 0).Find("otherMsg/userIcon/mask/icon"));
+                Assert.True(DQWindowManager.Instance.CheckIsOpen<UIFriendSuperSimpleDetailPopup>());
+                const string Short = "UICanvas/Dynamic/PopupWindow/FriendSuperSimpleDetailPopup(Clone)/";
+                Assert.Equal("Hale", game.Text(Short + "bg/commonInfo/nameLabel"));
+                Assert.Equal("ID 30001", game.Text(Short + "bg/commonInfo/IDLabel"));
+                Assert.False(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetOtherUserDetail));
+                game.Click(Short + "mask");
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIFriendSuperSimpleDetailPopup>());
+                DQWindowManager.Instance.CloseWindow<UIChatWindow>();
+
                 game.Click(Castle + "topPanel/rightButton/friendsBtn/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFriendWindow>());
                 Assert.Equal("2/50", game.Text(Friend + "bg/FriendListPage/staticText/friendCountLabel"));

@@ -40,7 +40,8 @@ namespace Game.Tests
         // A stopped game server: it drops each connection at its next request and takes no new one.
         public volatile bool Down;
 
-        public GameRun(string replace = null, string with = null)
+        // replace/with (and further pairs in more) edit the player.json text for this run only.
+        public GameRun(string replace = null, string with = null, params string[] more)
         {
             string path = Path.Combine(TestEnvironment.Root, "stubs/Server/data/player.json");
             if (replace != null)
@@ -48,7 +49,13 @@ namespace Game.Tests
                 _dataFile = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N") + ".json");
                 string text = File.ReadAllText(path);
                 Assert.Contains(replace, text);
-                File.WriteAllText(_dataFile, text.Replace(replace, with));
+                text = text.Replace(replace, with);
+                for (int i = 0; i + 1 < more.Length; i += 2)
+                {
+                    Assert.Contains(more[i], text);
+                    text = text.Replace(more[i], more[i + 1]);
+                }
+                File.WriteAllText(_dataFile, text);
                 path = _dataFile;
             }
             _data = new PlayerData(path);
@@ -110,6 +117,12 @@ namespace Game.Tests
         public void Answer(string responseClass, string json)
         {
             _data.Responses[responseClass] = JsonDocument.Parse(json).RootElement.Clone();
+        }
+
+        // The stand-in's answer of that class as it stands (JSON as in player.json).
+        public string Answer(string responseClass)
+        {
+            return _data.Responses[responseClass].GetRawText();
         }
 
         // The last request of that id as it went out (its protobuf payload), or null.

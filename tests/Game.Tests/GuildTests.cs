@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using BELVOLOR;
 using MMLib;
 using UnityEngine;
@@ -21,6 +20,8 @@ namespace Game.Tests
         private const string Detail = Popup + "GuildBossDetailPopup(Clone)/";
         private const string Battle = "UICanvas/Dynamic/NormalWindow/GuildBattleWindow(Clone)/";
         private const string Guild = "UICanvas/Dynamic/NormalWindow/GuildWindow(Clone)/content/";
+        private const string Chat = Popup + "ChatWindow(Clone)/bg/";
+        private const string Menu = "UICanvas/Dynamic/FixedWindow/MenuWindow(Clone)/";
 
         // J-F-GUILD without a guild: the castle's guild button asks for the list, which shows the guilds; a search
         // asks again; a name under 3 bytes is refused, a good one creates the guild and its window opens.
@@ -63,7 +64,7 @@ namespace Game.Tests
         }
 
         // J-F-GUILD: with too few diamonds the create is refused; a listed guild's join opens the guild window; the
-        // simple detail of a recruiting guild then refuses a second join.
+        // simple detail of a recruiting guild (from the chat's recruit line) then refuses a second join.
         [Fact]
         public void TooFewDiamondsRefuseTheCreateAndAJoinOpensTheGuild()
         {
@@ -85,8 +86,18 @@ namespace Game.Tests
                 Assert.False(DQWindowManager.Instance.CheckIsOpen<UICreateOrJoinGuildWindow>());
                 Assert.Equal(501, User.Me.MyGuildData.GuildID);
 
-                CS2GSHandler.ReqSearchRecruitGuildInfo(501);
+                // The chat's recruit room: a recruit line's apply button searches its guild; in a guild its join is refused.
+                game.Click(Guild + "buttonBar/backButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UICastleWindow>());
+                game.Click(Castle + "chatEnter/chatIcon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIChatWindow>());
+                game.Click(Chat + "topBar/tagBar/recruitChatTag");
+                Transform lines = game.Find(Chat + "contentBar/chatScroll/Viewport/Content").transform;
+                Transform recruit = null;
+                game.Until(() => (recruit = Line(lines, "recruiting")) != null);
+                game.Click(recruit.Find("contentBg/applyButton"));
                 game.Until(() => game.Find(Popup + "GuildSimpleDetailPopup(Clone)/bg/joinButton") != null);
+                Assert.Equal(501, Gamelogic.ReqGuildSearchData.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsGuildSearchData)).GuildId);
                 game.Click(Popup + "GuildSimpleDetailPopup(Clone)/bg/joinButton");
                 Assert.Equal(1, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsJoinGuild));
             }
@@ -167,9 +178,18 @@ namespace Game.Tests
                 Assert.Equal(2, setting.IconId);
                 Assert.Equal(3, setting.JoinLimitType);
 
+                // The members while an impeachment of the owner runs: his own row shows its time and the cancel, whose
+                // answer takes the impeachment off.
+                string members = game.Answer("ResGuildMembersPage");
+                game.Answer("ResGuildMembersPage", members.Replace("\"ImpeachTime\": -1", "\"ImpeachTime\": 7384"));
                 game.Click(Info + "bg/topBar/memberTag");
                 game.Until(() => game.Find(Info + "bg/memberPage") != null);
                 Assert.Equal("4/30", game.Text(Info + "bg/memberPage/memberCountLabel"));
+                Assert.Equal("2h 3m", game.Text(Member(game, "Ardent") + "leaderPart/impeachingBar/status/timeLabel"));
+                game.Answer("ResGuildMembersPage", members);
+                game.Click(Member(game, "Ardent") + "leaderPart/cancelImpeachButton");
+                game.Until(() => game.Find(Member(game, "Ardent") + "leaderPart") == null);
+                Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGuildCancelImpeach));
                 game.Click(Member(game, "Sefira") + "memberPart/promoteButton");
                 game.Until(() => game.Find(Member(game, "Sefira") + "adminPart/demoteButton") != null);
                 game.Click(Member(game, "Brannoc") + "adminPart/demoteButton");
@@ -180,13 +200,11 @@ namespace Game.Tests
                 game.Click(Member(game, "Sefira") + "adminPart/giveLeaderButton");
                 game.Click(Confirm);
                 game.Until(() => User.Me.MyGuildData.MyGuildAuthority == GuildAuthorEnum.Admin);
-                // Now an admin: the new leader, offline for two days, can be impeached; its answer marks him; the
-                // cancel's answer takes the mark off.
+                // Now an admin: the new leader, offline for two days, can be impeached; its answer marks him.
                 game.Click(Member(game, "Brannoc") + "leaderPart/impeachButton");
                 game.Click(Confirm);
                 game.Until(() => game.Find(Member(game, "Brannoc") + "leaderPart/impeachingLabel") != null);
-                CS2GSHandler.ReqCancelImpeachGuildLeader();
-                game.Until(() => game.Find(Member(game, "Brannoc") + "leaderPart/impeachButton") != null);
+                Assert.Null(game.Find(Member(game, "Brannoc") + "leaderPart/impeachButton"));
 
                 game.Click(Info + "buttonBar/exitGuildButton");
                 game.Click(Confirm);
@@ -271,15 +289,11 @@ namespace Game.Tests
                 Assert.Equal("Iron Lions", game.Text(Battle + "bottomBg/bg/counterInfoPart/bg/enemyInfoPart/enemyGuildName"));
                 Assert.Contains("Grey Wolves", GameRun.Texts(DQWindowManager.Instance.GetWindow<UIGuildBattleWindow>().transform));
 
-                // Another segment's tab asks for its season rank; the play-offs of a segment (the main page asks for them
-                // outside the season stage).
+                // Another segment's tab asks for its season rank.
                 game.Click(Battle + "bottomBg/bg/rankBar/item1");
                 game.Until(() => GS2CSHandler.BlackBoard.GetInt("NewGuildBattleRankData'sRank") == 2);
                 Assert.Equal(2, Gamelogic.ReqGuildBattleRankData.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsGuildBattleRankData)).Segment);
-                CS2GSHandler.ReqGetPlayOffData(1);
-                game.Until(() => GS2CSHandler.BlackBoard.GetInfo<List<PlayOffGuildShowInfo>>("NewGuildPlayOffMapData", null) != null);
-                Assert.Equal(4, GS2CSHandler.BlackBoard.GetInfo<List<PlayOffGuildShowInfo>>("NewGuildPlayOffMapData").Count);
-                game.Frames(0.3f);
+                Assert.False(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetGuildKnockoutInfo));
 
                 game.Click(Battle + "bottomBg/bg/currentStageIcon/battleSetButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildBattleAttenderPopup>());
@@ -293,9 +307,6 @@ namespace Game.Tests
                 game.Until(() => !DQWindowManager.Instance.CheckIsOpen<UIGuildBattleAttenderPopup>());
                 Gamelogic.ReqSetGuildBattleFighter fighters = Gamelogic.ReqSetGuildBattleFighter.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsSetGuildBattleFighter));
                 Assert.Equal(new[] { "10001", "20001", "20002" }, fighters.FighterIdList);
-                CS2GSHandler.ReqGetGuildBattleGuildSimpleInfo(502);
-                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildBattleSimpleInfoPopup>());
-                DQWindowManager.Instance.CloseWindow<UIGuildBattleSimpleInfoPopup>();
 
                 game.Click(Battle + "buttonBar/rewardButton");
                 Assert.True(DQWindowManager.Instance.CheckIsOpen<UIGuildBattlePrizePopup>());
@@ -315,15 +326,48 @@ namespace Game.Tests
                 Assert.Equal(1, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGuildBattleUpdateResult));
                 Assert.Equal(27000, User.Me.Gold);
 
-                // The replays (the replay popup as the main page's replay button opens it): the season page's records;
-                // a record's replay runs to its end.
-                DQWindowManager.Instance.CloseWindow<UIGuildBattleResultPopup>();
-                DQWindowManager.Instance.OpenWindow<UIGuildBattleReplayPopup>(new GuildBattleReplayPopupData { isInSeasonPage = true, CurrentPageID = 1, ourGuildName = "Stand-ins", ourGuildIconID = 1 });
-                game.Until(() => GameRun.Texts(DQWindowManager.Instance.GetWindow<UIGuildBattleReplayPopup>().transform).Contains("Mirelle"));
+                // The result's confirm leaves the battle scene for the fight page; its back button for the main page.
+                Press(game, DQWindowManager.Instance.GetWindow<UIGuildBattleResultPopup>().transform, "confirmButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildBattleFightWindow>());
+                Press(game, DQWindowManager.Instance.GetWindow<UIGuildBattleFightWindow>().transform, "buttonBar/backButton");
+                game.Until(() => game.Find(Battle + "bottomBg/bg/currentStageIcon/replayButton") != null);
+                // The main page's replay button opens the season page's records; a record shared to the guild room goes
+                // out as a replay message; a record's replay runs to its end.
+                game.Click(Battle + "bottomBg/bg/currentStageIcon/replayButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildBattleReplayPopup>()
+                    && GameRun.Texts(DQWindowManager.Instance.GetWindow<UIGuildBattleReplayPopup>().transform).Contains("Mirelle"));
                 Transform replays = DQWindowManager.Instance.GetWindow<UIGuildBattleReplayPopup>().transform;
                 Transform record = Row(replays.Find("bg/content/memberScroll"), "Ourframe/myNameLabel", "Ardent");
+                Press(game, record, "shareButton");
+                Transform share = DQWindowManager.Instance.GetWindow<UIReplaySharePopup>().transform;
+                Press(game, share, "bg/toGuild");
+                Press(game, share, "bg/ShareButton");
+                game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSendReplayMsg));
+                Assert.Equal("GuildChatRoom:", Gamelogic.ReqSendChatMsg.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsSendReplayMsg)).RoomKey);
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIReplaySharePopup>());
                 game.Fight(() => Press(game, record, "replayButton"));
                 Assert.Equal(1, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetGuildBreplayDetail));
+
+                // In the play-offs (the stand-in's stage now 3), from the menu's castle: the main page shows its own
+                // segment's bracket; another segment's tab asks for its play-offs, whose map shows the champion; a guild's
+                // icon on the map asks for its simple info, which the popup shows.
+                game.Answer("ResGetGuildBattlePageData", game.Answer("ResGetGuildBattlePageData").Replace("\"CurStatus\": 2", "\"CurStatus\": 3"));
+                game.Until(() => game.Find(Menu + "BottomPanel/castleButton") != null);
+                game.Click(Menu + "BottomPanel/castleButton");
+                game.Click(Castle + "intendedPanel/banner/guildButton/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildWindow>());
+                game.Click(Guild + "bg/guildContentScroll/Viewport/Content/guildBattleBar/bg/goGuildBattleButton");
+                game.Until(() => game.Find(Battle + "bottomBg/bg/PlayoffPage") != null);
+                Assert.Equal("Ash Hawks", game.Text(Battle + "bottomBg/bg/counterInfoPart/bg/enemyInfoPart/enemyGuildName"));
+                Assert.Equal("", game.Text(Battle + "bottomBg/bg/PlayoffPage/bg/treeBg/championThrone/championNameLabel"));
+                Assert.False(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetGuildKnockoutInfo));
+                game.Click(Battle + "bottomBg/bg/rankBar/item1");
+                game.Until(() => game.Text(Battle + "bottomBg/bg/PlayoffPage/bg/treeBg/championThrone/championNameLabel") == "Iron Lions");
+                Assert.Equal(2, Gamelogic.ReqGetGuildKnockoutInfo.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsGetGuildKnockoutInfo)).Segment);
+                game.Click(Battle + "bottomBg/bg/PlayoffPage/bg/treeBg/tree/round1/item0");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildBattleSimpleInfoPopup>());
+                Assert.Equal(502, Gamelogic.ReqGetGuildBSimpleData.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsGetGuildBsimpleData)).GuildId);
+                Assert.Contains("Iron Lions", GameRun.Texts(DQWindowManager.Instance.GetWindow<UIGuildBattleSimpleInfoPopup>().transform));
             }
         }
 
@@ -337,6 +381,20 @@ namespace Game.Tests
                 if (row.gameObject.activeSelf && row.Find("infoPart/nameBg/nameLabel").GetComponent<Text>().text == name)
                 {
                     return Info + "bg/memberPage/memberScroll/Viewport/Content/" + row.name + "/";
+                }
+            }
+            return null;
+        }
+
+        // The active row under the content whose texts contain the text.
+        private static Transform Line(Transform content, string text)
+        {
+            for (int i = 0; i < content.childCount; i++)
+            {
+                Transform row = content.GetChild(i);
+                if (row.gameObject.activeSelf && GameRun.Texts(row).Contains(text))
+                {
+                    return row;
                 }
             }
             return null;

@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using BELVOLOR;
 using MMLib;
 using UnityEngine;
@@ -147,6 +151,151 @@ namespace Game.Tests
                 Assert.True(DQWindowManager.Instance.CheckIsOpen<UIPrivilegeBadgePopup>());
                 GameConfig.VersionConfig.Enable_PrivilegeBadge = false;
             }
+        }
+
+        // The windows nothing in the code opens (and the carnival, whose castle button the code keeps hidden): each
+        // opens through OpenWindow on the data its Open reads, built from the stand-in's answers (the carnival from its
+        // button and the page answer), shows that data, takes a tap on its button and closes, with no exception logged.
+        [Fact]
+        public void WindowsWithNoOpenerOpenOnServerDataAndClose()
+        {
+            TextWriter console = Console.Error;
+            var errors = new StringWriter();
+            Console.SetError(errors);
+            try
+            {
+                using (var game = new GameRun())
+                {
+                    game.LogIn("tester");
+                    DQWindowManager windows = DQWindowManager.Instance;
+
+                    // Settings: the pushed unread mail count on the mail button, whose tap asks for the mails.
+                    windows.OpenWindow<UISettingMenuPopup>();
+                    const string Settings = Popup + "SettingMenuPopup(Clone)/bg/";
+                    Assert.Equal("1", game.Text(Settings + "detailBar/mailBoxButton/newBg/Text"));
+                    game.Click(Settings + "detailBar/mailBoxButton");
+                    game.Until(() => windows.CheckIsOpen<UIMailBoxPopup>());
+                    windows.CloseWindow<UIMailBoxPopup>();
+                    game.Click(Settings + "closeButton");
+                    Assert.False(windows.CheckIsOpen<UISettingMenuPopup>());
+
+                    // Naming: the random button fills in a name; its check sends it and the answer closes the popup.
+                    windows.OpenWindow<UISetUserNamePopup>();
+                    const string Naming = Popup + "SetUserNamePopup(Clone)/bg/";
+                    game.Click(Naming + "middleBg/randomButton");
+                    string name = game.Find(Naming + "middleBg/InputField").GetComponent<InputField>().text;
+                    Assert.False(string.IsNullOrEmpty(name));
+                    game.Click(Naming + "checkButton");
+                    game.Until(() => !windows.CheckIsOpen<UISetUserNamePopup>());
+                    Assert.Equal(name, Gamelogic.ReqSetUserName.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsSetUserName)).UserName);
+                    Assert.Equal(name, game.Text(Menu + "TopPanel/iconBanner/userName"));
+
+                    // Carnival: the castle's button (kept hidden by SetCarnivalBtn: shown here to be tapped) asks for the
+                    // page; its answer opens the popup on the server's day tabs and the first day's tasks.
+                    game.Find(Castle + "topPanel/leftButton/line1").transform.Find("newPlayerActivityBtn").gameObject.SetActive(true);
+                    game.Click(Castle + "topPanel/leftButton/line1/newPlayerActivityBtn/icon");
+                    game.Until(() => windows.CheckIsOpen<UICarnivalPopup>());
+                    Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetNewcomerData));
+                    const string Carnival = Popup + "CarnivalPopup(Clone)/bg/";
+                    const string Rookie = Carnival + "content/rookieCarnivalPage/";
+                    game.Frames(1.2f);
+                    Assert.Equal(UIUtil.GetActivityDayTimeFormat(518399), game.Text(Carnival + "TimeRemain"));
+                    Transform days = game.Find(Rookie + "tabScrollPanel/Viewport/Content").transform;
+                    Assert.All(new[] { "First day|", "Second day|", "Third day|" }, day => Assert.Contains(day, GameRun.Texts(days)));
+                    Assert.Contains("Reach level 5", GameRun.Texts(game.Find(Rookie + "listContent/taskScrollRect").transform));
+                    Assert.False(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetNewcomerTaskData));
+
+                    // Another day's tab asks for its tasks and lists them; a finished task's claim sends the activity task reward.
+                    game.Click(Array.Find(days.GetComponentsInChildren<Text>(), t => t.text == "Second day").transform.parent);
+                    game.Until(() => GameRun.Texts(game.Find(Rookie + "listContent/taskScrollRect").transform).Contains("Summon 3 heroes"));
+                    Assert.Equal(802, Gamelogic.ReqGetActivityDetailData.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsGetNewcomerTaskData)).ActivityID);
+                    Transform tasks = game.Find(Rookie + "listContent/taskScrollRect/Viewport/Content").transform;
+                    Transform summon = Array.Find(tasks.GetComponentsInChildren<Text>(), t => t.text == "Summon 3 heroes").transform.parent;
+                    game.Click(summon.Find("collectButton"));
+                    game.Until(() => User.Me.Gold == 28000 && windows.CheckIsOpen<UIMessageBoxPopup>());
+                    var claim = Gamelogic.ReqGetActivityTaskReward.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsGetActivityTaskReward));
+                    Assert.Equal((802, 3, 1), (claim.ActivityID, claim.TaskId, claim.TaskDetailId));
+                    windows.CloseWindow<UIMessageBoxPopup>();
+
+                    // The recharge tab asks for its tiers and lists them.
+                    game.Click(Carnival + "TopTabs/rechargeTab");
+                    game.Until(() => game.Find(Carnival + "content/ListCarnivalContent") != null);
+                    Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetNewcomerStoreData));
+                    Assert.Contains("Day 2", GameRun.Texts(game.Find(Carnival + "content/ListCarnivalContent/taskScrollRect").transform));
+                    Assert.Equal("Top up over the days for a gift each day", game.Text(Carnival + "content/ListCarnivalContent/activityDes"));
+                    game.Click(Carnival + "closeButton");
+                    Assert.False(windows.CheckIsOpen<UICarnivalPopup>());
+
+                    // Once the carnival has run out, a finished task's claim is refused on the spot: a notice, no request.
+                    game.Answer("ResGetNewcomerData", game.Answer("ResGetNewcomerData").Replace("\"NewcomerLeftTime\": 518400", "\"NewcomerLeftTime\": 0"));
+                    game.Click(Castle + "topPanel/leftButton/line1/newPlayerActivityBtn/icon");
+                    Transform collect = null;
+                    game.Until(() => windows.CheckIsOpen<UICarnivalPopup>() && (collect = Array.Find(game.Find(Rookie + "listContent/taskScrollRect/Viewport/Content").GetComponentsInChildren<Image>(), i => i.name == "collectButton")?.transform) != null);
+                    int claims = game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetActivityTaskReward);
+                    game.Click(collect);
+                    Assert.Contains(LocalizationHelper.FormatString("Local_CS_ZYY_95"), GameRun.Texts(game.Find(Popup + "MessageBoxPopup(Clone)")?.transform));
+                    game.Frames(0.5f);
+                    Assert.Equal(claims, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetActivityTaskReward));
+                    windows.CloseWindow<UIMessageBoxPopup>();
+                    game.Click(Carnival + "closeButton");
+
+                    // The boss banner: the current stage's bosses, a blank slot for each missing one.
+                    BossInfo[] bosses = HUSingleton<StageManager>.Instance.GetBoss(User.Me.CurStageId);
+                    var coming = new BossComingPopupData();
+                    for (int i = 0; i < 5; i++)
+                    {
+                        coming.BossInfoDic[i + 1] = i < bosses.Length ? bosses[i] : null;
+                    }
+                    windows.OpenWindow<UIBossComingPopup>(coming);
+                    Assert.NotNull(game.Find(Popup + "BossComingPopup(Clone)/UIContent/hero1/iconMask/headIcon1").GetComponent<Image>().sprite);
+                    windows.CloseWindow<UIBossComingPopup>();
+
+                    // An arena enemy's defence: the match answer's first enemy (the match list holds no guild: the placeholder shows)
+                    // and its team from the enemy detail answer.
+                    CS2GSHandler.ReqMatchArenaEnemies();
+                    game.Until(() => windows.CheckIsOpen<ArenaSelectEnemyPageUI>());
+                    var match = (ArenaSelectEnemyPageData)typeof(ArenaSelectEnemyPageUI).GetField("_pageData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(windows.GetWindow<ArenaSelectEnemyPageUI>());
+                    CS2GSHandler.ReqGetArenaEnemyDetail(0);
+                    game.Until(() => windows.CheckIsOpen<UISetTeamPosPopup>());
+                    var team = (UISetTeamPosData)typeof(UISetTeamPosPopup).GetField("_uiData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(windows.GetWindow<UISetTeamPosPopup>());
+                    windows.CloseWindow<UISetTeamPosPopup>();
+                    windows.CloseWindow<ArenaSelectEnemyPageUI>();
+                    ArenaHeroShowData enemy = match.CurrentEnemyInfoList[0];
+                    var defence = new ArenaEnemyDefenseDetailPageData { pdData = enemy.pdData, Name = enemy.Name, FightPower = enemy.FightPower, Level = enemy.Level, GuildName = "" };
+                    for (int i = 0; i < 5; i++)
+                    {
+                        defence.EnemyHeroID[i] = team.EnemyTeamHero[i] == null ? 0 : ((HeroInfoTemplate)team.EnemyTeamHero[i]).HeroId;
+                        defence.EnemyHeroLevel[i] = team.EnemyTeamLevel[i];
+                    }
+                    windows.OpenWindow<ArenaEnemyDefenseDetailPageUI>(defence);
+                    const string Defence = Popup + "ArenaEnemyDefenseDetailPage(Clone)/bg/";
+                    Assert.Equal("Brannoc", game.Text(Defence + "content/commonInfo/nameLabel"));
+                    Assert.Equal("2100", game.Text(Defence + "content/commonInfo/powerLabel"));
+                    Assert.Equal("No guild", game.Text(Defence + "content/commonInfo/guildNameLabel"));
+                    Assert.Equal(HeroManager.Instance.GetTemplateHeroInfo(1001).LocalTitle, game.Text(Defence + "content/frontRowBlock/FrontAddHeroButton1/heroItem/heroNameLabel"));
+                    // Its close button only hides it; the manager then closes it.
+                    game.Click(Defence + "closeButton");
+                    Assert.Null(game.Find(Defence));
+                    windows.CloseWindow<ArenaEnemyDefenseDetailPageUI>();
+
+                    // A broken senior arena battle: the tickets the give-up answer hands back, and its confirm button.
+                    int tickets = User.Me.ArenaTicket;
+                    CS2GSHandler.ReqGiveUpSeniorArenaResult();
+                    game.Until(() => windows.CheckIsOpen<UIMessageBoxPopup>());
+                    windows.CloseWindow<UIMessageBoxPopup>();
+                    var broken = new SeniorArenaBattleExceptionPopupdata();
+                    broken.returnReward = CommonRewardHelper.SetCommonRewardFromData((int)RewardType.道具, 9, User.Me.ArenaTicket - tickets);
+                    windows.OpenWindow<SeniorArenaBattleExceptionPopup>(broken);
+                    Assert.Equal("3", game.Text(Popup + "SeniorArenaBattleExceptionPopup(Clone)/mainPart/reward/num"));
+                    game.Click(Popup + "SeniorArenaBattleExceptionPopup(Clone)/confirmButton");
+                    Assert.False(windows.CheckIsOpen<SeniorArenaBattleExceptionPopup>());
+                }
+            }
+            finally
+            {
+                Console.SetError(console);
+            }
+            Assert.DoesNotContain("[Exception]", errors.ToString());
         }
     }
 }

@@ -1,6 +1,7 @@
 using BELVOLOR;
 using Gamelogic;
 using MMLib;
+using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Game.Tests
@@ -55,6 +56,14 @@ namespace Game.Tests
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<FastFightResultPopup>());
                 Assert.Equal(25720d, User.Me.Gold);
                 DQWindowManager.Instance.CloseWindow<FastFightResultPopup>();
+                // The answer priced the next fight above the user's 680 diamonds: it is refused before any request,
+                // with the not-enough-diamonds box.
+                Assert.Equal("800", game.Text(Popup + "FastFightPopup(Clone)/StageDrop/fastFightButton/costBg/value"));
+                game.Until(() => !DQWindowManager.Instance.CheckIsOpen<UIMessageBoxPopup>());
+                game.Click(Popup + "FastFightPopup(Clone)/StageDrop/fastFightButton");
+                Assert.Equal(1, game.Count((int)MsgId.EMsgToGsfromCsCallFastBattle));
+                Assert.Equal("Not enough diamonds.", game.Text(Popup + "MessageBoxPopup(Clone)/sample3/bg3/frame3/text3"));
+                DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
                 DQWindowManager.Instance.CloseWindow<UIFastFightPopup>();
 
                 // The idle drops brought 3 hang-up boxes; the box popup (no menu button leads to it) opens them all
@@ -97,6 +106,84 @@ namespace Game.Tests
                 // After the boss win the idle battle's heroes fight monsters again (the kill counter restarts at 0).
                 game.Click(Popup + "BattleWinPopup(Clone)/continueButton");
                 game.Until(() => HUSingleton<WorldManager>.Instance.CurrentWorldInfo.KillEnemyCounter >= 2, 60f);
+            }
+        }
+
+        // J-F-STAGE / J-B-MAIN, what the boss win leaves out. The stage enemy info popup opens where the code opens it:
+        // the enemy icon in a tower floor's enemy detail. The offline reward popup, which nothing in the code opens,
+        // shows the idle reward the server reported (ReqBasicIdleReward) and its check button closes it. A boss too
+        // strong for the team (stage 2-3) wins honestly: no ReqPassStage goes out and the lose popup shows; its detail
+        // button opens the fight's damage page, and for a user past the guide only its hero button takes a tap.
+        [Fact]
+        public void EnemyInfoOfflineRewardAndALostBossFightWithItsLosePopup()
+        {
+            // A user past the guide (its last group, 24, learnt).
+            using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 6,", "21, 22, 23", "21, 22, 23, 24"))
+            {
+                game.LogIn("tester");
+                game.Click(Menu + "BottomPanel/castleButton");
+                game.Click("UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/intendedPanel/banner/trainTowerButton/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITrainTowerWindow>());
+                game.Click("UICanvas/Dynamic/NormalWindow/TrainTowerWindow(Clone)/content/floor2/enemyPanel/enemyList/detailBtn");
+                game.Click(Popup + "BossMessagePopup(Clone)/bg/content/herosPanel/FrontAddHeroButton1/heroItem/heroIcon");
+                const string Enemy = Popup + "StageEnemyInfoPopup(Clone)/bg/";
+                Assert.Equal("Goblin King", game.Text(Enemy + "heroName"));
+                Assert.True(int.Parse(game.Text(Enemy + "HPBar/value")) > 0);
+                Assert.Equal("Crushing Blow", game.Text(Enemy + "heroSkillTip1/skillTipName"));
+                game.Click(Popup + "StageEnemyInfoPopup(Clone)/mask");
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIStageEnemyInfoPopup>());
+                DQWindowManager.Instance.CloseWindow<UIBossMessagePopup>();
+
+                game.Click(Menu + "BottomPanel/fightButton");
+                Assert.Equal("Stage 2-3", game.Text(Common + "stage/stageName"));
+                game.Until(() => game.Text(Common + "dropInfo/goldLine/goldGetLabel") == "120");
+                var offline = new OfflineRewardPopupData
+                {
+                    GoldNum = GS2CSHandler.BlackBoard.GetInt("IdleGold"),
+                    ExpNum = GS2CSHandler.BlackBoard.GetInt("IdleExp"),
+                    OfflineSec = GS2CSHandler.BlackBoard.GetInt("IdleRewardTimeCount"),
+                    MapName = HUSingleton<StageManager>.Instance.GetStageInfoById(User.Me.CurStageId).LocalName,
+                };
+                // The stage's drop group: its material in the item list, its equipment by star.
+                foreach (CommonReward drop in HUSingleton<StageManager>.Instance.GetStageRewardsByGroupId(1))
+                {
+                    if (drop.equipInfo != null)
+                    {
+                        offline.equipList.Add(drop.equipInfo);
+                    }
+                    else
+                    {
+                        offline.itemList.Add(drop);
+                    }
+                }
+                DQWindowManager.Instance.OpenWindow<UIOfflineRewardPopup>(offline);
+                const string Offline = Popup + "OfflineRewardPopup(Clone)/bg/";
+                Assert.Equal("120", game.Text(Offline + "middleBg/goldBar/goldNum"));
+                Assert.Equal("Away for 0d 0h 1m 0s", game.Text(Offline + "middleBg/offlineTime/timeLabel"));
+                Assert.Equal("Stage 2-3", game.Text(Offline + "middleBg/mapInfo/mapLabel"));
+                Assert.Equal("x5|", GameRun.Texts(game.Find(Offline + "middleBg/itemBar/itemScroll").transform));
+                Assert.Equal("x2", game.Text(Offline + "middleBg/equipBar/equipDrop1/num"));
+                game.Click(Offline + "checkButton");
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIOfflineRewardPopup>());
+
+                game.Click(Common + "bossInfo/chanllengeButton");
+                game.Click(Popup + "SetTeamPosWindow(Clone)/startFightButton");
+                game.Until(() => game.Find(Popup + "BattleLosePopup(Clone)/detailBtn") != null, 120f);
+                Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsChallengeBoss));
+                Assert.False(game.Requested((int)MsgId.EMsgToGsfromCsPassStage));
+                Assert.Equal(EChallengeBossState.Failure, HUSingleton<WorldManager>.Instance.CurrentWorldInfo.LastChallengeBossState);
+                game.Click(Popup + "BattleLosePopup(Clone)/detailBtn");
+                // The damage page: the three heroes' levels and the boss's, each with its damage.
+                Assert.Matches(@"^5\|\d+\|4\|\d+\|3\|\d+\|20\|\d+\|$", GameRun.Texts(game.Find(Popup + "FightResultDetailPopup(Clone)").transform));
+                DQWindowManager.Instance.CloseWindow<UIFightResultDetailPopup>();
+                // This user has finished the guide (group 24) below stage 20: a finger points at the hero button, the
+                // only one that takes a tap; it ends the fight and, once the team is back from the boss, opens the
+                // strongest hero's detail.
+                Assert.NotNull(game.Find(Popup + "BattleLosePopup(Clone)/bg/mainPart/icon2/finger"));
+                Assert.False(EventSystem.SimulateClick(game.Find(Popup + "BattleLosePopup(Clone)/confirmBtn")));
+                game.Click(Popup + "BattleLosePopup(Clone)/bg/mainPart/icon2");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIHeroDetailWindow>());
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIBattleLosePopup>());
             }
         }
 

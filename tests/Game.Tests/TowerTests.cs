@@ -21,14 +21,15 @@ namespace Game.Tests
         private const string Castle = "UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/";
         private const string Homeland = "UICanvas/Dynamic/NormalWindow/HomelandEntranceWindow(Clone)/";
 
-        // J-F-TOWER / J-B-TOWER: the castle's button opens the tower window with its floors; its buttons open the
-        // mystery store (a purchase goes out and its answer applies), the rank (a line opens that user's detail) and
-        // the first-pass records; the battle answer starts GameplayTowerFight, which runs to its end and sends
+        // J-F-TOWER / J-B-TOWER: the castle's button opens the tower window with its floors (a boss floor's boss opens
+        // its detail, a team floor's detail button the team); its buttons open the mystery store (a purchase goes out and its answer applies), the rank (a line opens that user's detail) and
+        // the first-pass records; the team popup's pet chooser sets the team's pet; the battle answer starts GameplayTowerFight, which runs to its end and sends
         // ReqTowerBattleWinData; the win popup's next button shows the first-pass reward that came back with it.
         [Fact]
         public void TowerWindowStoreRankAndTheTowerFightWithItsFirstPassReward()
         {
-            using (var game = new GameRun())
+            // At stage 2, where pets join teams.
+            using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 2,"))
             {
                 game.LogIn("tester");
                 GameConfig.VersionConfig.Enable_TowerFirstPass = true;
@@ -36,6 +37,25 @@ namespace Game.Tests
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITrainTowerWindow>());
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetTrainTowerData));
                 const string Tower = "UICanvas/Dynamic/NormalWindow/TrainTowerWindow(Clone)/";
+
+                // The floor below is a boss floor: its boss opens the detail with the boss's name, stats and skill
+                // from the tables; the current floor's detail button shows its two monsters.
+                game.Click(Tower + "content/floor1/enemyPanel/bossShow/bossItem/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerBossDetailPopup>());
+                const string Boss = Popup + "TowerBossDetailPopup(Clone)/";
+                Assert.Equal("Tower Warden", game.Text(Boss + "Bg/bossInfoPanel/bossName"));
+                Assert.True(int.Parse(game.Text(Boss + "Bg/bossInfoPanel/attriList/item0/attriValue")) > 0);
+                Assert.Equal("Crushing Blow", game.Text(Boss + "Bg/skillList/item0/skillName"));
+                game.Click(Boss + "mask");
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UITowerBossDetailPopup>());
+                game.Click(Tower + "content/floor2/enemyPanel/enemyList/detailBtn");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIBossMessagePopup>());
+                const string Team = Popup + "BossMessagePopup(Clone)/bg/";
+                Assert.Equal("Goblin King", game.Text(Team + "content/herosPanel/FrontAddHeroButton2/heroItem/heroNameLabel"));
+                Assert.Null(game.Find(Team + "content/herosPanel/BackAddHeroButton3/heroItem"));
+                Assert.True(int.Parse(game.Text(Team + "content/teamPower/powerValue")) > 0);
+                game.Click(Team + "closeButton");
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIBossMessagePopup>());
 
                 game.Click(Tower + "content/storeButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerStorePopup>());
@@ -62,9 +82,24 @@ namespace Game.Tests
                 // The current floor's challenge button opens the team popup; its start button asks for the battle.
                 game.Click(Tower + "content/floor2/rewardPanel/rewards/challengeButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISetTeamPosPopup>());
+                // Its pet button opens the chooser with "no pet" and the active pet; the pet picked shows its skill
+                // and goes back to the team, which is saved with it before the battle.
+                game.Click(Popup + "SetTeamPosWindow(Clone)/UpperBg/teamShowPanel/petPanel/change");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIChoosePetPopup>());
+                const string Pets = Popup + "ChoosePetPopup(Clone)/bg/";
+                Transform petCells = game.Find(Pets + "content/petScrollRect").GetComponent<LoopScrollRect>().content;
+                Assert.Equal(2, petCells.childCount);
+                game.Click(petCells.GetChild(1).Find("icon"));
+                Assert.True(petCells.GetChild(1).Find("selectedFrame").gameObject.activeSelf);
+                Assert.False(petCells.GetChild(0).Find("selectedFrame").gameObject.activeSelf);
+                PetInfo pet = User.Me.MyPetList[0];
+                Assert.Equal(string.Format(pet.ActiveSkillInfo.LocalDes, pet.ActiveSkillInfo.ExtraParams[0] * User.Me.TamerLevel), game.Text(Pets + "content/desPanel/desText"));
+                game.Click(Pets + "selectButton");
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIChoosePetPopup>());
                 GameObject start = DQWindowManager.Instance.GetWindow<UISetTeamPosPopup>().transform.Find("startFightButton").gameObject;
                 game.Until(() => EventSystem.SimulateClick(start), 5f);
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsStartTowerBattle));
+                Assert.Equal(1, Gamelogic.ReqUpdateHeroTeamPos.Parser.ParseFrom(game.Payload(Message.NetworkProtocol.ReqUpdateHeroTeamPosition)).TeamData.PetId);
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsTowerFloorWin), 120f);
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerResultPopup>());
                 Assert.Equal(750, User.Me.Diamond);
@@ -123,6 +158,9 @@ namespace Game.Tests
             {
                 game.LogIn("tester");
                 const string Field = "UICanvas/Dynamic/NormalWindow/TrainFieldWindow(Clone)/content/";
+                // No opener from the menu: the castle's otherBtn/trainingBtn has the handler, but the castle's
+                // RefreshUI always hides it, and only the field's own result popup opens the field again.
+                Assert.Null(game.Find(Castle + "otherBtn/trainingBtn"));
                 DQWindowManager.Instance.OpenWindow<UITrainFieldWindow>(null);
                 game.Until(() => game.Find(Field + "startBattleButton") != null);
                 game.Click(Field + "startBattleButton");
@@ -245,21 +283,20 @@ namespace Game.Tests
             }
         }
 
-        // J-F-GODDESS: the homeland's goddess button is locked before stage 3; the page answer opens the temple with
-        // its slots; a hero goes into the empty slot through the picker, another comes out (its slot cools down), the
+        // J-F-GODDESS: at stage 3 the castle's homeland button opens the homeland, whose goddess button asks for the
+        // page; the answer opens the temple with its slots; a hero goes into the empty slot through the picker, another comes out (its slot cools down), the
         // cool-down is cleared, the goddess levels up and a slot is unlocked, each through its popup.
         [Fact]
         public void GoddessTempleAddsAndRemovesHeroesLevelsUpAndUnlocksSlots()
         {
-            using (var game = new GameRun())
+            using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 3,"))
             {
                 game.LogIn("tester");
-                DQWindowManager.Instance.OpenWindow<UIHomelandEntranceWindow>(null);
+                game.Click(Castle + "ContentPanel/homelandButton/icon");
                 game.Until(() => game.Find(Homeland + "content/bar/goddessBtn") != null);
                 game.Click(Homeland + "content/bar/goddessBtn");
-                Assert.False(game.Requested(0x2b74));
-                CS2GSHandler_Goddess.ReqGoddessMainPage();
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGoddessTempleWindow>());
+                Assert.True(game.Requested(0x2b74));
                 game.Frames(0.3f);
                 const string Temple = "UICanvas/Dynamic/NormalWindow/GoddessTempleWindow(Clone)/content/";
                 Transform slots = game.Find(Temple + "studentPanel/bagScrollView/Viewport/Content").transform;
@@ -300,22 +337,19 @@ namespace Game.Tests
             }
         }
 
-        // J-F-PET: the castle's homeland button is locked before stage 3, the homeland's pet button before stage 2; the pet window lists the pets; the tamer level-up,
+        // J-F-PET: at stage 3 the castle's homeland button opens the homeland, whose pet button opens the pet window
+        // listing the pets; the tamer level-up,
         // the star-up (refused short of fragments), the halo and talent level-ups, the talent wash and the rebirth
         // (preview, then confirmed) each go out and their answers show in the windows.
         [Fact]
         public void PetWindowLevelsTheTamerAndUpgradesAPet()
         {
-            using (var game = new GameRun())
+            using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 3,"))
             {
                 game.LogIn("tester");
-                Assert.NotNull(game.Find(Castle + "ContentPanel/homelandButton/lockPanel"));
-                Assert.False(game.Find(Castle + "ContentPanel/homelandButton/icon").GetComponent<Image>().raycastTarget);
-                DQWindowManager.Instance.OpenWindow<UIHomelandEntranceWindow>(null);
+                game.Click(Castle + "ContentPanel/homelandButton/icon");
                 game.Until(() => game.Find(Homeland + "content/bar/PetButton") != null);
                 game.Click(Homeland + "content/bar/PetButton");
-                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIPetWindow>());
-                DQWindowManager.Instance.OpenWindow<UIPetWindow>(new UIPetWindowData());
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIPetWindow>());
                 game.Frames(0.3f);
                 Assert.Equal(2, User.Me.MyPetList.Count);
