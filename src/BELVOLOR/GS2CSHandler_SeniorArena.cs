@@ -148,10 +148,9 @@ namespace BELVOLOR
                     }
                     else
                     {
-                        // Fast-fight mode polls for the result. The counter is read here but never
-                        // incremented in this class; the give-up request fires only when the
+                        // Fast-fight mode polls for the result. The give-up request fires when the
                         // stored count plus one equals 3. With a stored 2 it resets to 0 and gives
-                        // up; with 0 or 1 it retries in five seconds.
+                        // up; with 0 or 1 it counts the try and retries in five seconds.
                         if (GS2CSHandler.BlackBoard.GetInt("ReqSeniorArenaResultCount") + 1 == 3)
                         {
                             GS2CSHandler.BlackBoard.WriteInt("ReqSeniorArenaResultCount", 0);
@@ -159,7 +158,7 @@ namespace BELVOLOR
                         }
                         else
                         {
-                            
+                            GS2CSHandler.BlackBoard.WriteInt("ReqSeniorArenaResultCount", GS2CSHandler.BlackBoard.GetInt("ReqSeniorArenaResultCount") + 1);
                             //五秒之后再次申请
                             MMLib.MMSingleton<CoroutineManager>.Instance.Invoke(CS2GSHandler.ReqGetSeniorArenaBattleResult, 5);
 

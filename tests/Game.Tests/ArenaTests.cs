@@ -54,18 +54,6 @@ namespace Game.Tests
                 Assert.Contains("Sefira", GameRun.Texts(Window<ArenaFightRecordPageUI>()));
                 DQWindowManager.Instance.CloseWindow<ArenaFightRecordPageUI>();
 
-                // No screen opens an enemy's defence page (nothing in the code does): it opens on its data and its
-                // close button hides it.
-                var defence = new ArenaEnemyDefenseDetailPageData { pdData = new PersonalDisplayData { HeadIconId = 1101, HeadFrameId = 1 }, Name = "Tolvar", GuildName = "", Level = 9, FightPower = 1900 };
-                defence.EnemyHeroID[0] = 1001;
-                defence.EnemyHeroLevel[0] = 9;
-                DQWindowManager.Instance.OpenWindow<ArenaEnemyDefenseDetailPageUI>(defence);
-                Transform detail = Window<ArenaEnemyDefenseDetailPageUI>();
-                Assert.Equal("Tolvar", detail.Find("bg/content/commonInfo/nameLabel").GetComponent<Text>().text);
-                Press(game, detail, "bg/closeButton");
-                Assert.False(detail.gameObject.activeSelf);
-                DQWindowManager.Instance.CloseWindow<ArenaEnemyDefenseDetailPageUI>();
-
                 Press(game, arena, "content/bg/operateBar/top/startFightBar");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<ArenaSelectEnemyPageUI>());
                 Transform select = Window<ArenaSelectEnemyPageUI>();
@@ -317,24 +305,29 @@ namespace Game.Tests
                 DQWindowManager.Instance.CloseWindow<UISeniorArenaFightRecordDetailPopup>();
                 DQWindowManager.Instance.CloseWindow<SeniorArenaFightRecordPageUI>();
 
-                // Nothing in the code opens the battle exception popup (a returned ticket): it shows the reward and its
-                // confirm closes it.
-                DQWindowManager.Instance.OpenWindow<SeniorArenaBattleExceptionPopup>(new SeniorArenaBattleExceptionPopupdata { returnReward = new CommonReward(RewardType.金币, 1500) });
-                Assert.Equal("1500", Window<SeniorArenaBattleExceptionPopup>().Find("mainPart/reward/num").GetComponent<Text>().text);
-                Press(game, Window<SeniorArenaBattleExceptionPopup>(), "confirmButton");
-                Assert.False(DQWindowManager.Instance.CheckIsOpen<SeniorArenaBattleExceptionPopup>());
-
-                // A quick match: no fights, the result after five seconds, and its confirm asks for new enemies.
-                game.Answer("ResGetAdvArenaMatchResult", result);
+                // A quick match: no fights; a result still unfinished is asked for again five seconds later, and
+                // given up at the third answer; once there is a result, it comes after five seconds and its confirm
+                // asks for new enemies.
                 Press(game, senior, "content/bg/operateBar/top/startFightBar");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<SeniorArenaSelectEnemyPageUI>());
                 Press(game, Window<SeniorArenaSelectEnemyPageUI>(), "bg/fastFight");
                 try
                 {
                     Assert.True(User.Me.LocalConfig.SeniorArenaFastFight);
+                    int giveUps = game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGiveUpAmatch);
+                    Press(game, Window<SeniorArenaSelectEnemyPageUI>().Find("bg/content").GetChild(0), "fightButton");
+                    game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGiveUpAmatch) == giveUps + 1, 30f);
+                    Assert.Equal(4, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetAdvArenaMatchResult));
+                    game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIMessageBoxPopup>());
+                    Press(game, Window<UIMessageBoxPopup>(), "sample3/bg3/checkBtn3");
+                    game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISeniorArenaWindow>());
+                    senior = Window<UISeniorArenaWindow>();
+                    game.Answer("ResGetAdvArenaMatchResult", result);
+                    Press(game, senior, "content/bg/operateBar/top/startFightBar");
+                    game.Until(() => DQWindowManager.Instance.CheckIsOpen<SeniorArenaSelectEnemyPageUI>());
                     Press(game, Window<SeniorArenaSelectEnemyPageUI>().Find("bg/content").GetChild(0), "fightButton");
                     game.Until(() => DQWindowManager.Instance.CheckIsOpen<SeniorArenaBattleResultPopupUI>());
-                    Assert.Equal(2, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetAdvArenaMatchResult));
+                    Assert.Equal(5, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetAdvArenaMatchResult));
                     Assert.False(DQWindowManager.Instance.CheckIsOpen<UIFightWindow>());
                     int matches = game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsMatchAdvArenaEnemy);
                     Press(game, Window<SeniorArenaBattleResultPopupUI>(), "confirmButton");

@@ -106,6 +106,11 @@ namespace Game.Tests
             Until(() => Find(Popup + "AnnouncementPopup(Clone)") != null);
             Click("UICanvas/Dynamic/NormalWindow/LoginWindow(Clone)/startButton");
             Until(() => Find(shown) != null);
+            // A user past the guide lands on the fight window; the menu's castle button takes them to the castle.
+            if (Find(Menu + "BottomPanel/castleButton") != null && !DQWindowManager.Instance.CheckIsOpen<UICastleWindow>())
+            {
+                Click(Menu + "BottomPanel/castleButton");
+            }
         }
 
         public JsonElement ServerUser()

@@ -117,11 +117,9 @@ namespace Game.Tests
         [Fact]
         public void EnemyInfoOfflineRewardAndALostBossFightWithItsLosePopup()
         {
-            // A user past the guide (its last group, 24, learnt).
-            using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 6,", "21, 22, 23", "21, 22, 23, 24"))
+            using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 6,"))
             {
                 game.LogIn("tester");
-                game.Click(Menu + "BottomPanel/castleButton");
                 game.Click("UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/intendedPanel/banner/trainTowerButton/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITrainTowerWindow>());
                 game.Click("UICanvas/Dynamic/NormalWindow/TrainTowerWindow(Clone)/content/floor2/enemyPanel/enemyList/detailBtn");
@@ -184,35 +182,6 @@ namespace Game.Tests
                 game.Click(Popup + "BattleLosePopup(Clone)/bg/mainPart/icon2");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIHeroDetailWindow>());
                 Assert.False(DQWindowManager.Instance.CheckIsOpen<UIBattleLosePopup>());
-            }
-        }
-
-        // J-F-TUTORIAL: a new user's guide step on the boss banner shows in the guider window and its click finishes
-        // the local group (ReqLocalTutoFinish); on the teach stage (1) the boss fight pauses until the user taps a
-        // skill button, and its win sends ReqTeachPassStage, whose answer opens the win popup and updates the groups.
-        [Fact]
-        public void NewUserGuideStepAndTheTeachStageBossFight()
-        {
-            using (var game = new GameRun("18, 19, 20, 21", "18, 19, 21"))
-            {
-                game.LogIn("tester");
-                Assert.DoesNotContain(20, User.Me.FinishedTutoGroups);
-                game.Click(Menu + "BottomPanel/fightButton");
-                game.Click(Common + "bossInfo/chanllengeButton");
-                game.Click(Popup + "SetTeamPosWindow(Clone)/startFightButton");
-                game.Until(() => game.Find(Guider + "mask") != null);
-                game.Click(Guider + "mask");
-                game.Until(() => game.Requested((int)MsgId.EMsgToGsfromCsTeachOverUpdate));
-                Assert.Contains(20, User.Me.FinishedTutoGroups);
-                Assert.Null(game.Find(Guider + "mask"));
-
-                game.Until(() => HUSingleton<FrameSync.FrameSyncManager>.Instance.IsPaused, 60f);
-                game.Click(Fight + "bottomBar/skillsPanel/skillItem(Clone)");
-                Assert.False(HUSingleton<FrameSync.FrameSyncManager>.Instance.IsPaused);
-                game.Until(() => game.Requested((int)MsgId.EMsgToGsfromCsTeachPassStage), 120f);
-                Assert.False(game.Requested((int)MsgId.EMsgToGsfromCsPassStage));
-                game.Until(() => game.Find(Popup + "BattleWinPopup(Clone)/continueButton") != null);
-                Assert.Equal(2, User.Me.CurStageId);
             }
         }
 

@@ -15,18 +15,19 @@ namespace Game.Tests
         private const string Menu = "UICanvas/Dynamic/FixedWindow/MenuWindow(Clone)/";
         private const string Tavern = "UICanvas/Dynamic/NormalWindow/TavernWindow(Clone)/content/";
         private const string Egg = Tavern + "bg/chooseBar/TavernHeroItemPrefab(Clone)/";
-        private const string Learnt = "\"LearntList\": [ 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23 ],";
+        private const string Sign = "UICanvas/Dynamic/PopupWindow/ActivityPopup(Clone)/bg/content/activityContent/loginActivityContent/";
+        private const string Learnt = "\"LearntList\": [ 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24 ],";
 
         // From the server's empty learnt list, each group's answer counting it learnt: the castle's welcome and the
         // tavern (ReqTeachGetOneEgg, ReqTeachAcceGetEgg, ReqTeachReceiveEgg), the summon (ReqTeachAdvanceSummon), the
         // team (ReqTeachSetTeam), the first boss (ReqLocalTutoFinish for the auto-cast note, ReqTeachPassStage), the
         // bag's fragments (ReqTeachFragmentConvert), the team again (ReqTeachSetTeam2), a hero's level
-        // (ReqTeachHeroLevelUp), a piece of equipment (ReqTeachWearEquip), the idle reward (ReqTeachGetOfflineReward);
-        // each return to the castle opens the next group's window.
+        // (ReqTeachHeroLevelUp), a piece of equipment (ReqTeachWearEquip), the idle reward (ReqTeachGetOfflineReward),
+        // the sign-in (ReqTeachGetSignReward); each return to the castle opens the next group's window.
         [Fact]
         public void ANewUserWalksTheGuideStepsFromTheCastle()
         {
-            using (var game = new GameRun(Learnt, "\"LearntList\": [],"))
+            using (var game = new GameRun(Learnt, "\"LearntList\": [],", "\"CountinuousDate\": 2, \"IsGotToday\": false },", "\"CountinuousDate\": 0, \"IsGotToday\": false },"))
             {
                 // Each hint in turn shows and its tap goes through the mask.
                 System.Action<string[]> tap = hints =>
@@ -104,6 +105,19 @@ namespace Game.Tests
                 Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsTeachHangUpRewards));
                 Assert.Equal(25120d, User.Me.Gold);
                 Assert.Null(game.Find(Guider + "mask"));
+
+                // The events' button opens its sign-in page; the first day's reward is taken as the guide's sign-in.
+                game.Click(Menu + "BottomPanel/castleButton");
+                tap(new[] { "Rewards wait for you every day: open the events." });
+                game.Until(() => game.Text(Hint) == "Sign in today and take the first day's reward.");
+                Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsGetWonderEnterData));
+                Assert.Equal("0/30", game.Text(Sign + "signPanel/SignTimesValue"));
+                game.Click(Guider + "mask");
+                game.Until(() => User.Me.FinishedTutoGroups.Contains(24));
+                Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsTeachSignToday));
+                Assert.False(game.Requested((int)MsgId.EMsgToGsfromCsSignToday));
+                Assert.Equal("1/30", game.Text(Sign + "signPanel/SignTimesValue"));
+                Assert.Equal(26120d, User.Me.Gold);
             }
         }
 
