@@ -17,7 +17,7 @@ namespace BELVOLOR
     /// when DailyChangeSummonCount is 1. With two time-limited events and a daily one, the pages
     /// are 0, 1, 2 and 3.
     /// </summary>
-    [UIWindow("SummonWindow/SummonWindow")]
+    [UIWindow("SummonWindow/SummonWindow", UIWindowType.Normal)]
     public class UISummonWindow : UIBaseWindow
     {
         private Transform _summonProgressSlider;

@@ -353,8 +353,8 @@ namespace Game.Tests
         private static void OpenExchange(GameRun game, string castle)
         {
             game.Click(castle + "tavernButton/icon");
-            game.Until(() => game.Find(Popup + "SummonWindow(Clone)/allContent/topBar/heroChangeTag/icon") != null);
-            game.Click(Popup + "SummonWindow(Clone)/allContent/topBar/heroChangeTag/icon");
+            game.Until(() => game.Find("UICanvas/Dynamic/NormalWindow/SummonWindow(Clone)/allContent/topBar/heroChangeTag/icon") != null);
+            game.Click("UICanvas/Dynamic/NormalWindow/SummonWindow(Clone)/allContent/topBar/heroChangeTag/icon");
             game.Until(() => game.Find("UICanvas/Dynamic/NormalWindow/HeroChangeWindow(Clone)/bg/addHeroButton") != null);
         }
 

@@ -13,7 +13,7 @@ namespace Game.Tests
     {
         private const string Castle = "UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/";
         private const string Popup = "UICanvas/Dynamic/PopupWindow/";
-        private const string Summon = Popup + "SummonWindow(Clone)/allContent/";
+        private const string Summon = "UICanvas/Dynamic/NormalWindow/SummonWindow(Clone)/allContent/";
         private const string Tavern = "UICanvas/Dynamic/NormalWindow/TavernWindow(Clone)/content/";
         private const string Wish = "UICanvas/Dynamic/NormalWindow/WishPoolWindow(Clone)/";
         private const string Shop = Popup + "ShopWindow(Clone)/content/";
@@ -221,6 +221,11 @@ namespace Game.Tests
                 game.Until(() => User.Me.MyHeroList.Exists(h => h.UserHeroId == 6));
                 Assert.Equal(25500, User.Me.Gold);
                 Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsTargetSummonLottery));
+                // The page's return button puts the castle back in its place.
+                game.Click(Summon + "returnButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UICastleWindow>());
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UISummonWindow>());
+                game.Click(Castle + "ContentPanel/tavernButton/icon");
 
                 // The tavern: four eggs (waiting, hatching in 1 s, hatching in 2 h, hatched).
                 game.Click(Summon + "topBar/tavernTag/icon");

@@ -55,12 +55,10 @@ namespace Game.Tests
                 tap(new[] { "Your first advanced summon is on the house." });
                 game.Until(() => User.Me.MyHeroList.Exists(h => h.UserHeroId == 5));
                 Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsTeachSummon));
-                Assert.NotNull(game.Find(Popup + "SummonWindow(Clone)/allContent/summonSuccessPop"));
+                Assert.NotNull(game.Find("UICanvas/Dynamic/NormalWindow/SummonWindow(Clone)/allContent/summonSuccessPop"));
                 Assert.Null(game.Find(Guider + "mask"));
 
-                // The summon page's return opens the castle under it (the page's window type is not given), so it is
-                // closed here; the menu's hero tab opens the hero list, where the team step starts.
-                DQWindowManager.Instance.CloseWindow<UISummonWindow>();
+                // The menu's hero tab opens the hero list in the summon page's place, where the team step starts.
                 DQWindowManager.Instance.CloseWindow<UIGetHighStarHeroPopup>();
                 game.Click(Menu + "BottomPanel/heroInfoButton");
                 tap(new[] { "Now set your team.", "Save the team to take it into battle." });
@@ -133,7 +131,7 @@ namespace Game.Tests
                 Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsTeachPubOver));
                 Assert.True(User.Me.MyHeroList.Exists(h => h.UserHeroId == 4));
                 Assert.Equal(new[] { 1, 2, 3 }, User.Me.FinishedTutoGroups);
-                Assert.NotNull(game.Find(Popup + "SummonWindow(Clone)"));
+                Assert.NotNull(game.Find("UICanvas/Dynamic/NormalWindow/SummonWindow(Clone)"));
             }
         }
     }
