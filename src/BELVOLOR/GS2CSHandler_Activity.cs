@@ -705,22 +705,9 @@ namespace BELVOLOR
             {
                 for (int i = 0; i < resData.TaskDataList.Count; i++)
                 {
-                    UIActivityTaskData taskData = new UIActivityTaskData();
                     ActivityTaskData data = resData.TaskDataList[i];
+                    UIActivityTaskData taskData = GetActivityTaskShowData(data, isActive);
                     taskData.moduleType = ActivityModleType.任务类型;
-                    taskData.taskId = data.TaskId;
-                    taskData.index = data.DetailId;
-                    // Server status is one higher than the TaskStatus enum, so server status 1
-                    // maps to enum value 0.
-                    taskData.taskStatus = (TaskStatus) (data.Status - 1);
-                    List<CommonReward> rewardList = new List<CommonReward>();
-                    for (int j = 0; j < data.RewardData.Count; j++)
-                    {
-                        rewardList.Add(CommonRewardHelper.GsReward2CommonReward(data.RewardData[j]));
-                    }
-
-                    taskData.rewardList = rewardList;
-                    taskData.taskProgress = GetActivityTaskProgressShow(data.CompleteRate);
                     taskData.canGetNum = data.UnRecieveTimes;
                     // UnRecieveTimes of -1 means there is no claim limit, so no limit text is
                     // shown.
@@ -733,9 +720,6 @@ namespace BELVOLOR
                         taskData.limit = GetActivityTaskProgressShow(data.CompleteRate);
                     }
 
-                    taskData.isActive = isActive;
-                    taskData.cardLevel = (CardType) data.CardTypeLimit;
-                    taskData.taskTitle = data.Describe;
                     taskList.Add(taskData);
                 }
             }
@@ -968,23 +952,7 @@ namespace BELVOLOR
             List<UIActivityTaskData> taskList = new List<UIActivityTaskData>();
             for (int i = 0; i < resData.TaskDataList.Count; i++)
             {
-                UIActivityTaskData taskData = new UIActivityTaskData();
-                ActivityTaskData data = resData.TaskDataList[i];
-                taskData.taskId = data.TaskId;
-                taskData.index = data.DetailId;
-                taskData.taskStatus = (TaskStatus) (data.Status - 1);
-                List<CommonReward> rewardList = new List<CommonReward>();
-                for (int j = 0; j < data.RewardData.Count; j++)
-                {
-                    rewardList.Add(CommonRewardHelper.GsReward2CommonReward(data.RewardData[j]));
-                }
-
-                taskData.rewardList = rewardList;
-                taskData.taskProgress = GetActivityTaskProgressShow(data.CompleteRate);
-                taskData.isActive = timeLeft > 0;
-                taskData.cardLevel = (CardType) data.CardTypeLimit;
-                taskData.taskTitle = data.Describe;
-                taskList.Add(taskData);
+                taskList.Add(GetActivityTaskShowData(resData.TaskDataList[i], timeLeft > 0));
             }
 
             _data.taskList = taskList;
@@ -993,6 +961,29 @@ namespace BELVOLOR
             _data.timeRemain = timeLeft;
             _data.moduleType = ActivityModleType.任务类型;
             return _data;
+        }
+
+        //一个活动任务的显示数据
+        private static UIActivityTaskData GetActivityTaskShowData(ActivityTaskData data, bool isActive)
+        {
+            UIActivityTaskData taskData = new UIActivityTaskData();
+            taskData.taskId = data.TaskId;
+            taskData.index = data.DetailId;
+            // Server status is one higher than the TaskStatus enum, so server status 1
+            // maps to enum value 0.
+            taskData.taskStatus = (TaskStatus) (data.Status - 1);
+            List<CommonReward> rewardList = new List<CommonReward>();
+            for (int j = 0; j < data.RewardData.Count; j++)
+            {
+                rewardList.Add(CommonRewardHelper.GsReward2CommonReward(data.RewardData[j]));
+            }
+
+            taskData.rewardList = rewardList;
+            taskData.taskProgress = GetActivityTaskProgressShow(data.CompleteRate);
+            taskData.isActive = isActive;
+            taskData.cardLevel = (CardType) data.CardTypeLimit;
+            taskData.taskTitle = data.Describe;
+            return taskData;
         }
 
         //获取嘉年华任务奖励结果
