@@ -36,6 +36,9 @@ namespace BELVOLOR
 
         private void Update()
         {
+            // The device's back key asks whether to quit.
+            if (Input.GetKeyDown(KeyCode.Escape))
+                GameMain.Exit();
             GameMain.Update();
         }
 
@@ -46,7 +49,6 @@ namespace BELVOLOR
 
         private void OnApplicationQuit()
         {
-            GameMain.Exit();
             GameMain.Terminate();
         }
 

@@ -6,7 +6,7 @@ namespace BELVOLOR
     public enum HeroCountryType
     {
         /// <summary>
-        /// None is -1 and All is 0, so real countries are 1..6.
+        /// None is -1 and All (NONE: no filter, no country) is 0, so real countries are 1..6.
         /// </summary>
         None = -1,
         All = 0,
@@ -16,7 +16,7 @@ namespace BELVOLOR
         狼心部落 = 4,
         影之民 = 5,
         女神教 = 6,
-        NONE = None, ALL = All,
+        NONE = All, ALL = All,
     }
 
     public enum HeroDetailTipEnum

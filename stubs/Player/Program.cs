@@ -11,9 +11,11 @@ using UnityEngine.UI;
 namespace Player
 {
     // Commands on standard input, one a line:
-    //   show               the active nodes of the open screen: windows, texts, buttons, toggles, input fields, with their paths
+    //   show               the active nodes of the open screen: windows, texts, buttons, toggles, input fields, sliders, with their paths
+    //                      (same-named siblings as NAME[i], the i-th of that name from 0)
     //   click PATH         clicks the node at PATH (as `show` prints it), then runs a few frames
-    //   type PATH TEXT     types TEXT into the input field at PATH, then runs a few frames
+    //   type PATH TEXT     types TEXT into the input field at PATH (or sets the slider there to the number TEXT), then runs a few frames
+    //   key NAME           presses the key NAME (a KeyCode name, e.g. Escape) for one frame, then runs a few frames
     //   wait SECONDS       runs frames for that long (30 a second, at no more than real-time speed)
     //   quit               ends the game (also at the end of input, or when the game quits itself)
     public static class Program
@@ -84,6 +86,16 @@ namespace Player
                     TypeText(rest);
                     RunFrames(SettleFrames);
                     break;
+                case "key":
+                    KeyCode key;
+                    if (!Enum.TryParse(rest, out key))
+                    {
+                        Console.WriteLine("error: no key '" + rest + "' (" + string.Join(", ", Enum.GetNames(typeof(KeyCode))) + ")");
+                        return;
+                    }
+                    Input.PressKey(key);
+                    RunFrames(SettleFrames);
+                    break;
                 case "wait":
                     float seconds;
                     if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) || seconds < 0f)
@@ -94,7 +106,7 @@ namespace Player
                     RunFrames((int)Math.Ceiling(seconds / FrameTime - 1e-4));
                     break;
                 default:
-                    Console.WriteLine("error: unknown command '" + command + "' (show, click PATH, type PATH TEXT, wait SECONDS, quit)");
+                    Console.WriteLine("error: unknown command '" + command + "' (show, click PATH, type PATH TEXT, key NAME, wait SECONDS, quit)");
                     break;
             }
         }
@@ -132,7 +144,9 @@ namespace Player
                 GameObject target = EngineLoop.FindByPath(rest.Substring(0, i));
                 if (target == null)
                     continue;
-                if (!EventSystem.SimulateType(target, rest.Substring(i + 1)))
+                if (target.GetComponent<Slider>() != null)
+                    SetSlider(target.GetComponent<Slider>(), rest.Substring(i + 1));
+                else if (!EventSystem.SimulateType(target, rest.Substring(i + 1)))
                     Console.WriteLine("error: no usable input field at '" + rest.Substring(0, i) + "'");
                 return;
             }
@@ -144,6 +158,16 @@ namespace Player
                 return;
             }
             Console.WriteLine("error: no active node at the start of '" + rest + "'");
+        }
+
+        // Moves the slider to the value, which fires its change event as a drag does.
+        private static void SetSlider(Slider slider, string text)
+        {
+            float value;
+            if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                slider.value = value;
+            else
+                Console.WriteLine("error: a slider takes a number");
         }
 
         private static void Show()
@@ -173,6 +197,9 @@ namespace Player
             InputField input = go.GetComponent<InputField>();
             if (input != null)
                 Console.WriteLine("  input  " + path + "  " + Quote(input.text));
+            Slider slider = go.GetComponent<Slider>();
+            if (slider != null)
+                Console.WriteLine("  slider " + path + "  " + slider.value.ToString(CultureInfo.InvariantCulture) + " (" + slider.minValue.ToString(CultureInfo.InvariantCulture) + ".." + slider.maxValue.ToString(CultureInfo.InvariantCulture) + ")");
             Text text = go.GetComponent<Text>();
             if (text != null && !string.IsNullOrEmpty(text.text))
                 Console.WriteLine("  text   " + path + "  " + Quote(text.text));
@@ -180,7 +207,7 @@ namespace Player
             {
                 Transform child = node.GetChild(i);
                 if (child.gameObject.activeSelf)
-                    Show(child, path + "/" + child.name);
+                    Show(child, path + "/" + EngineLoop.PathName(child));
             }
         }
 

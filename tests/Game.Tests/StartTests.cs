@@ -104,6 +104,21 @@ namespace Game.Tests
             }
         }
 
+        // J-START-EXIT: the back key asks whether to quit; the confirm quits the game.
+        [Fact]
+        public void TheBackKeyAsksWhetherToQuitAndTheConfirmQuits()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                Input.PressKey(KeyCode.Escape);
+                game.Frames(0.2f);
+                Assert.Equal("Quit the game?", game.Text(Popup + "MessageBoxPopup(Clone)/sample4/bg4/frame4/text4"));
+                game.Click(Popup + "MessageBoxPopup(Clone)/sample4/bg4/checkBtn4");
+                Assert.True(EngineLoop.QuitRequested);
+            }
+        }
+
         [Fact]
         public void StoppingTheServerShowsTheDisconnectPopupWhoseConfirmResetsAndReconnects()
         {

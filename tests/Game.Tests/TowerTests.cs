@@ -213,8 +213,9 @@ namespace Game.Tests
             }
         }
 
-        // J-F-KINGTASK: the castle's button opens the king task window with the server's tasks; a task is locked,
-        // a new one bought with a ticket, started with heroes (refused with none), another sped up, a finished one
+        // J-F-KINGTASK: the castle's button opens the king task window with the server's tasks; a task is started with two
+        // heroes picked on the picker's "All" tab (refused with none), one locked, a new one bought with a ticket and
+        // started with the auto-put team, another sped up, a finished one
         // claimed (a 7-star one opens the rating popup in packages that ask for ratings) and the list refreshed.
         [Fact]
         public void KingTasksAreLockedStartedSpedUpClaimedAndRefreshed()
@@ -233,6 +234,23 @@ namespace Game.Tests
                     Transform list = game.Find(Win + "bg/content/scrollBg/Scroll View/Viewport/Content").transform;
                     Assert.Contains("Escort the caravan", GameRun.Texts(list));
 
+                    game.Click(Row(list, "Escort the caravan").Find("Waiting/detailButton"));
+                    game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIKingTaskSelectHeroPopup>());
+                    const string Pick = Popup + "KingTaskSelectHeroPopup(Clone)/";
+                    game.Click(Pick + "Bg/startButton");
+                    Assert.False(game.Requested(Message.NetworkProtocol.ReqKingTaskStart));
+                    game.Click(Pick + "heroShowPanel/topBarNation/item0");
+                    Transform heroes = game.Find(Pick + "heroShowPanel/heroSelectScroll/Viewport/Content").transform;
+                    foreach (HeroInfo hero in User.Me.GetHeroes())
+                    {
+                        Assert.Contains(hero.HeroTemplate.LocalTitle, GameRun.Texts(heroes));
+                    }
+                    game.Click(heroes.GetChild(0).Find("heroIcon"));
+                    game.Click(heroes.GetChild(1).Find("heroIcon"));
+                    game.Click(Pick + "Bg/startButton");
+                    game.Until(() => !DQWindowManager.Instance.CheckIsOpen<UIKingTaskSelectHeroPopup>());
+                    Assert.Equal(2, Gamelogic.ReqKingTaskStart.Parser.ParseFrom(game.Payload(Message.NetworkProtocol.ReqKingTaskStart)).HeroIdList.Count);
+
                     game.Click(Row(list, "Escort the caravan").Find("Waiting/lockButton"));
                     game.Until(() => game.Requested(Message.NetworkProtocol.ReqSetKingTaskLock));
                     Gamelogic.ReqSetKingTaskLock locking = Gamelogic.ReqSetKingTaskLock.Parser.ParseFrom(game.Payload(Message.NetworkProtocol.ReqSetKingTaskLock));
@@ -243,14 +261,10 @@ namespace Game.Tests
                     game.Until(() => GameRun.Texts(list).Contains("Guard the bridge"));
                     Assert.Equal("2", game.Text(Win + "buttonBar/ticketNumButton/ticketNumBg/ticketNumLabel"));
 
-                    // The hero picker: starting with no hero is refused; the auto-put team goes out.
                     game.Click(Row(list, "Guard the bridge").Find("Waiting/detailButton"));
                     game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIKingTaskSelectHeroPopup>());
-                    const string Pick = Popup + "KingTaskSelectHeroPopup(Clone)/Bg/";
-                    game.Click(Pick + "startButton");
-                    Assert.False(game.Requested(Message.NetworkProtocol.ReqKingTaskStart));
-                    game.Click(Pick + "autoPutButton");
-                    game.Click(Pick + "startButton");
+                    game.Click(Pick + "Bg/autoPutButton");
+                    game.Click(Pick + "Bg/startButton");
                     game.Until(() => !DQWindowManager.Instance.CheckIsOpen<UIKingTaskSelectHeroPopup>());
                     Assert.NotEmpty(Gamelogic.ReqKingTaskStart.Parser.ParseFrom(game.Payload(Message.NetworkProtocol.ReqKingTaskStart)).HeroIdList);
 

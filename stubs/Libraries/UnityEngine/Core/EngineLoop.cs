@@ -24,7 +24,7 @@ namespace UnityEngine
 
         // Runs one frame: advances Time; finishes pending scene loads and async operations; Start for behaviours that
         // are new since; Update; coroutines (yield null, WaitForSeconds, nested, AsyncOperation); LateUpdate;
-        // WaitForEndOfFrame coroutines; then the Destroy calls of the frame.
+        // WaitForEndOfFrame coroutines; then the Destroy calls of the frame. A key pressed before it is down through it.
         public static void Frame(float deltaTime)
         {
             if (s_InFrame)
@@ -82,12 +82,14 @@ namespace UnityEngine
             }
             finally
             {
+                Input.EndFrame();
                 s_EndOfFramePhase = false;
                 s_InFrame = false;
             }
         }
 
         // The active GameObject at a full path from a root, e.g. "Canvas/Dynamic/NormalWindow/LoginWindow/BtnStart".
+        // A part may name one of same-named siblings as PathName gives it ("cell(Clone)[3]"); a plain name takes the first that fits.
         public static GameObject FindByPath(string path)
         {
             if (string.IsNullOrEmpty(path))
@@ -100,6 +102,25 @@ namespace UnityEngine
                     return found;
             }
             return null;
+        }
+
+        // A node's name in a path: with its place among the parent's children of that name when there are more, e.g.
+        // "cell(Clone)[3]" for the fourth, else the plain name.
+        public static string PathName(Transform t)
+        {
+            int place = 0, count = 0;
+            if ((object)t.m_Parent != null)
+            {
+                foreach (Transform child in t.m_Parent.m_Children)
+                {
+                    if (child.m_GameObject.name != t.m_GameObject.name)
+                        continue;
+                    if ((object)child == t)
+                        place = count;
+                    count++;
+                }
+            }
+            return count > 1 ? t.m_GameObject.name + "[" + place + "]" : t.m_GameObject.name;
         }
 
         // The root objects of the loaded scenes (the active scene's and the DontDestroyOnLoad ones), in creation order.
@@ -180,7 +201,7 @@ namespace UnityEngine
         internal static GameObject MatchPath(Transform t, string[] parts, int index)
         {
             GameObject go = t.m_GameObject;
-            if (go.m_Destroyed || !go.m_ActiveSelf || go.name != parts[index])
+            if (go.m_Destroyed || !go.m_ActiveSelf || (go.name != parts[index] && (!parts[index].EndsWith("]") || PathName(t) != parts[index])))
                 return null;
             if (index == parts.Length - 1)
                 return go.activeInHierarchy ? go : null;
