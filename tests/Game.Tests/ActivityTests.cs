@@ -36,6 +36,7 @@ namespace Game.Tests
                 var pages = Tabs(game);
                 Assert.Equal("loginActivityContent", pages[LocalizationHelper.FormatString("Local_CS_ZYY_78")]);
                 Assert.Equal("KingdomPrivilegeContent", pages[LocalizationHelper.FormatString("Local_CS_ZYY_105")]);
+                Assert.Equal("lifeCardActivityContent", pages[LocalizationHelper.FormatString("Local_Activity_Static_Tab_2")]);
                 Assert.Equal("sampleActivityContent", pages[LocalizationHelper.FormatString("Local_CS_ZYY_111")]);
                 Assert.Equal("ListActivityContent", pages["Weekly sign-in"]);
                 Assert.Equal("ListActivityContent", pages["Limited gifts"]);

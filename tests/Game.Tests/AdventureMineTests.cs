@@ -204,10 +204,15 @@ namespace Game.Tests
                 game.LogIn("tester");
                 game.Click(Menu + "BottomPanel/adventureButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIAdventureWindow>());
-                // A hero bought with diamonds for the fourth slot joins the fight.
+                // A hero bought with diamonds for the fourth slot joins the fight (the buy-back Enable_AdvHeroBuyBack names):
+                // the price comes first (ReqBuyAdventureFightersCost); an add with no hero picked is refused.
                 game.Click(Adv + "showHeroTeam/heroAddBtnList/item3/heroIcon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIAdvSelectHeroTeamPopup>());
                 game.Frames(0.2f);
+                Assert.Equal("Spend 50 diamonds to add a hero?", game.Text(Popup + "AdvSelectHeroTeamPopup(Clone)/Bg/content/des"));
+                game.Click(Popup + "AdvSelectHeroTeamPopup(Clone)/Bg/openButton");
+                Assert.Equal("Choose a hero to add.", game.Text(Popup + "MessageBoxPopup(Clone)/sample1/bg1/text1"));
+                Assert.False(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsBuyAdventureFightersMake));
                 Transform heroes = game.Find(Popup + "AdvSelectHeroTeamPopup(Clone)/Bg/content/HeroList/HeroScroll/Viewport/Content").transform;
                 for (int i = 0; i < heroes.childCount; i++)
                 {
@@ -215,6 +220,7 @@ namespace Game.Tests
                 }
                 game.Click(Popup + "AdvSelectHeroTeamPopup(Clone)/Bg/openButton");
                 game.Until(() => User.Me.Diamond == 630);
+                Assert.Equal(4, Gamelogic.ReqAddAdventureFighter.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsBuyAdventureFightersMake)).NewHeroTeamPos);
                 Cell(game, 22);
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIAdventureFightPopup>());
                 game.Click(Popup + "AdventureFightPopup(Clone)/FightBg/fightButton");

@@ -143,7 +143,8 @@ namespace Game.Tests
         // J-F-WARRIOR / J-B-WARRIOR: entrance → warrior window (unjoined); join → five heroes to pick; a hero → its
         // suits; a suit → the hero saved into the team (matching); match → the enemy; start → GameplayWarriorArena runs
         // to its end and sends ReqWarriorArenaBattleWin, whose answer opens the result popup; back on the page the chest
-        // claims the reward, the join tip's quick battle sends the fast battle, and the rank button opens the ranks.
+        // claims the reward, the join tip's quick battle (Enable_FastWarriorFight; refused before its unlock stage) sends
+        // the fast battle, and the rank button opens the ranks.
         [Fact]
         public void WarriorArenaFromJoinToTheFightResult()
         {
@@ -156,6 +157,10 @@ namespace Game.Tests
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIWarriorArenaWindow>());
                 Transform win = Window<UIWarriorArenaWindow>();
                 Assert.Equal("3", win.Find("bottom/ticketShow/ticketNum/value").GetComponent<Text>().text);
+                // Before its unlock stage (or the badge privilege) the quick battle toggle is refused with a note.
+                Press(game, win, "tips/joinWarriorTip/bg/content/fastFight");
+                Assert.Equal("Unlocks after Stage 2-3.", Window<UIMessageBoxPopup>().Find("sample1/bg1/text1").GetComponent<Text>().text);
+                DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
 
                 Press(game, win, "tips/joinWarriorTip/bg/confirmButton");
                 game.Until(() => GS2CSHandler.BlackBoard.GetInt("WarriorStatus") == (int)WarriorStatus.SelectHero);
@@ -177,18 +182,16 @@ namespace Game.Tests
                 Assert.True(won);
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsFairArenaBattleWin));
                 // Back from the fight the page comes in with the chest to claim; its reward panel's confirm shows the
-                // join tip again, where the quick battle (switched on for this version) sends the fast battle.
+                // join tip again, where the quick battle (its privilege opened for everyone) sends the fast battle.
                 game.Answer("ResGetFairArenaPageData", "{ \"FairArenaStatus\": 7, \"JoinFairArenaComsume\": 1, \"EnemyName\": \"Brannoc\", \"UserWinTimes\": 1, \"RemainTicket\": { \"Type\": 4, \"TypeDetailID\": 20, \"Num\": 2 } }");
                 Press(game, Window<UIWarriorArenaResultPopup>(), "confirmButton");
                 game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetFairArenaPageData) == 2 && DQWindowManager.Instance.CheckIsOpen<UIWarriorArenaWindow>());
                 win = Window<UIWarriorArenaWindow>();
                 Press(game, win, "content/joinPanel/readyContent/emeryPanel/winPanel/box");
                 game.Until(() => User.Me.Gold == 28000);
-                bool fast = GameConfig.VersionConfig.Enable_FastWarriorFight;
                 int open = GameConfig.VersionConfig.PbExtraBonusOpenValue;
                 try
                 {
-                    GameConfig.VersionConfig.Enable_FastWarriorFight = true;
                     GameConfig.VersionConfig.PbExtraBonusOpenValue |= (int)PbExtraBonusType.一键勇士赛解锁;
                     Press(game, win, "rewardPanel/confirmBtn");
                     game.Until(() => win.Find("tips/joinWarriorTip").gameObject.activeInHierarchy);
@@ -198,7 +201,6 @@ namespace Game.Tests
                 }
                 finally
                 {
-                    GameConfig.VersionConfig.Enable_FastWarriorFight = fast;
                     GameConfig.VersionConfig.PbExtraBonusOpenValue = open;
                 }
                 Assert.Equal(1, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsJoinFairArenaBattle));

@@ -136,9 +136,6 @@ namespace Game.Tests
                 + ", { \"id\": 112310, \"class\": \"ChangeVipCard\", \"fields\": { \"VipCard\": { \"CardType\": 1, \"CardLevel\": 1, \"AllExp\": 300 } } }";
             using (var game = new GameRun(Login, Pushes))
             {
-                // The configs are loaded by the time the login popup shows.
-                game.Until(() => game.Find(Popup + "SDKLoginPopup(Clone)/bg/checkButton") != null);
-                GameConfig.VersionConfig.Enable_PrivilegeBadge = true;
                 game.LogIn("tester");
                 game.Until(() => DQWindowManager.Instance.GetWindow<UIPrivilegeBadgeGetNewPopup>() != null);
                 Assert.Equal("Maintenance at noon", DQWindowManager.Instance.GetWindow<UIServerScrollMsgPopup>().transform.Find("UIContent/TextPart/iconMask/Text").GetComponent<Text>().text);
@@ -149,7 +146,29 @@ namespace Game.Tests
 
                 game.Click(Castle + "topPanel/leftButton/line2/privilegeBadgeBtn/icon");
                 Assert.True(DQWindowManager.Instance.CheckIsOpen<UIPrivilegeBadgePopup>());
-                GameConfig.VersionConfig.Enable_PrivilegeBadge = false;
+            }
+        }
+
+        // Enable_PrivilegeBadge: the castle's badge button opens the badges; the one not reached has no wear button
+        // and its detail steps through its levels; the reached one is worn (ReqSetUserIcon) and shows on the menu.
+        [Fact]
+        public void BadgePopupShowsTheBadgesAndWearsAReachedOne()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                game.Click(Castle + "topPanel/leftButton/line2/privilegeBadgeBtn/icon");
+                const string Badges = Popup + "PrivilegeBadgePopup(Clone)/bg/";
+                Assert.Equal("Bronze Badge|0/300|Not reached|", GameRun.Texts(game.Find(Badges + "pbContentBg/item0").transform));
+                Assert.Null(game.Find(Badges + "pbContentBg/item0/status/equipBtn"));
+                Assert.Null(game.Find(Menu + "TopPanel/iconBanner/pbIcon"));
+                game.Click(Badges + "pbDetailBg/right");
+                Assert.Equal("Silver Badge", game.Text(Badges + "pbDetailBg/pbName"));
+                Assert.Equal("Not reached", game.Text(Badges + "pbDetailBg/desArea/status"));
+                game.Click(Badges + "pbContentBg/item1/status/equipBtn");
+                game.Until(() => game.Text(Badges + "pbContentBg/item1/status/curStatus") == "Wearing");
+                Assert.Contains("\"PrivilegeBadgeId\":2", Gamelogic.ReqSetUserIcon.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsSetUserIcon)).UserIconId);
+                Assert.NotNull(game.Find(Menu + "TopPanel/iconBanner/pbIcon"));
             }
         }
 

@@ -109,6 +109,38 @@ namespace Game.Tests
             }
         }
 
+        // Enable_LifeLongCard: the fast fight page's card link opens the activities on the lifetime card tab
+        // (ReqGrandLifeLongCardPage); short of its charge target its button leads to the recharge page, and once reached
+        // it claims the card (ReqBuyCard of type 10000), whose diamonds arrive.
+        [Fact]
+        public void FastFightCardLinkOpensTheLifetimeCardToChargeForAndClaim()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                game.Click(Menu + "BottomPanel/fightButton");
+                const string Card = Popup + "ActivityPopup(Clone)/bg/content/activityContent/lifeCardActivityContent/activityBanner/cumulativeRechargeShow/";
+                const string Link = Popup + "FastFightPopup(Clone)/StageDrop/staticBg/goGetCard";
+                game.Click(Common + "fastFightBtn");
+                game.Until(() => game.Find(Link) != null);
+                game.Click(Link);
+                game.Until(() => game.Text(Card + "progress/progressValue") == "60/648");
+                game.Click(Card + "eventButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRechargePopup>());
+                Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsGetDiamondBuyPage));
+                DQWindowManager.Instance.CloseWindow<UIRechargePopup>();
+
+                game.Answer("ResGrandLifeLongCardPage", game.Answer("ResGrandLifeLongCardPage").Replace(" 6000", " 64800"));
+                game.Click(Common + "fastFightBtn");
+                game.Until(() => game.Find(Link) != null);
+                game.Click(Link);
+                game.Until(() => game.Text(Card + "eventButton/Text") == "Claim");
+                game.Click(Card + "eventButton");
+                game.Until(() => User.Me.Diamond == 980);
+                Assert.Equal(10000, ReqBuyCard.Parser.ParseFrom(game.Payload((int)MsgId.EMsgToGsfromCsActivityGrandMonth)).Type);
+            }
+        }
+
         // J-F-STAGE / J-B-MAIN, what the boss win leaves out. The stage enemy info popup opens where the code opens it:
         // the enemy icon in a tower floor's enemy detail. The offline reward popup, which nothing in the code opens,
         // shows the idle reward the server reported (ReqBasicIdleReward) and its check button closes it. A boss too

@@ -32,7 +32,6 @@ namespace Game.Tests
             using (var game = new GameRun("\"StageId\": 1,", "\"StageId\": 2,"))
             {
                 game.LogIn("tester");
-                GameConfig.VersionConfig.Enable_TowerFirstPass = true;
                 game.Click(Castle + "intendedPanel/banner/trainTowerButton/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITrainTowerWindow>());
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetTrainTowerData));
@@ -77,6 +76,10 @@ namespace Game.Tests
 
                 game.Click(Tower + "content/fistRewardRank");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerFirstRewardPopup>());
+                // Enable_TowerFirstPass: floor 1 shows who cleared it first, floor 5 (not cleared yet) its reward.
+                Transform floors = game.Find(Popup + "TowerFirstPassPopup(Clone)/bg/content/eventScrollRect/Viewport/Content").transform;
+                Assert.Equal("Brannoc|Lv.10|Power: 2100|Guild: Stand-ins|Floor 1|", GameRun.Texts(floors.GetChild(0)));
+                Assert.Equal("100|Floor 5|", GameRun.Texts(floors.GetChild(1)));
                 DQWindowManager.Instance.CloseWindow<UITowerFirstRewardPopup>();
 
                 // The current floor's challenge button opens the team popup; its start button asks for the battle.
