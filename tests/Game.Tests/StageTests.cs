@@ -51,7 +51,7 @@ namespace Game.Tests
 
                 // Fast fight: the page shows the fights left; a fight (ReqDoFastFight) opens its result popup.
                 game.Click(Common + "fastFightBtn");
-                Assert.Equal("Fast fights left today: 3", game.Text(Popup + "FastFightPopup(Clone)/StageDrop/remainChanceCount"));
+                Assert.Equal("Times left: 3", game.Text(Popup + "FastFightPopup(Clone)/StageDrop/remainChanceCount"));
                 game.Click(Popup + "FastFightPopup(Clone)/StageDrop/fastFightButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<FastFightResultPopup>());
                 Assert.Equal(25720d, User.Me.Gold);
@@ -182,6 +182,29 @@ namespace Game.Tests
                 game.Click(Popup + "BattleLosePopup(Clone)/bg/mainPart/icon2");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIHeroDetailWindow>());
                 Assert.False(DQWindowManager.Instance.CheckIsOpen<UIBattleLosePopup>());
+            }
+        }
+
+        // Issue 22: a tap on the team popup's third hero (its press also ends a drag, resolved to the nearest slot)
+        // takes out that hero only; with the team emptied, the start button asks for a hero.
+        [Fact]
+        public void TappingAHeroInTheTeamPopupTakesOutThatHero()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                game.Click(Menu + "BottomPanel/fightButton");
+                game.Click(Common + "bossInfo/chanllengeButton");
+                const string Team = Popup + "SetTeamPosWindow(Clone)/UpperBg/teamShowPanel/mPanel/";
+                Assert.Equal("3", game.Text(Team + "item2/bg/level"));
+                game.Click(Team + "item2/touchArea");
+                Assert.Null(game.Find(Team + "item2/bg"));
+                Assert.Equal("5", game.Text(Team + "item0/bg/level"));
+                Assert.Equal("4", game.Text(Team + "item1/bg/level"));
+                game.Click(Team + "item0/touchArea");
+                game.Click(Team + "item1/touchArea");
+                game.Click(Popup + "SetTeamPosWindow(Clone)/startFightButton");
+                Assert.Equal("Put at least one hero in the team.", game.Text(Popup + "MessageBoxPopup(Clone)/sample1/bg1/text1"));
             }
         }
 

@@ -356,7 +356,7 @@ namespace Game.Tests
                 PetInfo pet = User.Me.MyPetList.Find(p => p.Template.BaseId == 1);
                 Assert.Equal(2, pet.UserData.Star);
                 Transform pets = DQWindowManager.Instance.GetWindow<UIPetWindow>().transform.Find("content/bg/petContentScroll/Viewport/Content");
-                Assert.Contains("Pet_Name_2", GameRun.Texts(pets));
+                Assert.Contains("Frost Owl", GameRun.Texts(pets));
                 // Level 0 costs 1,000 gold: it goes out and the answer raises the tamer; level 1 costs 100,000: refused.
                 const string Tamer = "UICanvas/Dynamic/NormalWindow/PetWindow(Clone)/content/bg/tamerPanel/bg/";
                 game.Click(Tamer + "notReachMaxLevel/levelUpButton");
@@ -367,16 +367,16 @@ namespace Game.Tests
                 Assert.Equal(1, game.Count(11150));
 
                 // Pet 1 has 12 of the 30 fragments its star-up needs: refused. Pet 2 has the 10 it needs: activated.
-                game.Click(Row(pets, "Pet_Name_1").Find("starUpButton"));
+                game.Click(Row(pets, "Ember Fox").Find("starUpButton"));
                 Assert.False(game.Requested(11151));
-                game.Click(Row(pets, "Pet_Name_2").Find("activateButton"));
+                game.Click(Row(pets, "Frost Owl").Find("activateButton"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIPetStarUpPopup>());
                 Assert.Equal(1, User.Me.MyPetList.Find(p => p.Template.BaseId == 2).UserData.Star);
-                Assert.Equal("0/20", Row(pets, "Pet_Name_2").Find("countBar/progressLabel").GetComponent<Text>().text);
+                Assert.Equal("0/20", Row(pets, "Frost Owl").Find("countBar/progressLabel").GetComponent<Text>().text);
                 DQWindowManager.Instance.CloseWindow<UIPetStarUpPopup>();
 
                 GameConfig.VersionConfig.Enable_PetReborn = true;
-                game.Click(Row(pets, "Pet_Name_1").Find("detailButton"));
+                game.Click(Row(pets, "Ember Fox").Find("detailButton"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIPetDetailWindow>());
                 const string Detail = "UICanvas/Dynamic/NormalWindow/PetDetailWindow(Clone)/content/";
                 game.Click(Detail + "contentPanel/BottomHalf/haloBottom/unlocked/levelUpButton");
