@@ -278,6 +278,11 @@ namespace Game.Tests
             GameMain.AutoReconnect = false;
             EngineLoop.Quit();
             EngineLoop.Reset();
+            // The game's plain-class pages (DecorateMono) get no OnDestroy, so their listeners would outlive the run.
+            foreach (List<MMMessageSystem.MMMessageDeleate> listeners in HUSingleton<MMMessageSystem>.Instance.BindingList.Values)
+            {
+                listeners.RemoveAll(l => l.Target is MMLib.UI.DecorateMono page && (object)page.gameObject != null && page.gameObject == null);
+            }
             NetworkManager network = MMSingleton<NetworkManager>.Instance;
             network.OnLSConnected = null;
             network.OnLSDisConnected = null;

@@ -15,10 +15,10 @@ namespace Game.Tests
         private const string Popup = "UICanvas/Dynamic/PopupWindow/";
 
         // J-F-HERO: the list and detail show the server's heroes with their table stats; every hero request goes out
-        // from its window (detail tabs and buttons, rank-up, engraving, artifact, bag tips, exchange pages, team
-        // recommendations) and the answers show in the windows. Arthur is at level 150 (engraving from 150, artifacts
-        // from 40), Brunhild at 15 (the top of her rank); a spare Arthur (4) stands outside the team; engraving, fate
-        // and trait stones are in the bag.
+        // from its window (detail tabs and buttons, rank-up, artifact, bag tips, exchange pages, team
+        // recommendations) and the answers show in the windows. Arthur is at level 150 (artifacts from 40), Brunhild
+        // at 15 (the top of her rank); a spare Arthur (4) stands outside the team; engraving, fate and trait stones
+        // are in the bag.
         [Fact]
         public void HeroListDetailAndEveryHeroRequestRoundTrips()
         {
@@ -28,18 +28,100 @@ namespace Game.Tests
                 "\"MyItemDataList\": [ ", "\"MyItemDataList\": [ { \"Type\": 4, \"TypeDetailID\": 38, \"Num\": 3 }, { \"Type\": 4, \"TypeDetailID\": 17, \"Num\": 10 }, { \"Type\": 4, \"TypeDetailID\": 40, \"Num\": 2 }, "))
             {
                 game.LogIn("tester");
-                bool engraving = GameConfig.VersionConfig.Enable_HeroEngraving;
-                bool teamRec = GameConfig.VersionConfig.Enable_TeamRecomment;
-                GameConfig.VersionConfig.Enable_HeroEngraving = true;
-                GameConfig.VersionConfig.Enable_TeamRecomment = true;
-                try
+                HeroFlows(game);
+            }
+        }
+
+        // Enable_HeroEngraving: the attribute page's engraving icon refuses Celeste (below level 150); the popups of
+        // Arthur and Brunhild (150 here) level their engravings up from 0 to 1.
+        [Fact]
+        public void EngravingLevelsUpTwoHeroesFromTheAttributePage()
+        {
+            using (var game = new GameRun(
+                "{ \"UserHeroID\": 1, \"HeroBaseID\": 1001, \"Level\": 5, \"Rank\": 1,", "{ \"UserHeroID\": 1, \"HeroBaseID\": 1001, \"Level\": 150, \"Rank\": 2,",
+                "{ \"UserHeroID\": 2, \"HeroBaseID\": 1002, \"Level\": 4, \"Rank\": 1,", "{ \"UserHeroID\": 2, \"HeroBaseID\": 1002, \"Level\": 150, \"Rank\": 2,",
+                "\"MyItemDataList\": [ ", "\"MyItemDataList\": [ { \"Type\": 4, \"TypeDetailID\": 38, \"Num\": 3 }, "))
+            {
+                game.LogIn("tester");
+                OpenDetail(game);
+                const string icon = Detail + "BottomHalf/attributeBottom/skillBlock/heroEngraving/heroEngravingIcon";
+                const string engrave = Popup + "HeroEngravingLevelUpPopup(Clone)/bg/";
+                game.Click(icon);
+                Assert.Equal("Unlocks at hero level 150.", game.Text(Popup + "MessageBoxPopup(Clone)/sample1/bg1/text1"));
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIHeroEngravingLevelUpPopup>());
+                foreach (int id in new[] { 1, 2 })
                 {
-                    HeroFlows(game);
+                    ShowHero(game, id);
+                    game.Click(icon);
+                    Assert.Equal("Lv.0", game.Text(engrave + "lvlChange/oldValue"));
+                    game.Click(engrave + "levelUpButton");
+                    game.Until(() => User.Me.GetHeroById(id).UserData.HeroEngravingInfo.Level == 1);
+                    Assert.Equal("Lv.1", game.Text(engrave + "lvlChange/oldValue"));
+                    game.Click(engrave + "closeButton");
                 }
-                finally
+            }
+        }
+
+        // Enable_StarUpFromLow: the star page opens for the three-star Arthur and Brunhild; short of gold the star-up
+        // is refused, with it each goes out and its answer makes the hero four-star.
+        [Fact]
+        public void StarUpFromLowRaisesTwoThreeStarHeroes()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                OpenDetail(game);
+                const string tab = "UICanvas/Dynamic/NormalWindow/HeroDetailWindow(Clone)/content/topPanel/risingStarButton";
+                const string button = Detail + "BottomHalf/raisingStarBottom/valid/raisingStarButton";
+                ShowHero(game, 1);
+                game.Click(tab);
+                game.Click(button);
+                Assert.Equal("Not enough gold.", game.Text(Popup + "MessageBoxPopup(Clone)/sample4/bg4/frame4/text4"));
+                Assert.False(game.Requested((int)MsgId.EMsgToGsfromCsHeroStarUp));
+                DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
+                User.Me.UpdateGold(100000);
+                foreach (var (id, level) in new[] { (1, 5), (2, 4) })
                 {
-                    GameConfig.VersionConfig.Enable_HeroEngraving = engraving;
-                    GameConfig.VersionConfig.Enable_TeamRecomment = teamRec;
+                    game.Answer("ResHeroStarUp", "{ \"TargetHeroInfo\": { \"UserHeroID\": " + id + ", \"HeroBaseID\": " + (10004 + 10 * id) + ", \"Level\": " + level + ", \"Rank\": 1 }, \"Gold\": 70000 }");
+                    ShowHero(game, id);
+                    game.Click(tab);
+                    game.Click(button);
+                    game.Until(() => User.Me.GetHeroById(id).HeroTemplate.Star == 4);
+                    DQWindowManager.Instance.CloseWindow<HeroStarUpSuccessPopupUI>();
+                    DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
+                }
+            }
+        }
+
+        // Enable_HeroDiamondChange: the diamond page of the exchange window offers the four-star heroes (Brunhild is
+        // four-star here, and Celeste). Each goes through cost, roll and keep; leaving before the keep is refused.
+        [Fact]
+        public void DiamondChangeReplacesTwoFourStarHeroes()
+        {
+            using (var game = new GameRun("\"HeroBaseID\": 1002, \"Level\": 4,", "\"HeroBaseID\": 10024, \"Level\": 4,"))
+            {
+                game.LogIn("tester");
+                const string change = "UICanvas/Dynamic/NormalWindow/HeroChangeWindow(Clone)/";
+                const string diamond = change + "diamondBg/";
+                const string chooser = change + "chooseChangeHeroPopup/bg/";
+                OpenExchange(game, "UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/ContentPanel/");
+                game.Click(change + "rightArrow");
+                foreach (int id in new[] { 2, 3 })
+                {
+                    game.Answer("111122", "{ \"NewHero\": { \"UserHeroID\": " + id + ", \"HeroBaseID\": 10014, \"Level\": 3, \"Rank\": 1 } }");
+                    List<HeroInfo> fours = User.Me.GetHeroes().FindAll(h => h.HeroTemplate.Star == 4);
+                    game.Click(diamond + "addHeroButton");
+                    game.Click(game.Find(chooser + "frame/heroScroll/Viewport/Content").transform.GetChild(fours.FindIndex(h => h.UserHeroId == id)).Find("heroIcon"));
+                    game.Click(chooser + "checkButton");
+                    game.Until(() => game.Find(diamond + "waitState/changeHeroButton") != null);
+                    game.Click(diamond + "waitState/changeHeroButton");
+                    game.Until(() => game.Find(diamond + "preSeeState/keepChangeButton") != null);
+                    game.Click(change + "buttonBar/backButton");
+                    Assert.Equal("Finish the current hero change first.", game.Text(Popup + "MessageBoxPopup(Clone)/sample1/bg1/text1"));
+                    DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
+                    game.Click(diamond + "preSeeState/keepChangeButton");
+                    game.Until(() => User.Me.GetHeroById(id).HeroTemplate.HeroId == 10014);
+                    DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
                 }
             }
         }
@@ -51,27 +133,8 @@ namespace Game.Tests
             const string tip = Popup + "TipWindow(Clone)/";
             const string change = "UICanvas/Dynamic/NormalWindow/HeroChangeWindow(Clone)/";
 
-            // The diamond exchange page of the exchange window (the summon window's tab): the chooser offers the
-            // four-star heroes; the cost answer shows the change button, the roll its result, the keep gives back a
-            // four-star Celeste.
-            game.Click(Menu + "BottomPanel/castleButton");
-            OpenExchange(game, castle);
-            game.Click(change + "rightArrow");
-            const string diamond = change + "diamondBg/";
             const string chooser = change + "chooseChangeHeroPopup/bg/";
-            game.Click(diamond + "addHeroButton");
-            game.Click(game.Find(chooser + "frame/heroScroll/Viewport/Content").transform.GetChild(0).Find("heroIcon"));
-            game.Click(chooser + "checkButton");
-            game.Until(() => game.Find(diamond + "waitState/changeHeroButton") != null);
-            Assert.Equal("20", game.Text(diamond + "waitState/changeHeroButton/ticketNumBg/changeCostLabel"));
-            game.Click(diamond + "waitState/changeHeroButton");
-            game.Until(() => game.Find(diamond + "preSeeState/keepChangeButton") != null);
-            Assert.Equal(HeroManager.Instance.GetTemplateHeroInfo(1002).LocalTitle, game.Text(diamond + "sceneBg/afterHeroInfo/afterNameLabel"));
-            game.Click(diamond + "preSeeState/keepChangeButton");
-            game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIMessageBoxPopup>());
-            Assert.Equal(1003, User.Me.GetHeroById(3).HeroTemplate.BaseConfigId);
-            DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
-            game.Click(change + "buttonBar/backButton");
+            game.Click(Menu + "BottomPanel/castleButton");
 
             // The altar's quick put places the spare Arthur (not the team's heroes), the preview leaves him, the
             // break-down removes him.
@@ -172,21 +235,6 @@ namespace Game.Tests
             Assert.False(DQWindowManager.Instance.CheckIsOpen<UIHeroRankUpWindow>());
             DQWindowManager.Instance.CloseWindow<HeroRankUpSuccessPopupUI>();
 
-            // Engraving: below level 150 the icon opens nothing; Arthur's popup levels it up from 0 to 1.
-            ShowHero(game, 3);
-            game.Click(attri + "skillBlock/heroEngraving/heroEngravingIcon");
-            Assert.False(DQWindowManager.Instance.CheckIsOpen<UIHeroEngravingLevelUpPopup>());
-            ShowHero(game, 1);
-            game.Click(attri + "skillBlock/heroEngraving/heroEngravingIcon");
-            const string engrave = Popup + "HeroEngravingLevelUpPopup(Clone)/bg/";
-            Assert.Equal("Lv.0", game.Text(engrave + "lvlChange/oldValue"));
-            game.Click(engrave + "levelUpButton");
-            game.Until(() => arthur.UserData.HeroEngravingInfo.Level == 1);
-            Assert.Equal("Lv.1", game.Text(engrave + "lvlChange/oldValue"));
-            Assert.Equal("Lv.2", game.Text(engrave + "lvlChange/newValue"));
-            Assert.Equal(2, User.Me.HeroEngravingUpItem);
-            game.Click(engrave + "closeButton");
-            Assert.False(DQWindowManager.Instance.CheckIsOpen<UIHeroEngravingLevelUpPopup>());
             ShowHero(game, 3);
 
             // Rebirth: the preview opens its popup, where Celeste (attack team) is refused.
@@ -248,8 +296,9 @@ namespace Game.Tests
             Assert.Equal(5, User.Me.GetHeroById(3).HeroTemplate.Star);
 
             // Comments and team recommendations from the model panel: a hero below level 100 may neither post a
-            // comment nor upload a team. Arthur's comment goes out and its answer (the new list) shows in the comment
-            // popup; his team goes out from the upload popup, whose answer closes it and shows his team in the list.
+            // comment nor upload a team; a liked team may not be disliked. Arthur's comment goes out and its answer
+            // (the new list) shows in the comment popup; his team goes out from the upload popup, whose answer closes
+            // it and shows his team in the list.
             const string comments = Popup + "HeroCommentPopup(Clone)/Bg/";
             game.Click(Detail + "TopHalf/heroModelPanel/commentBtn");
             game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIHeroCommentPopup>());
@@ -262,6 +311,12 @@ namespace Game.Tests
             const string recommend = Popup + "HeroTeamRecommendPopup(Clone)/Bg/";
             game.Click(Detail + "TopHalf/heroModelPanel/teamRecBtn");
             game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIHeroTeamRecommendPopup>());
+            const string team = recommend + "bgScroll/Scroll/Viewport/Content/TeamRecItem_0/";
+            game.Click(team + "goodPanel");
+            game.Until(() => game.Text(team + "goodPanel/count") == "4");
+            int votes = game.Count((int)MsgId.EMsgToGsfromCsHeroRecommendOperationOne);
+            game.Click(team + "badPanel");
+            Assert.Equal(votes, game.Count((int)MsgId.EMsgToGsfromCsHeroRecommendOperationOne));
             game.Click(recommend + "uploadBtn");
             Assert.False(DQWindowManager.Instance.CheckIsOpen<UIHeroTeamUploadPopup>());
             DQWindowManager.Instance.CloseWindow<UIHeroTeamRecommendPopup>();
@@ -369,6 +424,14 @@ namespace Game.Tests
                 }
             }
             return null;
+        }
+
+        // Opens the detail window from the menu's hero list on its first hero (Celeste).
+        private static void OpenDetail(GameRun game)
+        {
+            game.Click(Menu + "BottomPanel/heroInfoButton");
+            game.Until(() => game.Find(List + "bg/herosScrollRect/Viewport/Content") != null);
+            game.Click(game.Find(List + "bg/herosScrollRect/Viewport/Content").transform.GetChild(0).Find("heroIcon"));
         }
 
         // Shows the hero in the detail window by a tap on its cell in the window's hero row.

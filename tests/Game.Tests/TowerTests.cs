@@ -149,6 +149,37 @@ namespace Game.Tests
             }
         }
 
+        // Enable_HeroFragInstance: the instance window's fragment tab, its dot lit by the login's count, lists the two
+        // fragment instances with their hero fragments; each sweep brings its fragments and takes an attempt, and with
+        // none left a third is refused.
+        [Fact]
+        public void FragmentInstanceSweepsTwoInstancesUntilNoAttemptIsLeft()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                game.Click(Castle + "intendedPanel/banner/instanceButton/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceWindow>());
+                const string Instance = "UICanvas/Dynamic/NormalWindow/InstanceWindow(Clone)/allContent/content/";
+                game.Click(Instance + "InstanceSelection/fragInstanceTab");
+                Assert.NotNull(game.Find(Instance + "InstanceSelection/fragInstanceTab/new_dot"));
+                Transform rows = game.Find(Instance + "InstanceSelection/InstanceVerticalRect/Viewport/Content").transform;
+                foreach (var (i, total) in new[] { (1, 50), (2, 5) })
+                {
+                    game.Answer("ResStartInstanceSweep", "{ \"InstType\": 3, \"InstRemainder\": " + (2 - i) + ", \"GetRewards\": { \"RewardData\": [ { \"Type\": 5, \"Good\": { \"Type\": 5, \"TypeDetailID\": " + (1000 + i) + ", \"Num\": 5 } } ], \"HeroFragmentData\": [ { \"Type\": 5, \"TypeDetailID\": " + (1000 + i) + ", \"Num\": " + total + " } ], \"Gold\": 25000, \"Diamond\": 680 }, \"MultiNum\": 1 }");
+                    game.Click(Row(rows, "Fragment Instance " + i).Find("rushButton"));
+                    game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceRushWinPopup>());
+                    Assert.Equal(3000 + i, Gamelogic.ReqStartInstance.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep)).InstId);
+                    Assert.Equal(total, User.Me.GetFragNum(1000 + i));
+                    Assert.Equal((2 - i) + "/2", game.Text(Instance + "challengeRemain/valueBg/value"));
+                    DQWindowManager.Instance.CloseWindow<UIInstanceRushWinPopup>();
+                }
+                game.Click(Row(rows, "Fragment Instance 1").Find("rushButton"));
+                Assert.Equal("No attempts left.", game.Text(Popup + "MessageBoxPopup(Clone)/sample1/bg1/text1"));
+                Assert.Equal(2, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep));
+            }
+        }
+
         // J-F-TRAINING / J-B-TRAINING: starting with no teams is refused; teams built in the picker go to the local
         // config; GameplayTraining runs to its end with no request to the server and shows the result popup.
         [Fact]
@@ -339,8 +370,8 @@ namespace Game.Tests
 
         // J-F-PET: at stage 3 the castle's homeland button opens the homeland, whose pet button opens the pet window
         // listing the pets; the tamer level-up,
-        // the star-up (refused short of fragments), the halo and talent level-ups, the talent wash and the rebirth
-        // (preview, then confirmed) each go out and their answers show in the windows.
+        // the star-up (refused short of fragments), the halo and talent level-ups, the talent wash and the rebirth of
+        // both pets (preview, then confirmed) each go out and their answers show in the windows.
         [Fact]
         public void PetWindowLevelsTheTamerAndUpgradesAPet()
         {
@@ -375,7 +406,6 @@ namespace Game.Tests
                 Assert.Equal("0/20", Row(pets, "Pet_Name_2").Find("countBar/progressLabel").GetComponent<Text>().text);
                 DQWindowManager.Instance.CloseWindow<UIPetStarUpPopup>();
 
-                GameConfig.VersionConfig.Enable_PetReborn = true;
                 game.Click(Row(pets, "Pet_Name_1").Find("detailButton"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIPetDetailWindow>());
                 const string Detail = "UICanvas/Dynamic/NormalWindow/PetDetailWindow(Clone)/content/";
@@ -400,6 +430,25 @@ namespace Game.Tests
                 Assert.Equal(0, pet.PetHalos[0].UserData.Level);
                 Assert.Equal(24500, User.Me.Gold);
                 Assert.Equal(2, game.Count(11156));
+                DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
+
+                // Pet 2 from the detail window's pet row: its closed preview leaves it as it is; the confirmed rebirth
+                // takes it back to its base.
+                game.Answer("ResPetReset", "{ \"NewPet\": { \"PetBaseId\": 2, \"Star\": 1, \"HaloLevelList\": [ 0, 0, 0, 0, 0 ], \"TalentList\": [ { \"SelfTalentId\": 2, \"TalentBaseId\": 2, \"Level\": 0 } ] }, \"Gold\": 25000, \"CurDiamond\": 580, \"ResetConsume\": { \"Type\": 2, \"Num\": 50 } }");
+                Transform petRow = game.Find(Detail + "contentPanel/PetList/PetScroll/Viewport/Content").transform;
+                game.Click(petRow.GetChild(User.Me.MyPetList.FindAll(p => p.IsActived).FindIndex(p => p.Template.BaseId == 2)).Find("petIcon"));
+                Assert.Equal("Pet_Name_2", game.Text(Detail + "contentPanel/TopHalf/petModelPanel/petName"));
+                game.Click(Detail + "contentPanel/TopHalf/petModelPanel/rebirthButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIPetRebirthPopup>());
+                game.Click(Popup + "PetRebirthPopup(Clone)/Bg/closeButton");
+                Assert.Equal(1, Gamelogic.ReqPetReset.Parser.ParseFrom(game.Payload(11156)).Type);
+                Assert.Equal(1, User.Me.MyPetList.Find(p => p.Template.BaseId == 2).PetHalos[0].UserData.Level);
+                game.Click(Detail + "contentPanel/TopHalf/petModelPanel/rebirthButton");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIPetRebirthPopup>());
+                game.Click(Popup + "PetRebirthPopup(Clone)/Bg/comfirmButton");
+                game.Until(() => User.Me.MyPetList.Find(p => p.Template.BaseId == 2).PetHalos[0].UserData.Level == 0);
+                Assert.Equal(2, Gamelogic.ReqPetReset.Parser.ParseFrom(game.Payload(11156)).UserPetId);
+                Assert.Equal(580, User.Me.Diamond);
             }
         }
 
