@@ -13,6 +13,7 @@ namespace Server
 {
     public static class MessageJson
     {
+        private const string RequestWord = "$request.";
         private static readonly JsonSerializerOptions LogJson = new JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
         public static IEnumerable<PropertyInfo> Fields(Type t)
@@ -58,8 +59,11 @@ namespace Server
             return typeof(IMessage).IsAssignableFrom(t);
         }
 
-        /// <summary>Sets the message's properties from a JSON object; unknown names and bad values are reported in warnings.</summary>
-        public static void Fill(IMessage message, JsonElement obj, string path, List<string> warnings)
+        /// <summary>
+        /// Sets the message's properties from a JSON object; unknown names and bad values are reported in warnings.
+        /// A value "$request.NAME" takes the request's field NAME.
+        /// </summary>
+        public static void Fill(IMessage message, JsonElement obj, string path, List<string> warnings, IMessage request = null)
         {
             if (obj.ValueKind != JsonValueKind.Object)
             {
@@ -94,7 +98,7 @@ namespace Server
                         int i = 0;
                         foreach (JsonElement item in jp.Value.EnumerateArray())
                         {
-                            Add(list, Value(item, element, fieldPath + "[" + i++ + "]", warnings));
+                            Add(list, Value(item, element, fieldPath + "[" + i++ + "]", warnings, request));
                         }
                     }
                     else if (IsMessage(p.PropertyType))
@@ -105,12 +109,12 @@ namespace Server
                             continue;
                         }
                         IMessage sub = (IMessage)p.GetValue(message) ?? (IMessage)Activator.CreateInstance(p.PropertyType);
-                        Fill(sub, jp.Value, fieldPath, warnings);
+                        Fill(sub, jp.Value, fieldPath, warnings, request);
                         p.SetValue(message, sub);
                     }
                     else
                     {
-                        p.SetValue(message, Value(jp.Value, p.PropertyType, fieldPath, warnings));
+                        p.SetValue(message, Value(jp.Value, p.PropertyType, fieldPath, warnings, request));
                     }
                 }
                 catch (Exception e) when (e is FormatException || e is OverflowException || e is ArgumentException || e is InvalidOperationException || e is InvalidCastException || e is TargetInvocationException)
@@ -120,13 +124,22 @@ namespace Server
             }
         }
 
-        private static object Value(JsonElement v, Type t, string path, List<string> warnings)
+        private static object Value(JsonElement v, Type t, string path, List<string> warnings, IMessage request)
         {
             if (IsMessage(t))
             {
                 IMessage sub = (IMessage)Activator.CreateInstance(t);
-                Fill(sub, v, path, warnings);
+                Fill(sub, v, path, warnings, request);
                 return sub;
+            }
+            if (request != null && v.ValueKind == JsonValueKind.String && v.GetString().StartsWith(RequestWord, StringComparison.Ordinal))
+            {
+                PropertyInfo source = Field(request.GetType(), v.GetString().Substring(RequestWord.Length));
+                if (source == null)
+                {
+                    throw new FormatException(request.GetType().Name + " has no field " + v.GetString().Substring(RequestWord.Length));
+                }
+                return Convert.ChangeType(source.GetValue(request), t, CultureInfo.InvariantCulture);
             }
             if (t == typeof(string))
             {

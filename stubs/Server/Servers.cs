@@ -1,6 +1,8 @@
 // Stand-in login server and game server: request N is answered with N + 100000, filled from the data file and the request. No game rules.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
 using System.Text.Json;
 using Google.Protobuf;
 
@@ -14,6 +16,7 @@ namespace Server
         public const int SyncJoin = (int)Gamelogic.MsgId.EMsgToGsfromCsApplyJoinSyncBattle;
         public const int SyncCast = (int)Gamelogic.MsgId.EMsgToGsfromCsPlayerCastSkill;
         public const int SyncEnd = (int)Gamelogic.MsgId.EMsgToGsfromCsSyncBattleEnd;
+        public const int SendChat = (int)Gamelogic.MsgId.EMsgToGsfromCsSendChatMsg;
         // A synced battle's broadcast frame covers two 50 ms logic ticks.
         public static int SyncFramePeriodMs = 100;
 
@@ -109,7 +112,7 @@ namespace Server
                 }
                 else
                 {
-                    IMessage response = Build(responseType, request, Entry(_data.Responses, responseId, responseType.Name), "responses." + responseType.Name);
+                    IMessage response = Build(responseType, request, Entry(_data.Responses, responseId, responseType.Name, request), "responses." + responseType.Name);
                     link.Send(responseId, response, responseType.Name + " " + Short(MessageJson.ToJson(response)));
                 }
                 if (frame.MsgId == ReqLogin)
@@ -119,6 +122,11 @@ namespace Server
                 if (frame.MsgId == SyncJoin)
                 {
                     StartSyncBattle(link);
+                }
+                // like a chat server, the sent line comes back as a broadcast (its entry takes the request's fields)
+                if (frame.MsgId == SendChat)
+                {
+                    SendPushes(link, new List<PushEntry> { new PushEntry { Id = (int)Gamelogic.MsgId.EMsgToCsfromGsBroadcastChatMsg } }, request);
                 }
             }
         }
@@ -161,7 +169,7 @@ namespace Server
             }) { IsBackground = true }.Start();
         }
 
-        private void SendPushes(Link link, List<PushEntry> pushes)
+        private void SendPushes(Link link, List<PushEntry> pushes, IMessage request = null)
         {
             foreach (PushEntry push in pushes)
             {
@@ -172,7 +180,7 @@ namespace Server
                     continue;
                 }
                 JsonElement? fields = push.Fields ?? Entry(_data.Responses, push.Id, type.Name);
-                IMessage message = Build(type, null, fields, "push " + push.Id);
+                IMessage message = Build(type, request, fields, "push " + push.Id);
                 link.Send(push.Id, message, "push " + type.Name + " " + Short(MessageJson.ToJson(message)));
             }
         }
@@ -224,8 +232,21 @@ namespace Server
         // A field 1 holding an empty message: the ReqStatus (RcCode 0) most responses carry first.
         private static readonly byte[] StatusOnly = { 0x0A, 0x00 };
 
-        private static JsonElement? Entry(Dictionary<string, JsonElement> section, int id, string className)
+        private static JsonElement? Entry(Dictionary<string, JsonElement> section, int id, string className, IMessage request = null)
         {
+            // "CLASS?FIELD=VALUE": the answer to a request whose field holds that value
+            if (request != null)
+            {
+                foreach (PropertyInfo p in MessageJson.Fields(request.GetType()))
+                {
+                    object value = p.GetValue(request);
+                    string text = value is bool b ? (b ? "true" : "false") : Convert.ToString(value, CultureInfo.InvariantCulture);
+                    if (section.TryGetValue(className + "?" + p.Name + "=" + text, out JsonElement byValue))
+                    {
+                        return byValue;
+                    }
+                }
+            }
             if (section.TryGetValue(id.ToString(), out JsonElement byId))
             {
                 return byId;
@@ -243,7 +264,7 @@ namespace Server
             if (data.HasValue)
             {
                 var warnings = new List<string>();
-                MessageJson.Fill(response, data.Value, path, warnings);
+                MessageJson.Fill(response, data.Value, path, warnings, request);
                 foreach (string w in warnings)
                 {
                     Console.WriteLine("data: " + w);

@@ -28,7 +28,7 @@ namespace Game.Tests
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetRoomList));
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsEnterRoom));
 
-                // Level 5 is below the chat level: refused, nothing sent; at 15 the text goes out.
+                // Level 5 is below the chat level: refused, nothing sent; at 15 the text goes out and comes back as a line.
                 game.Type(Chat + "bottomBar/NormalPart/inputField", "Hi all");
                 game.Click(Chat + "bottomBar/sendButton");
                 Assert.False(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSendChatMsg));
@@ -36,13 +36,14 @@ namespace Game.Tests
                 game.Click(Chat + "bottomBar/sendButton");
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSendChatMsg));
                 Assert.Equal("", game.Find(Chat + "bottomBar/NormalPart/inputField").GetComponent<InputField>().text);
+                game.Until(() => Line(content, "hi all") != null);
 
-                // The recent tags come every 30 s: the world room's newest id 5 against 2 read shows 3 new.
+                // The recent tags come every 30 s: the world room's newest id 5 against the sent line's 3 shows 2 new.
                 int tags = game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsChatRecentId);
                 game.Frames(31f, 0);
                 game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsChatRecentId) > tags);
                 game.Until(() => game.Find(Chat + "topBar/tagBar/worldChatTag/newTag") != null);
-                Assert.Equal("3", game.Text(Chat + "topBar/tagBar/worldChatTag/newTag/countLabel"));
+                Assert.Equal("2", game.Text(Chat + "topBar/tagBar/worldChatTag/newTag/countLabel"));
 
                 // The recruit room: a recruit line's apply button searches its guild.
                 game.Click(Chat + "topBar/tagBar/recruitChatTag");

@@ -254,6 +254,14 @@ namespace Game.Tests
             game.Click(Detail + "TopHalf/heroModelPanel/commentBtn");
             game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIHeroCommentPopup>());
             Assert.Contains("Great tank.", GameRun.Texts(game.Find(comments + "Scroll").transform));
+            // A like counts; a vote's answer marks the comment liked, so a second tap takes the like back.
+            game.Click(comments + "heroPanel/loveButton");
+            game.Until(() => game.Text(comments + "heroPanel/loveCount") == "13");
+            game.Click(comments + "Scroll/Viewport/Content/CommentItem_0/goodPanel");
+            game.Until(() => game.Count((int)MsgId.EMsgToGsfromCsHeroCommentOperationOne) == 1);
+            game.Click(comments + "Scroll/Viewport/Content/CommentItem_0/goodPanel");
+            game.Until(() => game.Count((int)MsgId.EMsgToGsfromCsHeroCommentOperationOne) == 2);
+            Assert.Equal(0, Gamelogic.ReqHeroCommentOperationOne.Parser.ParseFrom(game.Payload((int)MsgId.EMsgToGsfromCsHeroCommentOperationOne)).MyOperation);
             game.Type(comments + "bottomBar/NormalPart/inputField", "Holds any line.");
             int posts = game.Count((int)MsgId.EMsgToGsfromCsHeroCommentAdd);
             game.Click(comments + "bottomBar/sendButton");

@@ -85,6 +85,8 @@ namespace Game.Tests
                 game.Until(() => game.Find(Start) != null);
                 game.Click(Start);
                 game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsLogin) > logins && game.Find(Menu + "TopPanel/iconBanner/userName") != null);
+                game.Click(Menu + "TopPanel/iconBanner/icon_bg/iconMask/icon");
+                Assert.Equal("S2 Ironvale", game.Text(UserInfo + "UserInfoPanel/content/userServer/userServerName"));
             }
         }
 

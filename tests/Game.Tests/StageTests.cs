@@ -42,6 +42,7 @@ namespace Game.Tests
                 Assert.Equal(25000d, User.Me.Gold);
                 game.Click(Common + "getDropRewardBtn");
                 game.Until(() => User.Me.Gold == 25120d);
+                Assert.Equal(680, User.Me.Diamond);
                 Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsGetHangUpBaseRewards));
                 // The base reward is followed by the idle drops' preview (ReqOtherIdleReward); its confirm claims them.
                 game.Until(() => game.Text(Popup + "MessageBoxPopup(Clone)/sample6/bg6/title6") == "Idle Drops");
@@ -55,6 +56,7 @@ namespace Game.Tests
                 game.Click(Popup + "FastFightPopup(Clone)/StageDrop/fastFightButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<FastFightResultPopup>());
                 Assert.Equal(25720d, User.Me.Gold);
+                Assert.Equal(680, User.Me.Diamond);
                 DQWindowManager.Instance.CloseWindow<FastFightResultPopup>();
                 // The answer priced the next fight above the user's 680 diamonds: it is refused before any request,
                 // with the not-enough-diamonds box.

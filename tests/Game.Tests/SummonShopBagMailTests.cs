@@ -150,7 +150,7 @@ namespace Game.Tests
                 Assert.Equal(new[] { "Breakthrough Stone" }, Names(items));
 
                 game.Click(Shop + "bg/topBg/shopTagBar/Viewport/Content/normalShopTag");
-                Assert.Equal(new[] { "Summon Scroll", "Enhance Stone" }, Names(items).GetRange(1, 2));
+                Assert.Equal(new[] { "Hero Soul", "Summon Scroll", "Enhance Stone" }, Names(items));
                 Assert.Equal(new[] { "50", "2000", "100K" }, Texts(items, "coinNumLabel"));
                 // Gold priced: the buy button sends ReqPurchaseCommonGood at once; the answer sets the gold and the item count.
                 Click(game, items.GetChild(1).Find("bg/buyBtn"));
@@ -195,6 +195,10 @@ namespace Game.Tests
                 Assert.Equal(380, User.Me.Diamond);
                 Assert.NotNull(game.Find(Summon + "summonSuccessPop"));
                 Assert.Equal("1000/1000", game.Text(Summon + "content/summonProgressSlider/summonProgressText"));
+                // Ten at once with ten of the twelve scrolls: ten heroes.
+                game.Click(Summon + "content/advanceSummon/advanceSummonTenButton");
+                game.Until(() => User.Me.MyHeroList.Count == heroes + 11);
+                Assert.Equal(2, User.Me.AdvanSummonTicket);
 
                 // The full chest with its privilege redeems a hero (ReqSummonRedeem); the answer's hero is shown.
                 User.Me.UserPbExtraValue = (int)PbExtraBonusType.高级召唤宝箱解锁;

@@ -132,6 +132,7 @@ namespace Game.Tests
                 game.Until(() => EventSystem.SimulateClick(start), 5f);
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsInstanceWin), 120f);
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceWinPopup>());
+                Assert.Equal(680, User.Me.Diamond);
                 Assert.Equal(101, Gamelogic.ReqStartInstance.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceBattle)).InstId);
                 game.Click(Popup + "InstanceWinPopup(Clone)/continueButton");
                 game.Until(() => game.Find(Rows) != null && DQWindowManager.Instance.CheckIsOpen<UIInstanceWindow>(), 30f);
@@ -143,6 +144,7 @@ namespace Game.Tests
                 Assert.Equal(101, Gamelogic.ReqStartInstance.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep)).InstId);
                 Assert.Contains("500", GameRun.Texts(game.Find(Popup + "InstanceRushPopup(Clone)").transform));
                 Assert.Equal("0/2", game.Text(Instance + "challengeRemain/valueBg/value"));
+                Assert.Equal(680, User.Me.Diamond);
                 DQWindowManager.Instance.CloseWindow<UIInstanceRushWinPopup>();
                 game.Click(rows.GetChild(0).Find("rushButton"));
                 Assert.Equal(1, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep));
@@ -309,10 +311,10 @@ namespace Game.Tests
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGoddessAddHeroPopup>());
                 Assert.False(DQWindowManager.Instance.CheckIsOpen<UIGoddessSelectHeroPopup>());
                 Assert.True(slots.GetChild(1).Find("heroItem").gameObject.activeSelf);
+                Assert.True(User.Me.GetHeroById(Gamelogic.ReqUpdateResonanceInfo.Parser.ParseFrom(game.Payload(0x2b6e)).HeroId).UserData.IsResonance);
                 DQWindowManager.Instance.CloseWindow<UIGoddessAddHeroPopup>();
 
                 // The removal's answer leaves the slot cooling down for ten minutes.
-                game.Answer("ResUpdateResonanceInfo", "{ \"ResonanceInfo\": { \"UserHeroId\": 0, \"LeftSec\": 600 } }");
                 game.Click(slots.GetChild(0).Find("heroItem/icon"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGoddessRemoveHeroPopup>());
                 game.Click(Popup + "GoddessRemovePopup(Clone)/bg/confirmButton");
@@ -328,6 +330,7 @@ namespace Game.Tests
 
                 game.Click(Temple + "goddessPanel/levelUpBar/levelCostPanel/levelUpButton");
                 game.Until(() => User.Me.Gold == 23000);
+                Assert.Equal("Lv.11", game.Text(Temple + "goddessPanel/infoBar/level"));
 
                 game.Click(Temple + "capacity/addButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGoddessUnlockBoxPopup>());
