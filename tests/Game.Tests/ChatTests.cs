@@ -36,7 +36,7 @@ namespace Game.Tests
                 game.Click(Chat + "bottomBar/sendButton");
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSendChatMsg));
                 Assert.Equal("", game.Find(Chat + "bottomBar/NormalPart/inputField").GetComponent<InputField>().text);
-                game.Until(() => Line(content, "hi all") != null);
+                game.Until(() => GameRun.Row(content, "hi all") != null);
 
                 // The recent tags come every 30 s: the world room's newest id 5 against the sent line's 3 shows 2 new.
                 int tags = game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsChatRecentId);
@@ -49,7 +49,7 @@ namespace Game.Tests
                 game.Click(Chat + "topBar/tagBar/recruitChatTag");
                 game.Until(() => game.Find(Chat + "bottomBar/RecruitPart") != null);
                 Transform recruit = null;
-                game.Until(() => (recruit = Line(content, "recruiting")) != null);
+                game.Until(() => (recruit = GameRun.Row(content, "recruiting")) != null);
                 game.Click(recruit.Find("contentBg/applyButton"));
                 game.Until(() => game.Find("UICanvas/Dynamic/PopupWindow/GuildSimpleDetailPopup(Clone)") != null);
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGuildSearchData));
@@ -64,20 +64,6 @@ namespace Game.Tests
                 game.Click(Chat + "bottomBar/sendButton");
                 game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsSendChatMsg) == 2);
             }
-        }
-
-        // The active row under the content whose texts contain the text.
-        private static Transform Line(Transform content, string text)
-        {
-            for (int i = 0; i < content.childCount; i++)
-            {
-                Transform row = content.GetChild(i);
-                if (row.gameObject.activeSelf && GameRun.Texts(row).Contains(text))
-                {
-                    return row;
-                }
-            }
-            return null;
         }
     }
 }

@@ -199,6 +199,20 @@ namespace Game.Tests
             return texts.ToString();
         }
 
+        // The active row under a list's content whose texts contain the text, or null.
+        public static Transform Row(Transform content, string text)
+        {
+            for (int i = 0; i < content.childCount; i++)
+            {
+                Transform row = content.GetChild(i);
+                if (row.gameObject.activeSelf && Texts(row).Contains(text))
+                {
+                    return row;
+                }
+            }
+            return null;
+        }
+
         public void Type(string path, string text)
         {
             GameObject go = Find(path);

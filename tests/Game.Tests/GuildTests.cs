@@ -94,7 +94,7 @@ namespace Game.Tests
                 game.Click(Chat + "topBar/tagBar/recruitChatTag");
                 Transform lines = game.Find(Chat + "contentBar/chatScroll/Viewport/Content").transform;
                 Transform recruit = null;
-                game.Until(() => (recruit = Line(lines, "recruiting")) != null);
+                game.Until(() => (recruit = GameRun.Row(lines, "recruiting")) != null);
                 game.Click(recruit.Find("contentBg/applyButton"));
                 game.Until(() => game.Find(Popup + "GuildSimpleDetailPopup(Clone)/bg/joinButton") != null);
                 Assert.Equal(501, Gamelogic.ReqGuildSearchData.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsGuildSearchData)).GuildId);
@@ -381,20 +381,6 @@ namespace Game.Tests
                 if (row.gameObject.activeSelf && row.Find("infoPart/nameBg/nameLabel").GetComponent<Text>().text == name)
                 {
                     return Info + "bg/memberPage/memberScroll/Viewport/Content/" + row.name + "/";
-                }
-            }
-            return null;
-        }
-
-        // The active row under the content whose texts contain the text.
-        private static Transform Line(Transform content, string text)
-        {
-            for (int i = 0; i < content.childCount; i++)
-            {
-                Transform row = content.GetChild(i);
-                if (row.gameObject.activeSelf && GameRun.Texts(row).Contains(text))
-                {
-                    return row;
                 }
             }
             return null;

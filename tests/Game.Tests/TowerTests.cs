@@ -68,7 +68,7 @@ namespace Game.Tests
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRankingListPopup>());
                 Transform ranks = game.Find(Popup + "RankingListPopup(Clone)/bg/content/chamScroll/Viewport/Content").transform;
                 Assert.Contains("Sefira", GameRun.Texts(ranks));
-                game.Click(Row(ranks, "Brannoc"));
+                game.Click(GameRun.Row(ranks, "Brannoc"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFriendSimpleDetailPopup>());
                 Assert.Equal("20001", Gamelogic.ReqGetOtherUserDetail.Parser.ParseFrom(game.Payload(11863)).UserId);
                 DQWindowManager.Instance.CloseWindow<UIFriendSimpleDetailPopup>();
@@ -172,14 +172,14 @@ namespace Game.Tests
                 foreach (var (i, total) in new[] { (1, 50), (2, 5) })
                 {
                     game.Answer("ResStartInstanceSweep", "{ \"InstType\": 3, \"InstRemainder\": " + (2 - i) + ", \"GetRewards\": { \"RewardData\": [ { \"Type\": 5, \"Good\": { \"Type\": 5, \"TypeDetailID\": " + (1000 + i) + ", \"Num\": 5 } } ], \"HeroFragmentData\": [ { \"Type\": 5, \"TypeDetailID\": " + (1000 + i) + ", \"Num\": " + total + " } ], \"Gold\": 25000, \"Diamond\": 680 }, \"MultiNum\": 1 }");
-                    game.Click(Row(rows, "Fragment Instance " + i).Find("rushButton"));
+                    game.Click(GameRun.Row(rows, "Fragment Instance " + i).Find("rushButton"));
                     game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceRushWinPopup>());
                     Assert.Equal(3000 + i, Gamelogic.ReqStartInstance.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep)).InstId);
                     Assert.Equal(total, User.Me.GetFragNum(1000 + i));
                     Assert.Equal((2 - i) + "/2", game.Text(Instance + "challengeRemain/valueBg/value"));
                     DQWindowManager.Instance.CloseWindow<UIInstanceRushWinPopup>();
                 }
-                game.Click(Row(rows, "Fragment Instance 1").Find("rushButton"));
+                game.Click(GameRun.Row(rows, "Fragment Instance 1").Find("rushButton"));
                 Assert.Equal("No attempts left.", game.Text(Popup + "MessageBoxPopup(Clone)/sample1/bg1/text1"));
                 Assert.Equal(2, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep));
             }
@@ -270,7 +270,7 @@ namespace Game.Tests
                     Transform list = game.Find(Win + "bg/content/scrollBg/Scroll View/Viewport/Content").transform;
                     Assert.Contains("Escort the caravan", GameRun.Texts(list));
 
-                    game.Click(Row(list, "Escort the caravan").Find("Waiting/detailButton"));
+                    game.Click(GameRun.Row(list, "Escort the caravan").Find("Waiting/detailButton"));
                     game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIKingTaskSelectHeroPopup>());
                     const string Pick = Popup + "KingTaskSelectHeroPopup(Clone)/";
                     game.Click(Pick + "Bg/startButton");
@@ -287,7 +287,7 @@ namespace Game.Tests
                     game.Until(() => !DQWindowManager.Instance.CheckIsOpen<UIKingTaskSelectHeroPopup>());
                     Assert.Equal(2, Gamelogic.ReqKingTaskStart.Parser.ParseFrom(game.Payload(Message.NetworkProtocol.ReqKingTaskStart)).HeroIdList.Count);
 
-                    game.Click(Row(list, "Escort the caravan").Find("Waiting/lockButton"));
+                    game.Click(GameRun.Row(list, "Escort the caravan").Find("Waiting/lockButton"));
                     game.Until(() => game.Requested(Message.NetworkProtocol.ReqSetKingTaskLock));
                     Gamelogic.ReqSetKingTaskLock locking = Gamelogic.ReqSetKingTaskLock.Parser.ParseFrom(game.Payload(Message.NetworkProtocol.ReqSetKingTaskLock));
                     Assert.True(locking.Status);
@@ -297,7 +297,7 @@ namespace Game.Tests
                     game.Until(() => GameRun.Texts(list).Contains("Guard the bridge"));
                     Assert.Equal("2", game.Text(Win + "buttonBar/ticketNumButton/ticketNumBg/ticketNumLabel"));
 
-                    game.Click(Row(list, "Guard the bridge").Find("Waiting/detailButton"));
+                    game.Click(GameRun.Row(list, "Guard the bridge").Find("Waiting/detailButton"));
                     game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIKingTaskSelectHeroPopup>());
                     game.Click(Pick + "Bg/autoPutButton");
                     game.Click(Pick + "Bg/startButton");
@@ -306,12 +306,12 @@ namespace Game.Tests
 
                     game.Click(Win + "bg/content/doingTaskTag");
                     Assert.Contains("Guard the bridge", GameRun.Texts(list));
-                    Assert.True(Row(list, "Scout the border").Find("Doing").gameObject.activeSelf);
-                    game.Click(Row(list, "Scout the border").Find("Doing/quickFinishButton"));
+                    Assert.True(GameRun.Row(list, "Scout the border").Find("Doing").gameObject.activeSelf);
+                    game.Click(GameRun.Row(list, "Scout the border").Find("Doing/quickFinishButton"));
                     game.Until(() => User.Me.Diamond == 660);
-                    game.Until(() => Row(list, "Scout the border").Find("Finished").gameObject.activeSelf);
+                    game.Until(() => GameRun.Row(list, "Scout the border").Find("Finished").gameObject.activeSelf);
 
-                    game.Click(Row(list, "Hunt the wolves").Find("Finished/finishButton"));
+                    game.Click(GameRun.Row(list, "Hunt the wolves").Find("Finished/finishButton"));
                     game.Until(() => DQWindowManager.Instance.CheckIsOpen<global::UIReqRatePopup>());
                     Assert.True(DQWindowManager.Instance.CheckIsOpen<UIMessageBoxPopup>());
                     Assert.Equal(26000, User.Me.Gold);
@@ -418,15 +418,15 @@ namespace Game.Tests
                 Assert.Equal(1, game.Count(11150));
 
                 // Pet 1 has 12 of the 30 fragments its star-up needs: refused. Pet 2 has the 10 it needs: activated.
-                game.Click(Row(pets, "Ember Fox").Find("starUpButton"));
+                game.Click(GameRun.Row(pets, "Ember Fox").Find("starUpButton"));
                 Assert.False(game.Requested(11151));
-                game.Click(Row(pets, "Frost Owl").Find("activateButton"));
+                game.Click(GameRun.Row(pets, "Frost Owl").Find("activateButton"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIPetStarUpPopup>());
                 Assert.Equal(1, User.Me.MyPetList.Find(p => p.Template.BaseId == 2).UserData.Star);
-                Assert.Equal("0/20", Row(pets, "Frost Owl").Find("countBar/progressLabel").GetComponent<Text>().text);
+                Assert.Equal("0/20", GameRun.Row(pets, "Frost Owl").Find("countBar/progressLabel").GetComponent<Text>().text);
                 DQWindowManager.Instance.CloseWindow<UIPetStarUpPopup>();
 
-                game.Click(Row(pets, "Ember Fox").Find("detailButton"));
+                game.Click(GameRun.Row(pets, "Ember Fox").Find("detailButton"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIPetDetailWindow>());
                 const string Detail = "UICanvas/Dynamic/NormalWindow/PetDetailWindow(Clone)/content/";
                 game.Click(Detail + "contentPanel/BottomHalf/haloBottom/unlocked/levelUpButton");
@@ -470,19 +470,6 @@ namespace Game.Tests
                 Assert.Equal(2, Gamelogic.ReqPetReset.Parser.ParseFrom(game.Payload(11156)).UserPetId);
                 Assert.Equal(580, User.Me.Diamond);
             }
-        }
-
-        // The row under a list's content whose texts hold the given text.
-        private static Transform Row(Transform content, string text)
-        {
-            for (int i = 0; i < content.childCount; i++)
-            {
-                if (content.GetChild(i).gameObject.activeSelf && GameRun.Texts(content.GetChild(i)).Contains(text))
-                {
-                    return content.GetChild(i);
-                }
-            }
-            return null;
         }
     }
 }
