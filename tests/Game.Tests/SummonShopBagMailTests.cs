@@ -171,6 +171,14 @@ namespace Game.Tests
                 game.Click(Confirm);
                 game.Until(() => User.Me.Diamond == 660);
                 Assert.Equal(new[] { "Hero Soul", "Equipment Stone", "Altar Coin" }, Names(items));
+                // The new gold good (200 hero souls for 3000): its own answer lowers the gold, the diamonds stay.
+                Click(game, items.GetChild(0).Find("bg/buyBtn"));
+                game.Until(() => User.Me.Gold == 22000);
+                Assert.Equal(4, Gamelogic.ReqPurchaseCommonGood.Parser.ParseFrom(game.Payload((int)MsgId.EMsgToGsfromCsPurchaseCommonGood)).CommodityId);
+                Assert.Equal(700, User.Me.ItemData[1]);
+                Assert.Equal(660, User.Me.Diamond);
+                game.Until(() => game.Find(Reward) != null);
+                game.Click(Reward);
                 game.Click(Shop + "buttonBar/refreshButton");
                 game.Until(() => game.Count((int)MsgId.EMsgToGsfromCsRefreshStore) == 2);
             }
@@ -188,11 +196,13 @@ namespace Game.Tests
                 game.Until(() => game.Find(Summon + "content/advanceSummon/advanceSummonButton") != null);
                 int heroes = User.Me.MyHeroList.Count;
 
-                // 300 diamonds for one advanced summon (the player holds 680): ReqSummonLottery goes out.
+                // One advanced summon with twelve scrolls in the bag: ReqSummonLottery goes out, a scroll is used, the
+                // 680 diamonds stay.
                 game.Click(Summon + "content/advanceSummon/advanceSummonButton");
                 game.Until(() => User.Me.MyHeroList.Count == heroes + 1);
                 Assert.Equal(10013, User.Me.MyHeroList.Find(h => h.UserHeroId == 4).HeroTemplate.HeroId);
-                Assert.Equal(380, User.Me.Diamond);
+                Assert.Equal(11, User.Me.AdvanSummonTicket);
+                Assert.Equal(680, User.Me.Diamond);
                 Assert.NotNull(game.Find(Summon + "summonSuccessPop"));
                 Assert.Equal("1000/1000", game.Text(Summon + "content/summonProgressSlider/summonProgressText"));
                 // Ten at once with ten of the twelve scrolls: ten heroes.

@@ -114,8 +114,8 @@ namespace Game.Tests
 
         // J-F-INSTANCE / J-B-INSTANCE: the castle's button opens the instance window; an instance's challenge button and
         // the team popup ask for the battle, whose answer starts GameplayInstanceFight, which runs to its end and sends
-        // ReqInstanceWinData; the win popup's continue button leads back to the window. The sweep of the passed
-        // instance opens its popup with the reward and leaves no attempt, so a second sweep is refused.
+        // ReqInstanceWinData; the win popup's continue button leads back to the window. The sweep of the passed gold
+        // instance 1001 (titled by its id) opens its popup with its gold and takes one attempt.
         [Fact]
         public void InstanceFightFromTheWindowAndTheSweep()
         {
@@ -128,6 +128,7 @@ namespace Game.Tests
                 const string Instance = "UICanvas/Dynamic/NormalWindow/InstanceWindow(Clone)/allContent/content/";
                 const string Rows = Instance + "InstanceSelection/InstanceVerticalRect/Viewport/Content";
                 Assert.Equal("2/2", game.Text(Instance + "challengeRemain/valueBg/value"));
+                Assert.Contains("Gold Instance 1|", GameRun.Texts(game.Find(Rows).transform.GetChild(0)));
 
                 game.Click(game.Find(Rows).transform.GetChild(0).Find("challengeButton"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISetTeamPosPopup>());
@@ -136,7 +137,7 @@ namespace Game.Tests
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsInstanceWin), 120f);
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceWinPopup>());
                 Assert.Equal(680, User.Me.Diamond);
-                Assert.Equal(101, Gamelogic.ReqStartInstance.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceBattle)).InstId);
+                Assert.Equal(1001, Gamelogic.ReqStartInstance.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceBattle)).InstId);
                 game.Click(Popup + "InstanceWinPopup(Clone)/continueButton");
                 game.Until(() => game.Find(Rows) != null && DQWindowManager.Instance.CheckIsOpen<UIInstanceWindow>(), 30f);
                 game.Frames(0.3f);
@@ -144,19 +145,17 @@ namespace Game.Tests
                 Transform rows = game.Find(Rows).transform;
                 game.Click(rows.GetChild(0).Find("rushButton"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceRushWinPopup>());
-                Assert.Equal(101, Gamelogic.ReqStartInstance.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep)).InstId);
+                Assert.Equal(1001, Gamelogic.ReqStartInstance.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep)).InstId);
                 Assert.Contains("500", GameRun.Texts(game.Find(Popup + "InstanceRushPopup(Clone)").transform));
-                Assert.Equal("0/2", game.Text(Instance + "challengeRemain/valueBg/value"));
+                Assert.Equal("1/2", game.Text(Instance + "challengeRemain/valueBg/value"));
+                Assert.Equal(25500, User.Me.Gold);
                 Assert.Equal(680, User.Me.Diamond);
-                DQWindowManager.Instance.CloseWindow<UIInstanceRushWinPopup>();
-                game.Click(rows.GetChild(0).Find("rushButton"));
-                Assert.Equal(1, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep));
             }
         }
 
         // Enable_HeroFragInstance: the instance window's fragment tab, its dot lit by the login's count, lists the two
-        // fragment instances with their hero fragments; each sweep brings its fragments and takes an attempt, and with
-        // none left a third is refused.
+        // fragment instances with their hero fragments; each sweep brings its own hero's fragments and takes one of the
+        // tab's attempts; with none left (the answer of a last sweep) the next is refused.
         [Fact]
         public void FragmentInstanceSweepsTwoInstancesUntilNoAttemptIsLeft()
         {
@@ -169,19 +168,25 @@ namespace Game.Tests
                 game.Click(Instance + "InstanceSelection/fragInstanceTab");
                 Assert.NotNull(game.Find(Instance + "InstanceSelection/fragInstanceTab/new_dot"));
                 Transform rows = game.Find(Instance + "InstanceSelection/InstanceVerticalRect/Viewport/Content").transform;
-                foreach (var (i, total) in new[] { (1, 50), (2, 5) })
+                foreach (var (i, remain, frags1002) in new[] { (1, 1, 0), (2, 1, 5), (1, 0, 5) })
                 {
-                    game.Answer("ResStartInstanceSweep", "{ \"InstType\": 3, \"InstRemainder\": " + (2 - i) + ", \"GetRewards\": { \"RewardData\": [ { \"Type\": 5, \"Good\": { \"Type\": 5, \"TypeDetailID\": " + (1000 + i) + ", \"Num\": 5 } } ], \"HeroFragmentData\": [ { \"Type\": 5, \"TypeDetailID\": " + (1000 + i) + ", \"Num\": " + total + " } ], \"Gold\": 25000, \"Diamond\": 680 }, \"MultiNum\": 1 }");
+                    if (remain == 0)
+                    {
+                        string last = game.Answer("ResStartInstanceSweep?InstId=3001");
+                        game.Answer("ResStartInstanceSweep?InstId=3001", last.Replace("\"InstRemainder\": 1", "\"InstRemainder\": 0"));
+                    }
                     game.Click(GameRun.Row(rows, "Fragment Instance " + i).Find("rushButton"));
                     game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIInstanceRushWinPopup>());
                     Assert.Equal(3000 + i, Gamelogic.ReqStartInstance.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep)).InstId);
-                    Assert.Equal(total, User.Me.GetFragNum(1000 + i));
-                    Assert.Equal((2 - i) + "/2", game.Text(Instance + "challengeRemain/valueBg/value"));
+                    Assert.Equal(50, User.Me.GetFragNum(1001));
+                    Assert.Equal(frags1002, User.Me.GetFragNum(1002));
+                    Assert.Equal(25000, User.Me.Gold);
+                    Assert.Equal(remain + "/2", game.Text(Instance + "challengeRemain/valueBg/value"));
                     DQWindowManager.Instance.CloseWindow<UIInstanceRushWinPopup>();
                 }
                 game.Click(GameRun.Row(rows, "Fragment Instance 1").Find("rushButton"));
                 Assert.Equal("No attempts left.", game.Text(Popup + "MessageBoxPopup(Clone)/sample1/bg1/text1"));
-                Assert.Equal(2, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep));
+                Assert.Equal(3, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsStartInstanceSweep));
             }
         }
 
