@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Text.Json;
 using Google.Protobuf;
@@ -234,14 +235,20 @@ namespace Server
 
         private static JsonElement? Entry(Dictionary<string, JsonElement> section, int id, string className, IMessage request = null)
         {
-            // "CLASS?FIELD=VALUE": the answer to a request whose field holds that value
+            // "CLASS?FIELD=VALUE": the answer to a request whose field holds that value; before those,
+            // "CLASS?FIELD=VALUE&FIELD2=VALUE2" (fields in the message's order) answers one holding both
             if (request != null)
             {
+                var held = new List<string>();
                 foreach (PropertyInfo p in MessageJson.Fields(request.GetType()))
                 {
                     object value = p.GetValue(request);
                     string text = value is bool b ? (b ? "true" : "false") : Convert.ToString(value, CultureInfo.InvariantCulture);
-                    if (section.TryGetValue(className + "?" + p.Name + "=" + text, out JsonElement byValue))
+                    held.Add(p.Name + "=" + text);
+                }
+                foreach (string key in held.SelectMany((a, i) => held.Skip(i + 1).Select(b => a + "&" + b)).Concat(held))
+                {
+                    if (section.TryGetValue(className + "?" + key, out JsonElement byValue))
                     {
                         return byValue;
                     }

@@ -303,14 +303,20 @@ namespace Game.Tests
             game.Click(Detail + "TopHalf/heroModelPanel/commentBtn");
             game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIHeroCommentPopup>());
             Assert.Contains("Great tank.", GameRun.Texts(game.Find(comments + "Scroll").transform));
-            // A like counts; a vote's answer marks the comment liked, so a second tap takes the like back.
+            // A like counts; a vote's answer counts it on the comment voted (Brisk's, not Cobalt's) and marks it liked,
+            // so a second tap takes the like back; taking back Cobalt's like leaves Brisk's count.
             game.Click(comments + "heroPanel/loveButton");
             game.Until(() => game.Text(comments + "heroPanel/loveCount") == "13");
-            game.Click(comments + "Scroll/Viewport/Content/CommentItem_0/goodPanel");
-            game.Until(() => game.Count((int)MsgId.EMsgToGsfromCsHeroCommentOperationOne) == 1);
-            game.Click(comments + "Scroll/Viewport/Content/CommentItem_0/goodPanel");
-            game.Until(() => game.Count((int)MsgId.EMsgToGsfromCsHeroCommentOperationOne) == 2);
+            const string brisk = comments + "Scroll/Viewport/Content/CommentItem_0/", cobalt = comments + "Scroll/Viewport/Content/CommentItem_1/";
+            game.Click(brisk + "goodPanel");
+            game.Until(() => game.Text(brisk + "goodPanel/count") == "6");
+            Assert.Equal("2", game.Text(cobalt + "goodPanel/count"));
+            game.Click(brisk + "goodPanel");
+            game.Until(() => game.Text(brisk + "goodPanel/count") == "5");
             Assert.Equal(0, Gamelogic.ReqHeroCommentOperationOne.Parser.ParseFrom(game.Payload((int)MsgId.EMsgToGsfromCsHeroCommentOperationOne)).MyOperation);
+            game.Click(cobalt + "goodPanel");
+            game.Until(() => game.Text(cobalt + "goodPanel/count") == "1");
+            Assert.Equal("5", game.Text(brisk + "goodPanel/count"));
             game.Type(comments + "bottomBar/NormalPart/inputField", "Holds any line.");
             int posts = game.Count((int)MsgId.EMsgToGsfromCsHeroCommentAdd);
             game.Click(comments + "bottomBar/sendButton");
@@ -344,6 +350,12 @@ namespace Game.Tests
             game.Click(upload + "selectButton");
             game.Until(() => !DQWindowManager.Instance.CheckIsOpen<UIHeroTeamUploadPopup>());
             Assert.Contains("Arthur holds the line.", GameRun.Texts(game.Find(Popup + "HeroTeamRecommendPopup(Clone)").transform));
+            // The dislike of his team (the second) counts on it, the first team keeps its counts.
+            const string arthurTeam = recommend + "bgScroll/Scroll/Viewport/Content/TeamRecItem_1/";
+            game.Click(arthurTeam + "badPanel");
+            game.Until(() => game.Text(arthurTeam + "badPanel/count") == "1");
+            Assert.Equal("3", game.Text(team + "goodPanel/count"));
+            Assert.Equal("0", game.Text(team + "badPanel/count"));
             DQWindowManager.Instance.CloseWindow<UIHeroTeamRecommendPopup>();
 
             // The artifact page opens from level 40 only: Celeste's click keeps her page; Arthur's checks his
@@ -576,6 +588,7 @@ namespace Game.Tests
                 game.Click(rebuild + "refineButton");
                 game.Until(() => User.Me.GetEquipById(1).GetExtraDisplayAttri().Count == 1);
                 Assert.Equal("0", game.Text(rebuild + "userItemPanel/value"));
+                Assert.Empty(User.Me.GetEquipById(6).GetExtraDisplayAttri());
                 DQWindowManager.Instance.CloseWindow<UIEquipRebuildPopup>();
 
                 // Rarity exchange: the detail offers it for suit pieces of four stars and up only (not the helmet). The
@@ -591,6 +604,13 @@ namespace Game.Tests
                 game.Until(() => User.Me.GetEquipById(6).HeroOwner != null);
                 game.Click(equips + "myEquips/equipCellItem5/bg");
                 Assert.Equal("Lion Ring", game.Text(popup + "equipName"));
+                // Its reforge (four stars, no wash water needed) gives the ring two extra attributes; the helmet keeps its one.
+                game.Click(popup + "eventPanel/refineButton");
+                game.Click(rebuild + "refineButton");
+                game.Until(() => User.Me.GetEquipById(6).GetExtraDisplayAttri().Count == 2);
+                Assert.Single(User.Me.GetEquipById(1).GetExtraDisplayAttri());
+                DQWindowManager.Instance.CloseWindow<UIEquipRebuildPopup>();
+                game.Click(equips + "myEquips/equipCellItem5/bg");
                 game.Click(popup + "eventPanel/exchangeButton");
                 const string exchange = Popup + "EquipExchangePopup(Clone)/bg/";
                 game.Until(() => game.Find(exchange + "unChoosePart/unEquipButton") != null);
