@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using BELVOLOR;
 using MMLib;
@@ -36,7 +37,7 @@ namespace Game.Tests
                 var pages = Tabs(game);
                 Assert.Equal("loginActivityContent", pages[LocalizationHelper.FormatString("Local_CS_ZYY_78")]);
                 Assert.Equal("KingdomPrivilegeContent", pages[LocalizationHelper.FormatString("Local_CS_ZYY_105")]);
-                Assert.Equal("lifeCardActivityContent", pages[LocalizationHelper.FormatString("Local_Activity_Static_Tab_2")]);
+                Assert.Equal("lifeCardActivityContent", pages["Lifetime Card"]);
                 Assert.Equal("sampleActivityContent", pages[LocalizationHelper.FormatString("Local_CS_ZYY_111")]);
                 Assert.Equal("ListActivityContent", pages["Weekly sign-in"]);
                 Assert.Equal("ListActivityContent", pages["Limited gifts"]);
@@ -72,14 +73,25 @@ namespace Game.Tests
                 game.Until(() => User.Me.Diamond == 700 && game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsWeeklySignToday));
                 DQWindowManager.Instance.CloseWindow<UIActivityPopup>();
 
-                // The limited and festival activities: their own tab lists from the common activity page.
+                // The card, limited and festival activities: each its own tab list from the common activity page.
+                game.Click(Castle + "topPanel/leftButton/line1/cardActivityBtn/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
+                pages = Tabs(game);
+                Assert.Equal(new[] { "Monthly card", "Kingdom privilege" }, TabNames(pages));
+                Assert.Equal("sampleActivityContent", pages["Monthly card"]);
+                Assert.Equal("KingdomPrivilegeContent", pages["Kingdom privilege"]);
+                DQWindowManager.Instance.CloseWindow<UIActivityPopup>();
                 game.Click(Castle + "topPanel/leftButton/line1/timeLimitActivityBtn/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
-                Assert.Equal("ListActivityContent", Tabs(game)["Festival store"]);
+                pages = Tabs(game);
+                Assert.Equal(new[] { "Limited-time tasks", "Limited-time store" }, TabNames(pages));
+                Assert.Equal("ListActivityContent", pages["Limited-time store"]);
                 DQWindowManager.Instance.CloseWindow<UIActivityPopup>();
                 game.Click(Castle + "topPanel/leftButton/line2/festivalActivityBtn/icon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
-                Assert.Equal("ListActivityContent", Tabs(game)["Festival tasks"]);
+                pages = Tabs(game);
+                Assert.Equal(new[] { "Festival tasks", "Festival store" }, TabNames(pages));
+                Assert.Equal("ListActivityContent", pages["Festival tasks"]);
                 DQWindowManager.Instance.CloseWindow<UIActivityPopup>();
 
                 // Level gifts.
@@ -177,6 +189,12 @@ namespace Game.Tests
                 shown[name + " texts"] = texts.ToString();
             }
             return shown;
+        }
+
+        // The tab names of a Tabs result, in the popup's order.
+        private static string[] TabNames(Dictionary<string, string> pages)
+        {
+            return pages.Keys.Where(k => !k.EndsWith(" texts")).ToArray();
         }
     }
 }

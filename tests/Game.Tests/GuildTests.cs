@@ -53,18 +53,21 @@ namespace Game.Tests
                 game.Click(Join + "bg/createGuildPage/bg/iconBar/changeIconButton");
                 game.Click(Popup + "GuildIconChoosePopup(Clone)/bg2/frame2/icon3");
                 Assert.False(DQWindowManager.Instance.CheckIsOpen<UIGuildIconChoosePopup>());
-                game.Type(Join + "bg/createGuildPage/bg/nameBar/createNameInput", "Stand-ins");
+                game.Type(Join + "bg/createGuildPage/bg/nameBar/createNameInput", "Knights");
                 game.Click(Join + "bg/createGuildPage/createButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildWindow>());
                 Assert.Equal(3, Gamelogic.ReqGuildBuild.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsGuildBuild)).IconId);
                 Assert.Equal(380, User.Me.Diamond);
-                Assert.Equal("Stand-ins", game.Text(Guild + "bg/GuildSimpleInfoBar/bg/nameBg/nameLabel"));
+                Assert.Equal("Knights", game.Text(Guild + "bg/GuildSimpleInfoBar/bg/nameBg/nameLabel"));
+                Assert.Equal("Knights", User.Me.MyGuildData.GuildName);
+                Assert.Equal(3, User.Me.MyGuildData.GuildIconID);
                 Assert.Equal(GuildAuthorEnum.GuildOwner, User.Me.MyGuildData.MyGuildAuthority);
             }
         }
 
-        // J-F-GUILD: with too few diamonds the create is refused; a listed guild's join opens the guild window; the
-        // simple detail of a recruiting guild (from the chat's recruit line) then refuses a second join.
+        // J-F-GUILD: with too few diamonds the create is refused; a guild not accepting members refuses the join; a
+        // listed guild's join opens that guild's window; the simple detail of a recruiting guild (from the chat's
+        // recruit line) then refuses a second join.
         [Fact]
         public void TooFewDiamondsRefuseTheCreateAndAJoinOpensTheGuild()
         {
@@ -81,10 +84,18 @@ namespace Game.Tests
                 game.Click(Join + "bg/topBar/joinGuildTag");
                 Transform rows = game.Find(Join + "bg/joinGuildPage/guildShowScroll/Viewport/Content").transform;
                 Assert.Equal(3, rows.childCount);
-                game.Click(Join + "bg/joinGuildPage/guildShowScroll/Viewport/Content/" + rows.GetChild(0).name + "/bg/applyButton");
+                // Grey Wolves (503) take no members: the join is refused and the list stays.
+                game.Click(GameRun.Row(rows, "Grey Wolves").Find("bg/applyButton"));
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIMessageBoxPopup>());
+                Assert.Null(User.Me.MyGuildData);
+                Assert.True(DQWindowManager.Instance.CheckIsOpen<UICreateOrJoinGuildWindow>());
+                DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
+                game.Click(GameRun.Row(rows, "Iron Lions").Find("bg/applyButton"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildWindow>());
                 Assert.False(DQWindowManager.Instance.CheckIsOpen<UICreateOrJoinGuildWindow>());
-                Assert.Equal(501, User.Me.MyGuildData.GuildID);
+                Assert.Equal(502, User.Me.MyGuildData.GuildID);
+                Assert.Equal("Iron Lions", game.Text(Guild + "bg/GuildSimpleInfoBar/bg/nameBg/nameLabel"));
+                Assert.Equal(GuildAuthorEnum.Member, User.Me.MyGuildData.MyGuildAuthority);
 
                 // The chat's recruit room: a recruit line's apply button searches its guild; in a guild its join is refused.
                 game.Click(Guild + "buttonBar/backButton");
@@ -99,7 +110,7 @@ namespace Game.Tests
                 game.Until(() => game.Find(Popup + "GuildSimpleDetailPopup(Clone)/bg/joinButton") != null);
                 Assert.Equal(501, Gamelogic.ReqGuildSearchData.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsGuildSearchData)).GuildId);
                 game.Click(Popup + "GuildSimpleDetailPopup(Clone)/bg/joinButton");
-                Assert.Equal(1, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsJoinGuild));
+                Assert.Equal(2, game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsJoinGuild));
             }
         }
 

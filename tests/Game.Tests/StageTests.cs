@@ -113,7 +113,7 @@ namespace Game.Tests
 
         // Enable_LifeLongCard: the fast fight page's card link opens the activities on the lifetime card tab
         // (ReqGrandLifeLongCardPage); short of its charge target its button leads to the recharge page, and once reached
-        // it claims the card (ReqBuyCard of type 10000), whose diamonds arrive.
+        // it claims the card (ReqBuyCard of type 10000), whose diamonds arrive. The page's icon is in the image table.
         [Fact]
         public void FastFightCardLinkOpensTheLifetimeCardToChargeForAndClaim()
         {
@@ -125,8 +125,20 @@ namespace Game.Tests
                 const string Link = Popup + "FastFightPopup(Clone)/StageDrop/staticBg/goGetCard";
                 game.Click(Common + "fastFightBtn");
                 game.Until(() => game.Find(Link) != null);
-                game.Click(Link);
-                game.Until(() => game.Text(Card + "progress/progressValue") == "60/648");
+                // The card page's icon (308) has its row in the activity image table: no error on the open.
+                System.IO.TextWriter console = System.Console.Error;
+                var errors = new System.IO.StringWriter();
+                System.Console.SetError(errors);
+                try
+                {
+                    game.Click(Link);
+                    game.Until(() => game.Text(Card + "progress/progressValue") == "60/648");
+                }
+                finally
+                {
+                    System.Console.SetError(console);
+                }
+                Assert.DoesNotContain("ActivityImageInfo", errors.ToString());
                 game.Click(Card + "eventButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIRechargePopup>());
                 Assert.True(game.Requested((int)MsgId.EMsgToGsfromCsGetDiamondBuyPage));

@@ -22,6 +22,9 @@ namespace Game.Tests
                 Transform daily = game.Find(Task + "dailyTaskContent/dailyTaskScrollRect/Viewport/Content").transform;
                 Assert.Contains("Daily sign-in", GameRun.Texts(daily));
                 Assert.Contains("Win 3 battles", GameRun.Texts(daily));
+                // Each row's description says what its task asks.
+                Assert.Equal("Sign in to the game today.", Row(daily, "Daily sign-in").Find("taskDes").GetComponent<Text>().text);
+                Assert.Equal("Win 3 battles today.", Row(daily, "Win 3 battles").Find("taskDes").GetComponent<Text>().text);
                 Assert.Equal("20/100", game.Text(Task + "dailyTaskContent/activityProgressBar/activityProgressValue"));
 
                 // The finished task's collect button, then the first chest (20 points reached).
