@@ -20,10 +20,16 @@ namespace Game.Tests
             using (var game = new GameRun())
             {
                 game.LogIn("tester");
+                // The recent tags come every 30 s: against the login's read ids the castle's badge counts the world
+                // room's four lines; entering the room reads them and the badge goes.
+                game.Frames(31f, 0);
+                game.Until(() => game.Find(Castle + "chatEnter/chatIcon/newTag") != null);
+                Assert.Equal("4", game.Text(Castle + "chatEnter/chatIcon/newTag/countLabel"));
                 game.Click(Castle + "chatEnter/chatIcon");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIChatWindow>());
                 Transform content = game.Find(Chat + "contentBar/chatScroll/Viewport/Content").transform;
                 game.Until(() => GameRun.Texts(content).Contains("Anyone for the tower?"));
+                game.Until(() => game.Find(Castle + "chatEnter/chatIcon/newTag") == null);
                 Assert.Contains("What a fight", GameRun.Texts(content));
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetRoomList));
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsEnterRoom));
@@ -38,12 +44,13 @@ namespace Game.Tests
                 Assert.Equal("", game.Find(Chat + "bottomBar/NormalPart/inputField").GetComponent<InputField>().text);
                 game.Until(() => GameRun.Row(content, "hi all") != null);
 
-                // The recent tags come every 30 s: the world room's newest id 5 against the sent line's 3 shows 2 new.
+                // The sent line comes back with the newest id: at the next tags nothing is new, in the room or on the castle.
                 int tags = game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsChatRecentId);
                 game.Frames(31f, 0);
                 game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsChatRecentId) > tags);
-                game.Until(() => game.Find(Chat + "topBar/tagBar/worldChatTag/newTag") != null);
-                Assert.Equal("2", game.Text(Chat + "topBar/tagBar/worldChatTag/newTag/countLabel"));
+                game.Frames(0.5f);
+                Assert.Null(game.Find(Chat + "topBar/tagBar/worldChatTag/newTag"));
+                Assert.Null(game.Find(Castle + "chatEnter/chatIcon/newTag"));
 
                 // The recruit room: a recruit line's apply button searches its guild.
                 game.Click(Chat + "topBar/tagBar/recruitChatTag");

@@ -81,6 +81,8 @@ namespace Game.Tests
                 game.Click(Join + "bg/topBar/joinGuildTag");
                 Transform rows = game.Find(Join + "bg/joinGuildPage/guildShowScroll/Viewport/Content").transform;
                 Assert.Equal(3, rows.childCount);
+                // Iron Lions asks 250000 power: the list gives it in its unit of 10,000.
+                Assert.Equal("Power required: 25 x 10,000", GameRun.Row(rows, "Iron Lions").Find("bg/infoPart/static3/needEnterLabel").GetComponent<Text>().text);
                 game.Click(Join + "bg/joinGuildPage/guildShowScroll/Viewport/Content/" + rows.GetChild(0).name + "/bg/applyButton");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIGuildWindow>());
                 Assert.False(DQWindowManager.Instance.CheckIsOpen<UICreateOrJoinGuildWindow>());

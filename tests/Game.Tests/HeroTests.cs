@@ -62,6 +62,25 @@ namespace Game.Tests
             }
         }
 
+        // The detail's country icon opens the country tip: its text names the countries and which beats which; the
+        // class icon's tip shows without it.
+        [Fact]
+        public void HeroDetailCountryIconOpensTheCountryTip()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                OpenDetail(game);
+                game.Click(Detail + "TopHalf/heroModelPanel/heroMajor");
+                Assert.DoesNotContain("Hero Countries", GameRun.Texts(game.Find(Popup + "TipWindow(Clone)").transform));
+                game.Click(Popup + "TipWindow(Clone)/mask");
+                game.Click(Detail + "TopHalf/heroModelPanel/heroCountry");
+                string shown = GameRun.Texts(game.Find(Popup + "TipWindow(Clone)/CountryTip/heroCountryTip").transform);
+                Assert.Contains("Hero Countries", shown);
+                Assert.Contains("Crimson Empire beats Northern Alliance", shown);
+            }
+        }
+
         // Enable_StarUpFromLow: the star page opens for the three-star Arthur and Brunhild; short of gold the star-up
         // is refused, with it each goes out and its answer makes the hero four-star.
         [Fact]

@@ -140,7 +140,7 @@ namespace Game.Tests
 
                 // The altar page: bought with altar coins (ReqPurchaseAltarGood); the answer sets the coins and the goods.
                 game.Click(Shop + "bg/topBg/shopTagBar/Viewport/Content/soulShopTag");
-                Assert.Equal(new[] { "Enhance Stone", "Hero Soul" }, Names(items));
+                Assert.Equal(new[] { "Tower Ticket", "Hero Soul" }, Names(items));
                 Click(game, items.GetChild(0).Find("bg/buyBtn"));
                 game.Until(() => User.Me.AltarCoin == 200);
                 Assert.Equal(50, User.Me.ItemData[7]);
@@ -150,7 +150,7 @@ namespace Game.Tests
                 Assert.Equal(new[] { "Breakthrough Stone" }, Names(items));
 
                 game.Click(Shop + "bg/topBg/shopTagBar/Viewport/Content/normalShopTag");
-                Assert.Equal(new[] { "Hero Soul", "Summon Scroll", "Enhance Stone" }, Names(items));
+                Assert.Equal(new[] { "Hero Soul", "Summon Scroll", "Tower Ticket" }, Names(items));
                 Assert.Equal(new[] { "50", "2000", "100K" }, Texts(items, "coinNumLabel"));
                 // Gold priced: the buy button sends ReqPurchaseCommonGood at once; the answer sets the gold and the item count.
                 Click(game, items.GetChild(1).Find("bg/buyBtn"));
