@@ -84,6 +84,8 @@ namespace Game.Tests
                 game.Click(Join + "bg/topBar/joinGuildTag");
                 Transform rows = game.Find(Join + "bg/joinGuildPage/guildShowScroll/Viewport/Content").transform;
                 Assert.Equal(3, rows.childCount);
+                // Iron Lions asks 250000 power: the list gives it in its unit of 10,000.
+                Assert.Equal("Power required: 25 x 10,000", GameRun.Row(rows, "Iron Lions").Find("bg/infoPart/static3/needEnterLabel").GetComponent<Text>().text);
                 // Grey Wolves (503) take no members: the join is refused and the list stays.
                 game.Click(GameRun.Row(rows, "Grey Wolves").Find("bg/applyButton"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIMessageBoxPopup>());
