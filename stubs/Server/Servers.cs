@@ -28,6 +28,9 @@ namespace Server
         // The synced battle under way (one at a time) and the casts for its next frame.
         private object _syncBattle;
         private readonly List<Gamelogic.playerCastSkillData> _syncCasts = new List<Gamelogic.playerCastSkillData>();
+        // The last requests that had set fields, newest last: a request without any (as the hero-exchange keep) is read
+        // as the newest of them that a "CLASS?FIELD=VALUE" entry of its answer names, else as the newest.
+        private readonly List<IMessage> _asked = new List<IMessage>();
 
         // The client's login-server requests (Login.MsgId) and the classes CS2LSHandler sends / LS2CSHandler parses.
         private static readonly Dictionary<int, (Type request, Type response)> LoginTable = new Dictionary<int, (Type, Type)>
@@ -112,8 +115,16 @@ namespace Server
                 }
                 else
                 {
-                    IMessage response = Build(responseType, request, Entry(_data.Responses, responseId, responseType.Name, request), "responses." + responseType.Name);
+                    IMessage asked = request != null && request.CalculateSize() > 0 ? request
+                        : _asked.FindLast(r => Keyed(_data.Responses, responseType.Name, r).HasValue)
+                        ?? (_asked.Count > 0 ? _asked[_asked.Count - 1] : request);
+                    IMessage response = Build(responseType, request, Entry(_data.Responses, responseId, responseType.Name, asked), "responses." + responseType.Name, asked);
                     link.Send(responseId, response, responseType.Name + " " + Short(MessageJson.ToJson(response)));
+                }
+                if (request != null && request.CalculateSize() > 0)
+                {
+                    _asked.Add(request);
+                    _asked.RemoveRange(0, Math.Max(0, _asked.Count - 8));
                 }
                 if (frame.MsgId == ReqLogin)
                 {
@@ -234,18 +245,10 @@ namespace Server
 
         private static JsonElement? Entry(Dictionary<string, JsonElement> section, int id, string className, IMessage request = null)
         {
-            // "CLASS?FIELD=VALUE": the answer to a request whose field holds that value
-            if (request != null)
+            JsonElement? keyed = Keyed(section, className, request);
+            if (keyed.HasValue)
             {
-                foreach (PropertyInfo p in MessageJson.Fields(request.GetType()))
-                {
-                    object value = p.GetValue(request);
-                    string text = value is bool b ? (b ? "true" : "false") : Convert.ToString(value, CultureInfo.InvariantCulture);
-                    if (section.TryGetValue(className + "?" + p.Name + "=" + text, out JsonElement byValue))
-                    {
-                        return byValue;
-                    }
-                }
+                return keyed;
             }
             if (section.TryGetValue(id.ToString(), out JsonElement byId))
             {
@@ -258,13 +261,32 @@ namespace Server
             return null;
         }
 
-        private static IMessage Build(Type type, IMessage request, JsonElement? data, string path)
+        // "CLASS?FIELD=VALUE": the answer to a request whose field holds that value
+        private static JsonElement? Keyed(Dictionary<string, JsonElement> section, string className, IMessage request)
+        {
+            if (request != null)
+            {
+                foreach (PropertyInfo p in MessageJson.Fields(request.GetType()))
+                {
+                    object value = p.GetValue(request);
+                    string text = value is bool b ? (b ? "true" : "false") : Convert.ToString(value, CultureInfo.InvariantCulture);
+                    if (section.TryGetValue(className + "?" + p.Name + "=" + text, out JsonElement byValue))
+                    {
+                        return byValue;
+                    }
+                }
+            }
+            return null;
+        }
+
+        // asked: the request the answer follows ("$request.NAME"); the request's own set fields are copied.
+        private static IMessage Build(Type type, IMessage request, JsonElement? data, string path, IMessage asked = null)
         {
             IMessage response = (IMessage)Activator.CreateInstance(type);
             if (data.HasValue)
             {
                 var warnings = new List<string>();
-                MessageJson.Fill(response, data.Value, path, warnings, request);
+                MessageJson.Fill(response, data.Value, path, warnings, asked ?? request);
                 foreach (string w in warnings)
                 {
                     Console.WriteLine("data: " + w);

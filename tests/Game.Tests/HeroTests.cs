@@ -62,8 +62,30 @@ namespace Game.Tests
             }
         }
 
+        // The attribute page's level-up (its five-level button at these levels) raises the hero on display, Arthur
+        // and then Brunhild; the others, Celeste in resonance at level 3 among them, stay as they were.
+        [Fact]
+        public void LevelUpRaisesTheChosenHeroOnly()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                OpenDetail(game);
+                foreach (int id in new[] { 1, 2 })
+                {
+                    var levels = new Dictionary<int, int>();
+                    User.Me.GetHeroes().ForEach(h => levels[h.UserHeroId] = h.UserData.Level);
+                    ShowHero(game, id);
+                    game.Click(Detail + "BottomHalf/attributeBottom/heroLevelBlock/levelUpContent/levelUpMoreButton");
+                    game.Until(() => User.Me.GetHeroById(id).UserData.Level > levels[id]);
+                    Assert.Equal("Lv." + User.Me.GetHeroById(id).UserData.Level, game.Text(Detail + "TopHalf/heroAttributes/heroLevel"));
+                    Assert.All(User.Me.GetHeroes().FindAll(h => h.UserHeroId != id), h => Assert.Equal(levels[h.UserHeroId], h.UserData.Level));
+                }
+            }
+        }
+
         // Enable_StarUpFromLow: the star page opens for the three-star Arthur and Brunhild; short of gold the star-up
-        // is refused, with it each goes out and its answer makes the hero four-star.
+        // is refused, with it each goes out and its answer makes that hero four-star, the others left as they were.
         [Fact]
         public void StarUpFromLowRaisesTwoThreeStarHeroes()
         {
@@ -79,14 +101,18 @@ namespace Game.Tests
                 Assert.Equal("Not enough gold. Go and get more?", game.Text(Popup + "MessageBoxPopup(Clone)/sample4/bg4/frame4/text4"));
                 Assert.False(game.Requested((int)MsgId.EMsgToGsfromCsHeroStarUp));
                 DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
-                User.Me.UpdateGold(100000);
-                foreach (var (id, level) in new[] { (1, 5), (2, 4) })
+                foreach (int id in new[] { 1, 2 })
                 {
-                    game.Answer("ResHeroStarUp", "{ \"TargetHeroInfo\": { \"UserHeroID\": " + id + ", \"HeroBaseID\": " + (10004 + 10 * id) + ", \"Level\": " + level + ", \"Rank\": 1 }, \"Gold\": 70000 }");
+                    User.Me.UpdateGold(100000);
+                    HeroInfo hero = User.Me.GetHeroById(id);
+                    List<HeroInfo> others = User.Me.GetHeroes().FindAll(h => h.UserHeroId != id);
                     ShowHero(game, id);
                     game.Click(tab);
                     game.Click(button);
                     game.Until(() => User.Me.GetHeroById(id).HeroTemplate.Star == 4);
+                    Assert.Equal(hero.HeroTemplate.BaseConfigId, User.Me.GetHeroById(id).HeroTemplate.BaseConfigId);
+                    Assert.Equal(hero.UserData.Level, User.Me.GetHeroById(id).UserData.Level);
+                    Assert.All(others, h => Assert.Same(h, User.Me.GetHeroById(h.UserHeroId)));
                     DQWindowManager.Instance.CloseWindow<HeroStarUpSuccessPopupUI>();
                     DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
                 }
@@ -94,7 +120,8 @@ namespace Game.Tests
         }
 
         // Enable_HeroDiamondChange: the diamond page of the exchange window offers the four-star heroes (Brunhild is
-        // four-star here, and Celeste). Each goes through cost, roll and keep; leaving before the keep is refused.
+        // four-star here, and Celeste). Each goes through cost, roll and keep; leaving before the keep is refused; the
+        // keep turns the chosen hero into the one rolled for it and leaves the other as it was.
         [Fact]
         public void DiamondChangeReplacesTwoFourStarHeroes()
         {
@@ -108,10 +135,10 @@ namespace Game.Tests
                 game.Click(change + "rightArrow");
                 foreach (int id in new[] { 2, 3 })
                 {
-                    game.Answer("111122", "{ \"NewHero\": { \"UserHeroID\": " + id + ", \"HeroBaseID\": 10014, \"Level\": 3, \"Rank\": 1 } }");
+                    HeroInfo other = User.Me.GetHeroById(5 - id);
                     List<HeroInfo> fours = User.Me.GetHeroes().FindAll(h => h.HeroTemplate.Star == 4);
                     game.Click(diamond + "addHeroButton");
-                    game.Click(game.Find(chooser + "frame/heroScroll/Viewport/Content").transform.GetChild(fours.FindIndex(h => h.UserHeroId == id)).Find("heroIcon"));
+                    game.Click(ActiveCell(game.Find(chooser + "frame/heroScroll/Viewport/Content").transform, fours.FindIndex(h => h.UserHeroId == id)).Find("heroIcon"));
                     game.Click(chooser + "checkButton");
                     game.Until(() => game.Find(diamond + "waitState/changeHeroButton") != null);
                     game.Click(diamond + "waitState/changeHeroButton");
@@ -119,8 +146,10 @@ namespace Game.Tests
                     game.Click(change + "buttonBar/backButton");
                     Assert.Equal("Finish the current hero change first.", game.Text(Popup + "MessageBoxPopup(Clone)/sample1/bg1/text1"));
                     DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
+                    int rolled = GS2CSHandler.BlackBoard.GetInfo<int>("HeroDiamondChangeResultHeroID");
                     game.Click(diamond + "preSeeState/keepChangeButton");
-                    game.Until(() => User.Me.GetHeroById(id).HeroTemplate.HeroId == 10014);
+                    game.Until(() => User.Me.GetHeroById(id).HeroTemplate.HeroId == rolled);
+                    Assert.Same(other, User.Me.GetHeroById(5 - id));
                     DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
                 }
             }
@@ -365,8 +394,9 @@ namespace Game.Tests
             Assert.Equal(arthur.UserData.Artifact.LocalName, game.Text(artifact + "artifactPanel/title"));
             game.Click(Menu + "BottomPanel/castleButton");
 
-            // The normal exchange page: the chooser picks Celeste, whose cost answer shows the change button; without
-            // potions the change is refused; with them the roll and the keep replace her.
+            // The normal exchange page: the chooser picks Celeste, whose cost answer shows the change button; short of
+            // potions the change is refused; with them the roll costs its potions and the keep turns her into the hero
+            // rolled for her, Arthur left as he was.
             OpenExchange(game, castle);
             List<HeroInfo> valid = User.Me.GetHeroes().FindAll(h => h.HeroTemplate.Star >= 2 && h.HeroTemplate.Star <= 5);
             game.Click(change + "bg/addHeroButton");
@@ -374,13 +404,19 @@ namespace Game.Tests
             game.Click(chooser + "checkButton");
             game.Until(() => game.Find(change + "bg/waitState/changeHeroButton") != null);
             int calls = game.Count((int)MsgId.EMsgToGsfromCsHeroExchangeCall);
+            int potions = User.Me.MysteryPotion;
+            User.Me.UpdateGoodData(new Gamelogic.GoodData { Type = 4, TypeDetailID = 16, Num = 10 });
             game.Click(change + "bg/waitState/changeHeroButton");
             Assert.Equal(calls, game.Count((int)MsgId.EMsgToGsfromCsHeroExchangeCall));
-            User.Me.UpdateGoodData(new Gamelogic.GoodData { Type = 4, TypeDetailID = 16, Num = 20 });
+            User.Me.UpdateGoodData(new Gamelogic.GoodData { Type = 4, TypeDetailID = 16, Num = potions });
+            int cost = GS2CSHandler.BlackBoard.GetInfo<int>("HeroChangeCost");
             game.Click(change + "bg/waitState/changeHeroButton");
             game.Until(() => game.Find(change + "bg/preSeeState/keepChangeButton") != null);
+            Assert.Equal(potions - cost, User.Me.MysteryPotion);
+            int rolled = GS2CSHandler.BlackBoard.GetInfo<int>("HeroChangeResultHeroID");
             game.Click(change + "bg/preSeeState/keepChangeButton");
-            game.Until(() => User.Me.GetHeroById(3).HeroTemplate.BaseConfigId == 1002);
+            game.Until(() => User.Me.GetHeroById(3).HeroTemplate.HeroId == rolled);
+            Assert.Same(arthur, User.Me.GetHeroById(1));
             DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
 
             // The advanced exchange page: Arthur is the source, Celeste the only target in the target popup; the
@@ -391,7 +427,7 @@ namespace Game.Tests
             game.Click(change + "rightArrow");
             game.Click(advanced + "addHeroButton");
             List<HeroInfo> threes = User.Me.GetHeroes().FindAll(h => h.HeroTemplate.Star == 3);
-            game.Click(game.Find(chooser + "frame/heroScroll/Viewport/Content").transform.GetChild(threes.FindIndex(h => h.UserHeroId == 1)).Find("heroIcon"));
+            game.Click(ActiveCell(game.Find(chooser + "frame/heroScroll/Viewport/Content").transform, threes.FindIndex(h => h.UserHeroId == 1)).Find("heroIcon"));
             game.Click(chooser + "checkButton");
             Assert.Equal(arthur.HeroTemplate.LocalTitle, game.Text(advanced + "sceneBg/preHeroInfo/preNameLabel"));
             game.Click(advanced + "chooseTargetButton");
