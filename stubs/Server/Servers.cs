@@ -29,6 +29,9 @@ namespace Server
         // The synced battle under way (one at a time) and the casts for its next frame.
         private object _syncBattle;
         private readonly List<Gamelogic.playerCastSkillData> _syncCasts = new List<Gamelogic.playerCastSkillData>();
+        // The last requests that had set fields, newest last: a request without any (as the hero-exchange keep) is read
+        // as the newest of them that a "CLASS?FIELD=VALUE" entry of its answer names, else as the newest.
+        private readonly List<IMessage> _asked = new List<IMessage>();
 
         // The client's login-server requests (Login.MsgId) and the classes CS2LSHandler sends / LS2CSHandler parses.
         private static readonly Dictionary<int, (Type request, Type response)> LoginTable = new Dictionary<int, (Type, Type)>
@@ -113,8 +116,16 @@ namespace Server
                 }
                 else
                 {
-                    IMessage response = Build(responseType, request, Entry(_data.Responses, responseId, responseType.Name, request), "responses." + responseType.Name);
+                    IMessage asked = request != null && request.CalculateSize() > 0 ? request
+                        : _asked.FindLast(r => Keyed(_data.Responses, responseType.Name, r).HasValue)
+                        ?? (_asked.Count > 0 ? _asked[_asked.Count - 1] : request);
+                    IMessage response = Build(responseType, request, Entry(_data.Responses, responseId, responseType.Name, asked), "responses." + responseType.Name, asked);
                     link.Send(responseId, response, responseType.Name + " " + Short(MessageJson.ToJson(response)));
+                }
+                if (request != null && request.CalculateSize() > 0)
+                {
+                    _asked.Add(request);
+                    _asked.RemoveRange(0, Math.Max(0, _asked.Count - 8));
                 }
                 if (frame.MsgId == ReqLogin)
                 {
@@ -235,8 +246,26 @@ namespace Server
 
         private static JsonElement? Entry(Dictionary<string, JsonElement> section, int id, string className, IMessage request = null)
         {
-            // "CLASS?FIELD=VALUE": the answer to a request whose field holds that value; before those,
-            // "CLASS?FIELD=VALUE&FIELD2=VALUE2" (fields in the message's order) answers one holding both
+            JsonElement? keyed = Keyed(section, className, request);
+            if (keyed.HasValue)
+            {
+                return keyed;
+            }
+            if (section.TryGetValue(id.ToString(), out JsonElement byId))
+            {
+                return byId;
+            }
+            if (section.TryGetValue(className, out JsonElement byName))
+            {
+                return byName;
+            }
+            return null;
+        }
+
+        // "CLASS?FIELD=VALUE": the answer to a request whose field holds that value; before those,
+        // "CLASS?FIELD=VALUE&FIELD2=VALUE2" (fields in the message's order) answers one holding both
+        private static JsonElement? Keyed(Dictionary<string, JsonElement> section, string className, IMessage request)
+        {
             if (request != null)
             {
                 var held = new List<string>();
@@ -254,24 +283,17 @@ namespace Server
                     }
                 }
             }
-            if (section.TryGetValue(id.ToString(), out JsonElement byId))
-            {
-                return byId;
-            }
-            if (section.TryGetValue(className, out JsonElement byName))
-            {
-                return byName;
-            }
             return null;
         }
 
-        private static IMessage Build(Type type, IMessage request, JsonElement? data, string path)
+        // asked: the request the answer follows ("$request.NAME"); the request's own set fields are copied.
+        private static IMessage Build(Type type, IMessage request, JsonElement? data, string path, IMessage asked = null)
         {
             IMessage response = (IMessage)Activator.CreateInstance(type);
             if (data.HasValue)
             {
                 var warnings = new List<string>();
-                MessageJson.Fill(response, data.Value, path, warnings, request);
+                MessageJson.Fill(response, data.Value, path, warnings, asked ?? request);
                 foreach (string w in warnings)
                 {
                     Console.WriteLine("data: " + w);
