@@ -30,7 +30,7 @@ namespace Server
         private object _syncBattle;
         private readonly List<Gamelogic.playerCastSkillData> _syncCasts = new List<Gamelogic.playerCastSkillData>();
         // The last requests that had set fields, newest last: a request without any (as the hero-exchange keep) is read
-        // as the newest of them that a "CLASS?FIELD=VALUE" entry of its answer names, else as the newest.
+        // as the newest of them that a "CLASS?FIELD=VALUE" entry of its answer names.
         private readonly List<IMessage> _asked = new List<IMessage>();
 
         // The client's login-server requests (Login.MsgId) and the classes CS2LSHandler sends / LS2CSHandler parses.
@@ -117,8 +117,7 @@ namespace Server
                 else
                 {
                     IMessage asked = request != null && request.CalculateSize() > 0 ? request
-                        : _asked.FindLast(r => Keyed(_data.Responses, responseType.Name, r).HasValue)
-                        ?? (_asked.Count > 0 ? _asked[_asked.Count - 1] : request);
+                        : _asked.FindLast(r => Keyed(_data.Responses, responseType.Name, r).HasValue) ?? request;
                     IMessage response = Build(responseType, request, Entry(_data.Responses, responseId, responseType.Name, asked), "responses." + responseType.Name, asked);
                     link.Send(responseId, response, responseType.Name + " " + Short(MessageJson.ToJson(response)));
                 }

@@ -81,8 +81,9 @@ namespace Game.Tests
             }
         }
 
-        // The attribute page's level-up (its five-level button at these levels) raises the hero on display five levels,
-        // Arthur and then Brunhild; the others, Celeste in resonance at level 3 among them, stay as they were.
+        // The attribute page's level-up raises the hero on display: Arthur five levels by the five-level button, then
+        // Brunhild, whose five levels the souls left no longer cover, one by the single button; the others, Celeste in
+        // resonance at level 3 among them, stay as they were.
         [Fact]
         public void LevelUpRaisesTheChosenHeroOnly()
         {
@@ -90,13 +91,13 @@ namespace Game.Tests
             {
                 game.LogIn("tester");
                 OpenDetail(game);
-                foreach (int id in new[] { 1, 2 })
+                foreach ((int id, string button, int up) in new[] { (1, "levelUpMoreButton", 5), (2, "levelUpButton", 1) })
                 {
                     var levels = new Dictionary<int, int>();
                     User.Me.GetHeroes().ForEach(h => levels[h.UserHeroId] = h.UserData.Level);
                     ShowHero(game, id);
-                    game.Click(Detail + "BottomHalf/attributeBottom/heroLevelBlock/levelUpContent/levelUpMoreButton");
-                    game.Until(() => User.Me.GetHeroById(id).UserData.Level == levels[id] + 5);
+                    game.Click(Detail + "BottomHalf/attributeBottom/heroLevelBlock/levelUpContent/" + button);
+                    game.Until(() => User.Me.GetHeroById(id).UserData.Level == levels[id] + up);
                     Assert.Equal("Lv." + User.Me.GetHeroById(id).UserData.Level, game.Text(Detail + "TopHalf/heroAttributes/heroLevel"));
                     Assert.All(User.Me.GetHeroes().FindAll(h => h.UserHeroId != id), h => Assert.Equal(levels[h.UserHeroId], h.UserData.Level));
                 }
