@@ -26,7 +26,7 @@ namespace Game.Tests
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIChatWindow>());
                 Transform lines = game.Find("UICanvas/Dynamic/PopupWindow/ChatWindow(Clone)/bg/contentBar/chatScroll/Viewport/Content").transform;
                 game.Until(() => GameRun.Texts(lines).Contains("Greetings from Ironvale"));
-                game.Click(Row(lines, 0).Find("otherMsg/userIcon/mask/icon"));
+                game.Click(GameRun.ActiveChild(lines, 0).Find("otherMsg/userIcon/mask/icon"));
                 Assert.True(DQWindowManager.Instance.CheckIsOpen<UIFriendSuperSimpleDetailPopup>());
                 const string Short = "UICanvas/Dynamic/PopupWindow/FriendSuperSimpleDetailPopup(Clone)/";
                 Assert.Equal("Hale", game.Text(Short + "bg/commonInfo/nameLabel"));
@@ -42,22 +42,22 @@ namespace Game.Tests
                 Transform list = Content(game, "bg/FriendListPage/friendListScroll");
                 Assert.Equal("Brisk|Cobalt|", Names(list));
                 // Cobalt's display data carries a privilege badge; Brisk's none.
-                Assert.True(Row(list, 1).Find("bg/frame/pbIcon").gameObject.activeSelf);
-                Assert.False(Row(list, 0).Find("bg/frame/pbIcon").gameObject.activeSelf);
+                Assert.True(GameRun.ActiveChild(list, 1).Find("bg/frame/pbIcon").gameObject.activeSelf);
+                Assert.False(GameRun.ActiveChild(list, 0).Find("bg/frame/pbIcon").gameObject.activeSelf);
 
                 // Cobalt sent a ticket: collecting it shows the reward and the coins; Brisk is sent one.
-                game.Click(Row(list, 1).Find("recieveButton"));
+                game.Click(GameRun.ActiveChild(list, 1).Find("recieveButton"));
                 game.Until(() => User.Me.FriendCoin == 5 && game.Find(Box + "sample5/bg5/checkBtn5") != null);
                 game.Click(Box + "sample5/bg5/checkBtn5");
-                game.Click(Row(list, 0).Find("sendButton"));
-                game.Until(() => !Row(list, 0).Find("sendButton").GetComponent<Image>().raycastTarget);
+                game.Click(GameRun.ActiveChild(list, 0).Find("sendButton"));
+                game.Until(() => !GameRun.ActiveChild(list, 0).Find("sendButton").GetComponent<Image>().raycastTarget);
                 Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSendFriendTicket));
                 game.Click(Friend + "bg/FriendListPage/quickRSButton");
                 game.Until(() => User.Me.FriendCoin == 7 && game.Find(Box + "sample5/bg5/checkBtn5") != null);
                 game.Click(Box + "sample5/bg5/checkBtn5");
 
                 // A friend's detail.
-                game.Click(Row(list, 0).Find("bg"));
+                game.Click(GameRun.ActiveChild(list, 0).Find("bg"));
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFriendSimpleDetailPopup>());
                 Assert.Equal("Brisk", game.Text("UICanvas/Dynamic/PopupWindow/FriendSimpleDetailPopup(Clone)/bg/commonInfo/nameLabel"));
                 DQWindowManager.Instance.CloseWindow<UIFriendSimpleDetailPopup>();
@@ -66,9 +66,9 @@ namespace Game.Tests
                 game.Click(Friend + "bg/topBar/FriendRequestTag");
                 Transform requests = Content(game, "bg/FriendRequestPage/friendRequestScroll");
                 game.Until(() => Names(requests) == "Dusk|Ember|");
-                game.Click(Row(requests, 0).Find("refuseButton"));
+                game.Click(GameRun.ActiveChild(requests, 0).Find("refuseButton"));
                 game.Until(() => Names(requests) == "Ember|");
-                game.Click(Row(requests, 0).Find("acceptButton"));
+                game.Click(GameRun.ActiveChild(requests, 0).Find("acceptButton"));
                 game.Until(() => game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsFriendReqFeedback) == 2);
                 game.Click(Friend + "bg/FriendRequestPage/refuseAllButton");
                 game.Click(Box + "sample4/bg4/checkBtn4");
@@ -81,7 +81,7 @@ namespace Game.Tests
                 game.Click(Friend + "bg/topBar/AddFriendTag");
                 Transform recommended = Content(game, "bg/AddFriendPage/addFriendScroll");
                 game.Until(() => Names(recommended) == "Fable|Gale|");
-                game.Click(Row(recommended, 0).Find("applyButton"));
+                game.Click(GameRun.ActiveChild(recommended, 0).Find("applyButton"));
                 game.Until(() => Names(recommended) == "Gale|");
                 game.Type(Friend + "bg/AddFriendPage/searchBar", "Gale");
                 game.Click(Friend + "bg/AddFriendPage/applyButton");
@@ -96,7 +96,7 @@ namespace Game.Tests
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIFriendDeletePopup>());
                 string delete = "UICanvas/Dynamic/PopupWindow/FriendDeletePopup(Clone)/bg/content/";
                 Transform deleteRows = game.Find(delete + "friendScroll/Viewport/Content").transform;
-                game.Click(Row(deleteRows, 0).Find("bg/checkButton"));
+                game.Click(GameRun.ActiveChild(deleteRows, 0).Find("bg/checkButton"));
                 game.Click(delete + "deleteButton");
                 game.Until(() => !Names(list).Contains("Brisk"));
                 DQWindowManager.Instance.CloseWindow<UIFriendDeletePopup>();
@@ -104,7 +104,7 @@ namespace Game.Tests
 
                 // The friend fight: the answer's teams fight to the end; ReqFriendFightOver asks for the list again.
                 int lists = game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetFriendPageData);
-                game.Click(Row(list, 0).Find("fightButton"));
+                game.Click(GameRun.ActiveChild(list, 0).Find("fightButton"));
                 game.Until(() => game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsSelectedFriendEnemy));
                 for (int s = 0; s < 120 && game.Count((int)Gamelogic.MsgId.EMsgToGsfromCsGetFriendPageData) == lists; s++)
                 {
@@ -117,19 +117,6 @@ namespace Game.Tests
         private static Transform Content(GameRun game, string scroll)
         {
             return game.Find(Friend + scroll + "/Viewport/Content").transform;
-        }
-
-        // The index-th active row.
-        private static Transform Row(Transform content, int index)
-        {
-            for (int i = 0; i < content.childCount; i++)
-            {
-                if (content.GetChild(i).gameObject.activeSelf && index-- == 0)
-                {
-                    return content.GetChild(i);
-                }
-            }
-            return null;
         }
 
         // The name labels of the active rows, each followed by '|'.

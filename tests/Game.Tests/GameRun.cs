@@ -199,6 +199,19 @@ namespace Game.Tests
             return texts.ToString();
         }
 
+        // The index-th active child (pooled cells stay behind inactive), or null.
+        public static Transform ActiveChild(Transform parent, int index)
+        {
+            for (int i = 0; i < parent.childCount; i++)
+            {
+                if (parent.GetChild(i).gameObject.activeSelf && index-- == 0)
+                {
+                    return parent.GetChild(i);
+                }
+            }
+            return null;
+        }
+
         // The active row under a list's content whose texts contain the text, or null.
         public static Transform Row(Transform content, string text)
         {

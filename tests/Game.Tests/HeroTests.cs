@@ -158,7 +158,7 @@ namespace Game.Tests
                     HeroInfo other = User.Me.GetHeroById(5 - id);
                     List<HeroInfo> fours = User.Me.GetHeroes().FindAll(h => h.HeroTemplate.Star == 4);
                     game.Click(diamond + "addHeroButton");
-                    game.Click(ActiveCell(game.Find(chooser + "frame/heroScroll/Viewport/Content").transform, fours.FindIndex(h => h.UserHeroId == id)).Find("heroIcon"));
+                    game.Click(GameRun.ActiveChild(game.Find(chooser + "frame/heroScroll/Viewport/Content").transform, fours.FindIndex(h => h.UserHeroId == id)).Find("heroIcon"));
                     game.Click(chooser + "checkButton");
                     game.Until(() => game.Find(diamond + "waitState/changeHeroButton") != null);
                     game.Click(diamond + "waitState/changeHeroButton");
@@ -207,7 +207,7 @@ namespace Game.Tests
             game.Until(() => game.Find(bag + "bg/tagBar/itemTag") != null);
             game.Click(bag + "bg/tagBar/itemTag");
             Transform cells = game.Find(bag + "bg/contentBg/bagScrollView").GetComponent<UnityEngine.UI.LoopVerticalScrollRect>().content;
-            game.Click(ActiveCell(cells, 2).Find("icon"));
+            game.Click(GameRun.ActiveChild(cells, 2).Find("icon"));
             Assert.Equal("Trait Stone", game.Text(tip + "SpeItemTip/speItemDetailTip/itemName"));
             game.Click(tip + "SpeItemTip/speItemDetailTip/openButton");
             int traits = game.Count((int)MsgId.EMsgToGsfromCsHeroTraitGet);
@@ -226,7 +226,7 @@ namespace Game.Tests
             // Fragments become a hero (9, outside the team) from their bag tip. The tip's icon opens the info window of
             // the hero it makes; its team recommendation button opens the teams the server recommends.
             game.Click(bag + "bg/tagBar/fragTag");
-            game.Click(ActiveCell(cells, 0).Find("icon"));
+            game.Click(GameRun.ActiveChild(cells, 0).Find("icon"));
             game.Until(() => game.Find(tip + "HeroFragTip/fragDetailTip/fragItem/Icon") != null);
             game.Click(tip + "HeroFragTip/fragDetailTip/fragItem/Icon");
             const string info = Popup + "HeroInfoWindow(Clone)/";
@@ -237,7 +237,7 @@ namespace Game.Tests
             DQWindowManager.Instance.CloseWindow<UIHeroTeamRecommendPopup>();
             game.Click(info + "closeButton");
             Assert.False(DQWindowManager.Instance.CheckIsOpen<UIHeroInfoWindow>());
-            game.Click(ActiveCell(cells, 0).Find("icon"));
+            game.Click(GameRun.ActiveChild(cells, 0).Find("icon"));
             game.Until(() => game.Find(tip + "HeroFragTip/fragDetailTip/summonButton") != null);
             game.Click(tip + "HeroFragTip/fragDetailTip/summonButton");
             game.Click(tip + "HeroFragTip/fragSummonTip/summonPanel/summonButton");
@@ -459,7 +459,7 @@ namespace Game.Tests
             game.Click(change + "rightArrow");
             game.Click(advanced + "addHeroButton");
             List<HeroInfo> threes = User.Me.GetHeroes().FindAll(h => h.HeroTemplate.Star == 3);
-            game.Click(ActiveCell(game.Find(chooser + "frame/heroScroll/Viewport/Content").transform, threes.FindIndex(h => h.UserHeroId == 1)).Find("heroIcon"));
+            game.Click(GameRun.ActiveChild(game.Find(chooser + "frame/heroScroll/Viewport/Content").transform, threes.FindIndex(h => h.UserHeroId == 1)).Find("heroIcon"));
             game.Click(chooser + "checkButton");
             Assert.Equal(arthur.HeroTemplate.LocalTitle, game.Text(advanced + "sceneBg/preHeroInfo/preNameLabel"));
             game.Click(advanced + "chooseTargetButton");
@@ -489,19 +489,6 @@ namespace Game.Tests
             game.Until(() => game.Find("UICanvas/Dynamic/NormalWindow/HeroChangeWindow(Clone)/bg/addHeroButton") != null);
         }
 
-        // The index-th active cell of a list (pooled cells stay behind inactive).
-        private static Transform ActiveCell(Transform content, int index)
-        {
-            for (int i = 0; i < content.childCount; i++)
-            {
-                if (content.GetChild(i).gameObject.activeSelf && index-- == 0)
-                {
-                    return content.GetChild(i);
-                }
-            }
-            return null;
-        }
-
         // Opens the detail window from the menu's hero list on its first hero (Celeste).
         private static void OpenDetail(GameRun game)
         {
@@ -515,9 +502,9 @@ namespace Game.Tests
         {
             Transform row = game.Find(Detail + "HeroList/HeroScroll/Viewport/Content").transform;
             UIHeroDetailWindow window = DQWindowManager.Instance.GetWindow<UIHeroDetailWindow>();
-            for (int i = 0; ActiveCell(row, i) != null && window.GetCurrentHero().UserHeroId != heroId; i++)
+            for (int i = 0; GameRun.ActiveChild(row, i) != null && window.GetCurrentHero().UserHeroId != heroId; i++)
             {
-                game.Click(ActiveCell(row, i).Find("frame"));
+                game.Click(GameRun.ActiveChild(row, i).Find("frame"));
             }
             Assert.Equal(heroId, window.GetCurrentHero().UserHeroId);
         }

@@ -79,7 +79,7 @@ namespace Game.Tests
                 game.Click(Bag + "bg/tagBar/itemTag");
                 int items = User.Me.ItemData.Count;
                 Assert.Equal(items + 2, ActiveChildren(cells));
-                Click(game, ActiveChild(cells, items).Find("icon"));
+                Click(game, GameRun.ActiveChild(cells, items).Find("icon"));
                 Assert.Equal("3-star Equipment Chest", game.Text(Tip + "BoxOpenTip/boxDetailTip/name"));
                 game.Click(Tip + "BoxOpenTip/boxDetailTip/openButton");
                 game.Click(Tip + "BoxOpenTip/boxOpenTip/openPanel/openButton");
@@ -87,7 +87,7 @@ namespace Game.Tests
                 Assert.Contains(User.Me.GetEquips(), e => e.UserData.UserEquipId == 10);
                 DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
 
-                Click(game, ActiveChild(cells, items + 1).Find("icon"));
+                Click(game, GameRun.ActiveChild(cells, items + 1).Find("icon"));
                 Assert.Equal("Pet Fragment Box", game.Text(Tip + "PetBoxTip/petBoxSummonTip/fragName"));
                 game.Click(Tip + "PetBoxTip/petBoxSummonTip/summonPanel/summonButton");
                 game.Until(() => User.Me.PetFragData[1] == 22);
@@ -98,7 +98,7 @@ namespace Game.Tests
                 // 45 fragments of a hero that needs 30: one hero comes out and 15 fragments stay.
                 game.Click(Bag + "bg/tagBar/fragTag");
                 Assert.Equal(User.Me.FragData.Count, ActiveChildren(cells));
-                Click(game, ActiveChild(cells, 0).Find("icon"));
+                Click(game, GameRun.ActiveChild(cells, 0).Find("icon"));
                 game.Until(() => game.Find(Tip + "HeroFragTip/fragDetailTip/summonButton") != null);
                 game.Click(Tip + "HeroFragTip/fragDetailTip/summonButton");
                 game.Click(Tip + "HeroFragTip/fragSummonTip/summonPanel/summonButton");
@@ -315,15 +315,6 @@ namespace Game.Tests
             Assert.True(node.gameObject.activeInHierarchy, "inactive " + node.name);
             Assert.True(EventSystem.SimulateClick(node.gameObject), "nothing handled the click at " + node.name);
             game.Frames(0.2f);
-        }
-
-        private static Transform ActiveChild(Transform parent, int index)
-        {
-            for (int i = 0; i < parent.childCount; i++)
-            {
-                if (parent.GetChild(i).gameObject.activeSelf && index-- == 0) return parent.GetChild(i);
-            }
-            return null;
         }
 
         private static int ActiveChildren(Transform parent)
