@@ -403,6 +403,7 @@ namespace BELVOLOR
             }
 
             _eventPanel.RefreshUI(condition, equipInfo);
+            _eventPanel.RefreshLevelCostUI(equipInfo);
         }
         #endregion
 

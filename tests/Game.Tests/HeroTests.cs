@@ -555,7 +555,11 @@ namespace Game.Tests
                 Assert.Equal("equipAttriItem", game.Find(popup + "equipAttri").transform.GetChild(0).name);
                 Assert.Equal("50", game.Text(popup + "equipAttri/equipAttriItem/equipAttriValue"));
 
-                // Level-up: refused with 10 gold, sent and shown with enough.
+                // Level-up: its cost row shows level 1's gold and stones (EquipLevelUpCostData); refused with 10 gold,
+                // sent and shown with enough, and the row follows to level 2's.
+                const string cost = popup + "eventPanel/levelUpCostPanel/";
+                Assert.Equal("50", game.Text(cost + "coinCost/coinCostValue"));
+                Assert.Equal("1", game.Text(cost + "itemCost/itemCostValue"));
                 int levelUps = game.Count((int)MsgId.EMsgToGsfromCsEquipLevelUp);
                 User.Me.UpdateGold(10);
                 game.Click(popup + "eventPanel/strongButton");
@@ -564,6 +568,8 @@ namespace Game.Tests
                 game.Click(popup + "eventPanel/strongButton");
                 game.Until(() => helmet.UserData.Level == 2);
                 Assert.Equal("2", game.Text(popup + "equipItem/equipLevel/equipLevelValue"));
+                Assert.Equal("100", game.Text(cost + "coinCost/coinCostValue"));
+                Assert.Equal("2", game.Text(cost + "itemCost/itemCostValue"));
 
                 // Lock toggles: locked by the first answer, unlocked by the second.
                 game.Click(popup + "lockButton");
