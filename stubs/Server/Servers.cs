@@ -109,6 +109,7 @@ namespace Server
                 {
                     _syncBattle = null;
                 }
+                bool hasFields = request != null && request.CalculateSize() > 0;
                 Type responseType = ResponseClass(frame.MsgId);
                 if (responseType == null)
                 {
@@ -116,12 +117,12 @@ namespace Server
                 }
                 else
                 {
-                    IMessage asked = request != null && request.CalculateSize() > 0 ? request
+                    IMessage asked = hasFields ? request
                         : _asked.FindLast(r => Keyed(_data.Responses, responseType.Name, r).HasValue) ?? request;
                     IMessage response = Build(responseType, request, Entry(_data.Responses, responseId, responseType.Name, asked), "responses." + responseType.Name, asked);
                     link.Send(responseId, response, responseType.Name + " " + Short(MessageJson.ToJson(response)));
                 }
-                if (request != null && request.CalculateSize() > 0)
+                if (hasFields)
                 {
                     _asked.Add(request);
                     _asked.RemoveRange(0, Math.Max(0, _asked.Count - 8));

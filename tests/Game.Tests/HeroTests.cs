@@ -583,22 +583,10 @@ namespace Game.Tests
                 game.Click(popup + "eventPanel/starUpButton");
                 const string starUp = Popup + "EquipStarupPopup(Clone)/bg/";
                 const string choice = Popup + "ChooseEquipStarUpMaterialPopup(Clone)/bg/";
-                System.Func<string, int, UnityEngine.Transform> cell = (content, i) =>
-                {
-                    var cells = new List<UnityEngine.Transform>();
-                    foreach (UnityEngine.Transform child in game.Find(content).transform)
-                    {
-                        if (child.gameObject.activeSelf)
-                        {
-                            cells.Add(child);
-                        }
-                    }
-                    return cells[i];
-                };
                 game.Click(starUp + "materialBar/materialBar/material1/icon");
                 Assert.Equal("0/1", game.Text(choice + "alreadyLabel"));
-                game.Click(cell(choice + "frame/heroScroll/Viewport/Content", 0).Find("equipIcon"));
-                game.Click(cell(choice + "frame/heroScroll/Viewport/Content", 1).Find("equipIcon"));
+                game.Click(GameRun.ActiveChild(game.Find(choice + "frame/heroScroll/Viewport/Content").transform, 0).Find("equipIcon"));
+                game.Click(GameRun.ActiveChild(game.Find(choice + "frame/heroScroll/Viewport/Content").transform, 1).Find("equipIcon"));
                 Assert.Equal("1/1", game.Text(choice + "alreadyLabel"));
                 game.Click(choice + "checkButton");
                 int starUps = game.Count((int)MsgId.EMsgToGsfromCsEquipStarUp);
@@ -606,13 +594,13 @@ namespace Game.Tests
                 Assert.Equal(starUps, game.Count((int)MsgId.EMsgToGsfromCsEquipStarUp));
                 User.Me.UpdateGoodData(new Gamelogic.GoodData { Type = 4, TypeDetailID = UIUtil.GetEquipGemIDByEquip(EquipType.Helmet), Num = 5 });
                 game.Click(starUp + "materialBar/materialBar/material1/icon");
-                game.Click(cell(choice + "frame/heroScroll/Viewport/Content", 0).Find("equipIcon"));
+                game.Click(GameRun.ActiveChild(game.Find(choice + "frame/heroScroll/Viewport/Content").transform, 0).Find("equipIcon"));
                 Assert.Equal("0/1", game.Text(choice + "alreadyLabel"));
                 game.Click(choice + "checkButton");
                 game.Click(starUp + "starUpButton");
                 Assert.Equal(starUps, game.Count((int)MsgId.EMsgToGsfromCsEquipStarUp));
                 game.Click(starUp + "materialBar/materialBar/material1/icon");
-                game.Click(cell(choice + "frame/heroScroll/Viewport/Content", 1).Find("equipIcon"));
+                game.Click(GameRun.ActiveChild(game.Find(choice + "frame/heroScroll/Viewport/Content").transform, 1).Find("equipIcon"));
                 game.Click(choice + "checkButton");
                 game.Click(starUp + "starUpButton");
                 game.Until(() => game.Count((int)MsgId.EMsgToGsfromCsEquipStarUp) > starUps);
@@ -695,7 +683,7 @@ namespace Game.Tests
                 game.Click(altar + "bg/operateBar/preCheckButton");
                 Assert.Equal(breakDowns, game.Count((int)MsgId.EMsgToGsfromCsEquipBreakDown));
                 spare.Sort(new EquipResolveValueCompare(false));
-                game.Click(cell(altar + "bg/scrollBar/barBg/heroScroll/Viewport/Content", spare.FindIndex(e => e.UserData.UserEquipId == 2)).Find("equipIcon"));
+                game.Click(GameRun.ActiveChild(game.Find(altar + "bg/scrollBar/barBg/heroScroll/Viewport/Content").transform, spare.FindIndex(e => e.UserData.UserEquipId == 2)).Find("equipIcon"));
                 game.Click(altar + "bg/operateBar/preCheckButton");
                 game.Until(() => game.Find(Popup + "MessageBoxPopup(Clone)") != null);
                 Assert.NotNull(User.Me.GetEquipById(2));
@@ -717,7 +705,7 @@ namespace Game.Tests
                 int converts = game.Count((int)MsgId.EMsgToGsfromCsEquipRedeemMake);
                 game.Click(convert + "convertButton");
                 Assert.Equal(converts, game.Count((int)MsgId.EMsgToGsfromCsEquipRedeemMake));
-                game.Click(cell(convert + "ScrollBg/equipSroll/Viewport/Content", 0).Find("equipIcon"));
+                game.Click(GameRun.ActiveChild(game.Find(convert + "ScrollBg/equipSroll/Viewport/Content").transform, 0).Find("equipIcon"));
                 game.Click(convert + "convertButton");
                 game.Until(() => User.Me.GetEquipById(4) != null);
                 DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
