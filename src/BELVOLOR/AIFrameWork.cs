@@ -44,6 +44,7 @@ namespace BELVOLOR
             userData.CurrentSkill = skill;
             userData.eSpellFxState = ESpellFxState.PreSpell;
 
+            data.Owner.Skill.CurrentSkill = userData.CurrentSkill;
             NotifySkillPhaseStateChange(data.Owner, ESkillState.Pending, userData.eSkillState);
             // The status is set after the phase notify, so listeners see the old character status
             // during the Pending-to-PreSpell event.
