@@ -153,7 +153,12 @@ namespace BELVOLOR
                     // The clamp keeps the combined desire and avoidance from exceeding MaxSpeed.
                     wishVelocity = TSVector3.ClampMagnitude(wishVelocity, data.Owner.Attr.MaxSpeed);
 
-                    var pos = data.Owner.Position + wishVelocity*data.nFrameDelta;
+                    var step = wishVelocity*data.nFrameDelta;
+                    if (step.magnitude > dir.magnitude)
+                    {
+                        step = dir;
+                    }
+                    var pos = data.Owner.Position + step;
                     pos.y = HUSingleton<GridNavManager>.Instance.GetTerrainHeight(pos);
                     data.Owner.Position = pos;
                     if (!wishVelocity.IsZero())
