@@ -22,8 +22,9 @@ namespace BELVOLOR
             TSQuaternion newRot = TSQuaternion.Lerp(data.Owner.Rotation, tarRot, data.nFrameDelta*data.Owner.Attr.TurnSpeed);
             data.Owner.Rotation = newRot;
             // This compares only yaw, within 3 degrees, then snaps exactly. Yaw that wraps around
-            // 0 and 360 may not meet this test.
-            if (TSMath.Abs(data.Owner.Rotation.eulerAngles.y - tarRot.eulerAngles.y) < (FP)3)
+            // 0 and 360 is measured the short way round the circle.
+            FP yawDiff = TSMath.Abs(data.Owner.Rotation.eulerAngles.y - tarRot.eulerAngles.y);
+            if (yawDiff < (FP)3 || (FP)360 - yawDiff < (FP)3)
             {
                 data.Owner.Rotation = data.TargetRotation;
                 return (int)ENodeState.Success;
