@@ -208,6 +208,7 @@ namespace BELVOLOR
 
             // The components have to exist before InitPreByActorInfo writes attribute and skill
             // data into Attr and Skill.
+            m_ComponentDict.Clear();
             InitActions();
             InitPreByActorInfo(actorInfo, InExtendedAttriPet, attrsDebuffMultiple);
 
@@ -498,10 +499,9 @@ namespace BELVOLOR
 
         public Vector3 GetControlPointLocal(string strControlPoint)
         {
-            // Unlike GetControlPoint, this falls back to Position and not zero, which makes
-            // Position throw on a null view.
+            // Returns zero without touching Position when there is no view.
             if (m_EntityView == null)
-                return Position.ToVector();
+                return Vector3.zero;
 
             if (string.IsNullOrEmpty(strControlPoint))
             {
