@@ -72,8 +72,8 @@ namespace BELVOLOR
         /// </summary>
         public void Terminate()
         {
-            // Every live, dying and pending actor is destroyed, because pending and dying actors
-            // are not in the live list.
+            // Every live, dying and pending actor is destroyed; pending actors are not in the live
+            // list, and a dying actor still in it is met twice, which OnDestroy ignores.
             for (int i = m_ActorList.Count - 1; i >= 0; i--)
             {
                 m_ActorList[i].OnDestroy();
@@ -111,6 +111,8 @@ namespace BELVOLOR
             OnEnableBuffStatusEvent = null;
             OnStartBuffEvent = null;
             OnStopBuffEvent = null;
+            OnCharacterMsgEvent = null;
+            OnSkillPhaseChangeEvent = null;
         }
         #endregion
 
@@ -678,8 +680,8 @@ namespace BELVOLOR
             }
             FindActorByGeometryArea(source, area, areaInfo.UnitTargetTeam, areaInfo.UnitTargetType, bIncludeSelf, areaInfo.SelectFliter);
 
-            // bForceSort is passed through to the filter factory so it can decide on sorting even
-            // when the normal-priority shortcut would apply.
+            // bForceSort reaches the priority filter but changes nothing there: the normal-priority
+            // sorter keeps the found order anyway.
             FliterByProirity(source, ref m_FindActorsCahce, selectPriority, nTargetMaxNum, bForceSort);
             return SNewList(m_FindActorsCahce);
         }
@@ -1263,9 +1265,10 @@ namespace BELVOLOR
                 return null;
             }
 
+            meanEuler = meanEuler / nTargetActorCount;
             for (int axis = 0; axis < 3; ++axis)
             {
-                // Each summed Euler angle is wrapped down below 360 before averaging.
+                // Each averaged Euler angle is wrapped down below 360 after averaging.
                 while (meanEuler[axis] > 360)
                 {
                     meanEuler[axis] = meanEuler[axis] - 360;
@@ -1273,7 +1276,7 @@ namespace BELVOLOR
             }
 
             result.position = meanPos / nTargetActorCount;
-            result.rotation = TrueSync.TSQuaternion.Euler(meanEuler / nTargetActorCount);
+            result.rotation = TrueSync.TSQuaternion.Euler(meanEuler);
             // The mean position is snapped to terrain height, so the averaged y value is
             // discarded.
             result.position.y = HUSingleton<GridNavManager>.Instance.GetTerrainHeight(result.position);
