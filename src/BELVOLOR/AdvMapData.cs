@@ -302,7 +302,7 @@ namespace BELVOLOR
         {
             int pos = y*10 + x;
             // 确定它不在地图里
-            if (CheckIsInMap(pos))
+            if (x >= 0 && x <= 9 && CheckIsInMap(pos))
             {
                 return;
             }
