@@ -98,9 +98,10 @@ namespace BELVOLOR
                 powerLabel.text = "";
                 if (_model != null)
                 {
-                    // The released model is not cleared from _model, so a later CreateModel
-                    // releases the same object again.
+                    // The released model is cleared from _model, so a later CreateModel
+                    // does not release the same object again.
                     MMSingleton<ObjectManager>.Instance.ReleaseObject(_model);
+                    _model = null;
                 }
                 return;
             }
