@@ -64,7 +64,7 @@ namespace BELVOLOR
             PlayMode       = EAudioPlayMode.None;
             Clip           = null;
             ResStatus      = EAudioResStatus.Free;
-            PlayStatus     = EAudipPlayStatus.Pause;
+            PlayStatus     = EAudipPlayStatus.Start;
             bForceStop     = false;
         }
     }
@@ -473,7 +473,8 @@ namespace BELVOLOR
                 case EAudioPlayMode.Hold:
                     {
                         // 记录当前播放的缓存，并取消播放
-                        fromState.PreviousTime = m_BackgroundMusicChannel.time;
+                        if (fromState.PlayStatus == EAudipPlayStatus.Play)
+                            fromState.PreviousTime = m_BackgroundMusicChannel.time;
                     }
                     break;
             }
