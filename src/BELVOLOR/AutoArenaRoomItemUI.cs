@@ -89,9 +89,11 @@ namespace BELVOLOR
             else
             {
                 mask.SetActive(false);
-                // This needs RefreshUI to have been called once before; with thisData still null
-                // the redraw throws.
-                RefreshUI(thisData);
+                // Without data from an earlier RefreshUI there is nothing to redraw yet.
+                if (thisData != null)
+                {
+                    RefreshUI(thisData);
+                }
             }
         }
     }
