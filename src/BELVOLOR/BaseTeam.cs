@@ -299,7 +299,7 @@ namespace BELVOLOR
             // is not a unit quaternion when more than one member contributes.
             UTransform transform = new UTransform();
             TSVector3 position = TSVector3.zero;
-            TSQuaternion rotation = TSQuaternion.identity;
+            TSQuaternion rotation = new TSQuaternion(0, 0, 0, 0);
             int count = Members.Count;
             int member_cnt = 0;
             for (int i = 0; i < count; ++i)
