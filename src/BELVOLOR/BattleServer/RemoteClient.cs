@@ -131,7 +131,13 @@ namespace BELVOLOR.BattleServer
             if (this._isInitialized)
             {
                 MMLogger.LogServer(string.Format("[客户端断开链接]{0}，当前数据位{1}", this._clientName, this._dataPos.ToString()));
-                this._clientSocket.Shutdown(SocketShutdown.Both);
+                try
+                {
+                    this._clientSocket.Shutdown(SocketShutdown.Both);
+                }
+                catch (SocketException)
+                {
+                }
                 this._clientSocket.Close();
                 if (this._receiveStream != null)
                 {
