@@ -38,10 +38,10 @@ namespace BELVOLOR
                 if(bs!=null) {
                     bs.SetExtraParam(EStackIntParam.nLifeTime, frozenLifeTime);}
                 }
-                // The effect plays on the buff holder once for each enemy hit, not on the enemies.
+                // The effect plays on each enemy hit.
                 if (effectID > 0)
                 {
-                    HUSingleton<EffectManager>.Instance.StartEffect(m_Owner, m_Owner, effectID);
+                    HUSingleton<EffectManager>.Instance.StartEffect(m_Owner, actor, effectID);
                 }
             }
         }
