@@ -12,12 +12,18 @@ namespace BELVOLOR
     {
         public EmotionInfo thisEmotion;
         private bool isInit = false;
+        private GameObject curEmoGo;
         public void InitEmo(Transform referTran, EmotionInfo emoInfo)
         {
             thisEmotion = emoInfo;
             // The prefab is found by a fixed folder plus the emoticon's PrefebName.
             string prefabPath = "Assets/Contents/Prefab/UI/Spine/Emotions/" + emoInfo.PrefebName + ".prefab";
+            if (curEmoGo != null)
+            {
+                UnityEngine.Object.Destroy(curEmoGo);
+            }
             GameObject emoGo = MMSingleton<ObjectManager>.Instance.Instantiate(prefabPath, null, 300);
+            curEmoGo = emoGo;
             // Setting parent keeps the world position, so the local scale, position and rotation
             // set below are needed to place it inside the entry.
             emoGo.transform.parent = transform;
