@@ -73,9 +73,11 @@ namespace BELVOLOR
         //跟上一个人发言相同的人，不刷新
         private string lastID;
         /// <summary>
-        /// Together with lastID, lets Refresh skip a row that shows the same sender and text again.
+        /// Together with lastID, lets Refresh skip a row that is bound to the same line again.
         /// </summary>
         private string lastContent;
+        private ChatLineLoopData lastData;
+        private bool lastPlaying;
 
         /// <summary>
         /// The handlers capture this row's loopdata; they are replaced whenever the row is bound to
@@ -183,6 +185,8 @@ namespace BELVOLOR
             // content is not in Content.
             if (lastID == loopData.chatLine.SenderUserID
                 && lastContent == loopData.chatLine.Content
+                && ReferenceEquals(lastData, loopData)
+                && lastPlaying == loopData.isPlaying
                 && loopData.chatLine.ChatType != ChatLineTypeEnum.录像)
             {
                 return;
@@ -191,6 +195,8 @@ namespace BELVOLOR
             {
                 lastID = loopData.chatLine.SenderUserID;
                 lastContent = loopData.chatLine.Content;
+                lastData = loopData;
+                lastPlaying = loopData.isPlaying;
             }
 
             // Splits the emoticon tags out of the text first; GetSize and TotalWidth/TotalHeight
