@@ -17,9 +17,9 @@ namespace BELVOLOR
                 // re-run afterwards.
                 if (m_Wrapper == null)
                 {
-                    // Only the Windows editor gets the GUIUtility buffer; every other platform,
-                    // including iOS and non-Windows editors, gets the Android JNI wrapper.
-                    if (Application.platform == RuntimePlatform.WindowsEditor)
+                    // Only an Android player gets the Android JNI wrapper; every other platform,
+                    // including editors, iOS and desktop builds, gets the GUIUtility buffer.
+                    if (Application.platform != RuntimePlatform.Android)
                     {
                         m_Wrapper = new ClipboardWrapper_Editor();
                     }
