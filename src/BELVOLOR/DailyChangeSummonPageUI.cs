@@ -139,8 +139,8 @@ namespace BELVOLOR
             _summonTencePrice = UIUtil.FindComponent<Text>(transform, "activityBg/SummonTenButton/summonCost/summonCostValue");
             _summonOnceOff = UIUtil.FindComponent<Transform>(transform, "activityBg/SummonOneButton/summonCost/discountBg").gameObject;
             _summonTenceOff = UIUtil.FindComponent<Transform>(transform, "activityBg/SummonTenButton/summonCost/discountBg").gameObject;
-            _remainSecLabel = UIUtil.FindComponent<Text>(transform, "activityBg/activityRemainTimeLabel");
-            _activityRemainSec = UIUtil.FindComponent<Text>(transform, "activityBg/roundRemainTimeLabel");
+            _remainSecLabel = UIUtil.FindComponent<Text>(transform, "activityBg/roundRemainTimeLabel");
+            _activityRemainSec = UIUtil.FindComponent<Text>(transform, "activityBg/activityRemainTimeLabel");
             _simpleDesLabel = UIUtil.FindComponent<Text>(transform, "activityBg/simpleDesBg/upLabel");
             onceIcon = UIUtil.FindComponent<Image>(transform, "activityBg/SummonOneButton/summonCost/icon");
             tenceIcon = UIUtil.FindComponent<Image>(transform, "activityBg/SummonTenButton/summonCost/icon");
