@@ -43,7 +43,7 @@ namespace BELVOLOR
 					PositionLocal = SourceCPPosLocal;
 					m_LastCPPosition = PositionLocal;
 					m_LastTargetCPPosition = TargetCPPosLocal;
-					m_State = EffectState.Pending;
+					m_State = EffectState.HideModel;
 					ShowModel(false);
 				}
 			}
