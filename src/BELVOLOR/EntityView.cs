@@ -338,6 +338,7 @@ namespace BELVOLOR
         /// </summary>
         protected void OnAttachComponent()
         {
+            m_ChildTransCacheDict.Clear();
             if (m_GameObject != null)
             {
                 // The skinned children are collected before layers are reset and before anything
@@ -753,6 +754,11 @@ namespace BELVOLOR
         {
             // The prefab is chosen by special boss first, then by camp: Blue gets the hero bar,
             // every other camp the monster bar.
+            if (m_EntityStatusBar != null)
+            {
+                m_EntityStatusBar.OnDestroy();
+                m_EntityStatusBar = null;
+            }
             if (Owner.ShouldCreateStatusBar())
             {
                 if (this.Owner is SpecialBoss)
