@@ -75,6 +75,7 @@ namespace BELVOLOR
         protected HUClassObjectPool<FrameTimeEntity> m_TimeEntityPool;
         protected List<FrameTimeEntity> m_TimeEntityList;
         protected bool m_bInitialized = false;
+        private readonly List<FrameTimeEntity> m_UpdateList = new List<FrameTimeEntity>();
         #endregion
 
         #region 构造，析构 ，初始化，结束
@@ -234,11 +235,16 @@ namespace BELVOLOR
         /// </summary>
         public void OnKeyFrame(int nFrameDelta)
         {
-            // Iterating from the end lets finished entries be removed in place. Entries added by
-            // callbacks during this pass land past i and wait for the next key frame.
-            for (int i = m_TimeEntityList.Count - 1; i >= 0; --i)
+            // A copy of the list is iterated from the end, so finished entries can be removed from
+            // the live list. Entries added by callbacks during this pass are not in the copy and
+            // wait for the next key frame.
+            m_UpdateList.Clear();
+            m_UpdateList.AddRange(m_TimeEntityList);
+            for (int i = m_UpdateList.Count - 1; i >= 0; --i)
             {
-                FrameTimeEntity entity = m_TimeEntityList[i];
+                FrameTimeEntity entity = m_UpdateList[i];
+                if (!m_TimeEntityList.Contains(entity))
+                    continue;
 
                 //usetime
                 entity.ElapsedTimer += nFrameDelta;
@@ -275,6 +281,8 @@ namespace BELVOLOR
 
                         if (entity.Function != null)
                             entity.Function(entity.UserData);
+                        if (!IsLive(entity))
+                            continue;
 
                     }
 
@@ -289,11 +297,11 @@ namespace BELVOLOR
                                 continue;
                         }
 
+                        m_TimeEntityList.Remove(entity);
                         //走到最后
                         if (entity.FinishFun != null)
                             entity.FinishFun(entity.UserData);
 
-                        m_TimeEntityList.RemoveAt(i);
                         m_TimeEntityPool.Recycle(entity);
                     }
                 }
@@ -313,6 +321,8 @@ namespace BELVOLOR
 
                         if (entity.Function != null)
                             entity.Function(entity.UserData);
+                        if (!IsLive(entity))
+                            continue;
                     }
 
                     // A DurationTime of 0 or less repeats until the entry is cancelled.
@@ -338,11 +348,11 @@ namespace BELVOLOR
                                 continue;
                         }
 
+                        m_TimeEntityList.Remove(entity);
                         //走到最后
                         if (entity.FinishFun != null)
                             entity.FinishFun(entity.UserData);
 
-                        m_TimeEntityList.RemoveAt(i);
                         m_TimeEntityPool.Recycle(entity);
                     }
 
@@ -368,6 +378,12 @@ namespace BELVOLOR
             FrameTimeEntity entity = m_TimeEntityPool.Spawn(true);
             entity.Reset();
             return entity;
+        }
+
+        private bool IsLive(FrameTimeEntity entity)
+        {
+            // A callback may cancel the entry it belongs to, or have it reset and reused.
+            return entity.Activate && m_TimeEntityList.Contains(entity);
         }
         #endregion
     }
