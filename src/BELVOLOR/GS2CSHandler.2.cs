@@ -118,16 +118,23 @@ namespace BELVOLOR
                     for (int i = 0; i < resData.RecordList.Count; i++)
                     {
                         var data = resData.RecordList[i];
-                        // Next-page records get no heroBaseID, no isHot and no hero lineup. Only
-                        // the text and vote fields are set.
+                        // Next-page records get no isHot. The hero id, lineup, text and vote
+                        // fields are set.
                         TeamRecItemData cData = new TeamRecItemData();
 
+                        cData.heroBaseID = resData.HeroBaseId;
                         cData.recordId = data.RecordID;
                         cData.userName = data.SenderName;
                         cData.content = data.Content;
                         cData.goodCount = data.Pros;
                         cData.badCount = data.Cons;
                         cData.recOperation = (CommentOperation)(data.MyOperation % 3);
+
+                        for (int j = 0; j < data.HeroList.Count; j++)
+                        {
+                            int posId = data.HeroList[j].TeamPosId;
+                            cData.HeroIDArray[posId - 1] = data.HeroList[j].HeroBaseID;
+                        }
 
                         commentList.Add(cData);
                     }
