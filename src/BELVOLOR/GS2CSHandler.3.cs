@@ -77,8 +77,8 @@ namespace BELVOLOR
         }
         static void EMsgToCsfromGsOverGuildBossBattle(ResOverGuildBossBattle resData)
         {
-            // Only the Awrong code is handled as a failure here; any other code, including other
-            // error codes, falls through to the reward branch.
+            // The Awrong code is handled as a failure here; any other code goes through
+            // CheckSuccess, and only a success reaches the reward branch.
             if (resData.ReqStatus.RcCode == (int)ReqResultCode.Awrong)
             {
                 // A boss that another member already killed is matched by this exact error string,
@@ -120,7 +120,7 @@ namespace BELVOLOR
                     DQWindowManager.Instance.OpenWindow<UIMessageBoxPopup>(bossKilledMessage);
                 }
             }
-            else
+            else if (CheckSuccess(resData.ReqStatus))
             {
                 // Rewards are applied to player state before the popup opens, so amounts already
                 // include them whether or not the player confirms.
