@@ -34,8 +34,8 @@ namespace BELVOLOR
                 }
                 // Slot i holds the hero whose PositionId is i + 1, so slots are 1-based positions
                 // mapped to 0-based array indexes; an empty position writes 0. The loop runs as
-                // many times as there are heroes, so positions beyond that count are never filled.
-                for (int i = 0; i < myHeoreList.Count; i++)
+                // many times as there are slots, so every position is looked up.
+                for (int i = 0; i < popupData.LeftHeroIDArray.Length; i++)
                 {
                     // FindInternal returns null when no hero sits at this position, which the
                     // branch below turns into hero id 0.
@@ -51,7 +51,7 @@ namespace BELVOLOR
                 }
                 // The right side mirrors the left, using the opponent list read from the board
                 // under WarriorArenaOppoHeroes.
-                for (int i = 0; i < otherHeroes.Length; i++)
+                for (int i = 0; i < popupData.RightHeroIDArray.Length; i++)
                 {
                     var target = otherHeoreList.FindInternal(t => t.ArenaOptionData.PositionId == i + 1);
                     if (target == null)
