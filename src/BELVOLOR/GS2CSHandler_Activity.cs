@@ -572,6 +572,7 @@ namespace BELVOLOR
             GS2CSHandler.BlackBoard.WriteInfo("ActivityCardList", uiData.userCardLevelList);
 
             uiData.popType = activityPopupType;
+            if (tabDatas.Count == 0) return;
             uiData.selectedTabData = tabDatas[0];
             uiData.activityPopupName = name;
             DQWindowManager.Instance.OpenWindow<UIActivityPopup>(uiData);
@@ -769,7 +770,7 @@ namespace BELVOLOR
             List<UIActivityTaskData> taskList = new List<UIActivityTaskData>();
             int costType = 0;
             int costId = 0;
-            if (resData.CommodityList != null)
+            if (resData.CommodityList != null && resData.CommodityList.Count > 0)
             {
                 // The coin shown in the header comes from the first commodity only.
                 costType = resData.CommodityList[0].Commodities.ConsumeType;
@@ -2816,6 +2817,7 @@ namespace BELVOLOR
             GS2CSHandler.BlackBoard.WriteInfo("ActivityCardList", uiData.userCardLevelList);
 
             uiData.popType = activityPopupType;
+            if (tabDatas.Count == 0) return;
             uiData.selectedTabData = tabDatas[0];
             uiData.activityPopupName = LocalizationHelper.FormatString("Local_CS_ZYY_231");
             DQWindowManager.Instance.OpenWindow<UIActivityPopup>(uiData);
