@@ -630,7 +630,7 @@ namespace BELVOLOR
                 }
                 PetInfo pet1 = GS2CSHandler.BuildPet(resData.MyPet, User.Me.UserId);
                 GS2CSHandler.BlackBoard.WriteInfo("MineMyPet", pet1);
-                PetInfo pet2 = GS2CSHandler.BuildPet(resData.EnemyPet, "ArenaOpponent");
+                PetInfo pet2 = GS2CSHandler.BuildPet(resData.EnemyPet, "MineOpponent");
                 GS2CSHandler.BlackBoard.WriteInfo("MineOppoPets", pet2);
                 GS2CSHandler.BlackBoard.WriteInfo("MineOppoHeroes", attackList);
                 GS2CSHandler.BlackBoard.WriteInfo("MineMyHeroes", defenceList);
