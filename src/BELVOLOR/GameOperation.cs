@@ -62,6 +62,9 @@ namespace BELVOLOR
             if (actor == null)
                 return;
 
+            if (IgnoreInput)
+                return;
+
             if (input.IsPointerOnUI(nIndex))
                 return;
 
