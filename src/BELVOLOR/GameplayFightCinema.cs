@@ -37,6 +37,10 @@ namespace BELVOLOR
 
 		protected bool m_UpdateTimescaleOnce;
 
+		private GameObject m_HiddenUICanvas;
+		private GameObject m_HiddenCanvas;
+		private GameObject m_HiddenSceneRoot;
+
 		public override EFightTag FightTag
 		{
 			get
@@ -75,18 +79,18 @@ namespace BELVOLOR
 			// before activation.
 			StateMachine.BlackBoard.GetInfo<GPFightCinemaBlackboard>(GPFightCinemaBlackboard.KEY).CurrentStoryboard = Storyboard;
             // Only root-level objects with these exact names are hidden, and OnDeactivate shows
-            // the same objects again. Any rename has to be made in both places.
-            GameObject ugui = GameObject.Find("UICanvas");
+            // the same objects again.
+            GameObject ugui = m_HiddenUICanvas = GameObject.Find("UICanvas");
             if(ugui != null)
             {
                 ugui.SetActive(false);
             }
-            ugui = GameObject.Find("Canvas");
+            ugui = m_HiddenCanvas = GameObject.Find("Canvas");
             if (ugui != null)
             {
                 ugui.SetActive(false);
             }
-            GameObject obj = GameObject.Find("s_1_m");
+            GameObject obj = m_HiddenSceneRoot = GameObject.Find("s_1_m");
             if (obj != null)
             {
                 if (obj.transform.parent == null)
@@ -104,17 +108,17 @@ namespace BELVOLOR
 		{
 			base.OnDeactivate();
 			MMLib.HUSingleton<CinemaManager>.Instance.Terminate();
-            GameObject ugui = GameObject.Find("UICanvas");
+            GameObject ugui = m_HiddenUICanvas;
             if (ugui != null)
             {
                 ugui.SetActive(true);
             }
-            ugui = GameObject.Find("Canvas");
+            ugui = m_HiddenCanvas;
             if (ugui != null)
             {
                 ugui.SetActive(true);
             }
-            GameObject obj = GameObject.Find("s_1_m");
+            GameObject obj = m_HiddenSceneRoot;
             if (obj != null)
             {
                 if (obj.transform.parent == null)
