@@ -51,7 +51,7 @@ namespace BELVOLOR
         #region 外部属性
         public int GirdWidthCount
 		{
-			get { return m_nGridHeighCount; }
+			get { return m_nGridWidthCount; }
 
 		}
 
@@ -121,7 +121,7 @@ namespace BELVOLOR
             m_nFcost = new int[m_nGridWidthCount * m_nGridHeighCount + 2];
             m_nParentX = new int[m_nGridWidthCount + 1, m_nGridHeighCount + 1];
             m_nParentY = new int[m_nGridWidthCount + 1, m_nGridHeighCount + 1];
-            m_nPathBank = new int[nLength];
+            m_nPathBank = new int[nLength * 2];
 #endregion
             int nIndex = 0;
             //阻挡区域
