@@ -54,17 +54,16 @@ namespace BELVOLOR
             else
             {
                 gameObject.SetActive(true);
-                // For an unranked entry (-1) this text is written but then hidden, because -1 is
-                // not above 3 and falls into the icon branch. No case matches -1, so the icon
-                // keeps its previous sprite.
+                // An unranked entry (-1) hides the icon and shows the unranked text.
                 if (thisData.RankOrder == -1)
                 {
+                    rankIcon.gameObject.SetActive(false);
+                    rankLabel.gameObject.SetActive(true);
                     rankLabel.text = LocalizationHelper.FormatString("Local_CS_JG_54");
                 }
-
                 // Ranks 1 to 3 use medal sprites and higher ranks show the number as text. Zero
-                // and negative values also take the icon branch.
-                if (thisData.RankOrder > 3)
+                // and other negative values also take the icon branch.
+                else if (thisData.RankOrder > 3)
                 {
                     rankIcon.gameObject.SetActive(false);
                     rankLabel.gameObject.SetActive(true);
