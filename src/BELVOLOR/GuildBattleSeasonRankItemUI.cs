@@ -76,14 +76,14 @@ namespace BELVOLOR
         {
             var thisData = (data as GuildBattleSeasonRankLineLoopData).data;
             // Unlike the Deco version, there is no null check here, so every loop entry must carry
-            // data. The -1 text is overwritten or hidden below, in the same way as in
-            // GuildBattleSeasonRankItemDeco.
+            // data. An unranked -1 entry shows its text with the rank icon hidden.
             if (thisData.RankOrder == -1)
             {
+                rankIcon.gameObject.SetActive(false);
+                rankLabel.gameObject.SetActive(true);
                 rankLabel.text = LocalizationHelper.FormatString("Local_CS_JG_54");
             }
-
-            if (thisData.RankOrder > 3)
+            else if (thisData.RankOrder > 3)
             {
                 rankIcon.gameObject.SetActive(false);
                 rankLabel.gameObject.SetActive(true);
