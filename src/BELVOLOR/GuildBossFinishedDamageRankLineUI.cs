@@ -104,10 +104,12 @@ namespace BELVOLOR
 			}
 
 			// Picks the reward row whose OrderUp..OrderBottom range holds this rank for this boss;
-			// the result is used without a null check.
+			// no reward items are shown when no row matches.
 			var prizeData = HUSingleton<GuildManager>.Instance.GuildBossRewardInfoList
 				.FindInternal(t => t.BossID == realdata.info.BossID && t.OrderUp <= realdata.info.rank
 				                                            && t.OrderBottom >= realdata.info.rank);
+			if (prizeData == null)
+				return;
 			var rewardList = new List<CommonReward>();
 			var reward1=CommonRewardHelper.SetCommonRewardFromData(prizeData.RewardType1, prizeData.RewardID1, prizeData.RewardValue1);
 			var reward2=CommonRewardHelper.SetCommonRewardFromData(prizeData.RewardType2, prizeData.RewardID2, prizeData.RewardValue2);
