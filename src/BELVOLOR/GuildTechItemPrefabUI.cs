@@ -47,9 +47,8 @@ namespace BELVOLOR
             if (!_isInit)
                 init();
             thisTechData = itemData;
-            // Selection picks frame 0 and no selection picks frame 1, while SetSelectState uses
-            // frame 1 and frame 2, so one state shows different frames depending on which path
-            // last ran.
+            // Selection picks frame 0 and no selection picks frame 1, the same frames
+            // SetSelectState uses.
             if (thisTechData.isSelect)
                 outLine.sprite = MMSingleton<UISpriteManager>.Instance.GetSprite("Guild", "3.13_skillframe_0");
             else
@@ -94,12 +93,12 @@ namespace BELVOLOR
         {
             if (isSelect)
             {
-                outLine.sprite = MMSingleton<UISpriteManager>.Instance.GetSprite("Guild", "3.13_skillframe_1");
+                outLine.sprite = MMSingleton<UISpriteManager>.Instance.GetSprite("Guild", "3.13_skillframe_0");
                 thisTechData.isSelect = true;
             }
             else
             {
-                outLine.sprite = MMSingleton<UISpriteManager>.Instance.GetSprite("Guild", "3.13_skillframe_2");
+                outLine.sprite = MMSingleton<UISpriteManager>.Instance.GetSprite("Guild", "3.13_skillframe_1");
                 thisTechData.isSelect = false;
             }
         }
