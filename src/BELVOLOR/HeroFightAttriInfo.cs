@@ -85,6 +85,7 @@ namespace BELVOLOR
             // and artifact percentages all collect fresh on each refresh.
             _percentBonusDic.Clear();
 
+            int suitSkillId = -1;
             foreach(KeyValuePair<int, int> item in _suitCountDic)
             {
                 int key = item.Key;
@@ -101,27 +102,28 @@ namespace BELVOLOR
                     }
                     if (count >= 6)
                     {
-                        // The change event is only sent when the set skill actually changes, so
-                        // listeners are not notified on every refresh.
-                        if (Owner.SuitSkill == null || Owner.SuitSkill.SkillId != suitInfo.SixSuitSkillId)
-                        {
-                            HUSingleton<MMMessageSystem>.Instance.CastEvent(this, new ChangeSuitSkillEventArgs(Owner.UserData.UserHeroId));
-                        }
-                        Owner.SetSuitSkill(suitInfo.SixSuitSkillId);
+                        suitSkillId = suitInfo.SixSuitSkillId;
                     }
                 }
-                // Each set with fewer than six pieces clears the set skill. Because dictionary
-                // order decides which set is checked last, a six-piece skill can be cleared by
-                // another set counted after it. With no set pieces at all, the loop does not run
-                // and the skill is left as it was.
-                if (count < 6)
+            }
+            // The change event is only sent when the set skill actually changes, so
+            // listeners are not notified on every refresh.
+            if (suitSkillId != -1)
+            {
+                if (Owner.SuitSkill == null || Owner.SuitSkill.SkillId != suitSkillId)
                 {
-                    if (Owner.SuitSkill != null)
-                    {
-                        HUSingleton<MMMessageSystem>.Instance.CastEvent(this, new ChangeSuitSkillEventArgs(Owner.UserData.UserHeroId));
-                    }
-                    Owner.SetSuitSkill(-1);
+                    HUSingleton<MMMessageSystem>.Instance.CastEvent(this, new ChangeSuitSkillEventArgs(Owner.UserData.UserHeroId));
                 }
+                Owner.SetSuitSkill(suitSkillId);
+            }
+            else
+            {
+                // Without any six-piece set, including when no set pieces are worn, the set skill is cleared.
+                if (Owner.SuitSkill != null)
+                {
+                    HUSingleton<MMMessageSystem>.Instance.CastEvent(this, new ChangeSuitSkillEventArgs(Owner.UserData.UserHeroId));
+                }
+                Owner.SetSuitSkill(-1);
             }
 
             //计算公会科技带来的属性加成，注意只计算和英雄同类型的科技
