@@ -133,6 +133,7 @@ namespace BELVOLOR
 			// no stale handlers.
 			OnLifeTimeFinishEvent = null;
 			m_bHasNotifyLifeTimeFinishEvent = false;
+			m_nElapsedTimer = 0;
 		}
 	}
 }
