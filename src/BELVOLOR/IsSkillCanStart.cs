@@ -13,9 +13,9 @@ namespace BELVOLOR
             if (null == skill)
                 return false;
 
-            // Skills flagged to ignore release conditions never pass this check.
+            // Skills flagged to ignore release conditions always pass this check.
             if ((skill.Config.SkillBehavior & (int)ESkillBehavior.IgnoreCondition) != 0) //忽略释放条件
-                return false;
+                return true;
 
             if ((skill.Config.SkillBehavior & (int)ESkillBehavior.CheckTargetArea) != 0)
             {
