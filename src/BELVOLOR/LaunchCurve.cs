@@ -60,7 +60,7 @@ namespace BELVOLOR
                 case LaunchState.Droping:
                     {
                         m_tempDropAccPos = TSVector3.Lerp(m_tempDropAccPos, m_targetHighPos, (accTime - m_nHoverTime - m_nLaunchTime) / (float)m_nDropTime);
-                        m_curPosition = m_targetHighPos + TSVector3.down * m_tempDropAccPos.y;//上下方向是x、z平面内，拿到向下的方向乘以目前的y轴距离是下次的变化向量
+                        m_curPosition = m_targetHighPos + TSVector3.down * (m_tempDropAccPos.y - m_StartPos.y);//上下方向是x、z平面内，拿到向下的方向乘以目前的y轴距离是下次的变化向量
                         if (accTime >= m_nHoverTime + m_nLaunchTime + m_nDropTime)
                         {
                             // At the end of the fall the position snaps back to the start exactly;
