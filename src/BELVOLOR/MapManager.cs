@@ -14,6 +14,8 @@ namespace BELVOLOR
     {
         protected List<GameObject> m_LoadedObjects;
         protected Action m_Callback;
+        private int m_FailedCount;
+        private bool m_Unloaded;
 
         public MapInfoTemplate Data { get; private set; }
         public bool IsLoaded { get; private set; }
@@ -27,6 +29,8 @@ namespace BELVOLOR
         {
             IsLoaded = false;
             m_LoadedObjects = new List<GameObject>(Data.MapObjects.Count);
+            m_FailedCount = 0;
+            m_Unloaded = false;
             m_Callback = callback;
             HUSingleton<GridNavManager>.Instance.Initialize(Data.NavGridPath);
             HUSingleton<RoomManager>.Instance.Initialize(Data.RoomInfoArray);
@@ -51,6 +55,8 @@ namespace BELVOLOR
         {
             IsLoaded = false;
             m_LoadedObjects = new List<GameObject>(Data.MapObjects.Count);
+            m_FailedCount = 0;
+            m_Unloaded = false;
             HUSingleton<GridNavManager>.Instance.Initialize(Data.NavGridPath);
             HUSingleton<RoomManager>.Instance.Initialize(Data.RoomInfoArray);
 
@@ -79,6 +85,8 @@ namespace BELVOLOR
         {
             IsLoaded = false;
             m_LoadedObjects = new List<GameObject>(Data.MapObjects.Count);
+            m_FailedCount = 0;
+            m_Unloaded = false;
             HUSingleton<GridNavManager>.Instance.Initialize(Data.NavGridPath);
             HUSingleton<RoomManager>.Instance.Initialize(Data.RoomInfoArray);
 
@@ -97,9 +105,23 @@ namespace BELVOLOR
         private void OnMapObjectLoadFinish(GameObject cloneObject, object param1)
         {
             MapObjectTemplate mapObject = param1 as MapObjectTemplate;
-            // Failed loads are not counted, so with any failure the finish event never fires.
+            // Objects arriving after Unload belong to no loaded map and are released at once.
+            if (m_Unloaded)
+            {
+                if (cloneObject != null)
+                {
+                    MMSingleton<ObjectManager>.Instance.ReleaseObject(cloneObject);
+                }
+                return;
+            }
+            // Failed loads are counted, so the finish event still fires.
             if (cloneObject == null || mapObject == null)
             {
+                m_FailedCount++;
+                if (m_LoadedObjects.Count + m_FailedCount == Data.MapObjects.Count)
+                {
+                    OnMapLoadFinish();
+                }
                 return;
             }
             cloneObject.name = mapObject.Name;
@@ -108,7 +130,7 @@ namespace BELVOLOR
             m_LoadedObjects.Add(cloneObject);
 
             // Loading completes only when every object has arrived, in whatever order they arrive.
-            if (m_LoadedObjects.Count == Data.MapObjects.Count)
+            if (m_LoadedObjects.Count + m_FailedCount == Data.MapObjects.Count)
             {
                 OnMapLoadFinish();
             }
@@ -122,6 +144,7 @@ namespace BELVOLOR
             }
             m_LoadedObjects.Clear();
             m_Callback = null;
+            m_Unloaded = true;
         }
 
         private void OnMapLoadFinish()
