@@ -87,6 +87,7 @@ namespace BELVOLOR
                 m_Target = target;
                 m_BindEffect = HUSingleton<EffectManager>.Instance.StartEffect(m_CurrentSource, m_Target, Config.EffectID, false);
                 m_LastBounceActorSet.Add(target.nInstanceID);
+                SourceSkill.OnProjectileHitUnit(this, m_Target);
                 // Checked after the jump, so the last counted bounce still switches target before
                 // the chain ends.
                 if (m_nBounceCounter > m_nBounceCount)
