@@ -107,6 +107,10 @@ namespace BELVOLOR
             // from 1.05 to 1.94 in steps of 0.01.
             int minTemp = (int)(min * 100 + 5);
             int maxTemp = (int)(max * 100 - 5);
+            if (maxTemp <= minTemp)
+            {
+                return min;
+            }
 
             float temp = (((FastRand() % (maxTemp - minTemp)) + minTemp) * 0.01f);
             temp = MathUtility.Round2Float(temp);
@@ -128,6 +132,10 @@ namespace BELVOLOR
             // FP is converted to long first, then narrowed to int.
             int minTemp = (int)(long)(min * 100 + 5);
             int maxTemp = (int)(long)(max * 100 - 5);
+            if (maxTemp <= minTemp)
+            {
+                return min;
+            }
 
             float temp = (((FastRand() % (maxTemp - minTemp)) + minTemp) * 0.01f);
             temp = MathUtility.Round2Float(temp);
