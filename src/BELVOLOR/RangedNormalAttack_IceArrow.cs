@@ -52,7 +52,11 @@ namespace BELVOLOR
                 {
                     // The Suppress flag is what sends the hit down the suppress branch of
                     // HandleProjectileHitUnit.
-                    HUSingleton<ProjectileManager>.Instance.CreateProjectile(m_Owner, actor, ProjectileID, this).EnableFlag(EProjectileFlag.Suppress);
+                    BaseProjectile projectile = HUSingleton<ProjectileManager>.Instance.CreateProjectile(m_Owner, actor, ProjectileID, this);
+                    if (projectile != null)
+                    {
+                        projectile.EnableFlag(EProjectileFlag.Suppress);
+                    }
                 }
             }
             else
