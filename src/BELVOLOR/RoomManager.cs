@@ -329,8 +329,8 @@ namespace BELVOLOR
         /// </summary>
         public bool IsInRoom(BaseTeam team, Room room)
         {
-            // The area is taken from CurrentRoom's layout, not from the room argument.
-            RoomLayout roomLayout = CurrentRoom.CurrentLayout;
+            // The area is taken from the room argument's current layout.
+            RoomLayout roomLayout = room.CurrentLayout;
             
             var area = GeometryArea.CreateGeometryArea(roomLayout.GetPosition(), FP.Zero, FP.Zero, EAreaType.Rectangle,  roomLayout.GetTotalSize()[0],  roomLayout.GetTotalSize()[2], 0, roomLayout.AngleY, EAreaPivot.Center);
             
