@@ -70,7 +70,14 @@ namespace BELVOLOR
             // index past the array, so the server lineup size must not exceed the slot count.
             for (int i = 0; i < thisData.myHeroList.Count; i++)
             {
-                myHeroItems[i].RefreshUI(thisData.myHeroList[i].HeroTemplate, thisData.myHeroList[i].Level);
+                if (thisData.myHeroList[i] == null)
+                {
+                    myHeroItems[i].RefreshUI(null, 0);
+                }
+                else
+                {
+                    myHeroItems[i].RefreshUI(thisData.myHeroList[i].HeroTemplate, thisData.myHeroList[i].Level);
+                }
             }
             // Remaining slots are cleared with null and 0, so a shorter lineup never keeps heroes
             // left over from a previous refresh.
@@ -80,7 +87,14 @@ namespace BELVOLOR
             }
             for (int k = 0; k < thisData.enemyHeroList.Count; k++)
             {
-                enemyHeroItems[k].RefreshUI(thisData.enemyHeroList[k].HeroTemplate, thisData.enemyHeroList[k].Level);
+                if (thisData.enemyHeroList[k] == null)
+                {
+                    enemyHeroItems[k].RefreshUI(null, 0);
+                }
+                else
+                {
+                    enemyHeroItems[k].RefreshUI(thisData.enemyHeroList[k].HeroTemplate, thisData.enemyHeroList[k].Level);
+                }
             }
             for (int l = thisData.enemyHeroList.Count; l < enemyHeroItems.Length; l++)
             {
