@@ -50,6 +50,7 @@ namespace BELVOLOR
                 {
                     // 卸载模型
                     ObjectManager.Instance.ReleaseObject(_model);
+                    _model = null;
                 }
                 return;
             }
