@@ -52,6 +52,7 @@ namespace BELVOLOR
             var buff = HUSingleton<BuffManager>.Instance.AddBuffBySkill(Owner, Owner, this, Config.BuffArray[0]);
             if (buff != null)
             {
+                m_LastBuff = buff.SourceBuff;
                 buff.SetExtraParam(EStackFloatParam.fAttrModifyRatio, 0);
                 buff.SetExtraParam(EStackIntParam.nAttrModifyValue, Config.ValueIntArray[0]);
                 buff.SetExtraParam(EStackIntParam.nAttrTypeValue, Config.ValueIntArray[1]);
