@@ -22,7 +22,8 @@ namespace BELVOLOR
 
         private void OnAttackMissHandler(HurtEventMsg hurtEventMsg)
         {
-            IgnoreImpactByDamageBehaviour(hurtEventMsg);
+            if (IgnoreImpactByDamageBehaviour(hurtEventMsg))
+                return;
             // A dead owner does not retaliate.
             if (m_Owner.IsLogicDeath())
                 return;
