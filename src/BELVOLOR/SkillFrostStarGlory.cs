@@ -55,10 +55,10 @@ namespace BELVOLOR
             {
                 // 增加魔法攻击力10%
                 // - [Config.ValueIntArray[0]=10]  增加属性百分比
-                bs.SetExtraParam(EStackIntParam.nAttrModifyValue, Config.ValueIntArray[0]);
-                // The value is added as a flat amount: the ratio is zeroed, so despite the 10%
-                // label, 10 is added directly.
-                bs.SetExtraParam(EStackFloatParam.fAttrModifyRatio, 0f);
+                bs.SetExtraParam(EStackIntParam.nAttrModifyValue, 0);
+                // The value is applied as a percentage: the flat amount is zeroed and the
+                // configured percent is set as the ratio.
+                bs.SetExtraParam(EStackFloatParam.fAttrModifyRatio, Config.ValueIntArray[0] / 100f);
 
                 // 属性类型
                 // - [Config.ValueIntArray[1]=2] 0 物理攻击. 1 魔法攻击 2 生命
