@@ -103,8 +103,8 @@ namespace BELVOLOR
                     {
                         // 护盾破碎后添加减速
                         // - [Config.ValueIntArray[2]=20] 移动速度减低百分比
-                        bs.SetExtraParam(EStackIntParam.nAttrModifyValue, Config.ValueIntArray[2]);
-                        bs.SetExtraParam(EStackFloatParam.fAttrModifyRatio, 0f);
+                        bs.SetExtraParam(EStackIntParam.nAttrModifyValue, 0);
+                        bs.SetExtraParam(EStackFloatParam.fAttrModifyRatio, -Config.ValueIntArray[2] * 0.01f);
                         // - [Config.ValueIntArray[3]=3] 属性值类型
                         bs.SetExtraParam(EStackIntParam.nAttrTypeValue, Config.ValueIntArray[3]);
                         // - [Config.ValueIntArray[4]=5]  持续时间
