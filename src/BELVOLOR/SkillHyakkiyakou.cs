@@ -38,9 +38,9 @@ namespace BELVOLOR
         {
             base.OnSpellFxStart();
 
-            // The circle uses m_CachePosition from the previous calculation, since
-            // CalculateTransform runs only later in OnSpellStart; the small lift keeps it above
-            // the floor.
+            // The spawn spot is calculated here so the circle shows where the summons appear;
+            // the small lift keeps it above the floor.
+            CalculateTransform();
             m_TeleportationCircleFx = HUSingleton<EffectManager>.Instance.StartEffect(m_Owner, m_CachePosition + TSVector3.up * 0.008f, Config.EffectArray[0]);
         }
 
@@ -56,9 +56,9 @@ namespace BELVOLOR
 
             _ = HUSingleton<EffectManager>.Instance.StartEffect(m_Owner, m_Owner, Config.EffectArray[1]);
 
-            // Position is computed after scheduling, and is in place before any summon spawns
-            // provided the delay is not zero.
-            CalculateTransform();
+            // Position is computed here only if OnSpellFxStart has not already done so.
+            if (!m_bHasCalculateTrans)
+                CalculateTransform();
         }
 
         private void CreateSummonByTimer(object userData)
@@ -108,7 +108,7 @@ namespace BELVOLOR
             var targetTeam = HUSingleton<TeamManager>.Instance.GetEnemyTeam(m_Owner);
             var team = targetTeam != null ? targetTeam : m_Owner.Team;
 
-            var teamMeanInfo = HUSingleton<TeamManager>.Instance.GetMeanInfoLogic(team.InstanceID);
+            var teamMeanInfo = team != null ? HUSingleton<TeamManager>.Instance.GetMeanInfoLogic(team.InstanceID) : null;
             // With no mean info or at most one living member, spawns one unit in front of the
             // owner instead.
             if (teamMeanInfo == null || (team != null && team.AliveMemberCount <= 1))
@@ -133,6 +133,7 @@ namespace BELVOLOR
                 case ECleanupReason.Settlement:
                     m_Owner.CleanupChild(EInvokedTag.Tag1);
                     HUSingleton<FrameTimerManager>.Instance.CancelInvoke(CreateSummonByTimer);
+                    OnFinishCreateSummon(null);
                     break;
             }
         }
