@@ -41,7 +41,7 @@ namespace BELVOLOR
             TSVector3 centerPosition = m_Owner.Position;
             // Centres the row on the owner's forward line: with 3 copies the start is -1, so with
             // an offset of 1 the lateral slots are -1, 0 and 1.
-            float fStartCenter = -(nSummonNumber - 1) * 0.5f;
+            float fStartCenter = -(nSummonNumber - 1) * 0.5f * fPositionOffset;
             for (int i = 0; i < nSummonNumber; i++)
             {
                 // Rotating the local offset by the owner's rotation keeps the row in front of the
