@@ -66,7 +66,10 @@ namespace BELVOLOR
                 buffStackData.SetExtraParam(EStackIntParam.nHurtTypeValue, (int)this.Config.HurtType);
                 // Stores the friend's instance ID on the buff along with the damage, damage type
                 // and lifetime.
-                buffStackData.SetExtraParam(EStackIntParam.nExtraValue1, m_FriendTarget.nInstanceID);
+                if (this.m_FriendTarget != null)
+                {
+                    buffStackData.SetExtraParam(EStackIntParam.nExtraValue1, m_FriendTarget.nInstanceID);
+                }
                 buffStackData.SetExtraParam(EStackIntParam.nLifeTime, lifeTime);
             }
         }
