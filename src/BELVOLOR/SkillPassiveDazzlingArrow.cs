@@ -25,7 +25,10 @@ namespace BELVOLOR
 
         private void OnAttackMissHandler(HurtEventMsg hurtEventMsg)
         {
-            IgnoreImpactByDamageBehaviour(hurtEventMsg);
+            if (IgnoreImpactByDamageBehaviour(hurtEventMsg))
+            {
+                return;
+            }
 
             if (m_Owner.IsLogicDeath())
             {
