@@ -87,10 +87,10 @@ namespace BELVOLOR
             }
 
             // Damage is ValueIntArray[2] percent of the owner's own armour. Example: 200 armour at
-            // 50 is 100. The owner is both source and target.
+            // 50 is 100. The owner is the source and the enemy gaining the status is the target.
             int hurtDamage = MathUtility.RoundToInt(m_Owner.Attr.Armour * m_Config.ValueIntArray[2] * 0.01f);
-            DamageManager.Instance.DoHurt(m_Owner, m_Owner, hurtDamage, m_Config.HurtType, EHurtBy.Skill);
-            EffectManager.Instance.StartEffect(m_Owner, m_Owner, m_Config.HitEffectID);
+            DamageManager.Instance.DoHurt(m_Owner, target, hurtDamage, m_Config.HurtType, EHurtBy.Skill);
+            EffectManager.Instance.StartEffect(m_Owner, target, m_Config.HitEffectID);
         }
 
         protected override void Cleanup(ECleanupReason reason)
