@@ -97,6 +97,7 @@ namespace BELVOLOR
                 case ECleanupReason.CastInterrupted:
                 case ECleanupReason.Death:
                 case ECleanupReason.Settlement:
+                    FrameTimerManager.Instance.CancelInvoke(DoSummonUndead);
                     m_Owner.CleanupChild(EInvokedTag.Tag1);
                     break;
             }
