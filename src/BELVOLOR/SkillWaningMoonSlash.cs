@@ -29,7 +29,10 @@ namespace BELVOLOR
         /// </summary>
         private void OnAttackMissHandler(HurtEventMsg hurtEventMsg)
         {
-            IgnoreImpactByDamageBehaviour(hurtEventMsg);
+            if (IgnoreImpactByDamageBehaviour(hurtEventMsg))
+            {
+                return;
+            }
 
             if (m_Owner.IsLogicDeath())
             {
