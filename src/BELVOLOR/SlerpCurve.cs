@@ -18,9 +18,9 @@ namespace BELVOLOR
             posEnd.y = posStart.y;
             TSVector3 vecDis = posEnd - posStart;
             FP fDisHalf = vecDis.magnitude * FP.Half;
-            if (fArcHeight < FP.Zero)
+            if (fArcHeight <= FP.Zero)
             {
-                // A negative height becomes 1; a height of zero still divides by zero below.
+                // A height that is zero or negative becomes 1.
                 fArcHeight = FP.One;
             }
             // Centre depth from chord and sagitta: half chord 4 and height 2 give (16-4)/4 = 3, a
