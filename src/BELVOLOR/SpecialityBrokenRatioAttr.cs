@@ -53,7 +53,7 @@ namespace BELVOLOR
             }
             
             // 只有真正的物理暴击和魔法暴击才会起作用
-            if (hurtBy == EHurtBy.Attack || hurtBy == EHurtBy.AttackCrit)
+            if (hurtBy == EHurtBy.AttackCrit)
             {
                 // Config value 2 percent off attribute type 3 on the target, lasting config value
                 // 4.
