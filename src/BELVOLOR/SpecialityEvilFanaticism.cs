@@ -25,10 +25,10 @@ namespace BELVOLOR
                 this, Config.BuffArray[0]);
             if (buffData != null)
             {
-                // Config value 0 is a flat amount, not a percentage, since the ratio is set to
+                // Config value 0 is a percentage, applied through the ratio; the flat amount is
                 // zero.
-                buffData.SetExtraParam(EStackIntParam.nAttrModifyValue, Config.ValueIntArray[0]);
-                buffData.SetExtraParam(EStackFloatParam.fAttrModifyRatio, 0.0f);
+                buffData.SetExtraParam(EStackIntParam.nAttrModifyValue, 0);
+                buffData.SetExtraParam(EStackFloatParam.fAttrModifyRatio, Config.ValueIntArray[0] * 0.01f);
                 buffData.SetExtraParam(EStackIntParam.nAttrTypeValue, Config.ValueIntArray[1]);
                 buffData.SetExtraParam(EStackIntParam.nLifeTime, Config.ValueIntArray[3]);
             }
