@@ -115,12 +115,15 @@ namespace BELVOLOR
 
             LevelText = TransformUtil.FindComponent<TextMeshProUGUI>(m_Transform, "Info/LevelText");
             TinyNationIcon = TransformUtil.FindComponent<Image>(m_Transform, "Info/TinyNationIcon");
-            this.SetLevel(m_EntityView.Owner.Attr.Level);
-            // Negative country values become -1 before the cast, and only a non-None country lets
-            // the nation icon be shown later.
-            HeroCountryType countryType = (HeroCountryType)(m_EntityView.Owner.CountryType >=0 ? m_EntityView.Owner.CountryType : -1);
-            m_bEnableShowTinyNationIcon = countryType != HeroCountryType.None;
-            this.SetTinyNationIcon(countryType);
+            if (m_EntityView.Owner != null)
+            {
+                this.SetLevel(m_EntityView.Owner.Attr.Level);
+                // Negative country values become -1 before the cast, and only a non-None country lets
+                // the nation icon be shown later.
+                HeroCountryType countryType = (HeroCountryType)(m_EntityView.Owner.CountryType >=0 ? m_EntityView.Owner.CountryType : -1);
+                m_bEnableShowTinyNationIcon = countryType != HeroCountryType.None;
+                this.SetTinyNationIcon(countryType);
+            }
 
 			m_EffectUITrans = TransformUtil.FindComponent<Transform>(m_GameObject.transform, "EffectUI");
         }
