@@ -119,6 +119,9 @@ namespace BELVOLOR
         {
             base.OnUpdatePost();
 
+            if (m_LocalTeam == null)
+                return;
+
             bool results = true;
 
             for (int i = 0; i < m_LocalTeam.Members.Count; i++)
