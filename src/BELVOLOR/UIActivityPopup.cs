@@ -695,12 +695,13 @@ namespace BELVOLOR
                     ChangePage(_selectedData);
                     break;
                 case UIMsgId.NotifyRemoveLevelGiftTabData:
-                    // This follows the same remove order as the bought-gift path, but here the tab
-                    // is removed before the flags are refreshed.
+                    // This follows the same remove order as the bought-gift path: the flags are
+                    // refreshed before the tab is removed.
                     int tabIndex = GetTabIndexInArray();
                     _selectedData = _winData.tabItemLoopData[tabIndex].tabData;
-                    RemoveTabs(_selectedTabIndex, tabIndex);
                     RefreshTabs(tabIndex);
+                    RemoveTabs(_selectedTabIndex, tabIndex);
+                    _selectedData = _winData.tabItemLoopData[tabIndex].tabData;
                     _selectedTabIndex = tabIndex;
                     ChangeTab(_selectedData, tabIndex, true);
                     break;
@@ -835,12 +836,11 @@ namespace BELVOLOR
 
             // The page countdown stops at zero; SetActivityTime from the page sets it again when a
             // new page reports its time.
-            if (_activityTimeLeft <= 0)
-                return;
-            timeCount += Time.deltaTime;
+            if (_activityTimeLeft > 0)
+                timeCount += Time.deltaTime;
             // Each page refresh gets the same decremented value; only the page that is currently
             // active draws it, because the others are hidden.
-            if(timeCount > 1)
+            if(_activityTimeLeft > 0 && timeCount > 1)
             {
                 _activityTimeLeft--;
                 if (_listActivity.gameObject.activeSelf)
