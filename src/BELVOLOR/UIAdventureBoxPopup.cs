@@ -48,11 +48,11 @@ namespace BELVOLOR
 				DQWindowManager.Instance.CloseWindow<UIAdventureBoxPopup>();
 			};
 			
-			// The check uses only the silver key count, whatever the box type; the server request
-			// sends the grid index.
+			// The check uses the gold key count for a boss box and the silver key count otherwise;
+			// the server request sends the grid index.
 			UIEventListener.Get(_openBtn).OnClick = (GameObject a, PointerEventData b) =>
 			{
-				if (User.Me.SilverKey > 0)
+				if ((_boxData.GridInfo.Type == AdvGridType.首领宝箱 ? User.Me.GoldKey : User.Me.SilverKey) > 0)
 				{
 					CS2GSHandler.ReqAdventureBoxOpen(_boxData.GridIndex);
 				}
