@@ -186,8 +186,7 @@ namespace BELVOLOR
         }
         /// <summary>
         /// Rebuilds the slot map from the saved team, where PositionId is 1-based and becomes slot
-        /// index 0 to 4. Saved heroes are only shown and mapped here; InPositionHeroUserId is
-        /// cleared but not refilled.
+        /// index 0 to 4. Saved heroes are shown, mapped and added to InPositionHeroUserId here.
         /// </summary>
         private void RefreshTeamUI()
         {
@@ -206,6 +205,12 @@ namespace BELVOLOR
                     int posIndex = _data.myTeamHero[i].ReplayOptionData.PositionId - 1;
                     _heroItems[posIndex].gameObject.SetActive(true);
                     ReplayActorInfo info = _data.myTeamHero[i];
+                    HeroInfo hero = User.Me.GetHeroes().FindInternal(t => t.UserHeroId == info.UserHeroId);
+                    if (hero != null)
+                    {
+                        _heroItems[posIndex].RefreshFightHeroBtnUI(hero.HeroTemplate, hero.Level, hero.UserHeroId, posIndex, hero.UserData.IsResonance);
+                    }
+                    _data.InPositionHeroUserId.Add(info.UserHeroId);
                     // Dictionary.Add throws if two saved heroes share a position.
                     _data.teamPosData.Add(posIndex, info.UserHeroId);
                 }
