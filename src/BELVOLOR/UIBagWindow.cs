@@ -189,10 +189,13 @@ namespace BELVOLOR
             var msgID = e.MsgId;
             switch (msgID)
             {
-                // This rebuilds the fragment list into the shared scroll view even when another
-                // tab is showing.
+                // This rebuilds the fragment list into the shared scroll view only while the
+                // fragment tab is showing.
                 case (int)MMMessageExtension.Logic2UIMsgID.ADD_FRAG_MSG:
-                    CreateFrags();
+                    if (_curPageTag == "fragTag")
+                    {
+                        CreateFrags();
+                    }
                     break;
                 case (int)MMMessageExtension.Logic2UIMsgID.EQUIP_ADD_LIST_UPDATE_MSG:
                     SetValidEquipList();
@@ -201,8 +204,11 @@ namespace BELVOLOR
                     break;
                 case (int)MMMessageExtension.Logic2UIMsgID.ADD_EQUIP_MSG:
                     SetValidEquipList();
-                    CreateEquips();
-                    RefreshUI();
+                    if (_curPageTag == "equipmentTag")
+                    {
+                        CreateEquips();
+                        RefreshUI();
+                    }
                     break;
                 case (int)MMMessageExtension.Logic2UIMsgID.ADD_ITEM_MSG:
                 case (int)MMMessageExtension.Logic2UIMsgID.ADD_EQUIP_BOX_MSG:
@@ -302,11 +308,13 @@ namespace BELVOLOR
             // The suit selection resets to the first entry and the list drops its suit and slot
             // filters only when arriving from another tab. Calls from the filter and suit message
             // handlers find _curPageTag already set to "equipmentTag", so the filtered list they
-            // just built is kept. CurrentSuitID and CurrentFilterType are not cleared here, so the
-            // next SetValidEquipList applies them again.
+            // just built is kept. CurrentSuitID and CurrentFilterType are cleared as well, so the
+            // next SetValidEquipList keeps the unfiltered list.
             if (_curPageTag != "equipmentTag" && sender == _tagEquip.gameObject)
             {
                 RefreshSuitSelectItem(0);
+                _uiBagData.CurrentSuitID = -1;
+                _uiBagData.CurrentFilterType = EquipType.NONE;
                 _uiBagData.EquipList = User.Me.GetEquips().FindAllInternal(e => e.HeroOwner == null);
             }
             // The tab is tracked by GameObject name, so the "equipmentTag" and "fragTag"
