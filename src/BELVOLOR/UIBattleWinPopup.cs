@@ -41,6 +41,7 @@ namespace BELVOLOR
         private SkeletonGraphic _wing;
         private GameObject mainPart;
         private CanvasGroup mainPartCanvas;
+        private static ScheduleInfo _closeSchedule;
 
         protected override void LoadContent()
         {
@@ -68,6 +69,7 @@ namespace BELVOLOR
             // group 29 is unfinished.
             UIEventListener.Get(_continueButton.gameObject).OnClick = delegate (GameObject a, PointerEventData b)
             {
+                DisarmCloseSchedule();
                 if (_pageData.OnContinue != null)
                 {
                     _pageData.OnContinue();
@@ -89,6 +91,7 @@ namespace BELVOLOR
             // event that NextStage sends.
             UIEventListener.Get(_nextButton.gameObject).OnClick = delegate (GameObject a, PointerEventData b)
             {
+                DisarmCloseSchedule();
                 if (_pageData.OnContinue != null)
                 {
                     _pageData.OnContinue();
@@ -121,6 +124,7 @@ namespace BELVOLOR
 
                     return;
                 }
+                DisarmCloseSchedule();
                 DQWindowManager.Instance.CloseWindow<UIBattleWinPopup>();
 
             };
@@ -165,14 +169,20 @@ namespace BELVOLOR
             _particles.Play();
 
             // Auto-closes 5 seconds of server time after opening. The name check stops a second
-            // schedule from being added while one is still pending.
+            // schedule from being added while one is still pending; a pending one is re-armed instead.
             if (!HUSingleton<ScheduleManager>.Instance.ContainSchedule("CloseBattleWinPopup"))
             {
                 var tempScheduleInfo = new ScheduleInfo();
                 tempScheduleInfo.ScheduleName = "CloseBattleWinPopup";
                 tempScheduleInfo.STime = HUSingleton<ScheduleManager>.Instance.ServerTime + 5;
                 tempScheduleInfo.ArriveAction = CloseWindow;
+                _closeSchedule = tempScheduleInfo;
                 HUSingleton<ScheduleManager>.Instance.AddSchedule(tempScheduleInfo);
+            }
+            else if (_closeSchedule != null)
+            {
+                _closeSchedule.STime = HUSingleton<ScheduleManager>.Instance.ServerTime + 5;
+                _closeSchedule.ArriveAction = CloseWindow;
             }
 
         }
@@ -182,6 +192,14 @@ namespace BELVOLOR
         {
             HUSingleton<MMMessageSystem>.Instance.CastEvent(106, "Logic2UI");
            
+        }
+
+        private void DisarmCloseSchedule()
+        {
+            if (_closeSchedule != null)
+            {
+                _closeSchedule.ArriveAction = () => { };
+            }
         }
 
         /// <summary>
