@@ -179,6 +179,8 @@ namespace BELVOLOR
             {
                 if (taskData.taskStatus == TaskStatus.collected)
                 {
+                    _collectBtn.gameObject.SetActive(false);
+                    _goBtn.gameObject.SetActive(false);
                     _completeBtn.gameObject.SetActive(true);
                 }
                 else
