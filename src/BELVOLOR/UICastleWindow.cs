@@ -452,10 +452,9 @@ namespace BELVOLOR
                 return;
             }
             
-            // Any non-zero, non-minus-one state turns the dot on. The panel is then set inactive
-            // in both branches, so the carnival button never appears from this method.
+            // Any non-zero, non-minus-one state turns the dot on. The panel is then shown.
             _carnivalNewSign.SetNewDot(state == 0 ? false : true);
-            _carnivalPanel.gameObject.SetActive(false);
+            _carnivalPanel.gameObject.SetActive(true);
         }
 
         void SetLevelGiftBtn()
