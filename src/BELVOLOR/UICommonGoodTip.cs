@@ -57,6 +57,7 @@ namespace BELVOLOR
             _nameLable.text = _uiData.name;
             _goodIconImg.sprite = MMSingleton<UISpriteManager>.Instance.GetSpriteByPath(_uiData.iconPath);
             _desLable.text = _uiData.des;
+            _sourceLable.text = _uiData.source;
             // The time row is hidden when showTime is zero or less, but its text is still set.
             _showTimeObj.SetActive(_uiData.showTime > 0);
             _showTimeLable.text = LocalizationHelper.FormatString("Local_CS_JG_42", _uiData.showTime);
