@@ -135,11 +135,14 @@ namespace BELVOLOR
                 _stars.sprite = UIUtil.GetStarLevelSprite(_thisEquipInfo.EquipTemplate.EquipStar);
                 _starsRect.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, UIUtil.GetStarImageWidth(_thisEquipInfo.EquipTemplate.EquipStar));
 
-                // Level 0 leaves the text as it was, so a cell reused for a new piece can keep the
-                // previous piece's level.
+                // Level 0 clears the text, so a cell reused for a new piece shows no stale level.
                 if(_thisEquipInfo.UserData.Level != 0)
                 {
                     _equipLevel.text = string.Format(" {0}", _thisEquipInfo.UserData.Level.ToString());
+                }
+                else
+                {
+                    _equipLevel.text = string.Empty;
                 }
             }
             else
