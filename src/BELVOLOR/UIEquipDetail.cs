@@ -180,7 +180,8 @@ namespace BELVOLOR
 
             int level = _uiEquipDetail.UserData.Level;
 
-            // Level 0 shows no text change, so a previous item's +level may remain visible.
+            // Level 0 hides the level badge.
+            _equipLevelPanel.SetActive(level > 0);
             if(level > 0)
             {
                 _equipLevel.text = string.Format("+{0}", level);
