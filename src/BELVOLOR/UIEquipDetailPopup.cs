@@ -62,8 +62,7 @@ namespace BELVOLOR
             // Loaded once so RefreshUI can clone extra attribute rows when the item has more extra
             // attributes than the prefab holds.
             _attriLinePrefab = MMSingleton<ResourceManager>.Instance.Load<GameObject>("Assets/Contents/Prefab/UIWindowPrefab/HeroDetailWindow/equipAttriItem.prefab", EUnloadResType.LongTime);
-            // attriItems is captured here, once, so rows cloned later by RefreshUI are never added
-            // to this array.
+            // attriItems is captured here, and captured again by RefreshUI after it clones rows.
             attriItems = UIUtil.SetComponentsInChildren<UIEquipAttriItem>(_equipAttrPanel);
 
             LoadContent();
@@ -350,7 +349,8 @@ namespace BELVOLOR
             _starUpDot.SetNewDot(User.Me.IsEquipStarUpAvailable(equipInfo));
 
             int level = equipInfo.UserData.Level;
-            // At level 0 the label is not written, so it keeps whatever text it had before.
+            // At level 0 the level panel is hidden.
+            _equipLevelPanel.SetActive(level > 0);
             if (level > 0)
             {
                 _equipLevel.text = string.Format("{0}", level);
@@ -373,6 +373,7 @@ namespace BELVOLOR
                 {
                     GameObject attriLine = Instantiate(_attriLinePrefab, _equipAttrPanel);
                 }
+                attriItems = UIUtil.SetComponentsInChildren<UIEquipAttriItem>(_equipAttrPanel);
             }
 
             _rectTransform.sizeDelta = new Vector2(_rectTransform.rect.width, _rectHeight + 30 * attriList.Count);
