@@ -42,8 +42,8 @@ namespace BELVOLOR
                 EUnloadResType.eUnloadSceneUnused);
 
             LoadContent();
-            // The component array is taken here, once, so lines instantiated later are not in it
-            // and indexing past its end would fail.
+            // The component array is taken here and taken again whenever new lines are
+            // instantiated, so it always covers every row.
             attriItems = _equipAttrPanel.SetComponentsInChildren<UIEquipAttriItem>();
             _isInit = true;
         }
@@ -119,6 +119,7 @@ namespace BELVOLOR
                     var lineObj = Instantiate(_attriLinePrefab, _equipAttrPanel); 
                     new UIEquipAttriItem().SetTransform(lineObj);
                 }
+                attriItems = _equipAttrPanel.SetComponentsInChildren<UIEquipAttriItem>();
             }
             _rectTransform.sizeDelta = new Vector2(_rectTransform.rect.width, _rectHeight + 30 * ecList.Count);
 
