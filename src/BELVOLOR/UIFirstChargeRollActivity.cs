@@ -185,7 +185,7 @@ namespace BELVOLOR
             _indicatorParent.transform.localEulerAngles = Vector3.zero;
             // Fourteen full turns plus 292.5 plus 45 per slot, taken as negative; for slot 2 that
             // is -(5040 + 292.5 + 90) = -5422.5 degrees before the offset.
-            inAni = _indicatorParent.GetComponent<RectTransform>().DOLocalRotate(new Vector3(0, 0, -(360 * 14 + 292.5f + 45 * itemID) + addUp), 4.8f, RotateMode.Fast).SetEase(rotateCurveHere);
+            inAni = _indicatorParent.GetComponent<RectTransform>().DOLocalRotate(new Vector3(0, 0, -(360 * 14 + 292.5f + 45 * itemID) + addUp), 4.8f, RotateMode.FastBeyond360).SetEase(rotateCurveHere);
             // RefreshUI clears isAnimating, so the start button responds again only after the
             // pointer stops.
             inAni.OnComplete(() =>
