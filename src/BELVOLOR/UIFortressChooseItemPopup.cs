@@ -72,7 +72,7 @@ namespace BELVOLOR
             int i;
 
             // Stops at the shorter of slot count and item count; slots beyond ValidItems.Length
-            // keep whatever active state they had before.
+            // are hidden afterwards.
             for (i = 0; i < this._chooseItemArray.Length && i < _uiData.ValidItems.Length; i++)
             {
                 if(_uiData.ValidItems[i]!=null)
@@ -84,6 +84,10 @@ namespace BELVOLOR
                 {
                     this._chooseItemArray[i].gameObject.SetActive(false);
                 }
+            }
+            for (; i < this._chooseItemArray.Length; i++)
+            {
+                this._chooseItemArray[i].gameObject.SetActive(false);
             }
             desLabel.text = LocalizationHelper.FormatString("Local_CS_JG_236",1);
             // Name and effect labels show only while an index is selected; a null item at that
