@@ -51,6 +51,7 @@ namespace BELVOLOR
         {
             base.Init();
             UIEventListener.Get(_FortressButton.gameObject).OnClick = On_FortressButton_Click;
+            UIEventListener.Get(_backButton.gameObject).OnClick = On_backButton_Click;
         }
 
         protected override void InitEventListener()
@@ -86,11 +87,11 @@ namespace BELVOLOR
         {
         }
         /// <summary>
-        /// Not bound to the back button in Init, so nothing calls it from a click.
+        /// Bound to the back button in Init.
         /// </summary>
         private void On_backButton_Click(GameObject obj, PointerEventData eventData)
         {
-            DQWindowManager.Instance.CloseWindow<UIArenaEntranceWindow>();
+            DQWindowManager.Instance.CloseWindow<UIFortressEntranceWindow>();
             DQWindowManager.Instance.OpenWindow<UICastleWindow>();
         }
 
