@@ -156,10 +156,19 @@ namespace BELVOLOR
             if (isOn)
             {
                 // A random start delay of 0 to 0.5 seconds keeps highlighted nodes from pulsing in
-                // sync. If the state changes during the delay, the delayed callback still starts
+                // sync. If the state changes during the delay, the delayed callback does not start
                 // the sequence.
                 MMSingleton<CoroutineManager>.Instance.Invoke(() => 
                 {
+                    if (_uiNodeData.NodeState != UIFortressNodeState.HIGHLIGHT)
+                    {
+                        return;
+                    }
+                    if (_heartBeatSeq != null)
+                    {
+                        _heartBeatSeq.Kill();
+                    }
+                    this.transform.localScale = Vector3.one;
                     if (_uiNodeData.BaseNodeInfo.NodeType== FortressNodeType.首领)
                     {
                         // Boss nodes pulse less, to 1.2 times size over 0.4 seconds, against 1.7
