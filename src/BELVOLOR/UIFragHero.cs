@@ -73,11 +73,12 @@ namespace BELVOLOR
             if (myHeroTemplate.CountryType != HeroCountryType.NONE)
             {
                 _heroCountry.sprite = MMSingleton<UISpriteManager>.Instance.GetSprite("Hero", UIUtil.GetColoredNationIconSpriteNameByHeroNation(myHeroTemplate.CountryType));
+                _heroCountry.gameObject.SetActive(true);
             }
             else
             {
-                // Pooled rows are never set active again here, so a row reused after a hero
-                // without a nation keeps its icon hidden.
+                // Pooled rows are set active again above, so a row reused after a hero
+                // without a nation shows its icon again.
                 _heroCountry.gameObject.SetActive(false);
             }
 
