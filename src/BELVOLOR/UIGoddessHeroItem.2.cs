@@ -59,6 +59,8 @@ namespace BELVOLOR
             UIEventListener.Get(_confirmBtn).OnClick = (go, evt) =>
             {
                 MMLogger.Log("确定选择");
+                if (_selectedHero == null)
+                    return;
                 // Sends the hero picked in the list for the box; _selectedHero is set by
                 // CreatHeroList or by a tap.
                 CS2GSHandler_Goddess.ReqAddHero(_selectedHero.UserHeroId, _uiData.boxIndex, true);
@@ -81,7 +83,7 @@ namespace BELVOLOR
         /// <summary>
         /// Rebuilds the rows from heroList and marks the row at _selectedIndex as selected. Open
         /// resets that index to 0, so the first hero starts out picked. With an empty list no row
-        /// matches and _selectedHero keeps its earlier value.
+        /// matches and _selectedHero stays null.
         /// </summary>
         void CreatHeroList()
         {
@@ -159,6 +161,7 @@ namespace BELVOLOR
             base.Open(baseData);
             _uiData =baseData as UIGoddessSelectHeroPopupData;
             _selectedIndex = 0;
+            _selectedHero = null;
             RefreshUI();
         }
     }
