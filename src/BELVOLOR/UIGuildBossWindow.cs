@@ -209,6 +209,7 @@ namespace BELVOLOR
                     int chanceRemain = GS2CSHandler.BlackBoard.GetInfo<int>(BlackBoardKey.TicketRemain, 0);
                     int chanceMax = GS2CSHandler.BlackBoard.GetInfo<int>(BlackBoardKey.TicketPurchaseTimes, 0);
                     MMLogger.Log(moduleType.ToString() + "//" + chanceRemain.ToString() + "//" + chanceMax.ToString());
+                    if (moduleType != 18) break;
                     _uiData.MyAttackChanceRemain = chanceRemain;
                     RefreshWindowUI();
                     break;
