@@ -202,10 +202,9 @@ namespace BELVOLOR
                 
                 var techLines2 = UIUtil.SetComponentsInChildren<GuildTechLinePrefabUI>(_majorTechPage);
 
-                // This loop runs for as many lines as the nation page has, so the major page must
-                // hold at least that many line widgets and data entries, or the index goes out of
-                // range.
-                for (int i = 0; i < techLines.Length; i++)
+                // This loop runs for as many lines as the major page has, so the major data list
+                // must hold at least that many entries, or the index goes out of range.
+                for (int i = 0; i < techLines2.Length; i++)
                 {
                     techLines2[i].RefreshUI(_windowData.MajorTechLineDataList[i]);
                     majorTechLines.Add(techLines2[i]);
