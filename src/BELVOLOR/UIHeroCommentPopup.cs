@@ -244,6 +244,7 @@ namespace BELVOLOR
                     // the item buttons need it for their requests.
                     data.heroBaseId = _uiData.hero.BaseTemplate.BaseConfigId;
                     _uiData.commentItemLoopData[i] = new UICommentItemLoopData(data);
+                    _uiData.commentDataList[i] = data;
                 }
 
                 // Runs once per loop pass, so the scroll is rebuilt as many times as there are
