@@ -405,6 +405,12 @@ namespace BELVOLOR
             // The lock icon is refreshed first so it reflects the current hero even if the click
             // is rejected below.
             RefreshLockUI();
+            if (sender == _topStarBtn && !GameConfig.VersionConfig.Enable_StarUpFromLow
+                && GetCurrentHero().HeroTemplate.DisplayStar < 4)
+            {
+                UIUtil.ShowShortMessage(LocalizationHelper.FormatString("Local_Tip_21"));
+                return;
+            }
             // The previous top button returns to the normal sprite before the new one is
             // highlighted.
             if(_topSeleted != null)
