@@ -89,7 +89,7 @@ namespace BELVOLOR
             _costLvlupItemLabel.text = "999";
 
             ActorLevelAttriInfo curLvlAttrInfo = _pageData.pageHeroLevelData;
-            ActorLevelAttriInfo nextLvlAttriInfo = _pageData.pageHeroNextLevelData;
+            ActorLevelAttriInfo nextLvlAttriInfo = _pageData.pageHeroNextLevelData ?? curLvlAttrInfo;
             ActorAttriFixInfo attriFixInfo = _pageData.pageHeroFixData;
             // Each shown value is the table stat times its fix factor, truncated toward zero by
             // the int cast; for example, 1000 HP with a fix of 1.25 shows 1250, and 99.9 shows 99.
