@@ -172,11 +172,16 @@ namespace BELVOLOR
         
         
         /// <summary>
-        /// Replaces the loop data for the record with a matching recordId; recDataList is left
-        /// unchanged, so a later full CreateItems rebuilds from the older entry.
+        /// Replaces the record with a matching recordId in recDataList and in the loop data, so a
+        /// later full CreateItems rebuilds from the updated entry.
         /// </summary>
         private void RefreshRecItems(TeamRecItemData data)
         {
+            var dataIndex = _uiData.recDataList.FindIndex(t => t.recordId == data.recordId);
+            if (dataIndex >= 0)
+            {
+                _uiData.recDataList[dataIndex] = data;
+            }
             for (int i = 0; i < _uiData.recItemLoopData.Count; i++)
             {
                 if (_uiData.recItemLoopData[i].EvaluationItemData.recordId == data.recordId)
