@@ -105,9 +105,9 @@ namespace BELVOLOR
             if (model != null)
             {
                 // The old model goes back to the ObjectManager before a new one is made; model
-                // itself is not cleared here, and on the async path it keeps pointing at the
-                // released object until OnAsyncLoaded runs.
+                // is cleared here, and on the async path it stays null until OnAsyncLoaded runs.
                 MMSingleton<ObjectManager>.Instance.ReleaseObject(model);
+                model = null;
             }
 			
             plate.sprite = MMSingleton<UISpriteManager>.Instance.GetSprite("Common", "5.1_1_1");
