@@ -162,6 +162,7 @@ namespace BELVOLOR
             UILanguageItemData TWData = new UILanguageItemData();
             TWData.language = Language.TW;
             listData.Add(CNData);
+            listData.Add(TWData);
             return listData;
         }
     }
