@@ -154,6 +154,7 @@ namespace BELVOLOR
 			}
 			else
 			{
+				_activityTimeLeft = theChoosedTimeGift.timeLeft;
 				RefreshTimeUI(theChoosedTimeGift.timeLeft);
 			}
 			// Both arrows are shown first and then hidden at the ends; a single page hides both.
