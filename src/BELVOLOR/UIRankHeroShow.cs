@@ -57,12 +57,13 @@ namespace BELVOLOR
         {
             if (_model != null)
             {
-                // Only an active model is handed back to ObjectManager. _model still points at the
-                // released object afterwards.
+                // Only an active model is handed back to ObjectManager. _model is cleared
+                // afterwards.
                 if (_model.activeSelf)
                 {
                     MMSingleton<ObjectManager>.Instance.ReleaseObject(_model);
                 }
+                _model = null;
             }
         }
 
