@@ -22,6 +22,7 @@ namespace BELVOLOR
         private GameObject       fairArenaListPrefab;
         private RankingListPopupData _pageData;
         private CommonRankingListLinePrefabUIDeco myPrefab;
+        private CommonRankingListLinePrefabUIDeco myWarriorPrefab;
 
         /// <summary>
         /// Finds child objects by fixed paths, so these must match the prefab hierarchy.
@@ -88,8 +89,8 @@ namespace BELVOLOR
                     {
                         arenaListPrefab = MMSingleton<ResourceManager>.Instance.Load<GameObject>("Assets/Contents/Prefab/UIWindowPrefab/RankingListPopup/CommonRankingListLinePrefab.prefab", EUnloadResType.Window, 300);
                     }
-                    // myPrefab is one row shared by all ranking types. Once set, it is reused and
-                    // refreshed instead of a new row being created.
+                    // myPrefab is one row shared by the ranking types that use the common line.
+                    // Once set, it is reused and refreshed instead of a new row being created.
                     if (myPrefab != null)
                     {
                         myPrefab.gameObject.SetActive(true);
@@ -165,10 +166,10 @@ namespace BELVOLOR
                         // the common line.
                         fairArenaListPrefab = MMSingleton<ResourceManager>.Instance.Load<GameObject>("Assets/Contents/Prefab/UIWindowPrefab/RankingListPopup/WarriorArenaRankItem.prefab", EUnloadResType.Window, 300);
                     }
-                    if (myPrefab != null)
+                    if (myWarriorPrefab != null)
                     {
-                        myPrefab.gameObject.SetActive(true);
-                        myPrefab.RefreshUI(_pageData.MyRankLine);
+                        myWarriorPrefab.gameObject.SetActive(true);
+                        myWarriorPrefab.RefreshUI(_pageData.MyRankLine);
                     }
                     else
                     {
@@ -181,6 +182,7 @@ namespace BELVOLOR
                         prefab.GetComponent<Image>().raycastTarget = false;
                         prefab.transform.localPosition = new Vector3(0, 0, 0);
                         prefab.transform.localScale = new Vector3(1, 1, 1);
+                        myWarriorPrefab = rankLine;
                     }
                     // This path must match the prefab loaded above, or list cells and the own row
                     // would differ.
