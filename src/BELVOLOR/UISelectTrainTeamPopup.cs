@@ -22,8 +22,8 @@ namespace BELVOLOR
         /// </summary>
         Dictionary<int, int> _currentHeroPosData = new Dictionary<int, int>();
         /// <summary>
-        /// Filled only by RefreshHaloFocus, so after Reset it still holds the previous heroes until
-        /// a hero is added or removed.
+        /// Filled only by RefreshHaloFocus, which runs when a hero is added or removed and on
+        /// Reset.
         /// </summary>
         List<ITeamPosHero> _tempInTeamHeroes = new List<ITeamPosHero>();
 
@@ -94,8 +94,7 @@ namespace BELVOLOR
                 DQWindowManager.Instance.CloseWindow<UISelectTrainTeamPopup>();
             };
 
-            // Clears all slots and redraws; the halo list and skill-order heroes are not refreshed
-            // here.
+            // Clears all slots, redraws and rebuilds the skill-order heroes.
             UIEventListener.Get(_resetButton.gameObject).OnClick = (go, data) =>
             {
                 for (int i = 0; i < _uiData.PositionInfo.Length; ++i)
@@ -103,6 +102,7 @@ namespace BELVOLOR
                     _uiData.PositionInfo[i] = null;
                     RefreshInTeamHeroData();
                 }
+                RefreshHaloFocus();
             };
             // The skill-order popup gets the live dictionary and list, not copies, so later edits
             // here show through there.
