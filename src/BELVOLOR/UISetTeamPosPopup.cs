@@ -297,7 +297,7 @@ namespace BELVOLOR
             }
             // Releases the previous pet model before showing a new one, because RefreshPetPanel
             // runs on every open and every pet change.
-            if (petModel != null) ObjectManager.Instance.ReleaseObject(petModel);
+            if (petModel != null) { ObjectManager.Instance.ReleaseObject(petModel); petModel = null; }
             if (_uiData.CurrentPet == null)
             {
                 petPlate.sprite = MMSingleton<UISpriteManager>.Instance.GetSprite("Common", "5.1_1_2");
