@@ -438,10 +438,10 @@ namespace BELVOLOR
                         CreateModel();
                         RefreshPoolItems();
 
-                        for (int i = 0; i < heroEggItemList.Count; i++)
+                        for (int i = 0; i < heroEggItemList.Count && i < _windowData.TavernHeroList.Count; i++)
                         {
-                            // This indexes TavernHeroList by the egg widget's position, so it
-                            // assumes the list is at least as long as heroEggItemList.
+                            // This indexes TavernHeroList by the egg widget's position, stopping
+                            // at the end of the shorter of the two lists.
                             heroEggItemList[i].SetSelectState(_windowData.TavernHeroList[i] == _windowData.CurrentHeroInfo);
                         }
                         break;
