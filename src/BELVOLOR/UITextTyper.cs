@@ -30,6 +30,7 @@ namespace BELVOLOR
 
         private bool _showImme = false;//立即显示
         private bool _active = false;
+        private IEnumerator _typerRoutine = null;
 
         private bool _isTyping;
 
@@ -99,8 +100,7 @@ namespace BELVOLOR
         }
 
         /// <summary>
-        /// Setting _active to false is what ends the loop on its next pass. StopCoroutine is given
-        /// a new enumerator, not the running one.
+        /// Clears _active and stops the running loop through the enumerator it was started with.
         /// </summary>
         public void CloseTyper()
         {
@@ -110,7 +110,11 @@ namespace BELVOLOR
                 _textCpt.text = string.Empty;
             }
 
-            MMLib.MMSingleton<CoroutineManager>.Instance.StopCoroutine(TyperEffect());
+            if (_typerRoutine != null)
+            {
+                MMLib.MMSingleton<CoroutineManager>.Instance.StopCoroutine(_typerRoutine);
+                _typerRoutine = null;
+            }
         }
 
         /// <summary>
@@ -145,7 +149,8 @@ namespace BELVOLOR
             if (!_active)
             {
                 _active = true;
-                MMLib.MMSingleton<CoroutineManager>.Instance.StartCoroutine(TyperEffect());
+                _typerRoutine = TyperEffect();
+                MMLib.MMSingleton<CoroutineManager>.Instance.StartCoroutine(_typerRoutine);
             }
         }
     }
