@@ -61,9 +61,13 @@ namespace BELVOLOR
 			SetAttrisUI ();
 			SkillInfoTemplate[] skillArray = bossInfo.MySkillArray;
 			// Needs at least as many skill widgets as the boss has skills; any widgets beyond that
-			// keep whatever they showed before.
+			// are hidden.
 			for (int i = 0; i < skillArray.Length; i++) {
+				_skillList [i].gameObject.SetActive (true);
 				_skillList [i].RefreshUI (skillArray [i]);
+			}
+			for (int i = skillArray.Length; i < _skillList.Length; i++) {
+				_skillList [i].gameObject.SetActive (false);
 			}
 		}
 
