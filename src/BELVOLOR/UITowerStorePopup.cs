@@ -133,7 +133,7 @@ namespace BELVOLOR
             UITowerGoodsItem.Intance.Refresh(data[index]);
         }
         /// <summary>
-        /// With no goods it shows the empty state and returns, leaving the scroll list as it was.
+        /// With no goods it clears the scroll list, shows the empty state and returns.
         /// </summary>
         public void RefreshUI()
         {
@@ -141,6 +141,8 @@ namespace BELVOLOR
             _topLevel.text = col.ToString();
             if (_storeData.goodsList.Count == 0)
             {
+                _storeScrollRect.ClearCells();
+                _storeData.goodsLoopData.Clear();
                 _empty.SetActive(true);
                 return;
             }
