@@ -32,7 +32,7 @@ namespace BELVOLOR
                 uisetTeamPosData.HeroDatas = new List<ITeamPosHero>();
                 // The popup's hero list follows the order of the item list, so the items must
                 // already hold the current selected heroes.
-                for (int i = 0; i < this._userSelectedHeroList.Count; i++)
+                for (int i = 0; i < this._userSelectedHeroList.Count && i < this._refData.UserSelectedHeroList.Count; i++)
                 {
                     uisetTeamPosData.HeroDatas.Add(this._userSelectedHeroList[i].GetArenaActor());
                 }
@@ -179,8 +179,8 @@ namespace BELVOLOR
             }
             this.RefreshMyInTeamHeroes();
             List<ArenaActorInfo> userSelectedHeroList = this._refData.UserSelectedHeroList;
-            // Items are created only on the first fill. Later refreshes reuse them and update only
-            // as many as exist, so heroes past the first count get no item.
+            // Items are created on the first fill. Later refreshes reuse them, create items for
+            // added heroes and hide items past the current count.
             bool flag3 = this._userSelectedHeroList.Count == 0;
             if (flag3)
             {
@@ -203,6 +203,18 @@ namespace BELVOLOR
                         this._userSelectedHeroList[k].gameObject.SetActive(true);
                         this._userSelectedHeroList[k].RefreshUI(userSelectedHeroList[k], -1);
                     }
+                    else
+                    {
+                        GameObject gameObject2 = MMSingleton<ObjectManager>.Instance.Instantiate(this._heroItemPath, this._userSelectedHeroPanel, 300f);
+                        UIWarriorHeroItem uiwarriorHeroItem2 = new UIWarriorHeroItem();
+                        uiwarriorHeroItem2.SetTransform(gameObject2);
+                        uiwarriorHeroItem2.RefreshUI(userSelectedHeroList[k], -1);
+                        this._userSelectedHeroList.Add(uiwarriorHeroItem2);
+                    }
+                }
+                for (int m = userSelectedHeroList.Count; m < this._userSelectedHeroList.Count; m++)
+                {
+                    this._userSelectedHeroList[m].gameObject.SetActive(false);
                 }
             }
             this.SetRewardSpine();
@@ -313,9 +325,9 @@ namespace BELVOLOR
         }
 
         /// <summary>
-        /// Enemy slots are filled in reverse of hero count. With 5 heroes, position 1 goes to slot
-        /// 4 and position 5 goes to slot 0. With fewer heroes the index shifts, e.g. 3 heroes put
-        /// position 3 in slot 0.
+        /// Enemy slots are filled in reverse of the highest position. With 5 heroes, position 1 goes
+        /// to slot 4 and position 5 goes to slot 0. With a lower highest position the index shifts,
+        /// e.g. 3 heroes at positions 1 to 3 put position 3 in slot 0.
         /// </summary>
         private void SetEnemyInTeamHeroUI(List<ArenaActorInfo> heroList, UIWarriorPositionHeroItem[] itemArray)
         {
@@ -326,10 +338,15 @@ namespace BELVOLOR
             bool flag = heroList == null;
             if (!flag)
             {
+                int maxPos = 0;
+                for (int p = 0; p < heroList.Count; p++)
+                {
+                    maxPos = Math.Max(maxPos, heroList[p].OptionData.PositionId);
+                }
                 for (int j = 0; j < heroList.Count; j++)
                 {
                     ArenaActorInfo arenaActorInfo = heroList[j];
-                    int num = heroList.Count - arenaActorInfo.OptionData.PositionId;
+                    int num = maxPos - arenaActorInfo.OptionData.PositionId;
                     itemArray[num].RefreshUI(true, arenaActorInfo);
                 }
             }
