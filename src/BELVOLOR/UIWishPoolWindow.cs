@@ -389,6 +389,7 @@ namespace BELVOLOR
             if(_windowData.currentWishPoolType == WishPoolType.Normal)
             {
                 poolData = _windowData.normalWishPool;
+                _addCoinButton.gameObject.SetActive(true);
             }
             else
             {
