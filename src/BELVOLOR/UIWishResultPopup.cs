@@ -153,9 +153,15 @@ namespace BELVOLOR
             else
             {
                 // Slots are built only until ten exist; with fewer than ten rewards the later
-                // slots are added on a later refresh, which still fills only the new slots.
+                // slots are added on a later refresh, which also refreshes the existing slots.
                 if (tenceReward.Count < 10)
                 {
+                    for (int i = 0; i < tenceReward.Count; i++)
+                    {
+                        tenceReward[i].gameObject.SetActive(i < rewards.Count);
+                        if (i < rewards.Count) tenceReward[i].RefreshUI(rewards[i]);
+                    }
+
                     // Starting at the current count keeps earlier slots; new slots are filled from
                     // the reward at the same index.
                     for (int i = tenceReward.Count; i < 10 && i < rewards.Count; i++)
