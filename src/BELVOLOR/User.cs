@@ -474,6 +474,8 @@ namespace BELVOLOR
                     // Logs the table size.
                     UnityEngine.Debug.Log(HUSingleton<GuildManager>.Instance.GuildTechInfoList.Count + "个数据");
                     var guildTechInfo = HUSingleton<GuildManager>.Instance.GuildTechInfoList.FindInternal(t => t.TechLineID == item.TechJobID && t.OrderId == item.TechTypeID);
+                    if (guildTechInfo == null)
+                        continue;
                     int TechUId = guildTechInfo.TechUId;
                     //base 表格 TechUId 对应item TechJobID ，base表格 OrderId 对应item TechTypeID
                     GuildTechData.Add(TechUId, item.Level);
@@ -647,14 +649,14 @@ namespace BELVOLOR
             // The artifact is reloaded only when the new level equals the unlock level exactly,
             // and only if the server sent a non-zero artifact. Engraving is reloaded at or above
             // its unlock level.
-            if(hero.UserData.Level == GameConfig.SpeModuleUnlockConfigs.HeroArtifactLevel )
+            if(hero != null && hero.UserData.Level == GameConfig.SpeModuleUnlockConfigs.HeroArtifactLevel )
             {
                 if(hero != null && resHeroLevelUp.HeroArtifact != 0)
                 {
                     hero.ReloadAtrifactData(resHeroLevelUp.HeroArtifact);
                 }
             }
-            if(hero.UserData.Level >= GameConfig.SpeModuleUnlockConfigs.HeroEngravingLevel)
+            if(hero != null && hero.UserData.Level >= GameConfig.SpeModuleUnlockConfigs.HeroEngravingLevel)
             {
                 if(hero != null)
                 {
