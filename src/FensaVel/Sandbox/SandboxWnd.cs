@@ -113,6 +113,7 @@ namespace FensaVel.Sandbox
                     {
                         m_WaitCreateActor = null;
                         m_LineEffect.gameObject.SetActive(false);
+                        HUSingleton<GameOperation>.Instance.IgnoreInput = false;
                     }
                 }
             }
@@ -256,7 +257,7 @@ namespace FensaVel.Sandbox
                 return;
 
             // Normal input was blocked while the spawn was pending and is restored once the click
-            // is used. Cancelling with Esc or right-click does not restore it.
+            // is used. Cancelling with Esc or right-click also restores it.
             HUSingleton<GameOperation>.Instance.IgnoreInput = false;
 
             Vector2 vMousePos = input.GetPosition(nIndex);
