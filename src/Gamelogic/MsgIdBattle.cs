@@ -15,6 +15,6 @@ namespace Gamelogic
         /// </summary>
         EMsgToGsfromBsSendBattleEnd  = EMsgToGsfromBsSendBattleData + 1,
         EMsgToGsfromBsSendAreanBattleData  = EMsgToGsfromBsSendBattleEnd + 1,
-        EMsgToGsfromBsEnd            = 113000,
+        EMsgToGsfromBsEnd            = EMsgToGsfromBsSendAreanBattleData + 1,
     }
 }
