@@ -44,7 +44,7 @@ public class KnightSkillB : BaseSkill
         }
 
         //提高自己的高度
-        TSVector3 tmpSelfPos = TSVector3.up * 10;
+        TSVector3 tmpSelfPos = m_Owner.Position + TSVector3.up * 10;
         m_Owner.Drag.StartDrag(tmpSelfPos, 5f, 0f, -5f, EDragType.Drag);
     }
 }
