@@ -29,8 +29,8 @@ namespace MMLib.BehaviorTree
                 {
                     UniqueIdCount += 1;
                 }
+                return UniqueIdCount;
             }
-            return UniqueIdCount;
         }
 
         public string Name
@@ -211,7 +211,8 @@ namespace MMLib.BehaviorTree
             MMLoopNode.MMLoopNodeContext context = GetContext<MMLoopNode.MMLoopNodeContext>(wData);
             if (IsIndexValid(0))
             {
-                if (MMRunningStatus.IsFinished(GetChild<MMBTTreeNodeBase>(0).Update(wData)))
+                int ret = GetChild<MMBTTreeNodeBase>(0).Update(wData);
+                if (MMRunningStatus.IsFinished(ret))
                 {
                     // A pass is counted only when the child reports a finished status.
                     context.currentLoopCount++;
@@ -220,6 +221,11 @@ namespace MMLib.BehaviorTree
                     {
                         return 0;
                     }
+                }
+                else
+                {
+                    // A child still running keeps the loop running.
+                    return ret;
                 }
             }
 
