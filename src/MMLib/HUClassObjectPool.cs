@@ -24,7 +24,7 @@ namespace MMLib
         public HUClassObjectPool(int maxCount)
         {
             m_nMaxCount = maxCount;
-            m_PoolStack = new Stack<T>(maxCount);
+            m_PoolStack = new Stack<T>(Math.Max(maxCount, 0));
             m_nNoRecycleCount = 0;
         }
 
