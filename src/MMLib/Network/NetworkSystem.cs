@@ -250,7 +250,7 @@ namespace MMLib.Network
                     NetworkStream ns = _tcpClient.GetStream();
                     if (ns.CanRead)
                     {
-                        if (ns.DataAvailable)
+                        if (ns.DataAvailable || _tcpClient.Client.Poll(0, SelectMode.SelectRead))
                         {
                             // Appends after any partial frame left by the previous pass, into
                             // whatever space remains.
@@ -261,6 +261,13 @@ namespace MMLib.Network
                                 _recvPos += length;
 
                                 OnDataReceived();
+                            }
+                            else
+                            {
+                                // The peer closed the link. The shutdown turns Connected false,
+                                // so Update reports the disconnect on the main loop.
+                                _tcpClient.Client.Shutdown(SocketShutdown.Both);
+                                break;
                             }
                         }
                     }
