@@ -27,6 +27,7 @@ namespace MMLib
         //是否正在监听网络，多用于强制停止监听，方便以后继续监听
         private bool _working;
         private Action _onComplete;
+        private IEnumerator _pingLoop;
         public int AveragePing
         {
             get
@@ -65,7 +66,9 @@ namespace MMLib
             _maxPingTime = pingTimes;
             _working = true;
             _onComplete = onComplete;
-            MMSingleton<CoroutineManager>.Instance.StartCoroutine(PingLoop());
+            if (_pingLoop != null) MMSingleton<CoroutineManager>.Instance.StopCoroutine(_pingLoop);
+            _pingLoop = PingLoop();
+            MMSingleton<CoroutineManager>.Instance.StartCoroutine(_pingLoop);
         }
 
         public void ContinuePinging()
@@ -84,7 +87,8 @@ namespace MMLib
         public void Close()
         {
             StopPing();
-            MMSingleton<CoroutineManager>.Instance.StopCoroutine(PingLoop());
+            if (_pingLoop != null) MMSingleton<CoroutineManager>.Instance.StopCoroutine(_pingLoop);
+            _pingLoop = null;
         }
 
         private void ResetData()
@@ -100,11 +104,11 @@ namespace MMLib
 
         IEnumerator PingLoop()
         {
-            // _working is only checked at the start, so StopPing during the loop does not halt
-            // pings already scheduled.
-            if (!_working) yield break;
+            // _working is checked before each ping, so StopPing pauses the loop and
+            // ContinuePinging resumes it.
             while (_maxPingTime < 0 || _totalPingTimes < _maxPingTime)
             {
+                if (!_working) { yield return _pingInterval; continue; }
                 PingOnce();
                 _totalPingTimes += 1;
                 yield return _pingInterval;
