@@ -91,5 +91,34 @@ namespace Game.Tests
             Assert.Contains("Success", log.ToString().Split('\n'));
             Assert.InRange(frames, 1, 1799);
         }
+
+        // A timer whose callback cancels a timer registered before it: the key frame goes on, and
+        // the cancelled timer never fires.
+        [Fact]
+        public void TimerCancelledByAnotherTimersCallbackIsSkippedInTheSameKeyFrame()
+        {
+            var timers = new FrameTimerManager();
+            timers.Initialize();
+            int firstCalls = 0, secondCalls = 0;
+            FrameTimerManager.TimeFunction first = _ => firstCalls++;
+            timers.Invoke(0, first);
+            timers.Invoke(0, _ => { secondCalls++; timers.CancelInvoke(first); });
+
+            timers.OnKeyFrame(50);
+            timers.OnKeyFrame(50);
+
+            Assert.Equal(1, secondCalls);
+            Assert.Equal(0, firstCalls);
+        }
+
+        // Draws between bounds 0.1 apart or equal stay within them.
+        [Fact]
+        public void RandomDrawBetweenCloseOrEqualBoundsStaysInRange()
+        {
+            var random = new BELVOLOR.RandomMaker(7);
+
+            Assert.InRange(random.FastRand(1f, 1.1f), 1f, 1.1f);
+            Assert.Equal((TrueSync.FP)2, random.FastRand((TrueSync.FP)2, (TrueSync.FP)2));
+        }
     }
 }
