@@ -111,6 +111,23 @@ namespace Game.Tests
             }
         }
 
+        // J-B-MAIN: the idle battle team's mean transform faces where its three living members face, e.g. 200 degrees
+        // (not the 80 of a sum trimmed to 240 before dividing).
+        [Fact]
+        public void TheIdleTeamsMeanRotationFacesWhereItsMembersFace()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                game.Click(Menu + "BottomPanel/fightButton");
+                game.Until(() => HUSingleton<TeamManager>.Instance.HostTeam != null && HUSingleton<TeamManager>.Instance.HostTeam.AliveMemberCount == 3);
+                var members = HUSingleton<TeamManager>.Instance.HostTeam.Members;
+                members.ForEach(m => m.Rotation = TrueSync.TSQuaternion.Euler(0, 200, 0));
+                UTransform mean = HUSingleton<TeamManager>.Instance.GetMeanInfoLogic(members);
+                Assert.InRange((float)mean.rotation.eulerAngles.y, 199.9f, 200.1f);
+            }
+        }
+
         // Enable_LifeLongCard: the fast fight page's card link opens the activities on the lifetime card tab
         // (ReqGrandLifeLongCardPage); short of its charge target its button leads to the recharge page, and once reached
         // it claims the card (ReqBuyCard of type 10000), whose diamonds arrive. The page's icon is in the image table.
