@@ -650,7 +650,7 @@ namespace BELVOLOR
                     RightArray.Add(RightHeroes[i]);
                 }
                 //左右两边的数组按由上往下的顺序开始排序
-                for (int i = 0; i < LeftHeroes.Length; i++)
+                for (int i = 0; i < openPopupData.LeftHeroIDArray.Length; i++)
                 {
                     var me = LeftArray.FindInternal(t => {
                         return t.ArenaOptionData.PositionId == ( i+1);
@@ -671,7 +671,7 @@ namespace BELVOLOR
 
                 // The right side follows the same rule as the left: slot i holds PositionId i+1,
                 // and 0 means empty.
-                for (int i = 0; i < RightHeroes.Length; i++)
+                for (int i = 0; i < openPopupData.RightHeroIDArray.Length; i++)
                 {
                     var me = RightArray.FindInternal(t => {
                         return t.ArenaOptionData.PositionId == (i + 1);
