@@ -41,6 +41,25 @@ namespace Game.Tests
             }, typeof(BattleServerMain));
         }
 
+        // A client that resets its link is let go, and the next client gets its answer.
+        [Fact]
+        public void BattleServerLetsAResetClientGoAndAnswersTheNext()
+        {
+            RunWithStarts(() =>
+            {
+                var reset = new TcpClient("127.0.0.1", GameSettings.GetInstance().URL_BattleServer_Port);
+                reset.LingerState = new LingerOption(true, 0);
+                reset.Close();
+                Thread.Sleep(200);
+                using (var client = new TcpClient("127.0.0.1", GameSettings.GetInstance().URL_BattleServer_Port))
+                {
+                    Send(client.GetStream(), 26002, TableBattle.Request(42, 7));
+                    Receive(client.GetStream(), out int msgId);
+                    Assert.Equal(126002, msgId);
+                }
+            }, typeof(BattleServerMain));
+        }
+
         [Fact]
         public void TestClientLogsTheBattleServersAnswer()
         {

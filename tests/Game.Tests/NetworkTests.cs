@@ -74,6 +74,35 @@ namespace Game.Tests
             }
         }
 
+        // A login server that closes the link: the client reports the disconnect on its own loop.
+        [Fact]
+        public void ServerClosingTheLinkIsReportedAsADisconnect()
+        {
+            EngineLoop.Reset();
+            var login = new TcpListener(IPAddress.Loopback, 0);
+            login.Start();
+            GameSettings settings = GameSettings.GetInstance();
+            int settingsPort = settings.URL_LoginServer_Port;
+            settings.URL_LoginServer_Port = ((IPEndPoint)login.LocalEndpoint).Port;
+            NetworkManager network = MMSingleton<NetworkManager>.Instance;
+            Thread reported = null;
+            try
+            {
+                network.OnLSDisConnected = args => reported = Thread.CurrentThread;
+                network.ConnectToLoginServer();
+                login.AcceptTcpClient().Close();
+                Pump(() => reported != null);
+                Assert.Same(Thread.CurrentThread, reported);
+            }
+            finally
+            {
+                network.Close();
+                network.OnLSDisConnected = null;
+                login.Stop();
+                settings.URL_LoginServer_Port = settingsPort;
+            }
+        }
+
         // Runs frames and the network, as GameMain.Update does, until the condition holds (at most 10 s).
         private static void Pump(Func<bool> done)
         {
