@@ -129,6 +129,7 @@ namespace BELVOLOR.BattleServer
                 // 服务器已关闭，监听结束
                 return;
             }
+            MMLogger.LogServer("[客户端连入]:" + socket.RemoteEndPoint.ToString());
             RemoteClient remoteClient = new RemoteClient();
             remoteClient.Init(socket, this);
             lock (this._clientPools)
@@ -139,7 +140,6 @@ namespace BELVOLOR.BattleServer
                     MMLogger.LogServer("[警告]同时存在的连接数已超过默认设定值，当前连接数" + this._clientPools.Count.ToString());
                 }
             }
-            MMLogger.LogServer("[客户端连入]:" + socket.RemoteEndPoint.ToString());
             this._tcpListener.BeginAcceptSocket(new AsyncCallback(this.DoAcceptSocketCallback), this._tcpListener);
         }
 
