@@ -125,6 +125,35 @@ namespace Game.Tests
             }
         }
 
+        // The charge return as the last tab: its claim removes the tab and the popup moves to the tab before it.
+        [Fact]
+        public void ClaimedChargeReturnAsLastTabMovesToTheTabBefore()
+        {
+            using (var game = new GameRun())
+            {
+                // The records up to the charge return (the 13th), so that it is the last tab.
+                var enter = System.Text.Json.Nodes.JsonNode.Parse(game.Answer("ResGetWonderEnterData"));
+                var records = enter["RecordList"].AsArray();
+                while (records.Count > 13)
+                {
+                    records.RemoveAt(13);
+                }
+                game.Answer("ResGetWonderEnterData", enter.ToJsonString());
+                // The claim's badge reward (type 7) names the badge that the answer's level goes to.
+                game.Answer("ResOtherGiftRedeem", game.Answer("ResOtherGiftRedeem").Replace("{ \"Type\": 2, \"Diamond\": 0 }", "{ \"Type\": 2, \"Diamond\": 0 }, { \"Type\": 7, \"Good\": { \"Type\": 7, \"TypeDetailID\": 1, \"Num\": 100 } }"));
+                game.LogIn("tester");
+                game.Click(Castle + "topPanel/leftButton/line1/activityButton/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIActivityPopup>());
+                game.Click(Tab(game, "Charge return"));
+                string claim = Activity + "activityContent/chargeReturnActivityContent/activityBanner/collectButton";
+                game.Until(() => game.Find(claim) != null);
+                game.Click(claim);
+                game.Until(() => Tab(game, "Charge return") == null);
+                game.Frames(0.5f);
+                Assert.NotNull(game.Find(Activity + "activityContent/DailyChargeRollActivityContent"));
+            }
+        }
+
         // The open activity popup's tab of that name.
         private static Transform Tab(GameRun game, string name)
         {

@@ -291,6 +291,25 @@ namespace Game.Tests
             }
         }
 
+        // The daily-change page's two countdowns: the round (3600 s in the answer) and the whole activity (86400 s).
+        [Fact]
+        public void DailyChangeSummonShowsTheRoundAndActivityTimes()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                game.Click(Castle + "ContentPanel/tavernButton/icon");
+                game.Until(() => game.Find(Summon + "rightArrow") != null);
+                game.Click(Summon + "rightArrow");
+                game.Until(() => game.Find(Summon + "timeLimitContent") != null);
+                game.Click(Summon + "rightArrow");
+                game.Until(() => game.Find(Summon + "dailyChangeContent/activityBg/simpleDesBg/upLabel") != null);
+                game.Frames(1.2f);
+                Assert.StartsWith("00:59:", game.Text(Summon + "dailyChangeContent/activityBg/roundRemainTimeLabel"));
+                Assert.StartsWith("23:59:", game.Text(Summon + "dailyChangeContent/activityBg/activityRemainTimeLabel"));
+            }
+        }
+
         // The names of the shop's goods in the slots that hold one (the window keeps the name's background hidden).
         private static List<string> Names(Transform items)
         {
