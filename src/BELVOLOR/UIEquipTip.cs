@@ -98,7 +98,8 @@ namespace BELVOLOR
             _stars.sprite = UIUtil.GetStarLevelSprite(_equipInfo.EquipTemplate.EquipStar);
             _starsRect.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal,UIUtil.GetStarImageWidth(_equipInfo.EquipTemplate.EquipStar));//修改star长度
             int level = _equipInfo.UserData.Level;
-            // A level of 0 leaves the previous label text in place.
+            // Level 0 hides the level badge.
+            _equipLevelPanel.gameObject.SetActive(level > 0);
             if(level>0)
             {
                 _equipLevel.text = string.Format("{0}", level);
