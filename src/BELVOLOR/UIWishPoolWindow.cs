@@ -487,11 +487,10 @@ namespace BELVOLOR
 
             // The target angle is -5332.5 - itemID * 45 + random. 45 degrees is one of the eight
             // slots (360 / 8), and -5332.5 is fourteen full turns plus 292.5 degrees. For itemID 2
-            // and random 5 the result is -5332.5 - 90 + 5 = -5417.5. RotateMode.Fast takes the
-            // shortest way there from zero, and the custom curve drives the visible multi-turn
-            // swing.
+            // and random 5 the result is -5332.5 - 90 + 5 = -5417.5. RotateMode.FastBeyond360
+            // turns the whole way there, and the custom curve shapes the spin.
             inAni = ((RectTransform)_indicatorParent.GetComponent<RectTransform>())
-            .DOLocalRotate(new Vector3(0, 0, -5332.5f - itemID * 45f + random), 4.8f, RotateMode.Fast).SetEase(rotateCurveHere)
+            .DOLocalRotate(new Vector3(0, 0, -5332.5f - itemID * 45f + random), 4.8f, RotateMode.FastBeyond360).SetEase(rotateCurveHere)
             .OnComplete(delegate()
             {
                 isRotating = false;
