@@ -255,7 +255,8 @@ namespace Game.Tests
         }
 
         // Before the unlock stage the castle's crusade button shows its lock and takes no tap. The fortress entrance
-        // window (nothing in the code opens it) shows its lock too and its button refuses without asking the server.
+        // window (nothing in the code opens it) shows its lock too and its button refuses without asking the server;
+        // its back button leaves it.
         [Fact]
         public void LockedFortressEntranceRefusesWithoutARequest()
         {
@@ -273,6 +274,10 @@ namespace Game.Tests
                 game.Frames(0.3f);
                 Assert.True(DQWindowManager.Instance.CheckIsOpen<UIMessageBoxPopup>());
                 Assert.False(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetFortressData));
+                // Its back button closes it for the castle.
+                game.Click("UICanvas/Dynamic/NormalWindow/FortressEntranceWindow(Clone)/content/buttonBar/backButton");
+                Assert.False(DQWindowManager.Instance.CheckIsOpen<UIFortressEntranceWindow>());
+                Assert.True(DQWindowManager.Instance.CheckIsOpen<UICastleWindow>());
             }
         }
 

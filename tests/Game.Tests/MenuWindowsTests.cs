@@ -211,9 +211,9 @@ namespace Game.Tests
                     Assert.Equal(name, Gamelogic.ReqSetUserName.Parser.ParseFrom(game.Payload((int)Gamelogic.MsgId.EMsgToGsfromCsSetUserName)).UserName);
                     Assert.Equal(name, game.Text(Menu + "TopPanel/iconBanner/userName"));
 
-                    // Carnival: the castle's button (kept hidden by SetCarnivalBtn: shown here to be tapped) asks for the
-                    // page; its answer opens the popup on the server's day tabs and the first day's tasks.
-                    game.Find(Castle + "topPanel/leftButton/line1").transform.Find("newPlayerActivityBtn").gameObject.SetActive(true);
+                    // Carnival: the castle's button (shown while the carnival runs) asks for the page; its answer opens the
+                    // popup on the server's day tabs and the first day's tasks.
+                    Assert.True(game.Find(Castle + "topPanel/leftButton/line1").transform.Find("newPlayerActivityBtn").gameObject.activeSelf);
                     game.Click(Castle + "topPanel/leftButton/line1/newPlayerActivityBtn/icon");
                     game.Until(() => windows.CheckIsOpen<UICarnivalPopup>());
                     Assert.True(game.Requested((int)Gamelogic.MsgId.EMsgToGsfromCsGetNewcomerData));
