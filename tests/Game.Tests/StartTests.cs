@@ -104,6 +104,25 @@ namespace Game.Tests
             }
         }
 
+        // The language list offers both languages; picking the other one asks before the switch.
+        [Fact]
+        public void TheLanguageListOffersBothLanguages()
+        {
+            using (var game = new GameRun())
+            {
+                MMSingleton<LocalizationHelper>.Instance.ChangeLanguage(Language.CN);
+                game.LogIn("tester");
+                game.Click(Menu + "TopPanel/iconBanner/icon_bg/iconMask/icon");
+                game.Click(UserInfo + "UserInfoPanel/content/btnPanel/languageButton");
+                const string list = Popup + "LanguageListPopup(Clone)/LanguageListPanel/content/languageListScrollRect/Viewport/Content/";
+                Assert.Equal("Traditional Chinese", game.Text(list + "LanguageInfoItem_1/name"));
+                game.Click(list + "LanguageInfoItem_1");
+                Assert.Equal("Change the language? The game will restart.", game.Text(Popup + "MessageBoxPopup(Clone)/sample4/bg4/frame4/text4"));
+                game.Click(Popup + "MessageBoxPopup(Clone)/sample4/bg4/giveUpBtn4");
+                Assert.Equal(Language.CN, MMSingleton<LocalizationHelper>.Instance.CurLanguage);
+            }
+        }
+
         // J-START-EXIT: the back key asks whether to quit; the confirm quits the game.
         [Fact]
         public void TheBackKeyAsksWhetherToQuitAndTheConfirmQuits()

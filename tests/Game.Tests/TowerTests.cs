@@ -112,6 +112,23 @@ namespace Game.Tests
             }
         }
 
+        // The boss detail shows one skill row per skill of the boss; the other rows are hidden.
+        [Fact]
+        public void TheTowerBossDetailShowsOnlyTheBossSkills()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                game.Click(Castle + "intendedPanel/banner/trainTowerButton/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITrainTowerWindow>());
+                game.Click("UICanvas/Dynamic/NormalWindow/TrainTowerWindow(Clone)/content/floor1/enemyPanel/bossShow/bossItem/icon");
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UITowerBossDetailPopup>());
+                Transform skills = game.Find(Popup + "TowerBossDetailPopup(Clone)/Bg/skillList").transform;
+                Assert.Equal("Crushing Blow", game.Text(Popup + "TowerBossDetailPopup(Clone)/Bg/skillList/item0/skillName"));
+                Assert.Null(GameRun.ActiveChild(skills, 1));
+            }
+        }
+
         // J-F-INSTANCE / J-B-INSTANCE: the castle's button opens the instance window; an instance's challenge button and
         // the team popup ask for the battle, whose answer starts GameplayInstanceFight, which runs to its end and sends
         // ReqInstanceWinData; the win popup's continue button leads back to the window. The sweep of the passed gold
