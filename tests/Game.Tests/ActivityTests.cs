@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 12 (J-F-ACTIVITY): the castle's activity button opens the activity popup on the server's tabs; each tab
+    // J-F-ACTIVITY: the castle's activity button opens the activity popup on the server's tabs; each tab
     // sends its request and shows its page with what came back. The limited, festival and level-gift buttons open
     // their own tab lists; the daily and weekly sign-ins and the countdown gift give their rewards (the carnival and a
     // redeem code: MenuWindowsTests, from the castle's carnival button and the user info's redeem panel).

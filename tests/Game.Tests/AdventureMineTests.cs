@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 15: the adventure and the mine, run from the menu against the stand-in servers.
+    // The adventure and the mine, run from the menu against the stand-in servers.
     public class AdventureMineTests
     {
         private const string Menu = "UICanvas/Dynamic/FixedWindow/MenuWindow(Clone)/";

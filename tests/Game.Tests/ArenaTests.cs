@@ -12,7 +12,7 @@ using Servers = StandInServer::Server.Servers;
 
 namespace Game.Tests
 {
-    // Issue 13: the arenas (classic, auto, senior, warrior), the synced battle and the replays, run from the menu
+    // The arenas (classic, auto, senior, warrior), the synced battle and the replays, run from the menu
     // against the stand-in servers.
     public class ArenaTests
     {

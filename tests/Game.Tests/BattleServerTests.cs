@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 17, J-START-BATTLESERVER / J-B-BATTLESERVER / J-START-BATTLESERVER-TEST: the battle server's start listens at
+    // J-START-BATTLESERVER / J-B-BATTLESERVER / J-START-BATTLESERVER-TEST: the battle server's start listens at
     // the settings' address and answers each battle with its winner; its test client gets the answer.
     public class BattleServerTests
     {

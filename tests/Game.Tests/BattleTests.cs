@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 5 and issue 17: battles from the shipped tables run through FrameSyncManager to a winner.
+    // Battles from the shipped tables run through FrameSyncManager to a winner.
     public class BattleTests
     {
         // J-START-HEADLESS-BATTLE: ServerModeManager.NotifyBattleServerBegin, the result cast on "Battle2Server".

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 12 (J-F-CHARGE, J-SEC-PAY): the recharge popup shows the server's offers; buying one sends the order
+    // J-F-CHARGE, J-SEC-PAY: the recharge popup shows the server's offers; buying one sends the order
     // request and the order reaches MMSDKManager.Pay, which on the desktop pays nothing: no diamond is ever credited.
     // The first and total charge popup offers no claim without a charge. The gold bars exchange diamonds for gold.
     // The kingdom cards and the level packs send their orders, which reach Pay the same way.

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 12 (J-F-CHAT): the chat window from the castle: the room list and the world room's lines (a shared replay
+    // J-F-CHAT: the chat window from the castle: the room list and the world room's lines (a shared replay
     // among them), a text (refused below level 15), the recent tags on their timer, the recruit room with its guild
     // search and recruit message. Sharing a replay runs from its record lines: ArenaTests (world room), GuildTests
     // (the guild battle's record to the guild room).

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 6: the data side loads the shipped tables, and the tables hold what the jobs ask of them.
+    // The data side loads the shipped tables, and the tables hold what the jobs ask of them.
     public class ConfigTests
     {
         // The game's start order: the validator, then ConfigManager (GameMain.StartGame).

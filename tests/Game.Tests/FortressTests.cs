@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 15: the fortress raid (node map, team, springs, boxes, store, barracks, events, revive, items, fights).
+    // The fortress raid (node map, team, springs, boxes, store, barracks, events, revive, items, fights).
     public class FortressTests
     {
         private const string Castle = "UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/";

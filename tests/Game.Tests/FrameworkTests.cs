@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 3: the framework's resource and object loading and its localisation, on the shipped content.
+    // The framework's resource and object loading and its localisation, on the shipped content.
     public class FrameworkTests : IDisposable
     {
         private const string Table = "Assets/Contents/Json/HeroTemplateData.txt";

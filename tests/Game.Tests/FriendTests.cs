@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 12 (J-F-FRIEND, J-B-FRIEND): the friend window from the castle: the list, tickets, detail, requests,
+    // J-F-FRIEND, J-B-FRIEND: the friend window from the castle: the list, tickets, detail, requests,
     // recommendations, delete, and a friend fight that runs to its end.
     public class FriendTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 14: the guild, the guild boss and the guild battle, run from the castle against the stand-in servers.
+    // The guild, the guild boss and the guild battle, run from the castle against the stand-in servers.
     public class GuildTests
     {
         private const string Popup = "UICanvas/Dynamic/PopupWindow/";

@@ -6,7 +6,7 @@ using MsgId = Gamelogic.MsgId;
 
 namespace Game.Tests
 {
-    // Issue 10: heroes and equipment, run from the menu against the stand-in servers.
+    // Heroes and equipment, run from the menu against the stand-in servers.
     public class HeroTests
     {
         private const string Menu = "UICanvas/Dynamic/FixedWindow/MenuWindow(Clone)/";

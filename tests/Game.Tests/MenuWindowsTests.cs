@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 7: the menu's own windows (settings, user info, castle popups) open from their buttons with real data.
+    // The menu's own windows (settings, user info, castle popups) open from their buttons with real data.
     public class MenuWindowsTests
     {
         private const string Popup = "UICanvas/Dynamic/PopupWindow/";

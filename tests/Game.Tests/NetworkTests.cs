@@ -16,7 +16,7 @@ using Servers = StandInServer::Server.Servers;
 
 namespace Game.Tests
 {
-    // Issue 4: the client's NetworkManager logs in against the stand-in login and game servers (jobs.md 2.4).
+    // The client's NetworkManager logs in against the stand-in login and game servers.
     public class NetworkTests
     {
         [Fact]

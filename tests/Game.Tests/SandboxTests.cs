@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 17, J-START-SANDBOX / J-B-SANDBOX: the sandbox start logs in its fake user, loads map 10001, and runs a sandbox
+    // J-START-SANDBOX / J-B-SANDBOX: the sandbox start logs in its fake user, loads map 10001, and runs a sandbox
     // battle in fast pass (the team panel's "skip fight" path) to its result on "Sandbox2UI".
     public class SandboxTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 9: the main stage from the menu's fight window: idle battle, idle rewards, boss challenge and stage pass,
+    // The main stage from the menu's fight window: idle battle, idle rewards, boss challenge and stage pass,
     // the new user's guide, and the anti-cheat check of the boss win.
     public class StageTests
     {
@@ -248,7 +248,7 @@ namespace Game.Tests
             }
         }
 
-        // Issue 22: a tap on the team popup's third hero (its press also ends a drag, resolved to the nearest slot)
+        // A tap on the team popup's third hero (its press also ends a drag, resolved to the nearest slot)
         // takes out that hero only; with the team emptied, the start button asks for a hero.
         [Fact]
         public void TappingAHeroInTheTeamPopupTakesOutThatHero()

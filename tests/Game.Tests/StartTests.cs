@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 8: the game runs from its start (GameMainUnity) against the stand-in servers, driven through the windows
+    // The game runs from its start (GameMainUnity) against the stand-in servers, driven through the windows
     // as the Player drives them (J-START-*, J-F-LOGIN, J-F-MENU, J-F-SETTINGS).
     public class StartTests
     {

@@ -8,7 +8,7 @@ using MsgId = Gamelogic.MsgId;
 
 namespace Game.Tests
 {
-    // Issue 11: summons, tavern, wish pool, shops, bag and mail, run from the castle against the stand-in servers.
+    // Summons, tavern, wish pool, shops, bag and mail, run from the castle against the stand-in servers.
     public class SummonShopBagMailTests
     {
         private const string Castle = "UICanvas/Dynamic/NormalWindow/CastleWindow(Clone)/";

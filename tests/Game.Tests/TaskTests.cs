@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 12 (J-F-TASK): the task popup from the castle lists the daily tasks; a finished one and a reached point
+    // J-F-TASK: the task popup from the castle lists the daily tasks; a finished one and a reached point
     // chest are claimed; the achievement tab lists the achievements and a finished one is claimed.
     public class TaskTests
     {

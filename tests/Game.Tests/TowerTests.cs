@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 16: the tower, instances, training and king tasks, run from the menu against the stand-in servers.
+    // The tower, instances, training and king tasks, run from the menu against the stand-in servers.
     public class TowerTests
     {
         private const string Popup = "UICanvas/Dynamic/PopupWindow/";

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 9, J-F-TUTORIAL: a new user's guide steps, each tapped on the guider window's mask as the player taps it.
+    // J-F-TUTORIAL: a new user's guide steps, each tapped on the guider window's mask as the player taps it.
     public class TutorialTests
     {
         private const string Guider = "UICanvas/Guider/GuiderWindow(Clone)/";

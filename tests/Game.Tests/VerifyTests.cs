@@ -14,7 +14,7 @@ using VerifyServer = StandInServer::Server.VerifyServer;
 
 namespace Game.Tests
 {
-    // Issue 17, J-START-VERIFY: the verify start (GameMain.StartGameOnVerifyMode) runs the battle the stand-in verify
+    // J-START-VERIFY: the verify start (GameMain.StartGameOnVerifyMode) runs the battle the stand-in verify
     // server sends and answers its winner.
     public class VerifyTests
     {
