@@ -141,8 +141,7 @@ namespace BELVOLOR
         /// </summary>
         public void RefreshUI()
         {
-            bool isInit = this._isInit;
-            if (!isInit)
+            if (!this._isInit)
             {
                 this.Init();
             }
@@ -150,8 +149,7 @@ namespace BELVOLOR
             this._fastFightMark.SetActive(User.Me.LocalConfig.WarriorFastFight);
             // A null enemy list means no opponent yet and shows the placeholder. An empty list
             // still shows the hero panel, with every slot cleared.
-            bool flag = this._refData.EnemyHeroList == null;
-            if (flag)
+            if (this._refData.EnemyHeroList == null)
             {
                 this._isEmpty.SetActive(true);
                 this._enemyHeroPanel.gameObject.SetActive(false);
@@ -167,8 +165,7 @@ namespace BELVOLOR
             // box 2 is off.
             for (int i = 0; i < this._loseBoxList.Length; i++)
             {
-                bool flag2 = i < this._refData.LoseTimes;
-                if (flag2)
+                if (i < this._refData.LoseTimes)
                 {
                     this._loseBoxList[i].RefreshUI(true);
                 }
@@ -181,8 +178,7 @@ namespace BELVOLOR
             List<ArenaActorInfo> userSelectedHeroList = this._refData.UserSelectedHeroList;
             // Items are created on the first fill. Later refreshes reuse them, create items for
             // added heroes and hide items past the current count.
-            bool flag3 = this._userSelectedHeroList.Count == 0;
-            if (flag3)
+            if (this._userSelectedHeroList.Count == 0)
             {
                 for (int j = 0; j < userSelectedHeroList.Count; j++)
                 {
@@ -197,8 +193,7 @@ namespace BELVOLOR
             {
                 for (int k = 0; k < userSelectedHeroList.Count; k++)
                 {
-                    bool flag4 = k < this._userSelectedHeroList.Count;
-                    if (flag4)
+                    if (k < this._userSelectedHeroList.Count)
                     {
                         this._userSelectedHeroList[k].gameObject.SetActive(true);
                         this._userSelectedHeroList[k].RefreshUI(userSelectedHeroList[k], -1);
@@ -231,21 +226,18 @@ namespace BELVOLOR
             int winTimes = this._refData.WinTimes;
             // -1 means no battle has been started since the last refresh.
             int info = GS2CSHandler.BlackBoard.GetInfo<int>("CurWarriorBattleWinTimes", -1);
-            bool flag = info == -1;
-            if (flag)
+            if (info == -1)
             {
                 this.SetSpineNormal();
                 return;
             }
-            bool flag2 = info < winTimes;
-            if (flag2)
+            if (info < winTimes)
             {
                 this._chestSpine.AnimationState.ClearTracks();
                 this._chestSpine.AnimationState.SetAnimation(1, "translate_" + winTimes, false);
                 // Clears the marker so the next refresh does not replay the animation.
                 GS2CSHandler.BlackBoard.WriteInfo("CurWarriorBattleWinTimes", -1);
-                bool flag3 = this._refData.WarriorStatus == WarriorStatus.GetReward;
-                if (flag3)
+                if (this._refData.WarriorStatus == WarriorStatus.GetReward)
                 {
                     // Queued after the growth clip so an unlocked reward loops its complete
                     // animation once the growth ends.
@@ -261,8 +253,7 @@ namespace BELVOLOR
         private void SetSpineNormal()
         {
             int winTimes = this._refData.WinTimes;
-            bool flag = this._refData.WarriorStatus == WarriorStatus.GetReward;
-            if (flag)
+            if (this._refData.WarriorStatus == WarriorStatus.GetReward)
             {
                 this._chestSpine.AnimationState.SetAnimation(1, "complete_" + winTimes, true);
             }
@@ -281,16 +272,14 @@ namespace BELVOLOR
 
         private void SetBtnText()
         {
-            bool flag = this._refData.WarriorStatus == WarriorStatus.Matching;
-            if (flag)
+            if (this._refData.WarriorStatus == WarriorStatus.Matching)
             {
                 this._matchOrStartBtn.SetActive(true);
                 this._btnText.text = LocalizationHelper.FormatString("Local_CS_ZYY_99");
             }
             else
             {
-                bool flag2 = this._refData.WarriorStatus == WarriorStatus.Ready;
-                if (flag2)
+                if (this._refData.WarriorStatus == WarriorStatus.Ready)
                 {
                     this._matchOrStartBtn.SetActive(true);
                     this._btnText.text = LocalizationHelper.FormatString("Local_CS_ZYY_100");
@@ -312,8 +301,7 @@ namespace BELVOLOR
             {
                 itemArray[i].RefreshUI(false, null);
             }
-            bool flag = heroList == null;
-            if (!flag)
+            if (heroList != null)
             {
                 for (int j = 0; j < heroList.Count; j++)
                 {
@@ -335,8 +323,7 @@ namespace BELVOLOR
             {
                 itemArray[i].RefreshUI(false, null);
             }
-            bool flag = heroList == null;
-            if (!flag)
+            if (heroList != null)
             {
                 int maxPos = 0;
                 for (int p = 0; p < heroList.Count; p++)

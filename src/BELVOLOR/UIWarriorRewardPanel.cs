@@ -39,8 +39,7 @@ namespace BELVOLOR
         {
             // Rewards appear only after the open clip on track 5 ends. The name check ignores
             // other clips, including the looping opened clip on track 6.
-            bool flag = trackEntry.Animation.Name == "open_" + this._winTimes && trackEntry.TrackIndex == 5;
-            if (flag)
+            if (trackEntry.Animation.Name == "open_" + this._winTimes && trackEntry.TrackIndex == 5)
             {
                 MMLogger.Log("鹅鹅鹅饿鹅鹅鹅饿    " + this._winTimes);
                 this._chestSpine.AnimationState.SetAnimation(6, "opened_" + this._winTimes, true);
@@ -50,8 +49,7 @@ namespace BELVOLOR
 
         public void ShowReward(List<CommonReward> rlist, int winTimes)
         {
-            bool flag = !this._isInit;
-            if (flag)
+            if (!this._isInit)
             {
                 this.Init();
                 this._isInit = true;

@@ -38,8 +38,7 @@ namespace BELVOLOR
 
         public void RefreshUI()
         {
-            bool isInit = this._isInit;
-            if (!isInit)
+            if (!this._isInit)
             {
                 this.Init();
             }
@@ -47,26 +46,22 @@ namespace BELVOLOR
             // RefreshSuitInfo shows it.
             this._suitListObj.gameObject.SetActive(false);
             // When not joined or when a reward is waiting, both hero lists are hidden.
-            bool flag = this._refData.WarriorStatus == WarriorStatus.UnJoined || this._refData.WarriorStatus == WarriorStatus.GetReward;
-            if (flag)
+            if (this._refData.WarriorStatus == WarriorStatus.UnJoined || this._refData.WarriorStatus == WarriorStatus.GetReward)
             {
                 this._selectHeroListObj.gameObject.SetActive(false);
                 this._userSelectedHeroListObj.gameObject.SetActive(false);
             }
             else
             {
-                bool flag2 = this._refData.WarriorStatus > WarriorStatus.UnJoined && this._refData.WarriorStatus < WarriorStatus.GetReward;
-                if (flag2)
+                if (this._refData.WarriorStatus > WarriorStatus.UnJoined && this._refData.WarriorStatus < WarriorStatus.GetReward)
                 {
-                    bool flag3 = this._refData.WarriorStatus == WarriorStatus.Matching;
-                    if (flag3)
+                    if (this._refData.WarriorStatus == WarriorStatus.Matching)
                     {
                         this.SetUserSelectedHeroList();
                     }
                     else
                     {
-                        bool flag4 = this._refData.WarriorStatus == WarriorStatus.SelectHero;
-                        if (flag4)
+                        if (this._refData.WarriorStatus == WarriorStatus.SelectHero)
                         {
                             this._selectHeroListObj.gameObject.SetActive(true);
                             this.SetOptionHeroList();
@@ -102,8 +97,7 @@ namespace BELVOLOR
             // Slots past the number of selected heroes are cleared.
             for (int i = 0; i < this._userSelectedHeroList.Length; i++)
             {
-                bool flag = i < userSelectedHeroList.Count;
-                if (flag)
+                if (i < userSelectedHeroList.Count)
                 {
                     this._userSelectedHeroList[i].RefreshUI(true, userSelectedHeroList[i]);
                 }
@@ -136,8 +130,7 @@ namespace BELVOLOR
             int selectedIndex = GS2CSHandler.BlackBoard.GetInt("WarriorTempSelectHeroIndex", 0);
             for (int i = 0; i < this._optionHeroList.Length; i++)
             {
-                bool flag = i == selectedIndex;
-                if (flag)
+                if (i == selectedIndex)
                 {
                     this._optionHeroList[i].gameObject.SetActive(true);
                     this._optionHeroList[i].RefreshUI(this._refData.TempSelectedHero, -1);

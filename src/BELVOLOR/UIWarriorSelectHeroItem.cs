@@ -42,15 +42,13 @@ namespace BELVOLOR
 
         public void RefreshUI(ArenaActorInfo heroInfo, int id = -1)
         {
-            bool isInit = this._isInit;
-            if (!isInit)
+            if (!this._isInit)
             {
                 this.Init();
             }
             // An id of -1 means display only: the button is hidden and the card keeps its earlier
             // index and position.
-            bool flag = id != -1;
-            if (flag)
+            if (id != -1)
             {
                 this._selectHeroIndex = id;
                 this._selectBtn.SetActive(true);
@@ -74,15 +72,13 @@ namespace BELVOLOR
             this._attriList[0].RefreshUI(AttriType.血量, actorAttriInfo.SysMaxHP);
             // Slot 1 shows physical or magic attack depending on the hero's attack type. Any other
             // type leaves the slot's previous value.
-            bool flag = this._heroInfo.HeroTemplate.AttackType == AtkType.Phy;
-            if (flag)
+            if (this._heroInfo.HeroTemplate.AttackType == AtkType.Phy)
             {
                 this._attriList[1].RefreshUI(AttriType.物理攻击, actorAttriInfo.SysPhyAttack);
             }
             else
             {
-                bool flag2 = this._heroInfo.HeroTemplate.AttackType == AtkType.Mag;
-                if (flag2)
+                if (this._heroInfo.HeroTemplate.AttackType == AtkType.Mag)
                 {
                     this._attriList[1].RefreshUI(AttriType.魔法攻击, actorAttriInfo.SysMagicAttack);
                 }
@@ -108,22 +104,19 @@ namespace BELVOLOR
         /// </summary>
         private void SetRectPosition(int index)
         {
-            bool flag = index == 0;
-            if (flag)
+            if (index == 0)
             {
                 this._rectTrans.anchoredPosition = UIWarriorSelectHeroItem._optionPos1;
             }
             else
             {
-                bool flag2 = index == 1;
-                if (flag2)
+                if (index == 1)
                 {
                     this._rectTrans.anchoredPosition = UIWarriorSelectHeroItem._optionPos2;
                 }
                 else
                 {
-                    bool flag3 = index == 2;
-                    if (flag3)
+                    if (index == 2)
                     {
                         this._rectTrans.anchoredPosition = UIWarriorSelectHeroItem._optionPos3;
                     }
@@ -134,11 +127,9 @@ namespace BELVOLOR
         public void MoveToLeft(Action complete)
         {
             // A card already in the left slot calls back right away, without a tween.
-            bool flag = this._rectTrans.anchoredPosition == UIWarriorSelectHeroItem._optionPos1;
-            if (flag)
+            if (this._rectTrans.anchoredPosition == UIWarriorSelectHeroItem._optionPos1)
             {
-                bool flag2 = complete != null;
-                if (flag2)
+                if (complete != null)
                 {
                     complete();
                 }
@@ -147,8 +138,7 @@ namespace BELVOLOR
             {
                 this._rectTrans.DOAnchorPos(UIWarriorSelectHeroItem._optionPos1, 0.35f, false).SetEase(Ease.OutCubic).OnComplete(delegate
                 {
-                    bool flag3 = complete != null;
-                    if (flag3)
+                    if (complete != null)
                     {
                         complete();
                     }

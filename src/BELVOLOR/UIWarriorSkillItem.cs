@@ -44,8 +44,7 @@ namespace BELVOLOR
         /// </summary>
         public void RefreshUI(SkillInfoTemplate info)
         {
-            bool isInit = this._isInit;
-            if (!isInit)
+            if (!this._isInit)
             {
                 this.Init();
             }

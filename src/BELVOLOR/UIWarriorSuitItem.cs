@@ -33,8 +33,7 @@ namespace BELVOLOR
 
         public void RefreshUI(int suitId, bool isShow = true)
         {
-            bool isInit = this._isInit;
-            if (!isInit)
+            if (!this._isInit)
             {
                 this.Init();
             }
@@ -44,8 +43,7 @@ namespace BELVOLOR
             // Shows the six-piece description from the suit data; GetSuit is expected to return an
             // entry for every id passed in.
             this._suitDes.text = suit.SixSuitLocalDes;
-            bool flag = isShow;
-            if (flag)
+            if (isShow)
             {
                 this._selectBtn.SetActive(true);
             }
