@@ -73,41 +73,41 @@ namespace BELVOLOR
 			// For example, 3 changed attributes make the panel 150 taller than its prefab height.
 			_rectTransform.sizeDelta = new Vector2(_rectTransform.rect.width, _rectHeight + 50 * _attriShowDic.Count);
 			
-			int i2 = 0;
+			int slotIndex = 0;
 			//属性面板
 			//遍历现有的槽 来刷新内容 
 			foreach (KeyValuePair<int,int> temp in _attriShowDic)
 			{
-				Transform item = _attriPanel.GetChild(i2);
+				Transform item = _attriPanel.GetChild(slotIndex);
 				item.gameObject.SetActive(true);
 
 				string name = UITransUtil.GetAttriName((AttriType)temp.Key);
 				int value = temp.Value;
-				string num;
+				string valueText;
 				StyleText styleText = item.GetComponent<StyleText>();
 				// Zero never reaches this point, so anything not positive is a decrease and shows
 				// in yellow without a plus sign.
 				if (value > 0)
 				{
-					num = string.Format("+{0}", value);
+					valueText = string.Format("+{0}", value);
 					
 					styleText.FontColorStyle = StyleText.ColorStyle.LvGreen;
 					
 				}else
 				{
 
-					num = string.Format("{0}", value);
+					valueText = string.Format("{0}", value);
 					styleText.FontColorStyle =StyleText.ColorStyle.Yellow;
 					
 				}
 
 				styleText.UpdateColor();
 				styleText.UpdateSize();
-				styleText.text = string.Format("{0}  {1}", name,num);
-				i2++;
+				styleText.text = string.Format("{0}  {1}", name,valueText);
+				slotIndex++;
 			}
 			
-			for (int i = i2; i < _attriPanel.childCount; ++i)
+			for (int i = slotIndex; i < _attriPanel.childCount; ++i)
 			{
 				_attriPanel.GetChild(i).gameObject.SetActive(false);
 				 

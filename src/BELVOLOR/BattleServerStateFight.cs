@@ -15,25 +15,25 @@ namespace BELVOLOR
         protected override void ProcessWhenTimeOver()
         {
             FightStats now = HUSingleton<WorldManager>.Instance.CurrentFightStats;
-            int num = now.GetTotalDamage(true);
-            int num2 = now.GetTotalDamage(false);
-            if (num > num2)
+            int teamADamage = now.GetTotalDamage(true);
+            int teamBDamage = now.GetTotalDamage(false);
+            if (teamADamage > teamBDamage)
             {
                 m_StateMachine.Trigger<TriggerEnemyClean>();
             }
-            else if (num < num2)
+            else if (teamADamage < teamBDamage)
             {
                 m_StateMachine.Trigger<TriggerTimeOver>();
             }
             else
             {
-                int num3 = now.GetTotalHeal(true);
-                int num4 = now.GetTotalHeal(false);
-                if (num3 > num4)
+                int teamAHeal = now.GetTotalHeal(true);
+                int teamBHeal = now.GetTotalHeal(false);
+                if (teamAHeal > teamBHeal)
                 {
                     m_StateMachine.Trigger<TriggerEnemyClean>();
                 }
-                else if (num3 < num2)
+                else if (teamAHeal < teamBDamage)
                 {
                     m_StateMachine.Trigger<TriggerTimeOver>();
                 }

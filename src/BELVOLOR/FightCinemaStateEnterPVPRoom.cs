@@ -125,9 +125,9 @@ namespace BELVOLOR
             // Frame data is reset and both randomers are seeded with 0 after the teams exist, so
             // every replay of a storyboard rolls the same numbers.
             MMLib.HUSingleton<FrameSync.FrameSyncManager>.Instance.ResetFrameData();
-			int num = 0;
-			RandomMaker.FrameRandomer.InitState(num);
-			RandomMaker.RendererRandomer.InitState(num);
+			int randomSeed = 0;
+			RandomMaker.FrameRandomer.InitState(randomSeed);
+			RandomMaker.RendererRandomer.InitState(randomSeed);
 			// Energy is initialised and then frozen on both teams, so skills fire only when the
 			// script drives them.
 			MMLib.HUSingleton<TeamManager>.Instance.HostTeam.InitEnergyValue(false, true);
@@ -520,11 +520,11 @@ namespace BELVOLOR
                 };
                 level = new int[4] { 150, 150, 150, 150 };
             }
-            MonsterInfo[] array2 = new MonsterInfo[heroId.Length];
+            MonsterInfo[] array = new MonsterInfo[heroId.Length];
 			for (int i = 0; i < heroId.Length; i++)
 			{
 				MonsterInfo newMonsterInstance = MMLib.HUSingleton<MonsterManager>.Instance.GetNewMonsterInstance(heroId[i]);
-				array2[i] = newMonsterInstance;
+				array[i] = newMonsterInstance;
 				MonsterUserData userData = newMonsterInstance.UserData;
 				// Replaces the monster's user data with a new record, so the userData read just
 				// above is not the one used afterwards.
@@ -535,7 +535,7 @@ namespace BELVOLOR
 				});
 				newMonsterInstance.UpdateAllInfo();
 			}
-			return array2;
+			return array;
 		}
 
 		protected override void CastCloudCloseMessage()

@@ -194,19 +194,19 @@ namespace BELVOLOR
                 // for stage ids up to 2.
                 if ((resPassStage.ExpData.GetDiamond > 0) && (User.Me.CurStageId > 2))
                 {
-                    int num5 = User.Me.Level;
+                    int newLevel = User.Me.Level;
                     UserLevelUpPopupData data2 = new UserLevelUpPopupData();
                     // Looks up the newest module unlocked between the old level and the new one;
                     // null means no unlock text.
-                    if (HUSingleton<CommonConfig>.Instance.GetNewestUnlockModuleInfo(level, num5) == null)
+                    if (HUSingleton<CommonConfig>.Instance.GetNewestUnlockModuleInfo(level, newLevel) == null)
                     {
                         data2.Text = "";
                     }
                     else
                     {
-                        data2.Text = LocalizationHelper.FormatString("Local_CS_JG_180", HUSingleton<CommonConfig>.Instance.GetNewestUnlockModuleInfo(level, num5).LocalName);
+                        data2.Text = LocalizationHelper.FormatString("Local_CS_JG_180", HUSingleton<CommonConfig>.Instance.GetNewestUnlockModuleInfo(level, newLevel).LocalName);
                     }
-                    data2.UserLevel = num5;
+                    data2.UserLevel = newLevel;
                     data2.DiamondCount = resPassStage.ExpData.GetDiamond;
                     DQWindowManager.Instance.OpenWindow<UserLevelUpPopupUI>(data2);
                 }

@@ -458,9 +458,9 @@ namespace BELVOLOR
                     commonPrizeLineData.RankFrom = item.RankFrom;
                     commonPrizeLineData.RankTo = item.RankTo;
                     // Each rank band, from RankFrom to RankTo, keeps its rewards in server order.
-                    foreach (var item2 in item.RewardList)
+                    foreach (var reward in item.RewardList)
                     {
-                        commonPrizeLineData.RewardList.Add(CommonRewardHelper.GsReward2CommonReward(item2, 1));
+                        commonPrizeLineData.RewardList.Add(CommonRewardHelper.GsReward2CommonReward(reward, 1));
                     }
                     seniorArenaPrizePageData.SeasonPrize.Add(commonPrizeLineData);
                 }

@@ -120,24 +120,24 @@ namespace BELVOLOR
         /// </summary>
         private void SetTotalFightPower()
         {
-            int num = 0;
+            int enemyPower = 0;
             for (int i = 0; i < thisData.enemyHeroList.Count; i++)
             {
                 if (thisData.enemyHeroList[i] != null)
                 {
-                    num += thisData.enemyHeroList[i].Power;
+                    enemyPower += thisData.enemyHeroList[i].Power;
                 }
             }
-            _ePower.text = LocalizationHelper.FormatString("Local_CS_JG_127", num);
-            int num2 = 0;
+            _ePower.text = LocalizationHelper.FormatString("Local_CS_JG_127", enemyPower);
+            int myPower = 0;
             for (int j = 0; j < thisData.myHeroList.Count; j++)
             {
                 if (thisData.myHeroList[j] != null)
                 {
-                    num2 = num2 + thisData.myHeroList[j].Power;
+                    myPower = myPower + thisData.myHeroList[j].Power;
                 }
             }
-            _myPower.text = LocalizationHelper.FormatString("Local_CS_JG_127", num2);
+            _myPower.text = LocalizationHelper.FormatString("Local_CS_JG_127", myPower);
         }
 
         private void OnReplayButtonClicked()

@@ -88,19 +88,19 @@ namespace BELVOLOR
             // shows 2 hours 5 minutes, and exactly 3600 falls to the minutes branch as 60 minutes.
             if (seniorFightRecordLineLoopData.data.SecondAgo > 86400)
             {
-                int num = seniorFightRecordLineLoopData.data.SecondAgo / 86400;
-                timeLabel.text = LocalizationHelper.FormatString("Local_CS_JG_31", num);
+                int days = seniorFightRecordLineLoopData.data.SecondAgo / 86400;
+                timeLabel.text = LocalizationHelper.FormatString("Local_CS_JG_31", days);
             }
             else if (seniorFightRecordLineLoopData.data.SecondAgo > 3600)
             {
-                int num2 = seniorFightRecordLineLoopData.data.SecondAgo / 3600;
-                int num3 = seniorFightRecordLineLoopData.data.SecondAgo % 3600 / 60;
-                timeLabel.text = LocalizationHelper.FormatString("Local_CS_JG_30", num2, num3);
+                int hours = seniorFightRecordLineLoopData.data.SecondAgo / 3600;
+                int minutes = seniorFightRecordLineLoopData.data.SecondAgo % 3600 / 60;
+                timeLabel.text = LocalizationHelper.FormatString("Local_CS_JG_30", hours, minutes);
             }
             else
             {
-                int num4 = seniorFightRecordLineLoopData.data.SecondAgo / 60;
-                timeLabel.text = LocalizationHelper.FormatString("Local_CS_JG_29", num4);
+                int minutes = seniorFightRecordLineLoopData.data.SecondAgo / 60;
+                timeLabel.text = LocalizationHelper.FormatString("Local_CS_JG_29", minutes);
             }
         }
     }

@@ -233,9 +233,9 @@ namespace BELVOLOR
                 {
                     for (int i = this._tenContent.childCount; (i < 10) && (i < this._summonedRewards.Count); i++)
                     {
-                        GameObject obj3 = MMSingleton<ObjectManager>.Instance.Instantiate(this._summonItemPath, this._tenContent, 300);
+                        GameObject itemObject = MMSingleton<ObjectManager>.Instance.Instantiate(this._summonItemPath, this._tenContent, 300);
                         CommonRewardItemUI item = new CommonRewardItemUI();
-                        item.SetTransform(obj3);
+                        item.SetTransform(itemObject);
                         item.RefreshUI(this._summonedRewards[i]);
                         item.transform.localScale = new Vector3(0f, 0f, 1f);
                         item.SetBlankFxHide();

@@ -1481,10 +1481,8 @@ namespace BELVOLOR
 
         public static Sprite GetHaloSprite(HaloInfo[] halos)
         {
-            // num1 ends as the largest ShadowNeed among the halos, and num2 as the largest
-            // CountryNeed.
-            int num1 = 0;
-            int num2 = 0;
+            int maxShadowNeed = 0;
+            int maxCountryNeed = 0;
             string spriteName = "16_auro_0";
             // A null array and an empty array both give "16_auro_0". Any count or need combination
             // not matched below also keeps "16_auro_0".
@@ -1492,10 +1490,10 @@ namespace BELVOLOR
                 return MMSingleton<UISpriteManager>.Instance.GetSprite("Halo", spriteName);
             for (int index = 0; index < halos.Length; ++index)
             {
-                if (halos[index].ShadowNeed > num1)
-                    num1 = halos[index].ShadowNeed;
-                if (halos[index].CountryNeed > num2)
-                    num2 = halos[index].CountryNeed;
+                if (halos[index].ShadowNeed > maxShadowNeed)
+                    maxShadowNeed = halos[index].ShadowNeed;
+                if (halos[index].CountryNeed > maxCountryNeed)
+                    maxCountryNeed = halos[index].CountryNeed;
             }
             // The number of halos picks the group first, and the needs then pick within the group.
             // In the one-halo case, ShadowNeed 1 is tested before any CountryNeed, so it wins over
@@ -1506,29 +1504,29 @@ namespace BELVOLOR
                     spriteName = "16_auro_0";
                     break;
                 case 1:
-                    if (num1 == 1)
+                    if (maxShadowNeed == 1)
                         spriteName = "16_auro_4";
-                    else if (num1 == 0 && num2 == 3)
+                    else if (maxShadowNeed == 0 && maxCountryNeed == 3)
                         spriteName = "16_auro_12";
-                    else if (num2 == 5)
+                    else if (maxCountryNeed == 5)
                         spriteName = "16_auro_3";
-                    else if (num2 == 4)
+                    else if (maxCountryNeed == 4)
                         spriteName = "16_auro_2";
-                    else if (num2 == 3)
+                    else if (maxCountryNeed == 3)
                         spriteName = "16_auro_1";
                     break;
                 case 2:
-                    if (num1 == 2)
+                    if (maxShadowNeed == 2)
                     {
                         spriteName = "16_auro_5";
                         break;
                     }
-                    if (num2 == 4)
+                    if (maxCountryNeed == 4)
                     {
                         spriteName = "16_auro_11";
                         break;
                     }
-                    if (num2 == 3)
+                    if (maxCountryNeed == 3)
                     {
                         spriteName = "16_auro_9";
                         break;
@@ -1537,14 +1535,14 @@ namespace BELVOLOR
                 // With three halos, only a ShadowNeed of 3 or 2 changes the sprite. Country needs
                 // are ignored here.
                 case 3:
-                    if (num1 == 3)
+                    if (maxShadowNeed == 3)
                     {
                         spriteName = "16_auro_6";
                         break;
                     }
                     else
                     {
-                        if (num1 == 2)
+                        if (maxShadowNeed == 2)
                         {
                             spriteName = "16_auro_10";
                             break;
