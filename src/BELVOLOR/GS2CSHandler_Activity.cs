@@ -1494,7 +1494,7 @@ namespace BELVOLOR
             signTabData.newCount = 1;
             signTabData.modleType = ModelType.登录奖励;
             signTabData.signCount = (HUSingleton<NewLogicManager>.Instance.NewDailySign) ? 1 : 0;
-            signTabData.remainSec = (int) (9999999);
+            signTabData.remainSec = (int)TimeShowType.TimeUseLess;
             tabDatas.Add(signTabData);
 
             UIActivityTabData cardActivityTabData = new UIActivityTabData();
@@ -1502,7 +1502,7 @@ namespace BELVOLOR
             cardActivityTabData.activityId = -19;
             cardActivityTabData.newCount = 1;
             cardActivityTabData.modleType = ModelType.累计获取王国特权;
-            cardActivityTabData.remainSec = (int) (9999999);
+            cardActivityTabData.remainSec = (int)TimeShowType.TimeUseLess;
             cardActivityTabData.signCount =
                 GS2CSHandler.BlackBoard.GetInfo<int>("unReceivedCumulativeKingdomCard", 0);
             tabDatas.Add(cardActivityTabData);
@@ -1515,7 +1515,7 @@ namespace BELVOLOR
                 lifeLongAcyivityData.activityId = -18;
                 lifeLongAcyivityData.newCount = 1;
                 lifeLongAcyivityData.modleType = ModelType.累计终身卡;
-                lifeLongAcyivityData.remainSec = (int) (9999999);
+                lifeLongAcyivityData.remainSec = (int)TimeShowType.TimeUseLess;
                 lifeLongAcyivityData.signCount = GS2CSHandler.BlackBoard.GetInfo<int>("unReceivedCumulativeLifeCard", 0);
                 tabDatas.Add(lifeLongAcyivityData);
             }
@@ -1528,7 +1528,7 @@ namespace BELVOLOR
                 returnTabData.activityId = -17;
                 returnTabData.newCount = 1;
                 returnTabData.modleType = ModelType.充值返还;
-                returnTabData.remainSec = (int) (9999999);
+                returnTabData.remainSec = (int)TimeShowType.TimeUseLess;
                 tabDatas.Add(returnTabData);
             }
 
@@ -1538,7 +1538,7 @@ namespace BELVOLOR
             fundTabData.activityId = -16;
             fundTabData.newCount = 1;
             fundTabData.modleType = ModelType.基金奖励;
-            fundTabData.remainSec = (int) (9999999);
+            fundTabData.remainSec = (int)TimeShowType.TimeUseLess;
             fundTabData.signCount = GS2CSHandler.BlackBoard.GetInfo<int>("unReceivedFund", 0);
             tabDatas.Add(fundTabData);
 

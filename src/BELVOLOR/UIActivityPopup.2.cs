@@ -161,7 +161,7 @@ namespace BELVOLOR
             _btnName.transform.localPosition = new Vector3(0, 0, 0);
             // 9999999 marks a tab with no countdown; only other values lift the name 12 units up
             // to make room for the time text.
-            if (tabData.remainSec != 9999999) 
+            if (tabData.remainSec != (int)TimeShowType.TimeUseLess) 
             {
                 _btnName.transform.localPosition = new Vector3(0, 12, 0);
 			    _timeLeft.text = UIUtil.GetActivityHourTimeFormat(tabData.remainSec);

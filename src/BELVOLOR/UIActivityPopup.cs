@@ -585,7 +585,7 @@ namespace BELVOLOR
                     _winData.listActivityData.activityId = _selectedData.activityId;
                     // The tab countdown is taken from the server reply only when that reply has
                     // time left and the tab is not the no-end marker.
-                    if (_winData.listActivityData.timeRemain > 0 && _winData.tabItemLoopData[_selectedTabIndex].tabData.remainSec != 9999999)
+                    if (_winData.listActivityData.timeRemain > 0 && _winData.tabItemLoopData[_selectedTabIndex].tabData.remainSec != (int)TimeShowType.TimeUseLess)
                     {
                         _winData.tabItemLoopData[_selectedTabIndex].tabData.remainSec = _winData.listActivityData.timeRemain;
                         RefreshTabs(_selectedTabIndex);
@@ -681,7 +681,7 @@ namespace BELVOLOR
                     _winData.levelGiftActivityData = levelGiftActivityData;
                     // This is the same rule as the list page: a positive time updates the tab, but
                     // a tab with no end time keeps its marker.
-                    if (_winData.levelGiftActivityData.timeLeft > 0 && _winData.tabItemLoopData[_selectedTabIndex].tabData.remainSec != 9999999) // 存在时间，且不是无尽时间
+                    if (_winData.levelGiftActivityData.timeLeft > 0 && _winData.tabItemLoopData[_selectedTabIndex].tabData.remainSec != (int)TimeShowType.TimeUseLess) // 存在时间，且不是无尽时间
                     {
                         _winData.tabItemLoopData[_selectedTabIndex].tabData.remainSec = _winData.levelGiftActivityData.timeLeft;
                         RefreshTabs(_selectedTabIndex);           
@@ -818,7 +818,7 @@ namespace BELVOLOR
                     var tabData = _winData.tabItemLoopData[i].tabData;
                     // The value 9999999 marks a tab with no end time, so it is skipped; zero or
                     // negative means the countdown has already finished and is left alone.
-                    if (tabData.remainSec != 9999999 && tabData.remainSec > 0)
+                    if (tabData.remainSec != (int)TimeShowType.TimeUseLess && tabData.remainSec > 0)
                     {
                         _winData.tabItemLoopData[i].tabData.remainSec--;
                         returnValue++;

@@ -63,7 +63,7 @@ namespace BELVOLOR
                     v.activityId = -1;
                     v.newCount = 1;
                     v.modleType = (int)ActivityType.V4_LIFE_LONG_CARD;
-                    v.remainSec = 9999999;
+                    v.remainSec = (int)TimeShowType.TimeUseLess;
                     GS2CSHandler.BlackBoard.WriteInfo("ActivityGoToTab", v);
                     CS2GSHandler.ReqMainActivityPageData();
                 }
