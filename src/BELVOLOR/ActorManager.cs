@@ -1256,7 +1256,12 @@ namespace BELVOLOR
                     continue;
                 }
                 meanPos += target.Position;
-                meanEuler += target.Rotation.eulerAngles;
+                TrueSync.TSVector3 euler = target.Rotation.eulerAngles;
+                if (nTargetActorCount > 0)
+                {
+                    euler = MathUtility.EulerNear(euler, meanEuler / nTargetActorCount);
+                }
+                meanEuler += euler;
                 ++nTargetActorCount;
             }
 
@@ -1265,18 +1270,10 @@ namespace BELVOLOR
                 return null;
             }
 
-            meanEuler = meanEuler / nTargetActorCount;
-            for (int axis = 0; axis < 3; ++axis)
-            {
-                // Each averaged Euler angle is wrapped down below 360 after averaging.
-                while (meanEuler[axis] > 360)
-                {
-                    meanEuler[axis] = meanEuler[axis] - 360;
-                }
-            }
-
+            // Each angle was taken within 180 of the running mean, so the average is brought back
+            // into 0..360 after dividing: 350 and 30 average to 10, two at 270 to 270.
             result.position = meanPos / nTargetActorCount;
-            result.rotation = TrueSync.TSQuaternion.Euler(meanEuler);
+            result.rotation = TrueSync.TSQuaternion.Euler(MathUtility.WrapEuler(meanEuler / nTargetActorCount));
             // The mean position is snapped to terrain height, so the averaged y value is
             // discarded.
             result.position.y = HUSingleton<GridNavManager>.Instance.GetTerrainHeight(result.position);

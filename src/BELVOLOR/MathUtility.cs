@@ -421,6 +421,33 @@ namespace BELVOLOR
             return temp;
         }
 
+        /// <summary>
+        /// Moves each Euler angle by whole turns to within 180 of the reference angle, so angles
+        /// either side of 0/360 add up the short way round.
+        /// </summary>
+        public static TSVector3 EulerNear(TSVector3 euler, TSVector3 reference)
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                while (euler[i] - reference[i] > 180) euler[i] -= 360;
+                while (euler[i] - reference[i] < -180) euler[i] += 360;
+            }
+            return euler;
+        }
+
+        /// <summary>
+        /// Brings each Euler angle back into 0..360.
+        /// </summary>
+        public static TSVector3 WrapEuler(TSVector3 euler)
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                while (euler[i] >= 360) euler[i] -= 360;
+                while (euler[i] < 0) euler[i] += 360;
+            }
+            return euler;
+        }
+
         #endregion
     }
 }

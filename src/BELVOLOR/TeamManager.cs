@@ -678,12 +678,7 @@ namespace BELVOLOR
                     TSVector3 euler = member.Rotation.eulerAngles;
                     if (nActiveCount > 0)
                     {
-                        TSVector3 reference = accumAverageRotation / nActiveCount;
-                        for (int j = 0; j < 3; j++)
-                        {
-                            while (euler[j] - reference[j] > 180) euler[j] -= 360;
-                            while (euler[j] - reference[j] < -180) euler[j] += 360;
-                        }
+                        euler = MathUtility.EulerNear(euler, accumAverageRotation / nActiveCount);
                     }
                     accumAverageRotation += euler;
                     nActiveCount++;
@@ -701,15 +696,8 @@ namespace BELVOLOR
             // Each angle was taken within 180 of the running mean, so the average is brought back
             // into 0..360 after dividing. For example, 350 and 30 are summed as 350 + 390 = 740,
             // average to 370, and wrap to 10.
-            TSVector3 meanRotation = accumAverageRotation / nActiveCount;
-            for (int i = 0; i < 3; i++)
-            {
-                while (meanRotation[i] >= 360) meanRotation[i] -= 360;
-                while (meanRotation[i] < 0) meanRotation[i] += 360;
-            }
-
             m_CacheMeanInfo.position = accumAveragePos / nActiveCount;
-            m_CacheMeanInfo.rotation = TSQuaternion.Euler(meanRotation);
+            m_CacheMeanInfo.rotation = TSQuaternion.Euler(MathUtility.WrapEuler(accumAverageRotation / nActiveCount));
             // Height is resampled from terrain, because the averaged y may not lie on the ground.
             m_CacheMeanInfo.position.y = GridNavManager.Instance.GetTerrainHeight(m_CacheMeanInfo.position);
             m_CacheMeanInfo.nCount = nActiveCount;
