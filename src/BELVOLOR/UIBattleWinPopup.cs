@@ -196,10 +196,7 @@ namespace BELVOLOR
 
         private void DisarmCloseSchedule()
         {
-            if (_closeSchedule != null)
-            {
-                _closeSchedule.ArriveAction = () => { };
-            }
+            HUSingleton<ScheduleManager>.Instance.RemoveSchedule(_closeSchedule);
         }
 
         /// <summary>
