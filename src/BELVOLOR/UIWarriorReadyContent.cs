@@ -176,41 +176,27 @@ namespace BELVOLOR
             }
             this.RefreshMyInTeamHeroes();
             List<ArenaActorInfo> userSelectedHeroList = this._refData.UserSelectedHeroList;
-            // Items are created on the first fill. Later refreshes reuse them, create items for
-            // added heroes and hide items past the current count.
-            if (this._userSelectedHeroList.Count == 0)
+            // Existing items are reused, items are created for heroes beyond them, and items past
+            // the current count are hidden.
+            for (int k = 0; k < userSelectedHeroList.Count; k++)
             {
-                for (int j = 0; j < userSelectedHeroList.Count; j++)
+                if (k < this._userSelectedHeroList.Count)
+                {
+                    this._userSelectedHeroList[k].gameObject.SetActive(true);
+                    this._userSelectedHeroList[k].RefreshUI(userSelectedHeroList[k], -1);
+                }
+                else
                 {
                     GameObject gameObject = MMSingleton<ObjectManager>.Instance.Instantiate(this._heroItemPath, this._userSelectedHeroPanel, 300f);
                     UIWarriorHeroItem uiwarriorHeroItem = new UIWarriorHeroItem();
                     uiwarriorHeroItem.SetTransform(gameObject);
-                    uiwarriorHeroItem.RefreshUI(userSelectedHeroList[j], -1);
+                    uiwarriorHeroItem.RefreshUI(userSelectedHeroList[k], -1);
                     this._userSelectedHeroList.Add(uiwarriorHeroItem);
                 }
             }
-            else
+            for (int m = userSelectedHeroList.Count; m < this._userSelectedHeroList.Count; m++)
             {
-                for (int k = 0; k < userSelectedHeroList.Count; k++)
-                {
-                    if (k < this._userSelectedHeroList.Count)
-                    {
-                        this._userSelectedHeroList[k].gameObject.SetActive(true);
-                        this._userSelectedHeroList[k].RefreshUI(userSelectedHeroList[k], -1);
-                    }
-                    else
-                    {
-                        GameObject gameObject2 = MMSingleton<ObjectManager>.Instance.Instantiate(this._heroItemPath, this._userSelectedHeroPanel, 300f);
-                        UIWarriorHeroItem uiwarriorHeroItem2 = new UIWarriorHeroItem();
-                        uiwarriorHeroItem2.SetTransform(gameObject2);
-                        uiwarriorHeroItem2.RefreshUI(userSelectedHeroList[k], -1);
-                        this._userSelectedHeroList.Add(uiwarriorHeroItem2);
-                    }
-                }
-                for (int m = userSelectedHeroList.Count; m < this._userSelectedHeroList.Count; m++)
-                {
-                    this._userSelectedHeroList[m].gameObject.SetActive(false);
-                }
+                this._userSelectedHeroList[m].gameObject.SetActive(false);
             }
             this.SetRewardSpine();
             this.SetBtnText();

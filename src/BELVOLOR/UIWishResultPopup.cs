@@ -152,16 +152,23 @@ namespace BELVOLOR
             }
             else
             {
+                // All existing slots are hidden first so that a shorter reward list leaves no stale
+                // entries visible; those with a reward are then shown and refreshed.
+                for (int i = 0; i < tenceReward.Count; i++)
+                {
+                    tenceReward[i].gameObject.SetActive(false);
+                }
+
+                for (int i = 0; i < tenceReward.Count && i < rewards.Count; i++)
+                {
+                    tenceReward[i].gameObject.SetActive(true);
+                    tenceReward[i].RefreshUI(rewards[i]);
+                }
+
                 // Slots are built only until ten exist; with fewer than ten rewards the later
-                // slots are added on a later refresh, which also refreshes the existing slots.
+                // slots are added on a later refresh.
                 if (tenceReward.Count < 10)
                 {
-                    for (int i = 0; i < tenceReward.Count; i++)
-                    {
-                        tenceReward[i].gameObject.SetActive(i < rewards.Count);
-                        if (i < rewards.Count) tenceReward[i].RefreshUI(rewards[i]);
-                    }
-
                     // Starting at the current count keeps earlier slots; new slots are filled from
                     // the reward at the same index.
                     for (int i = tenceReward.Count; i < 10 && i < rewards.Count; i++)
@@ -173,21 +180,6 @@ namespace BELVOLOR
                         CommonRewardItemUI.SetTransform(_reward);
                         CommonRewardItemUI.RefreshUI(rewards[i]);
                         tenceReward.Add(CommonRewardItemUI);
-                    }
-                }
-                else
-                {
-                    // Once ten slots exist, all are hidden first so that a shorter reward list
-                    // leaves no stale entries visible.
-                    for (int i = 0; i < tenceReward.Count; i++)
-                    {
-                        tenceReward[i].gameObject.SetActive(false);
-                    }
-
-                    for (int i = 0; i < tenceReward.Count && i < rewards.Count; i++)
-                    {
-                        tenceReward[i].gameObject.SetActive(true);
-                        tenceReward[i].RefreshUI(rewards[i]);
                     }
                 }
 
