@@ -77,7 +77,11 @@ namespace BELVOLOR.BattleServer
             if (e.MsgId == 0)
             {
                 GSFinishedArgs gSFinishedArgs = e as GSFinishedArgs;
-                RemoteClient remoteClient = this._clientPools.FindInternal((RemoteClient c) => c.GetClientName() == gSFinishedArgs.ClientUId);
+                RemoteClient remoteClient;
+                lock (this._clientPools)
+                {
+                    remoteClient = this._clientPools.FindInternal((RemoteClient c) => c.GetClientName() == gSFinishedArgs.ClientUId);
+                }
                 if (remoteClient != null)
                 {
                     ReqNull argsData = new ReqNull();
@@ -101,7 +105,11 @@ namespace BELVOLOR.BattleServer
                 }
                 if (battleResult != null)
                 {
-                    RemoteClient remoteClient = this._clientPools.FindInternal((RemoteClient c) => c.GetClientName() == battleResult.ClientUId);
+                    RemoteClient remoteClient;
+                    lock (this._clientPools)
+                    {
+                        remoteClient = this._clientPools.FindInternal((RemoteClient c) => c.GetClientName() == battleResult.ClientUId);
+                    }
                     if (remoteClient != null)
                     {
                         ResSendBattleData argsData = new ResSendBattleData
