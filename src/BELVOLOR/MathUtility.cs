@@ -314,11 +314,10 @@ namespace BELVOLOR
         /// </summary>
         public static int CeilToInt(float fValue)
         {
-            // A positive whole value still goes up by one (2.0 gives 3), which is why callers add
-            // 0.99 and rely on truncation as the header suggests.
+            // Only a value above its truncation goes up by one: 2.0 gives 2, 2.5 gives 3.
             int nValue = 0;
             fValue = Round2Float(fValue);
-            if (fValue > 0)
+            if (fValue > (int)(fValue))
                 nValue = (int)(fValue) + 1;
             else
                 nValue = (int)(fValue);
@@ -330,8 +329,8 @@ namespace BELVOLOR
         {
             int nValue = 0;
             fValue = Round2Float(fValue);
-            // Negative whole values also drop by one: -2.0 gives -3.
-            if (fValue >= 0)
+            // Only a value below its truncation drops by one: -2.0 gives -2, -2.5 gives -3.
+            if (fValue >= (int)(fValue))
                 nValue = (int)(fValue);
             else
                 nValue = (int)(fValue) - 1;

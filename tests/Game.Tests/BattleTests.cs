@@ -120,5 +120,15 @@ namespace Game.Tests
             Assert.InRange(random.FastRand(1f, 1.1f), 1f, 1.1f);
             Assert.Equal((TrueSync.FP)2, random.FastRand((TrueSync.FP)2, (TrueSync.FP)2));
         }
+
+        // Skill damage as a share of HP: a whole value stays as it is, a fraction goes to the next whole number.
+        [Fact]
+        public void CeilAndFloorKeepWholeValuesAndRoundFractionsOutward()
+        {
+            Assert.Equal(2, MathUtility.CeilToInt(2f));
+            Assert.Equal(29, MathUtility.CeilToInt(950 * 3 * 0.01f));
+            Assert.Equal(-2, MathUtility.FloorlToInt(-2f));
+            Assert.Equal(-3, MathUtility.FloorlToInt(-2.5f));
+        }
     }
 }
