@@ -135,6 +135,8 @@ public class MouseInput:BaseInput
                 m_bIsDrag = true;
                 TriggerMoveEvent(0);
             }
+
+            m_LastPosition = GetPosition(0);
         }
     }
 
