@@ -17,6 +17,8 @@ public class ProfilerEntity
     public string strValue1;
     public string strValue2;
 	public string Stack;
+	public long nStartTime;
+	public float fUseTime;
 	public List<ProfilerEntity> EntityChild = new List<ProfilerEntity>();
 	public ProfilerEntity EntityParent;
     public void AddChild(ProfilerEntity entity)
@@ -41,6 +43,7 @@ public class ProfilerEntityData
     public string strValue1;
     public string strValue2;
     public string Stack;
+    public float fUseTime;
     public List<ProfilerEntityData> EntityChild = new List<ProfilerEntityData>();
 
     /// <summary>
@@ -57,6 +60,7 @@ public class ProfilerEntityData
         strValue1 = entity.strValue1;
         strValue2 = entity.strValue2;
         Stack = entity.Stack;
+        fUseTime = entity.fUseTime;
         foreach(ProfilerEntity pe in entity.EntityChild)
         {
             ProfilerEntityData ped = new ProfilerEntityData();
