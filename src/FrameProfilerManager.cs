@@ -154,6 +154,7 @@ public class FrameProfilerManager : HUSingleton<FrameProfilerManager>
         EntityChild.strValue1 = strValue1;
         EntityChild.strValue2 = strValue2;
         EntityChild.Stack = GetStackTraceModelName();
+        EntityChild.nStartTime = Stopwatch.GetTimestamp();
         // Pool entries are never returned, but the child list is cleared anyway so a reused entry
         // carries no stale children.
         EntityChild.EntityChild.Clear();
@@ -193,6 +194,7 @@ public class FrameProfilerManager : HUSingleton<FrameProfilerManager>
         }
 
         var EntityChild = m_CurrentEntity;
+        EntityChild.fUseTime = (Stopwatch.GetTimestamp() - EntityChild.nStartTime) * m_fStopwatchDeltaTime;
         --m_nEntityDepth;
 
         // Every Begin must be matched by exactly one End; an extra End moves past the root to its

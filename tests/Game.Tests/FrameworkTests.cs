@@ -108,5 +108,21 @@ namespace Game.Tests
                 LocalizationHelper.Instance.ChangeLanguage(Language.CN);
             }
         }
+
+        // A section begun and ended 20 ms apart carries about that many milliseconds. The profiler's methods are
+        // compiled out at call sites without ENABLE_FRAME_PROFILER, so they are invoked by name.
+        [Fact]
+        public void ProfilerSectionCarriesTheTimeBetweenItsBeginAndEnd()
+        {
+            var profiler = new FrameProfilerManager();
+            Type type = typeof(FrameProfilerManager);
+            type.GetMethod("EnableFrameProfiler").Invoke(profiler, null);
+            type.GetMethod("BeginProfiler").Invoke(profiler, new object[] { "Section", "", 0, 0, "", "" });
+            System.Threading.Thread.Sleep(20);
+            type.GetMethod("EndProfiler").Invoke(profiler, null);
+
+            var root = (ProfilerEntity)type.GetField("m_Root", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(profiler);
+            Assert.InRange(root.EntityChild[0].fUseTime, 15f, 5000f);
+        }
     }
 }
