@@ -19,9 +19,9 @@ namespace BELVOLOR
                 var skill = m_Owner.Skill.GetSkillByIndex(i);
                 if (skill != null)
                 {
-                    // Every skill's remaining CD drops by half of its full CD on each tick,
-                    // whatever the configured refresh ratio is; the result is held at 0 or above.
-                    skill.SkillCDRemain -= (int)(skill.Config.CD * 0.5f);
+                    // Every skill's remaining CD drops by the configured share (value 1, in
+                    // percent) of its full CD on each tick; the result is held at 0 or above.
+                    skill.SkillCDRemain -= skill.Config.CD * Config.ValueIntArray[1] / 100;
                     if (skill.SkillCDRemain < 0)
                     {
                         skill.SkillCDRemain = 0;

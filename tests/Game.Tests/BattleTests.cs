@@ -120,5 +120,24 @@ namespace Game.Tests
             Assert.InRange(random.FastRand(1f, 1.1f), 1f, 1.1f);
             Assert.Equal((TrueSync.FP)2, random.FastRand((TrueSync.FP)2, (TrueSync.FP)2));
         }
+
+        // A refresher buff set to 20 % cuts a skill's remaining cooldown by 20 % of its full
+        // cooldown on each interval tick.
+        [Fact]
+        public void RefresherBuffCutsTheCooldownByItsConfiguredPercent()
+        {
+            var hero = new Actor();
+            hero.Initialize(null, null, null, false);
+            hero.Skill.LoadSpecialSkill(new SkillInfoTemplate(new SkillData { SkillId = 1, Script = "BELVOLOR.BaseSkill", CD = 10000 }), ESkillSourceTag.Normal);
+            BaseSkill skill = hero.Skill.GetSkillByIndex(0);
+            skill.SkillCDRemain = 10000;
+            var buff = new BuffRefresher { Config = new BuffInfoTemplate(new BuffData { Interval = 1000, ValueIntArray = new[] { 0, 20 } }) };
+            buff.AttachOwner(hero);
+            buff.OnStartBuff(new BuffStackData());
+
+            buff.OnKeyFrame(1000);
+
+            Assert.Equal(8000, skill.SkillCDRemain);
+        }
     }
 }
