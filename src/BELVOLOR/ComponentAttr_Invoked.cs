@@ -31,10 +31,10 @@ namespace BELVOLOR
         m_SysFightAttributeFinal[i] = GetMasterSysFightAttr((AttriType)i);
       }
 
-      // pet is assumed non-null here: this component is expected only on Invoked owners, and a
-      // null Invoker would also throw on this line.
+      // pet is assumed non-null here: this component is expected only on Invoked owners. A
+      // missing Invoker gives a base attack time of 0, like the zero stats above.
       Invoked pet = m_Owner as Invoked;
-      m_BaseAttackTime = pet.Invoker.Attr.SysBaseAttackTime;
+      m_BaseAttackTime = pet.Invoker == null ? 0 : pet.Invoker.Attr.SysBaseAttackTime;
     }
 
     public override void RefreshAttriData()

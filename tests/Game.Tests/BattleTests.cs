@@ -139,5 +139,16 @@ namespace Game.Tests
 
             Assert.Equal(8000, skill.SkillCDRemain);
         }
+
+        // A summon without an invoker loads with zero stats instead of failing.
+        [Fact]
+        public void SummonWithoutAnInvokerLoadsWithZeroStats()
+        {
+            var summon = new Invoked();
+            summon.Initialize(null, null, null, false);
+
+            Assert.Equal(0, summon.Attr.SysPhyAttack);
+            Assert.Equal(0f, summon.Attr.SysBaseAttackTime);
+        }
     }
 }
