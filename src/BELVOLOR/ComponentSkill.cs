@@ -374,8 +374,8 @@ namespace BELVOLOR
                 BaseSkill normalSkill = (BaseSkill)Activator.CreateInstance(TypeUtility.GetType(normalAtk.Script, "BELVOLOR."));
                 normalSkill.SourceTag = ESkillSourceTag.Normal;
                 normalSkill.Config = normalAtk;
-                normalSkill.Initialize();
                 normalSkill.Attach(m_Owner);
+                normalSkill.Initialize();
 
                 // A script type that is not a NormalAttack gives null here.
                 m_NormalAttack = normalSkill as NormalAttack;
