@@ -130,5 +130,35 @@ namespace Game.Tests
             Assert.Equal(-2, MathUtility.FloorlToInt(-2f));
             Assert.Equal(-3, MathUtility.FloorlToInt(-2.5f));
         }
+
+        // A refresher buff set to 20 % cuts a skill's remaining cooldown by 20 % of its full
+        // cooldown on each interval tick.
+        [Fact]
+        public void RefresherBuffCutsTheCooldownByItsConfiguredPercent()
+        {
+            var hero = new Actor();
+            hero.Initialize(null, null, null, false);
+            hero.Skill.LoadSpecialSkill(new SkillInfoTemplate(new SkillData { SkillId = 1, Script = "BELVOLOR.BaseSkill", CD = 10000 }), ESkillSourceTag.Normal);
+            BaseSkill skill = hero.Skill.GetSkillByIndex(0);
+            skill.SkillCDRemain = 10000;
+            var buff = new BuffRefresher { Config = new BuffInfoTemplate(new BuffData { Interval = 1000, ValueIntArray = new[] { 0, 20 } }) };
+            buff.AttachOwner(hero);
+            buff.OnStartBuff(new BuffStackData());
+
+            buff.OnKeyFrame(1000);
+
+            Assert.Equal(8000, skill.SkillCDRemain);
+        }
+
+        // A summon without an invoker loads with zero stats instead of failing.
+        [Fact]
+        public void SummonWithoutAnInvokerLoadsWithZeroStats()
+        {
+            var summon = new Invoked();
+            summon.Initialize(null, null, null, false);
+
+            Assert.Equal(0, summon.Attr.SysPhyAttack);
+            Assert.Equal(0f, summon.Attr.SysBaseAttackTime);
+        }
     }
 }
