@@ -57,6 +57,9 @@ namespace BELVOLOR
 
             _percentBonusDic.Clear();
             EquipSuitInfo templateSuit;
+            // The set skill is cleared once before the sets are read, so a six-piece set keeps its
+            // skill whatever order the sets come in.
+            Owner.SetSuitSkill(-1);
             foreach (KeyValuePair<int, int> pair in _suitCountDic)
             {
                 int suitId = pair.Key;
@@ -74,12 +77,6 @@ namespace BELVOLOR
                         if (suitCount >= 6)
                             Owner.SetSuitSkill(templateSuit.SixSuitSkillId);
                     }
-                }
-                // With fewer than 6 pieces the set skill is cleared, even if another set in this
-                // loop has just set it, so the order of the sets decides which one counts.
-                if (suitCount < 6)
-                {
-                    Owner.SetSuitSkill(-1);
                 }
 
 

@@ -120,5 +120,29 @@ namespace Game.Tests
             Assert.InRange(random.FastRand(1f, 1.1f), 1f, 1.1f);
             Assert.Equal((TrueSync.FP)2, random.FastRand((TrueSync.FP)2, (TrueSync.FP)2));
         }
+
+        // A replayed hero in six pieces of set 1 and two of set 2 (counted after it) keeps set 1's six-piece skill.
+        [Fact]
+        public void ReplayedHeroKeepsItsSixPieceSetSkillBesideAnotherSet()
+        {
+            TableBattle.LoadTables();
+            EquipSuitInfo suit = HUSingleton<EquipManager>.Instance.GetSuit(1);
+            System.Reflection.PropertyInfo sixSkill = typeof(EquipSuitInfo).GetProperty("SixSuitSkillId");
+            int skillId = HUSingleton<HeroManager>.Instance.GetTemplateHeroInfo(1001).BaseConfigInfo.AttackID;
+            ReplayUserHeroInfo hero = TableBattle.Hero(1001, 1);
+            hero.EquipBaseId.AddRange(new[] { 1406, 1406, 1406, 1406, 1406, 1406, 1416, 1416 });
+            var actor = new ReplayActorInfo();
+            sixSkill.SetValue(suit, skillId);
+            try
+            {
+                actor.LoadReplayData(hero, "TeamA");
+            }
+            finally
+            {
+                sixSkill.SetValue(suit, 0);
+            }
+
+            Assert.Equal(skillId, actor.ReplayOptionData.SuitSkill.SkillId);
+        }
     }
 }
