@@ -63,6 +63,9 @@ namespace BELVOLOR
             }
 
             _percentBonusDic.Clear();
+            // The suit skill is cleared once before the suits are read, so a six-piece suit keeps
+            // its skill whatever order the suits come in.
+            Owner.SetSuitSkill(-1);
             foreach (var kv in _suitCountDic)
             {
                 var suitId = kv.Key;
@@ -84,13 +87,6 @@ namespace BELVOLOR
                             Owner.SetSuitSkill(suitInfo.SixSuitSkillId);
                         }
                     }
-                }
-
-                // Evaluated per suit, so a later suit with fewer than 6 pieces clears a skill set
-                // by an earlier one in the dictionary order.
-                if (eqtCount < 6)
-                {
-                    Owner.SetSuitSkill(-1);
                 }
             }
 

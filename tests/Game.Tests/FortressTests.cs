@@ -437,5 +437,30 @@ namespace Game.Tests
             game.Click(Fortress + "mapScroll/Viewport/Content/FortressMap1(Clone)/NodeParent/" + n);
             game.Until(() => data.CurrentNodeId == n);
         }
+
+        // A fortress hero in six pieces of set 1 and two of set 2 (counted after it) keeps set 1's six-piece skill.
+        [Fact]
+        public void FortressHeroKeepsItsSixPieceSetSkillBesideAnotherSet()
+        {
+            TableBattle.LoadTables();
+            EquipSuitInfo suit = HUSingleton<EquipManager>.Instance.GetSuit(1);
+            System.Reflection.PropertyInfo sixSkill = typeof(EquipSuitInfo).GetProperty("SixSuitSkillId");
+            int skillId = HUSingleton<HeroManager>.Instance.GetTemplateHeroInfo(1001).BaseConfigInfo.AttackID;
+            Gamelogic.ReplayUserHeroInfo replay = TableBattle.Hero(1001, 1);
+            var hero = new Gamelogic.ReplayFortressHeroInfo { UserHeroID = 1, HeroBaseID = 1001, PositionId = 1, Level = 10, Rank = 1, AttriData = replay.AttriData };
+            hero.EquipBaseId.AddRange(new[] { 1406, 1406, 1406, 1406, 1406, 1406, 1416, 1416 });
+            var data = new FortressUserData();
+            sixSkill.SetValue(suit, skillId);
+            try
+            {
+                data.ResetHeroes(new Google.Protobuf.Collections.RepeatedField<Gamelogic.ReplayFortressHeroInfo> { hero });
+            }
+            finally
+            {
+                sixSkill.SetValue(suit, 0);
+            }
+
+            Assert.Equal(skillId, data.FortressHeros[0].FortressOptionData.SuitSkill.SkillId);
+        }
     }
 }
