@@ -52,11 +52,12 @@ namespace BELVOLOR
 
         /// <summary>
         /// Only one drag runs at a time; a new request while CurrentDrag is not None returns false
-        /// and leaves the running curve untouched.
+        /// and leaves the running curve untouched. Launch is refused too, as its rise, hover and
+        /// fall times cannot be given here.
         /// </summary>
         public bool StartDrag(Actor owner, TrueSync.TSVector3 targetPos, int nDuration, TrueSync.FP param1, TrueSync.FP param2, EDragType eDragType = EDragType.HitFly)
         {
-            if (IsDraging())
+            if (IsDraging() || eDragType == EDragType.Launch)
             {
                 return false;
             }
@@ -64,7 +65,12 @@ namespace BELVOLOR
             m_Owner = owner;
             m_Context.CurrentDrag = eDragType;
             m_Context.nTotalTime = nDuration;
-            if (m_Context.CurrentDrag == EDragType.HitFly)
+            if (m_Context.CurrentDrag == EDragType.Blink)
+            {
+                // Blink jumps to targetPos on its first step and keeps the owner's facing.
+                m_Context.MoveCurve = new SegmentCurve(m_Owner.Position, m_Owner.Rotation.eulerAngles, targetPos, m_Owner.Rotation.eulerAngles, m_Context.nTotalTime);
+            }
+            else if (m_Context.CurrentDrag == EDragType.HitFly)
             {
                 // HitFly uses param2, while Drag and Parabola use param1 (Parabola as an angle in
                 // degrees).

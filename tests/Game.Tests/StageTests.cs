@@ -293,5 +293,30 @@ namespace Game.Tests
                 Assert.False(game.Requested((int)MsgId.EMsgToGsfromCsPassStage));
             }
         }
+
+        // A skill's MovementModule: a Blink puts the idle team's member on its target (the module had built it no
+        // curve), and a Launch, whose phase times the module cannot take, is refused.
+        [Fact]
+        public void TheMovementModuleBlinksToItsTargetAndRefusesALaunch()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                game.Click(Menu + "BottomPanel/fightButton");
+                game.Until(() => HUSingleton<TeamManager>.Instance.HostTeam != null && HUSingleton<TeamManager>.Instance.HostTeam.AliveMemberCount == 3);
+                Actor member = HUSingleton<TeamManager>.Instance.HostTeam.Members[0];
+                TrueSync.TSVector3 target = member.Position + new TrueSync.TSVector3(1, 0, 1);
+                var movement = new MovementModule();
+
+                Assert.True(movement.StartDrag(member, target, 0, 0, 0, EDragType.Blink));
+                movement.OnKeyFrame(50);
+                movement.OnKeyFrame(50);
+                movement.OnKeyFrame(50);
+                Assert.Equal(target.x, member.Position.x);
+                Assert.Equal(target.z, member.Position.z);
+                Assert.False(movement.StartDrag(member, target, 20, 2, 0, EDragType.Launch));
+            }
+        }
+
     }
 }
