@@ -86,12 +86,6 @@ namespace BELVOLOR
                     if (!member.IsLogicDeath())
                     {
                         b = b && !member.Nav.HasNavPath();
-                        // b stays true only while every living member checked so far has arrived,
-                        // so the trigger can fire on several iterations in one frame.
-                        if (b)
-                        {
-                            HUSingleton<WorldManager>.Instance.CurrentGameplay.Trigger<TriggerEnterFightArea>();
-                        }
                     }
                 }
             }
@@ -102,6 +96,7 @@ namespace BELVOLOR
             if (b)
             {
                 IsFinish = true;
+                HUSingleton<WorldManager>.Instance.CurrentGameplay.Trigger<TriggerEnterFightArea>();
             }
         }
     }

@@ -318,5 +318,32 @@ namespace Game.Tests
             }
         }
 
+        // TeamStateNav: while one living member of the idle team still has a path, another's arrival neither
+        // finishes the state nor fires the fight-area trigger.
+        [Fact]
+        public void TheTeamNavStateWaitsForEveryMemberBeforeTheFightAreaTrigger()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                game.Click(Menu + "BottomPanel/fightButton");
+                // In the monster fight the gameplay has no fight-area transition of its own.
+                game.Until(() => HUSingleton<WorldManager>.Instance.CurrentGameplay is GameplayMain main && main.StateMachine.CurrentState == main.State.MonsterFight
+                    && HUSingleton<TeamManager>.Instance.HostTeam.AliveMemberCount == 3);
+                BaseTeam team = HUSingleton<TeamManager>.Instance.HostTeam;
+                FensaVel.AISystem.FSM.StateMachine gameplay = HUSingleton<WorldManager>.Instance.CurrentGameplay.StateMachine;
+                int triggered = 0;
+                gameplay.Configure(gameplay.CurrentState).AddTransition<TriggerEnterFightArea>(null, () => { triggered++; return false; });
+                Actor walker = team.Members[1];
+                byte wayType = GridNavUtility.BearingToAreaMask(walker.Bearing, HUSingleton<RoomManager>.Instance.CurrentRoom.CurrentReverse);
+                team.Members[0].Nav.ResetNavPath();
+                Assert.True(walker.Nav.FindNavPath(walker.Position, team.Members[0].Position, wayType) && walker.Nav.HasNavPath());
+
+                var nav = new TeamStateNav(team, new FensaVel.AISystem.FSM.StateMachine());
+                nav.OnKeyFrame(50);
+                Assert.False(nav.IsFinish);
+                Assert.Equal(0, triggered);
+            }
+        }
     }
 }
