@@ -293,5 +293,57 @@ namespace Game.Tests
                 Assert.False(game.Requested((int)MsgId.EMsgToGsfromCsPassStage));
             }
         }
+
+        // A skill's MovementModule: a Blink puts the idle team's member on its target (the module had built it no
+        // curve), and a Launch, whose phase times the module cannot take, is refused.
+        [Fact]
+        public void TheMovementModuleBlinksToItsTargetAndRefusesALaunch()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                game.Click(Menu + "BottomPanel/fightButton");
+                game.Until(() => HUSingleton<TeamManager>.Instance.HostTeam != null && HUSingleton<TeamManager>.Instance.HostTeam.AliveMemberCount == 3);
+                Actor member = HUSingleton<TeamManager>.Instance.HostTeam.Members[0];
+                TrueSync.TSVector3 target = member.Position + new TrueSync.TSVector3(1, 0, 1);
+                var movement = new MovementModule();
+
+                Assert.True(movement.StartDrag(member, target, 0, 0, 0, EDragType.Blink));
+                movement.OnKeyFrame(50);
+                movement.OnKeyFrame(50);
+                movement.OnKeyFrame(50);
+                Assert.Equal(target.x, member.Position.x);
+                Assert.Equal(target.z, member.Position.z);
+                Assert.False(movement.StartDrag(member, target, 20, 2, 0, EDragType.Launch));
+            }
+        }
+
+        // TeamStateNav: while one living member of the idle team still has a path, another's arrival neither
+        // finishes the state nor fires the fight-area trigger.
+        [Fact]
+        public void TheTeamNavStateWaitsForEveryMemberBeforeTheFightAreaTrigger()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                game.Click(Menu + "BottomPanel/fightButton");
+                // In the monster fight the gameplay has no fight-area transition of its own.
+                game.Until(() => HUSingleton<WorldManager>.Instance.CurrentGameplay is GameplayMain main && main.StateMachine.CurrentState == main.State.MonsterFight
+                    && HUSingleton<TeamManager>.Instance.HostTeam.AliveMemberCount == 3);
+                BaseTeam team = HUSingleton<TeamManager>.Instance.HostTeam;
+                FensaVel.AISystem.FSM.StateMachine gameplay = HUSingleton<WorldManager>.Instance.CurrentGameplay.StateMachine;
+                int triggered = 0;
+                gameplay.Configure(gameplay.CurrentState).AddTransition<TriggerEnterFightArea>(null, () => { triggered++; return false; });
+                Actor walker = team.Members[1];
+                byte wayType = GridNavUtility.BearingToAreaMask(walker.Bearing, HUSingleton<RoomManager>.Instance.CurrentRoom.CurrentReverse);
+                team.Members[0].Nav.ResetNavPath();
+                Assert.True(walker.Nav.FindNavPath(walker.Position, team.Members[0].Position, wayType) && walker.Nav.HasNavPath());
+
+                var nav = new TeamStateNav(team, new FensaVel.AISystem.FSM.StateMachine());
+                nav.OnKeyFrame(50);
+                Assert.False(nav.IsFinish);
+                Assert.Equal(0, triggered);
+            }
+        }
     }
 }
