@@ -28,7 +28,7 @@ namespace BELVOLOR
             foreach (var target in units)
             {
                 // 掉血
-                int nHurt = MathUtility.RoundToInt(Config.SkillHurtPercent * 0.01f * target.Attr.HP);
+                int nHurt = MathUtility.RoundToInt(Config.SkillHurtPercent * 0.01f * m_Owner.Attr.MagicAttack);
                 HUSingleton<DamageManager>.Instance.DoHurt(m_Owner, target, nHurt, Config.HurtType, EHurtBy.Skill, EDamageBehaviour.PureDamage);
                 HUSingleton<EffectManager>.Instance.StartEffect(m_Owner, target, Config.HitEffectID);
                 // 服冷

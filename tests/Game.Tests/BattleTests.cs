@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using System.IO;
 using BELVOLOR;
 using BELVOLOR.BattleServer;
 using FrameSync;
 using Gamelogic;
 using MMLib;
+using TrueSync;
 using UnityEngine;
 using Xunit;
 
@@ -119,6 +121,67 @@ namespace Game.Tests
 
             Assert.InRange(random.FastRand(1f, 1.1f), 1f, 1.1f);
             Assert.Equal((TrueSync.FP)2, random.FastRand((TrueSync.FP)2, (TrueSync.FP)2));
+        }
+
+        // Heroes 1001-1003 (camp Blue, AI off) in a row at the origin and 1001, 1002 (camp Red) in a row redZ ahead,
+        // in the battle managers of a server-mode fight under the idle gameplay; act gets the two rows. The tables are
+        // reloaded afterwards.
+        private static void InFight(float redZ, System.Action<List<Actor>, List<Actor>> act)
+        {
+            TableBattle.LoadTables();
+            ReqSendBattleData req = TableBattle.Request(1, 7);
+            GameManager.Instance.Initialize_ServerMode();
+            try
+            {
+                WorldManager.Instance.ChangeGameplayAsync(EGameplayType.None);
+                WorldManager.Instance.OnKeyFrame(50);
+                TeamManager teams = HUSingleton<TeamManager>.Instance;
+                BaseTeam blue = teams.CreateHostTeam(TableBattle.Team(req.AHeroList, "TeamA"), null, ECampType.Blue, TSVector3.zero, TSQuaternion.identity, false, null, null, false);
+                BaseTeam red = teams.CreateEnemyTeam(TableBattle.Team(req.BHeroList, "TeamB"), ETeamType.ArenaTeam, null, ECampType.Red, new TSVector3(0, 0, redZ), TSQuaternion.identity, false);
+                KeyFrame();
+                act(blue.Members, red.Members);
+            }
+            finally
+            {
+                GameManager.Instance.Terminate_ServerMode();
+                TableBattle.LoadTables();
+            }
+        }
+
+        // One logic frame of what skills touch: timers fire, queued hits land, then actors (new ones join) step.
+        private static void KeyFrame()
+        {
+            HUSingleton<FrameTimerManager>.Instance.OnKeyFrame(50);
+            HUSingleton<DamageManager>.Instance.OnKeyFrame(50);
+            HUSingleton<ActorManager>.Instance.OnKeyFrame(50);
+        }
+
+        // The skill T with the row's values, equipped on owner and activated.
+        private static T Equip<T>(Actor owner, SkillData row) where T : BaseSkill
+        {
+            row.Script = typeof(T).AssemblyQualifiedName;
+            owner.Skill.LoadSpecialSkill(new SkillInfoTemplate(row), ESkillSourceTag.Normal);
+            T skill = owner.Skill.GetEquipSkill<T>();
+            skill.OnActivate();
+            return skill;
+        }
+
+        // A cold wind tick costs the enemy it hits 10% of the caster's magic attack, not 10% of its own health.
+        [Fact]
+        public void IceAgeTickHurtsByThePercentOfTheCastersMagicAttack()
+        {
+            InFight(3, (blue, red) =>
+            {
+                Actor caster = blue[2];
+                var skill = Equip<SkillIceAge>(caster, new SkillData { SkillId = 1, HurtType = (int)EHurtType.MagicDamage, SkillHurtPercent = 10, AreaDataID = 2,
+                    EffectArray = new[] { 0 }, BuffArray = new[] { 0 }, ValueIntArray = new[] { 1000, 1000, 0, 0, 0 } });
+                int before = red[0].Attr.HP + red[1].Attr.HP;
+
+                skill.OnSpellStart();
+                KeyFrame();
+
+                Assert.Equal(MathUtility.RoundToInt(caster.Attr.MagicAttack * 0.1f), before - red[0].Attr.HP - red[1].Attr.HP);
+            });
         }
     }
 }
