@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using MMLib;
 namespace BELVOLOR
 {
@@ -5,10 +6,10 @@ namespace BELVOLOR
     public class SkillPsychicMastery : BaseSkill
     {
 		/// <summary>
-		/// Enter messages minus Exit messages for this owner's children. The bonus is applied on
-		/// the step from 0 to 1 and removed on the step from 1 to 0.
+		/// Enter messages minus Exit messages for each of this owner's children. A child's bonus is
+		/// applied on its step from 0 to 1 and removed on its step from 1 to 0.
 		/// </summary>
-		protected int m_nInsideCounter = 0;
+		protected Dictionary<Actor, int> m_InsideCounter = new Dictionary<Actor, int>();
 
         //激活被动技能。
         public override void OnActivate()
@@ -33,7 +34,7 @@ namespace BELVOLOR
 			if (msg != EGamplayMsg.PhaseBeginInit)
 				return;
 			// Reset every phase so counts from the last round do not carry over.
-			m_nInsideCounter = 0;
+			m_InsideCounter.Clear();
 		}
 
 		protected void HandleCharacterMsg(Actor sender, Actor target, ECharacterMessage msg)
@@ -43,10 +44,11 @@ namespace BELVOLOR
 				return;
 			if (m_Owner != sender)
 				return;
+			m_InsideCounter.TryGetValue(target, out int nInsideCounter);
 			if (msg == ECharacterMessage.IllusionOfLightEnter)
 			{
 				//trigger once
-				if (m_nInsideCounter == 0)
+				if (nInsideCounter == 0)
 				{
 					BuffStackData data = HUSingleton<BuffManager>.Instance.AddBuffBySkill(m_Owner, target, this, Config.BuffArray[0]);
 					if (data != null)
@@ -61,12 +63,12 @@ namespace BELVOLOR
 						totem.TriggerPlusImpact(Config.ValueIntArray[1]);
 					}
 				}
-				m_nInsideCounter += 1;
+				m_InsideCounter[target] = nInsideCounter + 1;
 			}
 			else if (msg == ECharacterMessage.IllusionOfLightExit)
 			{
 				//trigger once
-				if (m_nInsideCounter == 1)
+				if (nInsideCounter == 1)
 				{
 					//remove buff
 					target.Buff.RemoveBuff(Config.BuffArray[0]);
@@ -77,7 +79,7 @@ namespace BELVOLOR
 						totem.TriggerNormalImpact();
 					}
 				}
-				m_nInsideCounter -= 1;
+				m_InsideCounter[target] = nInsideCounter - 1;
 			}
 		}
 

@@ -183,5 +183,37 @@ namespace Game.Tests
                 Assert.Equal(MathUtility.RoundToInt(caster.Attr.MagicAttack * 0.1f), before - red[0].Attr.HP - red[1].Attr.HP);
             });
         }
+
+        // Two of the owner's totems enter its light zone and the first leaves before the second: each is boosted from its
+        // own entry to its own exit.
+        [Fact]
+        public void PsychicMasteryBoostsEachTotemFromItsOwnEntryToItsOwnExit()
+        {
+            InFight(3, (blue, red) =>
+            {
+                Actor owner = blue[0];
+                Equip<SkillPsychicMastery>(owner, new SkillData { SkillId = 1, BuffArray = new[] { 0 }, ValueIntArray = new[] { 10, 1 } });
+                var totems = new List<TotemProbe>();
+                for (int i = 0; i < 2; i++)
+                {
+                    Invoked child = HUSingleton<ActorManager>.Instance.CreateSummon(9001, owner, 0, owner.Position, owner.Rotation);
+                    totems.Add(Equip<TotemProbe>(child, new SkillData { SkillId = 2 }));
+                }
+                KeyFrame();
+                ActorManager actors = HUSingleton<ActorManager>.Instance;
+
+                actors.NotifyCharacterMsg(owner, totems[0].Owner, ECharacterMessage.IllusionOfLightEnter);
+                actors.NotifyCharacterMsg(owner, totems[1].Owner, ECharacterMessage.IllusionOfLightEnter);
+                Assert.True(totems[0].Plus && totems[1].Plus);
+                actors.NotifyCharacterMsg(owner, totems[0].Owner, ECharacterMessage.IllusionOfLightExit);
+                Assert.False(totems[0].Plus);
+                Assert.True(totems[1].Plus);
+            });
+        }
+
+        private class TotemProbe : SkillTotem
+        {
+            public bool Plus { get { return m_bPlusMode; } }
+        }
     }
 }
