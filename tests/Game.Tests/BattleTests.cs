@@ -215,5 +215,25 @@ namespace Game.Tests
         {
             public bool Plus { get { return m_bPlusMode; } }
         }
+
+        // The crystal takes the attack factor (50%) on its physical attack and keeps its master's health.
+        [Fact]
+        public void StagnationCrystalScalesItsAttackNotItsHealth()
+        {
+            InFight(3, (blue, red) =>
+            {
+                Actor caster = blue[0];
+                var skill = Equip<SkillStagnation>(caster, new SkillData { SkillId = 1, EffectArray = new[] { 0, 0 }, BuffArray = new[] { 0 },
+                    ValueIntArray = new[] { 0, 0, 9001, 50, 100, 1000 } });
+                skill.SetTarget(red[0]);
+
+                skill.OnSpellFxStart();
+                skill.OnSpellStart();
+
+                Invoked crystal = caster.CacheChilds[0];
+                Assert.Equal(MathUtility.RoundToInt(caster.Attr.PhysicAttack * 0.5f), crystal.Attr.PhysicAttack);
+                Assert.Equal(caster.Attr.MaxHP, crystal.Attr.MaxHP);
+            });
+        }
     }
 }
