@@ -91,8 +91,7 @@ namespace BELVOLOR
 
                 Invoked invoked = ActorManager.Instance.CreateSummon(nInvokedID, m_Owner, 0, position, owner);
                 invoked.Tag = EInvokedTag.Tag1;
-                // The attack factor is applied to the HP attribute.
-                invoked.Attr.UpdateSysFightAttr(AttriType.血量, fAttackFactor);
+                invoked.Attr.UpdateSysFightAttr(AttriType.物理攻击, fAttackFactor);
                 invoked.Attr.UpdateSysFightAttr(AttriType.魔法攻击, fMagicFactor);
                 invoked.Attr.UpdateBaseAttackTime(fAttackSpeed);
                 invoked.Attr.RefreshAttriData();

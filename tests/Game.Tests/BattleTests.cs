@@ -235,5 +235,25 @@ namespace Game.Tests
                 Assert.Equal(caster.Attr.MaxHP, crystal.Attr.MaxHP);
             });
         }
+
+        // The water spirit, like the crystal, takes the attack factor (50%) on its physical attack and keeps its
+        // master's health.
+        [Fact]
+        public void WaterSpiritScalesItsAttackNotItsHealth()
+        {
+            InFight(3, (blue, red) =>
+            {
+                Actor caster = blue[0];
+                var skill = Equip<SkillInvokWaterSpirit>(caster, new SkillData { SkillId = 1, EffectArray = new[] { 0 }, SoundArray = new[] { 0 },
+                    ValueIntArray = new[] { 9001, 1, 50, 100, 1000, 5 }, ValueFloatArray = new[] { 1f, 2f } });
+
+                skill.OnSpellFxStart();
+                skill.OnSpellStart();
+
+                Invoked spirit = caster.CacheChilds[0];
+                Assert.Equal(MathUtility.RoundToInt(caster.Attr.PhysicAttack * 0.5f), spirit.Attr.PhysicAttack);
+                Assert.Equal(caster.Attr.MaxHP, spirit.Attr.MaxHP);
+            });
+        }
     }
 }
