@@ -87,9 +87,9 @@ namespace BELVOLOR
 
         protected void DoHurtEnemy(object userData)
         {                      
-            // The damage area is searched around the owner, not around the effect position; the
-            // hit effect plays on this.Target for every actor hit.
-            List<Actor> actorList = HUSingleton<ActorManager>.Instance.FindActorsByArea(m_Owner, this.Config.AreaData);
+            // The damage area is searched around the effect position; the hit effect plays on
+            // this.Target for every actor hit.
+            List<Actor> actorList = HUSingleton<ActorManager>.Instance.FindActorsByArea(m_Owner, m_EffectPosition, this.Config.AreaData);
             int cout = actorList.Count;
             for (int i = 0; i < cout; i++)
             {

@@ -255,5 +255,25 @@ namespace Game.Tests
                 Assert.Equal(caster.Attr.MaxHP, spirit.Attr.MaxHP);
             });
         }
+
+        // The enemies 8 ahead are the targets: the blow lands at their mean position, where its effects and decal are,
+        // though they are beyond the 2.5 reach around the caster.
+        [Fact]
+        public void GrafEisenHurtsAtItsTargetsMeanPosition()
+        {
+            InFight(8, (blue, red) =>
+            {
+                var skill = Equip<SkillGrafEisen>(blue[0], new SkillData { SkillId = 1, HurtType = (int)EHurtType.PhysicalDamage, SkillHurtPercent = 100, AreaDataID = 1,
+                    EffectArray = new[] { 0, 0, 0, 0 }, BuffArray = new[] { 0 }, ValueIntArray = new[] { 0, 0 }, ValueFloatArray = new[] { 0f, 0f, 0f } });
+                skill.SetTargets(red);
+                int before = red[0].Attr.HP + red[1].Attr.HP;
+
+                skill.OnSpellStart();
+                KeyFrame();
+
+                Assert.True(red[0].Attr.HP + red[1].Attr.HP < before);
+                Assert.Equal(skill.GetDecalCenter(), HUSingleton<ActorManager>.Instance.GetMeanInfo(red).position);
+            });
+        }
     }
 }
