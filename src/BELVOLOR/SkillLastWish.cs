@@ -22,13 +22,18 @@ namespace BELVOLOR
         }
 
         /// <summary>
-        /// This listens to every damage applied through DamageManager, not just damage involving
-        /// the owner. Filtered, non-dead-owner events then roll against ValueIntArray[0].
+        /// This listens to every damage applied through DamageManager and keeps only damage taken
+        /// by the owner. Filtered, non-dead-owner events then roll against ValueIntArray[0].
         /// </summary>
         protected void OnApplyDamageHandler(int nDamage, HurtEventMsg msg)
         {
             // 1.1 屏蔽非普通 攻击伤害
             if (IgnoreImpactByDamageBehaviour(msg))
+            {
+                return;
+            }
+
+            if (msg.Target != m_Owner)
             {
                 return;
             }

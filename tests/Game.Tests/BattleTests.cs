@@ -275,5 +275,32 @@ namespace Game.Tests
                 Assert.Equal(skill.GetDecalCenter(), HUSingleton<ActorManager>.Instance.GetMeanInfo(red).position);
             });
         }
+
+        // A sure last wish (100%) ignores a hit between two enemies and answers a hit on its owner: after the cast point
+        // the enemy in its area carries its mark (buff 1, shown only).
+        [Fact]
+        public void LastWishRollsOnlyOnDamageToItsOwner()
+        {
+            InFight(3, (blue, red) =>
+            {
+                BuffDataProvider.Instance.TemplateData.Add(new BuffData { ID = 1, Script = "BELVOLOR.BuffMerelyEffect", MaxStack = 1 });
+                BuffDataProvider.Instance.PackingData();
+                Actor owner = blue[0];
+                Equip<SkillLastWish>(owner, new SkillData { SkillId = 1, AreaDataID = 2, EffectArray = new[] { 0 }, BuffArray = new[] { 1 }, SoundArray = new[] { 0 },
+                    ValueIntArray = new[] { 100, 1000 } });
+                DamageManager damage = HUSingleton<DamageManager>.Instance;
+                System.Func<bool> marked = () => red[0].Buff.HasBuff(1, true) || red[1].Buff.HasBuff(1, true);
+
+                damage.DoHurt(red[0], red[1], 10, EHurtType.PhysicalDamage, EHurtBy.Skill, EDamageBehaviour.PureDamage);
+                KeyFrame();
+                KeyFrame();
+                Assert.False(marked());
+
+                damage.DoHurt(red[0], owner, 10, EHurtType.PhysicalDamage, EHurtBy.Skill, EDamageBehaviour.PureDamage);
+                KeyFrame();
+                KeyFrame();
+                Assert.True(marked());
+            });
+        }
     }
 }
