@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using System.IO;
 using BELVOLOR;
 using BELVOLOR.BattleServer;
 using FrameSync;
 using Gamelogic;
 using MMLib;
+using TrueSync;
 using UnityEngine;
 using Xunit;
 
@@ -183,6 +185,186 @@ namespace Game.Tests
             }
 
             Assert.Equal(skillId, actor.ReplayOptionData.SuitSkill.SkillId);
+        }
+
+        // Heroes 1001-1003 (camp Blue, AI off) in a row at the origin and 1001, 1002 (camp Red) in a row redZ ahead,
+        // in the battle managers of a server-mode fight under the idle gameplay; act gets the two rows. The tables are
+        // reloaded afterwards.
+        private static void InFight(float redZ, System.Action<List<Actor>, List<Actor>> act)
+        {
+            TableBattle.LoadTables();
+            ReqSendBattleData req = TableBattle.Request(1, 7);
+            GameManager.Instance.Initialize_ServerMode();
+            try
+            {
+                WorldManager.Instance.ChangeGameplayAsync(EGameplayType.None);
+                WorldManager.Instance.OnKeyFrame(50);
+                TeamManager teams = HUSingleton<TeamManager>.Instance;
+                BaseTeam blue = teams.CreateHostTeam(TableBattle.Team(req.AHeroList, "TeamA"), null, ECampType.Blue, TSVector3.zero, TSQuaternion.identity, false, null, null, false);
+                BaseTeam red = teams.CreateEnemyTeam(TableBattle.Team(req.BHeroList, "TeamB"), ETeamType.ArenaTeam, null, ECampType.Red, new TSVector3(0, 0, redZ), TSQuaternion.identity, false);
+                KeyFrame();
+                act(blue.Members, red.Members);
+            }
+            finally
+            {
+                GameManager.Instance.Terminate_ServerMode();
+                TableBattle.LoadTables();
+            }
+        }
+
+        // One logic frame of what skills touch: timers fire, queued hits land, then actors (new ones join) step.
+        private static void KeyFrame()
+        {
+            HUSingleton<FrameTimerManager>.Instance.OnKeyFrame(50);
+            HUSingleton<DamageManager>.Instance.OnKeyFrame(50);
+            HUSingleton<ActorManager>.Instance.OnKeyFrame(50);
+        }
+
+        // The skill T with the row's values, equipped on owner and activated.
+        private static T Equip<T>(Actor owner, SkillData row) where T : BaseSkill
+        {
+            row.Script = typeof(T).AssemblyQualifiedName;
+            owner.Skill.LoadSpecialSkill(new SkillInfoTemplate(row), ESkillSourceTag.Normal);
+            T skill = owner.Skill.GetEquipSkill<T>();
+            skill.OnActivate();
+            return skill;
+        }
+
+        // A cold wind tick costs the enemy it hits 10% of the caster's magic attack, not 10% of its own health.
+        [Fact]
+        public void IceAgeTickHurtsByThePercentOfTheCastersMagicAttack()
+        {
+            InFight(3, (blue, red) =>
+            {
+                Actor caster = blue[2];
+                var skill = Equip<SkillIceAge>(caster, new SkillData { SkillId = 1, HurtType = (int)EHurtType.MagicDamage, SkillHurtPercent = 10, AreaDataID = 2,
+                    EffectArray = new[] { 0 }, BuffArray = new[] { 0 }, ValueIntArray = new[] { 1000, 1000, 0, 0, 0 } });
+                int before = red[0].Attr.HP + red[1].Attr.HP;
+
+                skill.OnSpellStart();
+                KeyFrame();
+
+                Assert.Equal(MathUtility.RoundToInt(caster.Attr.MagicAttack * 0.1f), before - red[0].Attr.HP - red[1].Attr.HP);
+            });
+        }
+
+        // Two of the owner's totems enter its light zone and the first leaves before the second: each is boosted from its
+        // own entry to its own exit.
+        [Fact]
+        public void PsychicMasteryBoostsEachTotemFromItsOwnEntryToItsOwnExit()
+        {
+            InFight(3, (blue, red) =>
+            {
+                Actor owner = blue[0];
+                Equip<SkillPsychicMastery>(owner, new SkillData { SkillId = 1, BuffArray = new[] { 0 }, ValueIntArray = new[] { 10, 1 } });
+                var totems = new List<TotemProbe>();
+                for (int i = 0; i < 2; i++)
+                {
+                    Invoked child = HUSingleton<ActorManager>.Instance.CreateSummon(9001, owner, 0, owner.Position, owner.Rotation);
+                    totems.Add(Equip<TotemProbe>(child, new SkillData { SkillId = 2 }));
+                }
+                KeyFrame();
+                ActorManager actors = HUSingleton<ActorManager>.Instance;
+
+                actors.NotifyCharacterMsg(owner, totems[0].Owner, ECharacterMessage.IllusionOfLightEnter);
+                actors.NotifyCharacterMsg(owner, totems[1].Owner, ECharacterMessage.IllusionOfLightEnter);
+                Assert.True(totems[0].Plus && totems[1].Plus);
+                actors.NotifyCharacterMsg(owner, totems[0].Owner, ECharacterMessage.IllusionOfLightExit);
+                Assert.False(totems[0].Plus);
+                Assert.True(totems[1].Plus);
+            });
+        }
+
+        private class TotemProbe : SkillTotem
+        {
+            public bool Plus { get { return m_bPlusMode; } }
+        }
+
+        // The crystal takes the attack factor (50%) on its physical attack and keeps its master's health.
+        [Fact]
+        public void StagnationCrystalScalesItsAttackNotItsHealth()
+        {
+            InFight(3, (blue, red) =>
+            {
+                Actor caster = blue[0];
+                var skill = Equip<SkillStagnation>(caster, new SkillData { SkillId = 1, EffectArray = new[] { 0, 0 }, BuffArray = new[] { 0 },
+                    ValueIntArray = new[] { 0, 0, 9001, 50, 100, 1000 } });
+                skill.SetTarget(red[0]);
+
+                skill.OnSpellFxStart();
+                skill.OnSpellStart();
+
+                Invoked crystal = caster.CacheChilds[0];
+                Assert.Equal(MathUtility.RoundToInt(caster.Attr.PhysicAttack * 0.5f), crystal.Attr.PhysicAttack);
+                Assert.Equal(caster.Attr.MaxHP, crystal.Attr.MaxHP);
+            });
+        }
+
+        // The water spirit, like the crystal, takes the attack factor (50%) on its physical attack and keeps its
+        // master's health.
+        [Fact]
+        public void WaterSpiritScalesItsAttackNotItsHealth()
+        {
+            InFight(3, (blue, red) =>
+            {
+                Actor caster = blue[0];
+                var skill = Equip<SkillInvokWaterSpirit>(caster, new SkillData { SkillId = 1, EffectArray = new[] { 0 }, SoundArray = new[] { 0 },
+                    ValueIntArray = new[] { 9001, 1, 50, 100, 1000, 5 }, ValueFloatArray = new[] { 1f, 2f } });
+
+                skill.OnSpellFxStart();
+                skill.OnSpellStart();
+
+                Invoked spirit = caster.CacheChilds[0];
+                Assert.Equal(MathUtility.RoundToInt(caster.Attr.PhysicAttack * 0.5f), spirit.Attr.PhysicAttack);
+                Assert.Equal(caster.Attr.MaxHP, spirit.Attr.MaxHP);
+            });
+        }
+
+        // The enemies 8 ahead are the targets: the blow lands at their mean position, where its effects and decal are,
+        // though they are beyond the 2.5 reach around the caster.
+        [Fact]
+        public void GrafEisenHurtsAtItsTargetsMeanPosition()
+        {
+            InFight(8, (blue, red) =>
+            {
+                var skill = Equip<SkillGrafEisen>(blue[0], new SkillData { SkillId = 1, HurtType = (int)EHurtType.PhysicalDamage, SkillHurtPercent = 100, AreaDataID = 1,
+                    EffectArray = new[] { 0, 0, 0, 0 }, BuffArray = new[] { 0 }, ValueIntArray = new[] { 0, 0 }, ValueFloatArray = new[] { 0f, 0f, 0f } });
+                skill.SetTargets(red);
+                int before = red[0].Attr.HP + red[1].Attr.HP;
+
+                skill.OnSpellStart();
+                KeyFrame();
+
+                Assert.True(red[0].Attr.HP + red[1].Attr.HP < before);
+                Assert.Equal(skill.GetDecalCenter(), HUSingleton<ActorManager>.Instance.GetMeanInfo(red).position);
+            });
+        }
+
+        // A sure last wish (100%) ignores a hit between two enemies and answers a hit on its owner: after the cast point
+        // the enemy in its area carries its mark (buff 1, shown only).
+        [Fact]
+        public void LastWishRollsOnlyOnDamageToItsOwner()
+        {
+            InFight(3, (blue, red) =>
+            {
+                BuffDataProvider.Instance.TemplateData.Add(new BuffData { ID = 1, Script = "BELVOLOR.BuffMerelyEffect", MaxStack = 1 });
+                BuffDataProvider.Instance.PackingData();
+                Actor owner = blue[0];
+                Equip<SkillLastWish>(owner, new SkillData { SkillId = 1, AreaDataID = 2, EffectArray = new[] { 0 }, BuffArray = new[] { 1 }, SoundArray = new[] { 0 },
+                    ValueIntArray = new[] { 100, 1000 } });
+                DamageManager damage = HUSingleton<DamageManager>.Instance;
+                System.Func<bool> marked = () => red[0].Buff.HasBuff(1, true) || red[1].Buff.HasBuff(1, true);
+
+                damage.DoHurt(red[0], red[1], 10, EHurtType.PhysicalDamage, EHurtBy.Skill, EDamageBehaviour.PureDamage);
+                KeyFrame();
+                KeyFrame();
+                Assert.False(marked());
+
+                damage.DoHurt(red[0], owner, 10, EHurtType.PhysicalDamage, EHurtBy.Skill, EDamageBehaviour.PureDamage);
+                KeyFrame();
+                KeyFrame();
+                Assert.True(marked());
+            });
         }
     }
 }
