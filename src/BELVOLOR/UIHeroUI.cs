@@ -121,7 +121,7 @@ namespace BELVOLOR
             }
             else
             {
-                MMSingleton < ObjectManager > .Instance.InstantiateAsync(template.BaseConfigInfo.ShowModelPath, plate.transform, ELoadRequestPrior.STANDARD,OnAsyncLoaded);
+                MMSingleton < ObjectManager > .Instance.InstantiateAsync(template.BaseConfigInfo.ShowModelPath, plate.transform, ELoadRequestPrior.STANDARD,OnAsyncLoaded, template);
             }         
             country.sprite = MMSingleton<UISpriteManager>.Instance.GetSprite("Hero", UIUtil.GetColoredNationIconSpriteNameByHeroNation(inCountry));
             levelText.text = level.ToString();
@@ -165,6 +165,13 @@ namespace BELVOLOR
 
         public void OnAsyncLoaded(GameObject obj, object param1)
         {
+            // A model that arrives after the slot was emptied or given another hero, or after an
+            // earlier load already filled it, goes back to the ObjectManager.
+            if (param1 != heroTemplate || model != null)
+            {
+                MMSingleton<ObjectManager>.Instance.ReleaseObject(obj);
+                return;
+            }
             model = obj;
             SetModelPos(false);
         }

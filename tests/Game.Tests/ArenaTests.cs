@@ -504,5 +504,43 @@ namespace Game.Tests
             game.Until(() => EventSystem.SimulateClick(node.gameObject), 5f);
             game.Frames(0.2f);
         }
+
+        // An enemy slot's model loads on a later frame. A slot emptied before then shows no model, and a slot given
+        // two heroes in turn shows only the last one's model (UIHeroInTeamPositionItem.OnAsyncLoaded).
+        [Fact]
+        public void EnemySlotChangedBeforeItsModelLoadsShowsNoStaleModel()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                CS2GSHandler.ReqMatchArenaEnemies();
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<ArenaSelectEnemyPageUI>());
+                CS2GSHandler.ReqGetArenaEnemyDetail(0);
+                game.Until(() => DQWindowManager.Instance.CheckIsOpen<UISetTeamPosPopup>());
+                var popup = DQWindowManager.Instance.GetWindow<UISetTeamPosPopup>();
+                var team = (UISetTeamPosData)typeof(UISetTeamPosPopup).GetField("_uiData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(popup);
+                game.Frames(0.2f);
+                Func<int, int> models = slot =>
+                {
+                    int shown = 0;
+                    foreach (Transform model in popup.transform.Find("UpperBg/teamShowPanel/ePanel/item" + slot + "/plate"))
+                    {
+                        shown += model.gameObject.activeSelf ? 1 : 0;
+                    }
+                    return shown;
+                };
+                Assert.Equal(1, models(0));
+                // In one frame: slot 0 takes hero 1003 and is then emptied; slot 1 takes 1003, then 1001.
+                team.EnemyTeamHero[0] = HeroManager.Instance.GetTemplateHeroInfo(1003);
+                team.EnemyTeamHero[1] = HeroManager.Instance.GetTemplateHeroInfo(1003);
+                popup.Open(team);
+                team.EnemyTeamHero[0] = null;
+                team.EnemyTeamHero[1] = HeroManager.Instance.GetTemplateHeroInfo(1001);
+                popup.Open(team);
+                game.Frames(0.2f);
+                Assert.Equal(0, models(0));
+                Assert.Equal(1, models(1));
+            }
+        }
     }
 }
