@@ -547,6 +547,10 @@ namespace BELVOLOR
 			        {
 				        MMSingleton<ObjectManager>.Instance.ReleaseObject(_lessParent.GetChild(i).gameObject);
 			        }
+			        for (int i = 0; i < _moreParent.childCount; i++)
+			        {
+				        MMSingleton<ObjectManager>.Instance.ReleaseObject(_moreParent.GetChild(i).gameObject);
+			        }
 			        for (int i = 0; i < waitShow.Count; i++)
 			        {
 				        GameObject obj = MMSingleton<ObjectManager>.Instance.Instantiate("Assets/Contents/Prefab/UIWindowPrefab/MessageBoxPopup/CommonRewardItemPrefab.prefab",_lessParent, 300);
@@ -563,6 +567,10 @@ namespace BELVOLOR
 			        for (int i = 0; i < _moreParent.childCount; i++)
 			        {
 				        MMSingleton<ObjectManager>.Instance.ReleaseObject(_moreParent.GetChild(i).gameObject);
+			        }
+			        for (int i = 0; i<_lessParent.childCount; i++)
+			        {
+				        MMSingleton<ObjectManager>.Instance.ReleaseObject(_lessParent.GetChild(i).gameObject);
 			        }
 
 			        for (int i = 0; i < waitShow.Count; i++)

@@ -380,5 +380,30 @@ namespace Game.Tests
             }
             return buttons;
         }
+
+        // The hero popup lays out five heroes or fewer in one row and more in the ten-hero grid: reopened with the
+        // other count, it keeps none of the items the last layout showed.
+        [Fact]
+        public void HeroPopupReopenedWithTheOtherLayoutDropsTheLastItems()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                var hero = new CommonReward(User.Me.GetHeroes()[0]);
+                var layouts = new List<CommonReward>[] { new List<CommonReward> { hero, hero, hero, hero, hero, hero }, new List<CommonReward> { hero }, new List<CommonReward> { hero, hero, hero, hero, hero, hero } };
+                foreach (List<CommonReward> heroes in layouts)
+                {
+                    DQWindowManager.Instance.OpenWindow<UIMessageBoxPopup>(new MessageBoxPopupData { MessageType = MessageBoxType.获得英雄弹窗, RewardList = heroes });
+                    game.Frames(0.2f);
+                    Transform content = game.Find(Popup + "MessageBoxPopup(Clone)/summonSuccess/bg/mainPart/content").transform;
+                    Transform shown = content.Find(heroes.Count > 5 ? "tenSummonContent" : "oneSummonContent");
+                    Transform other = content.Find(heroes.Count > 5 ? "oneSummonContent" : "tenSummonContent");
+                    Assert.NotNull(GameRun.ActiveChild(shown, heroes.Count - 1));
+                    Assert.Null(GameRun.ActiveChild(shown, heroes.Count));
+                    Assert.Null(GameRun.ActiveChild(other, 0));
+                    DQWindowManager.Instance.CloseWindow<UIMessageBoxPopup>();
+                }
+            }
+        }
     }
 }
