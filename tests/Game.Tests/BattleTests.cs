@@ -167,24 +167,15 @@ namespace Game.Tests
         [Fact]
         public void ReplayedHeroKeepsItsSixPieceSetSkillBesideAnotherSet()
         {
-            TableBattle.LoadTables();
-            EquipSuitInfo suit = HUSingleton<EquipManager>.Instance.GetSuit(1);
-            System.Reflection.PropertyInfo sixSkill = typeof(EquipSuitInfo).GetProperty("SixSuitSkillId");
-            int skillId = HUSingleton<HeroManager>.Instance.GetTemplateHeroInfo(1001).BaseConfigInfo.AttackID;
-            ReplayUserHeroInfo hero = TableBattle.Hero(1001, 1);
-            hero.EquipBaseId.AddRange(new[] { 1406, 1406, 1406, 1406, 1406, 1406, 1416, 1416 });
-            var actor = new ReplayActorInfo();
-            sixSkill.SetValue(suit, skillId);
-            try
+            TableBattle.WithSetOneSixPieceSkill(skillId =>
             {
+                ReplayUserHeroInfo hero = TableBattle.Hero(1001, 1);
+                hero.EquipBaseId.AddRange(new[] { 1406, 1406, 1406, 1406, 1406, 1406, 1416, 1416 });
+                var actor = new ReplayActorInfo();
                 actor.LoadReplayData(hero, "TeamA");
-            }
-            finally
-            {
-                sixSkill.SetValue(suit, 0);
-            }
 
-            Assert.Equal(skillId, actor.ReplayOptionData.SuitSkill.SkillId);
+                Assert.Equal(skillId, actor.ReplayOptionData.SuitSkill.SkillId);
+            });
         }
 
         // Heroes 1001-1003 (camp Blue, AI off) in a row at the origin and 1001, 1002 (camp Red) in a row redZ ahead,

@@ -442,25 +442,16 @@ namespace Game.Tests
         [Fact]
         public void FortressHeroKeepsItsSixPieceSetSkillBesideAnotherSet()
         {
-            TableBattle.LoadTables();
-            EquipSuitInfo suit = HUSingleton<EquipManager>.Instance.GetSuit(1);
-            System.Reflection.PropertyInfo sixSkill = typeof(EquipSuitInfo).GetProperty("SixSuitSkillId");
-            int skillId = HUSingleton<HeroManager>.Instance.GetTemplateHeroInfo(1001).BaseConfigInfo.AttackID;
-            Gamelogic.ReplayUserHeroInfo replay = TableBattle.Hero(1001, 1);
-            var hero = new Gamelogic.ReplayFortressHeroInfo { UserHeroID = 1, HeroBaseID = 1001, PositionId = 1, Level = 10, Rank = 1, AttriData = replay.AttriData };
-            hero.EquipBaseId.AddRange(new[] { 1406, 1406, 1406, 1406, 1406, 1406, 1416, 1416 });
-            var data = new FortressUserData();
-            sixSkill.SetValue(suit, skillId);
-            try
+            TableBattle.WithSetOneSixPieceSkill(skillId =>
             {
+                Gamelogic.ReplayUserHeroInfo replay = TableBattle.Hero(1001, 1);
+                var hero = new Gamelogic.ReplayFortressHeroInfo { UserHeroID = 1, HeroBaseID = 1001, PositionId = 1, Level = 10, Rank = 1, AttriData = replay.AttriData };
+                hero.EquipBaseId.AddRange(new[] { 1406, 1406, 1406, 1406, 1406, 1406, 1416, 1416 });
+                var data = new FortressUserData();
                 data.ResetHeroes(new Google.Protobuf.Collections.RepeatedField<Gamelogic.ReplayFortressHeroInfo> { hero });
-            }
-            finally
-            {
-                sixSkill.SetValue(suit, 0);
-            }
 
-            Assert.Equal(skillId, data.FortressHeros[0].FortressOptionData.SuitSkill.SkillId);
+                Assert.Equal(skillId, data.FortressHeros[0].FortressOptionData.SuitSkill.SkillId);
+            });
         }
     }
 }

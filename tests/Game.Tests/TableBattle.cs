@@ -7,6 +7,25 @@ namespace Game.Tests
     // Battles built from the shipped tables (heroes 1001-1003), in the form the game server sends them.
     internal static class TableBattle
     {
+        // Runs act with set 1's six-piece skill set to hero 1001's attack skill (the tables give every set 0), and
+        // puts the 0 back afterwards.
+        internal static void WithSetOneSixPieceSkill(System.Action<int> act)
+        {
+            LoadTables();
+            EquipSuitInfo suit = HUSingleton<EquipManager>.Instance.GetSuit(1);
+            System.Reflection.PropertyInfo sixSkill = typeof(EquipSuitInfo).GetProperty("SixSuitSkillId");
+            int skillId = HUSingleton<HeroManager>.Instance.GetTemplateHeroInfo(1001).BaseConfigInfo.AttackID;
+            sixSkill.SetValue(suit, skillId);
+            try
+            {
+                act(skillId);
+            }
+            finally
+            {
+                sixSkill.SetValue(suit, 0);
+            }
+        }
+
         // A hero as ReqSendBattleData carries it: its stats are the tables' values at that level and rank.
         internal static ReplayUserHeroInfo Hero(int heroId, int position, int level = 10, int rank = 1)
         {
