@@ -271,43 +271,28 @@ namespace Game.Tests
             public bool Plus { get { return m_bPlusMode; } }
         }
 
-        // The crystal takes the attack factor (50%) on its physical attack and keeps its master's health.
+        // The stagnation crystal and the water spirit take the attack factor (50%) on their physical attack and keep
+        // their master's health.
         [Fact]
-        public void StagnationCrystalScalesItsAttackNotItsHealth()
+        public void SummonedCrystalAndSpiritScaleTheirAttackNotTheirHealth()
         {
             InFight(3, (blue, red) =>
             {
-                Actor caster = blue[0];
-                var skill = Equip<SkillStagnation>(caster, new SkillData { SkillId = 1, EffectArray = new[] { 0, 0 }, BuffArray = new[] { 0 },
+                var crystal = Equip<SkillStagnation>(blue[0], new SkillData { SkillId = 1, EffectArray = new[] { 0, 0 }, BuffArray = new[] { 0 },
                     ValueIntArray = new[] { 0, 0, 9001, 50, 100, 1000 } });
-                skill.SetTarget(red[0]);
-
-                skill.OnSpellFxStart();
-                skill.OnSpellStart();
-
-                Invoked crystal = caster.CacheChilds[0];
-                Assert.Equal(MathUtility.RoundToInt(caster.Attr.PhysicAttack * 0.5f), crystal.Attr.PhysicAttack);
-                Assert.Equal(caster.Attr.MaxHP, crystal.Attr.MaxHP);
-            });
-        }
-
-        // The water spirit, like the crystal, takes the attack factor (50%) on its physical attack and keeps its
-        // master's health.
-        [Fact]
-        public void WaterSpiritScalesItsAttackNotItsHealth()
-        {
-            InFight(3, (blue, red) =>
-            {
-                Actor caster = blue[0];
-                var skill = Equip<SkillInvokWaterSpirit>(caster, new SkillData { SkillId = 1, EffectArray = new[] { 0 }, SoundArray = new[] { 0 },
+                crystal.SetTarget(red[0]);
+                var spirit = Equip<SkillInvokWaterSpirit>(blue[1], new SkillData { SkillId = 1, EffectArray = new[] { 0 }, SoundArray = new[] { 0 },
                     ValueIntArray = new[] { 9001, 1, 50, 100, 1000, 5 }, ValueFloatArray = new[] { 1f, 2f } });
 
-                skill.OnSpellFxStart();
-                skill.OnSpellStart();
+                foreach (BaseSkill skill in new BaseSkill[] { crystal, spirit })
+                {
+                    skill.OnSpellFxStart();
+                    skill.OnSpellStart();
 
-                Invoked spirit = caster.CacheChilds[0];
-                Assert.Equal(MathUtility.RoundToInt(caster.Attr.PhysicAttack * 0.5f), spirit.Attr.PhysicAttack);
-                Assert.Equal(caster.Attr.MaxHP, spirit.Attr.MaxHP);
+                    Invoked summon = skill.Owner.CacheChilds[0];
+                    Assert.Equal(MathUtility.RoundToInt(skill.Owner.Attr.PhysicAttack * 0.5f), summon.Attr.PhysicAttack);
+                    Assert.Equal(skill.Owner.Attr.MaxHP, summon.Attr.MaxHP);
+                }
             });
         }
 
