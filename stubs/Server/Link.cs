@@ -92,7 +92,7 @@ namespace Server
                     {
                         client = listener.AcceptTcpClient();
                     }
-                    catch (SocketException)
+                    catch (Exception ex) when (ex is SocketException || ex is InvalidOperationException)
                     {
                         return;
                     }

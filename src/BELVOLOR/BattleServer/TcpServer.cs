@@ -132,7 +132,7 @@ namespace BELVOLOR.BattleServer
             {
                 socket = this._tcpListener.EndAcceptSocket(ar);
             }
-            catch (ObjectDisposedException)
+            catch (Exception ex) when (ex is ObjectDisposedException || ex is SocketException)
             {
                 // 服务器已关闭，监听结束
                 return;
