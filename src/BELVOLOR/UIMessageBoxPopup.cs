@@ -539,18 +539,20 @@ namespace BELVOLOR
 	        }
 	        if (_uidata.MessageType == MessageBoxType.获得英雄弹窗)
 	        {
+		        // The items of both layouts are released first, so a reopen with the other layout
+		        // leaves none of the last one showing.
+		        for (int i = 0; i<_lessParent.childCount; i++)
+		        {
+			        MMSingleton<ObjectManager>.Instance.ReleaseObject(_lessParent.GetChild(i).gameObject);
+		        }
+		        for (int i = 0; i < _moreParent.childCount; i++)
+		        {
+			        MMSingleton<ObjectManager>.Instance.ReleaseObject(_moreParent.GetChild(i).gameObject);
+		        }
 		        // Five or fewer heroes use the single-summon layout with reward items; more use
 		        // the ten-summon layout with hero items.
 		        if (waitShow.Count <= 5)
 		        {
-			        for (int i = 0; i<_lessParent.childCount; i++)
-			        {
-				        MMSingleton<ObjectManager>.Instance.ReleaseObject(_lessParent.GetChild(i).gameObject);
-			        }
-			        for (int i = 0; i < _moreParent.childCount; i++)
-			        {
-				        MMSingleton<ObjectManager>.Instance.ReleaseObject(_moreParent.GetChild(i).gameObject);
-			        }
 			        for (int i = 0; i < waitShow.Count; i++)
 			        {
 				        GameObject obj = MMSingleton<ObjectManager>.Instance.Instantiate("Assets/Contents/Prefab/UIWindowPrefab/MessageBoxPopup/CommonRewardItemPrefab.prefab",_lessParent, 300);
@@ -564,15 +566,6 @@ namespace BELVOLOR
 		        }
 		        else
 		        {
-			        for (int i = 0; i < _moreParent.childCount; i++)
-			        {
-				        MMSingleton<ObjectManager>.Instance.ReleaseObject(_moreParent.GetChild(i).gameObject);
-			        }
-			        for (int i = 0; i<_lessParent.childCount; i++)
-			        {
-				        MMSingleton<ObjectManager>.Instance.ReleaseObject(_lessParent.GetChild(i).gameObject);
-			        }
-
 			        for (int i = 0; i < waitShow.Count; i++)
 			        {
 				        GameObject obj = MMSingleton<ObjectManager>.Instance.Instantiate("Assets/Contents/Prefab/UIWindowPrefab/MessageBoxPopup/CommonRewardItemPrefab.prefab", _moreParent, 300);
