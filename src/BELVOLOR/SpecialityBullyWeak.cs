@@ -27,8 +27,8 @@ namespace BELVOLOR
             // 只有真正的物理攻击和魔法攻击才会起作用
             if (hurtBy == EHurtBy.Attack || hurtBy == EHurtBy.AttackCrit)
             {
-                // Compares raw health values, not percentages; equal health applies nothing.
-                if (m_Owner.Attr.HP > target.Attr.HP)
+                // Compares health as a fraction of MaxHP; an equal fraction applies nothing.
+                if ((float)m_Owner.Attr.HP / m_Owner.Attr.MaxHP > (float)target.Attr.HP / target.Attr.MaxHP)
                 {
                     BuffStackData buffData = MMLib.HUSingleton<BuffManager>.Instance.AddBuffBySkill(
                         m_Owner, target, this, Config.BuffArray[0]);
