@@ -342,5 +342,27 @@ namespace Game.Tests
                 Assert.True(marked());
             });
         }
+
+        // The owner at full health hits an enemy with twice its MaxHP at three quarters: the enemy has more health but a
+        // lower share of it, so it takes the weakening (buff 1, shown only).
+        [Fact]
+        public void BullyWeakMarksAnEnemyWithALowerShareOfHealthThoughMoreOfIt()
+        {
+            InFight(3, (blue, red) =>
+            {
+                BuffDataProvider.Instance.TemplateData.Add(new BuffData { ID = 1, Script = "BELVOLOR.BuffMerelyEffect", MaxStack = 1 });
+                BuffDataProvider.Instance.PackingData();
+                Actor owner = blue[0], enemy = red[0];
+                Equip<SpecialityBullyWeak>(owner, new SkillData { SkillId = 1, BuffArray = new[] { 1 }, ValueIntArray = new[] { 20, 1000 } });
+                enemy.Attr.SetAttribute(AttriType.血量, owner.Attr.MaxHP * 2 - enemy.Attr.SysMaxHP);
+                enemy.Attr.UpdateCurrentHP(owner.Attr.MaxHP * 3 / 2);
+
+                HUSingleton<DamageManager>.Instance.DoHurt(owner, enemy, 1, EHurtType.PhysicalDamage, EHurtBy.Attack, EDamageBehaviour.PureDamage);
+                KeyFrame();
+
+                Assert.True(enemy.Attr.HP > owner.Attr.HP, "the enemy keeps more health than the owner");
+                Assert.True(enemy.Buff.HasBuff(1, true), "the enemy with the lower share of health is not weakened");
+            });
+        }
     }
 }
