@@ -108,8 +108,8 @@ public class MouseInput:BaseInput
 {
     public override void OnUpdate()
     {
-        // Down, up and held are exclusive within a frame, so the release frame sends only Up,
-        // never a final Move.
+        // A press and release in one frame send Down then Up. Held runs only on frames with
+        // neither, so the release frame sends only Up, never a final Move.
         if (Input.GetMouseButtonDown(0))
         {
             m_bIsDrag = false;
@@ -118,11 +118,11 @@ public class MouseInput:BaseInput
 
             m_LastPosition = m_DownPosition;
         }
-        else if (Input.GetMouseButtonUp(0))
+        if (Input.GetMouseButtonUp(0))
         {
             TriggerUpEvent(0);
         }
-        else if (Input.GetMouseButton(0))
+        else if (!Input.GetMouseButtonDown(0) && Input.GetMouseButton(0))
         {
             // Squared distance under 100 means within 10 pixels of the press point. Once past
             // that, IsDrag stays true until the next press, even if the mouse moves back.
