@@ -124,5 +124,20 @@ namespace Game.Tests
             var root = (ProfilerEntity)type.GetField("m_Root", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(profiler);
             Assert.InRange(root.EntityChild[0].fUseTime, 15f, 5000f);
         }
+
+        // A click whose press and release land in one frame sends Down, then Up.
+        [Fact]
+        public void MouseInputSendsUpAfterDownForAClickWithinOneFrame()
+        {
+            var input = new MouseInput();
+            var events = new List<string>();
+            input.OnDown += (i, n) => events.Add("Down");
+            input.OnUp += (i, n) => events.Add("Up");
+            Input.ClickMouse();
+            input.OnUpdate();
+            EngineLoop.Frame(0.1f);
+
+            Assert.Equal(new[] { "Down", "Up" }, events);
+        }
     }
 }
