@@ -181,6 +181,8 @@ namespace BELVOLOR
             if (isShow)
             {
                 _haloTip.GetComponent<RectTransform>().anchoredPosition = new Vector2(60, type == 1 ? 300 : -540);
+                // The tip holds one halo: the team's first, as on its halo button; none shows the empty placeholder.
+                _haloTip.RefreshUI(halo.Length > 0 ? halo[0] : null);
             }
         }
         #endregion
