@@ -135,6 +135,12 @@ namespace Game.Tests
                 // A replay left half-way by its exit button.
                 Press(game, Named(Window<ArenaFightRecordPageUI>(), "replayButton"), "");
                 game.Until(() => DQWindowManager.Instance.CheckIsOpen<UIReplayFightWindow>());
+                // Holding a team's halo button fills the tip: this team has no halo, so it shows the empty placeholder.
+                GameObject haloBtn = Window<UIReplayFightWindow>().Find("hostPanel/haloPanel/icon").gameObject;
+                UIEventListener.Get(haloBtn).OnDown(haloBtn, null);
+                Transform haloTip = Window<UIReplayFightWindow>().Find("haloTip");
+                Assert.True(haloTip.gameObject.activeSelf && haloTip.Find("empty").gameObject.activeSelf);
+                Assert.False(haloTip.Find("halo").gameObject.activeSelf, "the halo tip shows a blank halo, not the empty placeholder");
                 Press(game, Window<UIReplayFightWindow>(), "exitBtn");
                 game.Until(() => !DQWindowManager.Instance.CheckIsOpen<UIReplayFightWindow>() && DQWindowManager.Instance.CheckIsOpen<UIFightWindow>());
             }
