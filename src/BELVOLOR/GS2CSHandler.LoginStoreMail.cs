@@ -130,11 +130,10 @@ namespace BELVOLOR
 
         private static void EMsgToCsfromGsChallengeBoss(ResChallengeBoss resData)
         {
+            // The challenge lock is released whatever the status; a failed one only shows its error.
+            User.Me.IsRequestingChallenge = false;
             if (CheckSuccess(resData.ReqStatus))
             {
-                // The challenge lock is released only on a successful status; a failed status
-                // leaves IsRequestingChallenge set.
-                User.Me.IsRequestingChallenge = false;
                 if (resData.IsSuccess)
                 {
                     HUSingleton<MMMessageSystem>.Instance.CastEvent(0, "UI2Battle");
