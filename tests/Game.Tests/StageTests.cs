@@ -248,6 +248,28 @@ namespace Game.Tests
             }
         }
 
+        // Auto challenge: a boss challenge the server refuses (a failed ReqStatus) shows its error and ends the pending
+        // request, so switching auto challenge off and on again sends ReqChallengeStageBoss once more.
+        [Fact]
+        public void ARefusedAutoChallengeShowsItsErrorAndLetsTheNextOneGoOut()
+        {
+            using (var game = new GameRun())
+            {
+                game.LogIn("tester");
+                game.Answer("ResChallengeBoss", "{ \"ReqStatus\": { \"RcCode\": 1, \"ErrorInfo\": \"The boss is not ready.\" } }");
+                game.Click(Menu + "BottomPanel/fightButton");
+                game.Click(Common + "autoChallengeButton/icon");
+                game.Until(() => game.Text(Popup + "MessageBoxPopup(Clone)/sample1/bg1/text1") == "The boss is not ready.");
+                game.Click(Common + "autoChallengeButton/icon");
+                game.Click(Common + "autoChallengeButton/icon");
+                game.Frames(1f);
+                int sent = game.Count((int)MsgId.EMsgToGsfromCsChallengeBoss);
+                // Off again: the saved switch stays off for the tests that follow.
+                game.Click(Common + "autoChallengeButton/icon");
+                Assert.Equal(2, sent);
+            }
+        }
+
         // A tap on the team popup's third hero (its press also ends a drag, resolved to the nearest slot)
         // takes out that hero only; with the team emptied, the start button asks for a hero.
         [Fact]
